@@ -1,0 +1,155 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Input;
+
+using QuameFen;
+using ManagedUI.Interop;
+
+namespace DrabeVex.ViewModels
+{
+	public class DialogViewModel12 : NativeModelViewModel5, IDisposable
+	{
+		/// <summary>
+		/// Marks this level disposed, then always passes the same flag on to the base class.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					if (!this.m_IsDisposed)
+					{
+						this.m_IsDisposed = true;
+					}
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+				return;
+			}
+			try
+			{
+			}
+			finally
+			{
+				base.Dispose(false);
+			}
+		}
+
+		[DisplayName("OKCommand")]
+		[Browsable(false)]
+		public ICommand OKCommand
+		{
+			get
+			{
+				return this.m_OKCommand;
+			}
+		}
+
+		/// <summary>
+		/// Nulls the field and raises the change before disposing the old command, so the view
+		/// drops its binding before the command is torn down. Commands that are not IDisposable are
+		/// simply dropped.
+		/// </summary>
+		private void DestroyOKCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+			ICommand t = this.m_OKCommand;
+			this.m_OKCommand = null;
+			this.RaisePropertyChanged("OKCommand");
+			IDisposable disposable = t as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		[Browsable(false)]
+		[DisplayName("ApplyCommand")]
+		public ICommand ApplyCommand
+		{
+			get
+			{
+				return this.m_ApplyCommand;
+			}
+		}
+
+		private void DestroyApplyCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+			ICommand t = this.m_ApplyCommand;
+			this.m_ApplyCommand = null;
+			this.RaisePropertyChanged("ApplyCommand");
+			IDisposable disposable = t as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("CancelCommand")]
+		[Browsable(false)]
+		public ICommand CancelCommand
+		{
+			get
+			{
+				return this.m_CancelCommand;
+			}
+		}
+
+		private void DestroyCancelCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+			ICommand t = this.m_CancelCommand;
+			this.m_CancelCommand = null;
+			this.RaisePropertyChanged("CancelCommand");
+			IDisposable disposable = t as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		[DisplayName("HelpCommand")]
+		[Browsable(false)]
+		public ICommand HelpCommand
+		{
+			get
+			{
+				return this.m_HelpCommand;
+			}
+		}
+
+		private void DestroyHelpCommandProperty()
+		{
+			this.m_InPropertyDestroyer = true;
+			ICommand t = this.m_HelpCommand;
+			this.m_HelpCommand = null;
+			this.RaisePropertyChanged("HelpCommand");
+			IDisposable disposable = t as IDisposable;
+			if (disposable != null)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		private bool m_IsDisposed;
+
+		private ICommand m_OKCommand;
+
+		private ICommand m_ApplyCommand;
+
+		private ICommand m_CancelCommand;
+
+		private ICommand m_HelpCommand;
+	}
+}

@@ -1,0 +1,134 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using CNCSoftware.MVVM;
+using ManagedUI.Interop;
+using System.ComponentModel;
+using System.Windows.Input;
+using MCCoreBase.ViewModels;
+
+namespace DrabeVex.ViewModels
+{
+	/// <summary>
+	/// Dialog base that adds the OK, Apply, Cancel and Help commands to the native-backed view
+	/// model.
+	/// </summary>
+	public class DialogViewModel7 : ViewModelBase6, IDisposable
+	{
+		private bool m_IsDisposed;
+
+		private ICommand m_OKCommand;
+
+		private ICommand m_ApplyCommand;
+
+		private ICommand m_CancelCommand;
+
+		private ICommand m_HelpCommand;
+
+		/// <summary>
+		/// Same pattern as the derived dialog: record the first dispose, then always hand off to
+		/// ViewModelBase6 to release the native handles.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					if (!m_IsDisposed)
+					{
+						m_IsDisposed = true;
+					}
+				}
+				finally
+				{
+					base.Dispose(A_0);
+				}
+			}
+			else
+			{
+				try
+				{
+				}
+				finally
+				{
+					base.Dispose(A_0);
+				}
+			}
+		}
+
+		[Browsable(false)]
+		[DisplayName("OKCommand")]
+		public ICommand OKCommand => m_OKCommand;
+
+		/// <summary>
+		/// Clears the field and notifies bindings before disposing the old command, so the view
+		/// never binds to a disposed command.
+		/// </summary>
+		private void DestroyOKCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand oKCommand = m_OKCommand;
+			m_OKCommand = null;
+			RaisePropertyChanged("OKCommand");
+			if (oKCommand is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		[Browsable(false)]
+		[DisplayName("ApplyCommand")]
+		public ICommand ApplyCommand => m_ApplyCommand;
+
+		private void DestroyApplyCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand applyCommand = m_ApplyCommand;
+			m_ApplyCommand = null;
+			RaisePropertyChanged("ApplyCommand");
+			if (applyCommand is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		[Browsable(false)]
+		[DisplayName("CancelCommand")]
+		public ICommand CancelCommand => m_CancelCommand;
+
+		private void DestroyCancelCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand cancelCommand = m_CancelCommand;
+			m_CancelCommand = null;
+			RaisePropertyChanged("CancelCommand");
+			if (cancelCommand is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		[Browsable(false)]
+		[DisplayName("HelpCommand")]
+		public ICommand HelpCommand => m_HelpCommand;
+
+		private void DestroyHelpCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand helpCommand = m_HelpCommand;
+			m_HelpCommand = null;
+			RaisePropertyChanged("HelpCommand");
+			if (helpCommand is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+	}
+}

@@ -1,0 +1,133 @@
+using ManagedUI.Interop;
+using System;
+using System.ComponentModel;
+using System.Windows.Input;
+
+namespace DrabeVex.ViewModels
+{
+    public class DialogViewModel8 : InteropViewModelBase, IDisposable
+    {
+        bool m_IsDisposed;
+        ICommand m_OKCommand;
+        ICommand m_ApplyCommand;
+        ICommand m_CancelCommand;
+        ICommand m_HelpCommand;
+
+        /// <summary>
+        /// Idempotent latch for this dialog layer; only the first call changes state.
+        /// </summary>
+        void DataContextDestroyers()
+        {
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
+        void RegisterPropertyGenerators()
+        {
+        }
+        #region Properties
+        [Browsable(false)]
+        [DisplayName("OKCommand")]
+        public ICommand OKCommand
+        {
+            get
+            {
+                return m_OKCommand;
+            }
+        }
+        /// <summary>
+        /// Clears the field, then notifies, then disposes, so the button binding drops the command
+        /// before it is disposed.
+        /// </summary>
+        void DestroyOKCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+            var value = m_OKCommand;
+            m_OKCommand = null;
+            RaisePropertyChanged("OKCommand");
+            (value as IDisposable)?.Dispose();
+            GC.KeepAlive(this);
+        }
+        [Browsable(false)]
+        [DisplayName("ApplyCommand")]
+        public ICommand ApplyCommand
+        {
+            get
+            {
+                return m_ApplyCommand;
+            }
+        }
+        /// <summary>
+        /// Same clear, notify, then dispose order as DestroyOKCommandProperty.
+        /// </summary>
+        void DestroyApplyCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+            var value = m_ApplyCommand;
+            m_ApplyCommand = null;
+            RaisePropertyChanged("ApplyCommand");
+            (value as IDisposable)?.Dispose();
+            GC.KeepAlive(this);
+        }
+        [DisplayName("CancelCommand")]
+        [Browsable(false)]
+        public ICommand CancelCommand
+        {
+            get
+            {
+                return m_CancelCommand;
+            }
+        }
+        void DestroyCancelCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+            var value = m_CancelCommand;
+            m_CancelCommand = null;
+            RaisePropertyChanged("CancelCommand");
+            (value as IDisposable)?.Dispose();
+            GC.KeepAlive(this);
+        }
+        [Browsable(false)]
+        [DisplayName("HelpCommand")]
+        public ICommand HelpCommand
+        {
+            get
+            {
+                return m_HelpCommand;
+            }
+        }
+        void DestroyHelpCommandProperty()
+        {
+            m_InPropertyDestroyer = true;
+            var value = m_HelpCommand;
+            m_HelpCommand = null;
+            RaisePropertyChanged("HelpCommand");
+            (value as IDisposable)?.Dispose();
+            GC.KeepAlive(this);
+        }
+        #endregion
+        /// <summary>
+        /// The flag is set only on the disposing path. base.Dispose runs in finally, so the handles
+        /// in InteropViewModelBase are always released.
+        /// </summary>
+        protected override void Dispose(bool disposing)
+        {
+            try
+            {
+                if (disposing)
+                {
+                    if (!m_IsDisposed)
+                    {
+                        m_IsDisposed = true;
+                    }
+                }
+            }
+            finally
+            {
+                base.Dispose(disposing);
+            }
+        }
+    }
+}

@@ -1,0 +1,501 @@
+#region Used Namespaces
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::System.Collections.ObjectModel;
+    using global::System.Collections.Specialized;
+    using global::System.ComponentModel;
+    using global::System.Diagnostics;
+    using global::System.Globalization;
+    using global::System.IO;
+    using global::System.Linq;
+    using global::System.Windows.Media;
+    using global::System.Runtime.ExceptionServices;
+    using global::System.Runtime.InteropServices;
+    using global::System.Windows.Input;
+    using global::System.Xml;
+    using global::ManagedUI.Interop;
+#endregion
+
+namespace DrabeVex.ViewModels
+{
+  /// <summary>
+  /// View model for the explode-mesh dialog; each option is a child editable view model owned by
+  /// this instance and disposed through its Destroy method.
+  /// </summary>
+  public class MeshExplodeMeshManagerViewModel : DialogButtonsViewModel
+  {
+    private bool m_IsDisposed;
+
+    private EditableBoolViewModel m_SplitDisjointedMesh;
+
+    private MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel m_ResultUsing;
+
+    private EditableDoubleViewModel m_Flatness;
+
+    private EditableDoubleViewModel m_EdgeAngleTolerance;
+
+    private EditableDoubleViewModel m_MergePercentage;
+
+    private EditableBoolViewModel m_UseNewAttributeLevel;
+
+    private EditableBoolViewModel m_UseNewAttributeColor;
+
+    private EditableBoolViewModel m_Preview;
+
+    private EditableIntViewModel m_Level;
+
+    private EditableBoolViewModel m_SeparateByLevel;
+
+    private EditableColorViewModel m_ResultColor;
+
+    private ICommand m_SelectColorCommand;
+
+    private ICommand m_SelectLevelCommand;
+
+    private ICommand m_SelectMeshCommand;
+
+    private ICommand m_PreviewCommand;
+
+    private ICommand m_FlatnessSliderDragCompletedCommand;
+
+    private ICommand m_FlatnessSliderDragStartedCommand;
+
+    private ICommand m_EdgeAngleToleranceSliderDragCompletedCommand;
+
+    private ICommand m_EdgeAngleToleranceSliderDragStartedCommand;
+
+    private ICommand m_MergePercentageSliderDragCompletedCommand;
+
+    private ICommand m_MergePercentageSliderDragStartedCommand;
+
+    /// <summary>
+    /// Every Destroy method below follows the same order: mark teardown, null the field, raise the
+    /// change, then dispose the old child. Bindings therefore release the child before it is
+    /// disposed.
+    /// </summary>
+    private void DestroySplitDisjointedMeshProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableBoolViewModel t = m_SplitDisjointedMesh;
+      m_SplitDisjointedMesh = (EditableBoolViewModel) null;
+      RaisePropertyChanged("SplitDisjointedMesh");
+      // A child that was never created or was already destroyed stays null, so calling the method
+      // twice is harmless.
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Result method chooses between copying the mesh and modifying it in place.
+    /// </summary>
+    private void DestroyResultUsingProperty()
+    {
+      m_InPropertyDestroyer = true;
+      MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel t = m_ResultUsing;
+      m_ResultUsing = (MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel) null;
+      RaisePropertyChanged("ResultUsing");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Flatness, edge angle tolerance and merge percentage are doubles edited through sliders with
+    /// drag commands.
+    /// </summary>
+    private void DestroyFlatnessProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableDoubleViewModel t = m_Flatness;
+      m_Flatness = (EditableDoubleViewModel) null;
+      RaisePropertyChanged("Flatness");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyEdgeAngleToleranceProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableDoubleViewModel t = m_EdgeAngleTolerance;
+      m_EdgeAngleTolerance = (EditableDoubleViewModel) null;
+      RaisePropertyChanged("EdgeAngleTolerance");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyMergePercentageProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableDoubleViewModel t = m_MergePercentage;
+      m_MergePercentage = (EditableDoubleViewModel) null;
+      RaisePropertyChanged("MergePercentage");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyUseNewAttributeLevelProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableBoolViewModel t = m_UseNewAttributeLevel;
+      m_UseNewAttributeLevel = (EditableBoolViewModel) null;
+      RaisePropertyChanged("UseNewAttributeLevel");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyUseNewAttributeColorProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableBoolViewModel t = m_UseNewAttributeColor;
+      m_UseNewAttributeColor = (EditableBoolViewModel) null;
+      RaisePropertyChanged("UseNewAttributeColor");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyPreviewProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableBoolViewModel t = m_Preview;
+      m_Preview = (EditableBoolViewModel) null;
+      RaisePropertyChanged("Preview");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Level is an integer view model set together with the select-level command.
+    /// </summary>
+    private void DestroyLevelProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableIntViewModel t = m_Level;
+      m_Level = (EditableIntViewModel) null;
+      RaisePropertyChanged("Level");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroySeparateByLevelProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableBoolViewModel t = m_SeparateByLevel;
+      m_SeparateByLevel = (EditableBoolViewModel) null;
+      RaisePropertyChanged("SeparateByLevel");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Result colour is disposed like the other children; the select-colour command is torn down
+    /// separately.
+    /// </summary>
+    private void DestroyResultColorProperty()
+    {
+      m_InPropertyDestroyer = true;
+      EditableColorViewModel t = m_ResultColor;
+      m_ResultColor = (EditableColorViewModel) null;
+      RaisePropertyChanged("ResultColor");
+      if (t != null)
+        ((IDisposable) t).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("SelectColorCommand")]
+    public ICommand SelectColorCommand
+    {
+      get
+      {
+        return m_SelectColorCommand;
+      }
+    }
+
+    /// <summary>
+    /// Commands are disposed only when they implement IDisposable, unlike the child view models,
+    /// which are always disposed.
+    /// </summary>
+    private void DestroySelectColorCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_SelectColorCommand;
+      m_SelectColorCommand = (ICommand) null;
+      RaisePropertyChanged("SelectColorCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("SelectLevelCommand")]
+    public ICommand SelectLevelCommand
+    {
+      get
+      {
+        return m_SelectLevelCommand;
+      }
+    }
+
+    private void DestroySelectLevelCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_SelectLevelCommand;
+      m_SelectLevelCommand = (ICommand) null;
+      RaisePropertyChanged("SelectLevelCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("SelectMeshCommand")]
+    public ICommand SelectMeshCommand
+    {
+      get
+      {
+        return m_SelectMeshCommand;
+      }
+    }
+
+    private void DestroySelectMeshCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_SelectMeshCommand;
+      m_SelectMeshCommand = (ICommand) null;
+      RaisePropertyChanged("SelectMeshCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("PreviewCommand")]
+    public ICommand PreviewCommand
+    {
+      get
+      {
+        return m_PreviewCommand;
+      }
+    }
+
+    /// <summary>
+    /// Preview command is torn down separately from the Preview boolean option.
+    /// </summary>
+    private void DestroyPreviewCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_PreviewCommand;
+      m_PreviewCommand = (ICommand) null;
+      RaisePropertyChanged("PreviewCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("FlatnessSliderDragCompletedCommand")]
+    public ICommand FlatnessSliderDragCompletedCommand
+    {
+      get
+      {
+        return m_FlatnessSliderDragCompletedCommand;
+      }
+    }
+
+    /// <summary>
+    /// Drag-started and drag-completed commands come in pairs per slider; each is torn down on its
+    /// own.
+    /// </summary>
+    private void DestroyFlatnessSliderDragCompletedCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_FlatnessSliderDragCompletedCommand;
+      m_FlatnessSliderDragCompletedCommand = (ICommand) null;
+      RaisePropertyChanged("FlatnessSliderDragCompletedCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("FlatnessSliderDragStartedCommand")]
+    public ICommand FlatnessSliderDragStartedCommand
+    {
+      get
+      {
+        return m_FlatnessSliderDragStartedCommand;
+      }
+    }
+
+    private void DestroyFlatnessSliderDragStartedCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_FlatnessSliderDragStartedCommand;
+      m_FlatnessSliderDragStartedCommand = (ICommand) null;
+      RaisePropertyChanged("FlatnessSliderDragStartedCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("EdgeAngleToleranceSliderDragCompletedCommand")]
+    public ICommand EdgeAngleToleranceSliderDragCompletedCommand
+    {
+      get
+      {
+        return m_EdgeAngleToleranceSliderDragCompletedCommand;
+      }
+    }
+
+    private void DestroyEdgeAngleToleranceSliderDragCompletedCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_EdgeAngleToleranceSliderDragCompletedCommand;
+      m_EdgeAngleToleranceSliderDragCompletedCommand = (ICommand) null;
+      RaisePropertyChanged("EdgeAngleToleranceSliderDragCompletedCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("EdgeAngleToleranceSliderDragStartedCommand")]
+    public ICommand EdgeAngleToleranceSliderDragStartedCommand
+    {
+      get
+      {
+        return m_EdgeAngleToleranceSliderDragStartedCommand;
+      }
+    }
+
+    private void DestroyEdgeAngleToleranceSliderDragStartedCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_EdgeAngleToleranceSliderDragStartedCommand;
+      m_EdgeAngleToleranceSliderDragStartedCommand = (ICommand) null;
+      RaisePropertyChanged("EdgeAngleToleranceSliderDragStartedCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("MergePercentageSliderDragCompletedCommand")]
+    public ICommand MergePercentageSliderDragCompletedCommand
+    {
+      get
+      {
+        return m_MergePercentageSliderDragCompletedCommand;
+      }
+    }
+
+    private void DestroyMergePercentageSliderDragCompletedCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_MergePercentageSliderDragCompletedCommand;
+      m_MergePercentageSliderDragCompletedCommand = (ICommand) null;
+      RaisePropertyChanged("MergePercentageSliderDragCompletedCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("MergePercentageSliderDragStartedCommand")]
+    public ICommand MergePercentageSliderDragStartedCommand
+    {
+      get
+      {
+        return m_MergePercentageSliderDragStartedCommand;
+      }
+    }
+
+    private void DestroyMergePercentageSliderDragStartedCommandProperty()
+    {
+      m_InPropertyDestroyer = true;
+      ICommand t = m_MergePercentageSliderDragStartedCommand;
+      m_MergePercentageSliderDragStartedCommand = (ICommand) null;
+      RaisePropertyChanged("MergePercentageSliderDragStartedCommand");
+      IDisposable s = t as IDisposable;
+      if (s != null)
+        s.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Only the local flag changes here; the children are disposed through the registered Destroy
+    /// methods, not in this override.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          if (!m_IsDisposed)
+            m_IsDisposed = true;
+        }
+        finally
+        {
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        base.Dispose(false);
+      }
+    }
+
+    /// <summary>
+    /// Copy is 0 and Modify is 1; these numbers are what an enum parse or cast maps to.
+    /// </summary>
+    public enum ResultMethod
+    {
+      Copy = 0,
+
+      Modify = 1
+    }
+
+    /// <summary>
+    /// Editable result method view model; it adds only its own dispose flag on top of the
+    /// assignable value.
+    /// </summary>
+    public class EditableResultMethodViewModel : ManagedUI.Interop.AssignableEditableValue
+    {
+      private bool m_IsDisposed;
+
+      [HandleProcessCorruptedStateExceptions]
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+      {
+        // The local flag is set before the base chain runs; the base always runs because it sits
+        // in a finally.
+        if (disposing)
+        {
+          try
+          {
+            if (!m_IsDisposed)
+              m_IsDisposed = true;
+          }
+          finally
+          {
+            base.Dispose(true);
+          }
+        }
+        else
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+  }
+}

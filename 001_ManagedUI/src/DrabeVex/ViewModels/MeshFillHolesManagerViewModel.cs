@@ -1,0 +1,648 @@
+using ManagedUI.Interop;
+using MCCoreBase.ViewModels.Entity;
+using System;
+using System.ComponentModel;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Windows.Input;
+
+namespace DrabeVex.ViewModels
+{
+  /// <summary>
+  /// View model for the mesh fill holes dialog. Each editable setting and command is held in a
+  /// field that a matching Destroy method clears and disposes.
+  /// </summary>
+  public class MeshFillHolesManagerViewModel : DialogCommandsViewModel4
+  {
+    private bool m_IsDisposed;
+    private EditableEntityMethodViewModel m_EntityMethodAs;
+    private EditableCalculationTypeViewModel m_CalculationTypeAs;
+    private EditableProjectionTypeViewModel m_ProjectionTypeAs;
+    private EditableSmoothingMethodViewModel m_SmoothingMethodAs;
+    private EditableDoubleViewModel m_Height;
+    private EditableDoubleViewModel m_Angle;
+    private EditableIntViewModel m_Points;
+    private EditableIntViewModel m_MaximumIterations;
+    private EditableBoolViewModel m_Smoothing;
+    private EditableBoolViewModel m_UseNewAttributeColor;
+    private EditableBoolViewModel m_UseNewAttributeLevel;
+    private EditableIntViewModel m_Level;
+    private EditableBoolViewModel m_AutomaticallyPreviewResults;
+    private EntityReferenceViewModelCollection m_EntityReferences;
+    private EditableColorViewModel m_ResultColor;
+    private ICommand m_SelectCommand;
+    private ICommand m_SelectColorCommand;
+    private ICommand m_SelectLevelCommand;
+    private ICommand m_RemoveHolesCommand;
+    private ICommand m_SelectHolesCommand;
+    private ICommand m_ReselectHolesCommand;
+    private ICommand m_ListGotFocusCommand;
+    private ICommand m_ListLostFocusCommand;
+    private ICommand m_PreviewCommand;
+
+    /// <summary>
+    /// The disposing path runs at most once, guarded by m_IsDisposed, but the base Dispose(true) in
+    /// the finally still runs on a repeat call, so the base must tolerate being disposed twice.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+      if (disposing)
+      {
+        try
+        {
+          if (this.m_IsDisposed)
+            return;
+          // The flag is set before the base call so that a nested Dispose reached from the base
+          // teardown returns early here.
+          this.m_IsDisposed = true;
+        }
+        finally
+        {
+          // The finally makes the base release its native handles even when the early return is
+          // taken.
+          base.Dispose(true);
+        }
+      }
+      else
+      {
+        try
+        {
+          // Keeps this object reachable until the finalizer path reaches the base call.
+          GC.KeepAlive((object) this);
+        }
+        finally
+        {
+          base.Dispose(false);
+        }
+      }
+    }
+
+    /// <summary>
+    /// Destroy methods share one order: mark that a destroyer is running, detach the field, notify
+    /// bindings, then dispose the old value. Listeners therefore see null before the object is torn
+    /// down and never read a disposed value through the property.
+    /// </summary>
+    private void DestroyEntityMethodAsProperty()
+    {
+      // The flag is set and never cleared here. Code in the base can read it to tell teardown
+      // apart from ordinary property changes.
+      this.m_InPropertyDestroyer = true;
+      MeshFillHolesManagerViewModel.EditableEntityMethodViewModel Item = this.m_EntityMethodAs;
+      this.m_EntityMethodAs = (MeshFillHolesManagerViewModel.EditableEntityMethodViewModel) null;
+      this.RaisePropertyChanged("EntityMethodAs");
+      // A null field means the property was never created or has already been destroyed, so a
+      // second call only raises another notification.
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      // Keeps this reachable until the native-backed work above has finished.
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyCalculationTypeAsProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      MeshFillHolesManagerViewModel.EditableCalculationTypeViewModel Item = this.m_CalculationTypeAs;
+      this.m_CalculationTypeAs = (MeshFillHolesManagerViewModel.EditableCalculationTypeViewModel) null;
+      this.RaisePropertyChanged("CalculationTypeAs");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyProjectionTypeAsProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      MeshFillHolesManagerViewModel.EditableProjectionTypeViewModel Item = this.m_ProjectionTypeAs;
+      this.m_ProjectionTypeAs = (MeshFillHolesManagerViewModel.EditableProjectionTypeViewModel) null;
+      this.RaisePropertyChanged("ProjectionTypeAs");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroySmoothingMethodAsProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      MeshFillHolesManagerViewModel.EditableSmoothingMethodViewModel Item = this.m_SmoothingMethodAs;
+      this.m_SmoothingMethodAs = (MeshFillHolesManagerViewModel.EditableSmoothingMethodViewModel) null;
+      this.RaisePropertyChanged("SmoothingMethodAs");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyHeightProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableDoubleViewModel Item = this.m_Height;
+      this.m_Height = (EditableDoubleViewModel) null;
+      this.RaisePropertyChanged("Height");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyAngleProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableDoubleViewModel Item = this.m_Angle;
+      this.m_Angle = (EditableDoubleViewModel) null;
+      this.RaisePropertyChanged("Angle");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyPointsProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableIntViewModel Item = this.m_Points;
+      this.m_Points = (EditableIntViewModel) null;
+      this.RaisePropertyChanged("Points");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyMaximumIterationsProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableIntViewModel Item = this.m_MaximumIterations;
+      this.m_MaximumIterations = (EditableIntViewModel) null;
+      this.RaisePropertyChanged("MaximumIterations");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroySmoothingProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableBoolViewModel Item = this.m_Smoothing;
+      this.m_Smoothing = (EditableBoolViewModel) null;
+      this.RaisePropertyChanged("Smoothing");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyUseNewAttributeColorProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableBoolViewModel Item = this.m_UseNewAttributeColor;
+      this.m_UseNewAttributeColor = (EditableBoolViewModel) null;
+      this.RaisePropertyChanged("UseNewAttributeColor");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyUseNewAttributeLevelProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableBoolViewModel Item = this.m_UseNewAttributeLevel;
+      this.m_UseNewAttributeLevel = (EditableBoolViewModel) null;
+      this.RaisePropertyChanged("UseNewAttributeLevel");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyLevelProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableIntViewModel Item = this.m_Level;
+      this.m_Level = (EditableIntViewModel) null;
+      this.RaisePropertyChanged("Level");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyAutomaticallyPreviewResultsProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableBoolViewModel Item = this.m_AutomaticallyPreviewResults;
+      this.m_AutomaticallyPreviewResults = (EditableBoolViewModel) null;
+      this.RaisePropertyChanged("AutomaticallyPreviewResults");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Holes picked for filling. The value is null after DestroyEntityReferencesProperty has run.
+    /// </summary>
+    [Category("Holes")]
+    public EntityReferenceViewModelCollection EntityReferences
+    {
+      get
+      {
+        return this.m_EntityReferences;
+      }
+    }
+
+    private void DestroyEntityReferencesProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EntityReferenceViewModelCollection Item = this.m_EntityReferences;
+      this.m_EntityReferences = (EntityReferenceViewModelCollection) null;
+      this.RaisePropertyChanged("EntityReferences");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    private void DestroyResultColorProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      EditableColorViewModel Item = this.m_ResultColor;
+      this.m_ResultColor = (EditableColorViewModel) null;
+      this.RaisePropertyChanged("ResultColor");
+      if (Item != null)
+        ((IDisposable) Item).Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("SelectCommand")]
+    [Category("Selection")]
+    public ICommand SelectCommand
+    {
+      get
+      {
+        return this.m_SelectCommand;
+      }
+    }
+
+    /// <summary>
+    /// Commands need not be IDisposable, so the old value is tested with 'as' and disposed only
+    /// when it supports it.
+    /// </summary>
+    private void DestroySelectCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_SelectCommand;
+      this.m_SelectCommand = (ICommand) null;
+      this.RaisePropertyChanged("SelectCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [Category("New Attributes")]
+    [DisplayName("SelectColorCommand")]
+    public ICommand SelectColorCommand
+    {
+      get
+      {
+        return this.m_SelectColorCommand;
+      }
+    }
+
+    private void DestroySelectColorCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_SelectColorCommand;
+      this.m_SelectColorCommand = (ICommand) null;
+      this.RaisePropertyChanged("SelectColorCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [Category("New Attributes")]
+    [DisplayName("SelectLevelCommand")]
+    public ICommand SelectLevelCommand
+    {
+      get
+      {
+        return this.m_SelectLevelCommand;
+      }
+    }
+
+    private void DestroySelectLevelCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_SelectLevelCommand;
+      this.m_SelectLevelCommand = (ICommand) null;
+      this.RaisePropertyChanged("SelectLevelCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [Category("Holes")]
+    [DisplayName("RemoveHolesCommand")]
+    public ICommand RemoveHolesCommand
+    {
+      get
+      {
+        return this.m_RemoveHolesCommand;
+      }
+    }
+
+    private void DestroyRemoveHolesCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_RemoveHolesCommand;
+      this.m_RemoveHolesCommand = (ICommand) null;
+      this.RaisePropertyChanged("RemoveHolesCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("SelectHolesCommand")]
+    [Category("Holes")]
+    public ICommand SelectHolesCommand
+    {
+      get
+      {
+        return this.m_SelectHolesCommand;
+      }
+    }
+
+    private void DestroySelectHolesCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_SelectHolesCommand;
+      this.m_SelectHolesCommand = (ICommand) null;
+      this.RaisePropertyChanged("SelectHolesCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [Category("Holes")]
+    [DisplayName("ReselectHolesCommand")]
+    public ICommand ReselectHolesCommand
+    {
+      get
+      {
+        return this.m_ReselectHolesCommand;
+      }
+    }
+
+    private void DestroyReselectHolesCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_ReselectHolesCommand;
+      this.m_ReselectHolesCommand = (ICommand) null;
+      this.RaisePropertyChanged("ReselectHolesCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [DisplayName("ListGotFocusCommand")]
+    [Category("Holes")]
+    public ICommand ListGotFocusCommand
+    {
+      get
+      {
+        return this.m_ListGotFocusCommand;
+      }
+    }
+
+    private void DestroyListGotFocusCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_ListGotFocusCommand;
+      this.m_ListGotFocusCommand = (ICommand) null;
+      this.RaisePropertyChanged("ListGotFocusCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [Category("Holes")]
+    [DisplayName("ListLostFocusCommand")]
+    public ICommand ListLostFocusCommand
+    {
+      get
+      {
+        return this.m_ListLostFocusCommand;
+      }
+    }
+
+    private void DestroyListLostFocusCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_ListLostFocusCommand;
+      this.m_ListLostFocusCommand = (ICommand) null;
+      this.RaisePropertyChanged("ListLostFocusCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    [Category("Preview")]
+    [DisplayName("PreviewCommand")]
+    public ICommand PreviewCommand
+    {
+      get
+      {
+        return this.m_PreviewCommand;
+      }
+    }
+
+    private void DestroyPreviewCommandProperty()
+    {
+      this.m_InPropertyDestroyer = true;
+      ICommand Item = this.m_PreviewCommand;
+      this.m_PreviewCommand = (ICommand) null;
+      this.RaisePropertyChanged("PreviewCommand");
+      IDisposable disposable = Item as IDisposable;
+      if (disposable != null)
+        disposable.Dispose();
+      GC.KeepAlive((object) this);
+    }
+
+    /// <summary>
+    /// Nested value view models share the run-once dispose pattern of the outer class. Each still
+    /// calls its base on a repeat dispose.
+    /// </summary>
+    public class EditableEntityMethodViewModel : AssignableValueViewModel3
+    {
+      private bool m_IsDisposed;
+
+      [HandleProcessCorruptedStateExceptions]
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+      {
+        if (disposing)
+        {
+          try
+          {
+            if (this.m_IsDisposed)
+              return;
+            this.m_IsDisposed = true;
+          }
+          finally
+          {
+            base.Dispose(true);
+          }
+        }
+        else
+        {
+          try
+          {
+            GC.KeepAlive((object) this);
+          }
+          finally
+          {
+            base.Dispose(false);
+          }
+        }
+      }
+    }
+
+    public class EditableCalculationTypeViewModel : AssignableCalculationValueViewModel
+    {
+      private bool m_IsDisposed;
+
+      [HandleProcessCorruptedStateExceptions]
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+      {
+        if (disposing)
+        {
+          try
+          {
+            if (this.m_IsDisposed)
+              return;
+            this.m_IsDisposed = true;
+          }
+          finally
+          {
+            base.Dispose(true);
+          }
+        }
+        else
+        {
+          try
+          {
+            GC.KeepAlive((object) this);
+          }
+          finally
+          {
+            base.Dispose(false);
+          }
+        }
+      }
+    }
+
+    public class EditableProjectionTypeViewModel : EditableProjectionValue
+    {
+      private bool m_IsDisposed;
+
+      [HandleProcessCorruptedStateExceptions]
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+      {
+        if (disposing)
+        {
+          try
+          {
+            if (this.m_IsDisposed)
+              return;
+            this.m_IsDisposed = true;
+          }
+          finally
+          {
+            base.Dispose(true);
+          }
+        }
+        else
+        {
+          try
+          {
+            GC.KeepAlive((object) this);
+          }
+          finally
+          {
+            base.Dispose(false);
+          }
+        }
+      }
+    }
+
+    public class EditableSmoothingMethodViewModel : EditableSmoothingValue
+    {
+      private bool m_IsDisposed;
+
+      [HandleProcessCorruptedStateExceptions]
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+      {
+        if (disposing)
+        {
+          try
+          {
+            if (this.m_IsDisposed)
+              return;
+            this.m_IsDisposed = true;
+          }
+          finally
+          {
+            base.Dispose(true);
+          }
+        }
+        else
+        {
+          try
+          {
+            GC.KeepAlive((object) this);
+          }
+          finally
+          {
+            base.Dispose(false);
+          }
+        }
+      }
+    }
+
+    /// <summary>
+    /// Whether the fill edits the selected mesh in place or works on a copy.
+    /// </summary>
+    public enum EntityMethod
+    {
+      Modify,
+      Copy,
+    }
+
+    /// <summary>
+    /// Algorithm used to build the fill surface.
+    /// </summary>
+    public enum CalculationType
+    {
+      EarClipping,
+      PlanarProjection,
+    }
+
+    /// <summary>
+    /// Layout used when the calculation projects points, either a grid or a disc.
+    /// </summary>
+    public enum ProjectionType
+    {
+      Grid,
+      Disc,
+    }
+
+    /// <summary>
+    /// Smoothing applied to the fill when smoothing is enabled.
+    /// </summary>
+    public enum SmoothingMethod
+    {
+      PreserveCurvature,
+      MinimizeCurvature,
+      MinimizeArea,
+      Average,
+    }
+  }
+}

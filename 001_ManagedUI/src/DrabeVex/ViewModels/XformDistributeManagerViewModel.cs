@@ -1,0 +1,781 @@
+using ManagedUI.Interop;
+using System.Windows.Input;
+using System;
+using System.ComponentModel;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+#pragma warning disable 436
+
+namespace DrabeVex.ViewModels
+{
+	public partial class XformDistributeManagerViewModel: XformDistributeViewModel
+	{
+		/// <summary>
+		/// The numeric values are fixed explicitly, so reordering the members does not change what
+		/// an integer-backed setting means; keep them stable.
+		/// </summary>
+		public enum DistributionMethod
+		{
+			Vector = 0,
+			Chain = 1,
+		}
+		
+		/// <summary>
+		/// Number fixes the count of copies, Spacing fixes the gap between them; the panel shows
+		/// one of Number or Spacing at a time.
+		/// </summary>
+		public enum DistributeDistanceMethod
+		{
+			Number = 0,
+			Spacing = 1,
+		}
+		
+		public enum ResultMethod
+		{
+			Copy = 0,
+			Move = 1,
+		}
+		
+		/// <summary>
+		/// Contain and Center choose how the result is placed along the fit vector.
+		/// </summary>
+		public enum FitVectorPlacement
+		{
+			Contain = 0,
+			Center = 1,
+		}
+		
+		public enum ChainingMethod
+		{
+			Rotate = 0,
+			Translate = 1,
+		}
+		
+		/// <summary>
+		/// Endpoint1, Center and Endpoint2 pick which point of each copy sits on the distribution
+		/// path.
+		/// </summary>
+		public enum AlignmentMethod
+		{
+			Endpoint1 = 0,
+			Center = 1,
+			Endpoint2 = 2,
+		}
+		
+		/// <summary>
+		/// Original keeps each copy's orientation; AlignBox and AlignGeometry turn copies to follow
+		/// the path.
+		/// </summary>
+		public enum OrientationMethod
+		{
+			Original = 0,
+			AlignBox = 1,
+			AlignGeometry = 2,
+		}
+
+
+		/// <summary>
+		/// Editor for the Vector/Chain choice; disposal always reaches the base class so its native
+		/// resources are released.
+		/// </summary>
+		public class EditableDistributionMethodViewModel: global::ManagedUI.Interop.DistributionMethodEditor
+		{
+			private bool m_IsDisposed;
+
+			/// <summary>
+			/// The attribute lets corrupted-state exceptions reach the finally block, so
+			/// base.Dispose still runs if the guarded step faults.
+			/// </summary>
+			[HandleProcessCorruptedStateExceptions]
+			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+			{
+				// Only an explicit Dispose(true) flips the flag; a finalizer call goes straight to
+				// base.Dispose(false) without touching managed state.
+				if (disposing)
+				{
+					try
+					{
+						if (!m_IsDisposed)
+							m_IsDisposed = true;
+					}
+					finally
+					{
+						// Runs in finally so the base is disposed even if the flag update throws;
+						// repeated calls still reach the base every time.
+						base.Dispose(true);
+					}
+				}
+				else
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+		
+		/// <summary>
+		/// Editor for the Rotate/Translate chaining choice; disposes exactly like the distribution
+		/// editor above.
+		/// </summary>
+		public class EditableChainingMethodViewModel: global::ManagedUI.Interop.ChainingMethodEditor
+		{
+			private bool m_IsDisposed;
+
+			[HandleProcessCorruptedStateExceptions]
+			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+			{
+				if (disposing)
+				{
+					try
+					{
+						if (!m_IsDisposed)
+							m_IsDisposed = true;
+					}
+					finally
+					{
+						base.Dispose(true);
+					}
+				}
+				else
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+
+
+		/// <summary>
+		/// Separate from the base class's own flag; each level tracks its own disposal.
+		/// </summary>
+		private bool m_IsDisposed;
+
+		#pragma warning disable 169
+		private ICommand m_SetCreateResultByCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SetCreateResultByCommand")]
+		public ICommand SetCreateResultByCommand => m_SetCreateResultByCommand;
+		
+		/// <summary>
+		/// Teardown order matters: detach the field, notify bindings, then dispose. Bindings
+		/// therefore see null before the command is disposed, and never read a disposed object.
+		/// </summary>
+		private void DestroySetCreateResultByCommandProperty()
+		{
+			// Set before notification so handlers can tell a teardown from an ordinary value
+			// change.
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SetCreateResultByCommand;
+			m_SetCreateResultByCommand = null;
+			RaisePropertyChanged("SetCreateResultByCommand");
+			// Commands are disposed only when they implement IDisposable; a plain ICommand is just
+			// dropped.
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			// Keeps this instance reachable until teardown is complete, so the finalizer cannot
+			// run mid-method.
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_ReselectGeometryCommand;
+		#pragma warning restore 169
+
+		[DisplayName("ReselectGeometryCommand")]
+		public ICommand ReselectGeometryCommand => m_ReselectGeometryCommand;
+		
+		private void DestroyReselectGeometryCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_ReselectGeometryCommand;
+			m_ReselectGeometryCommand = null;
+			RaisePropertyChanged("ReselectGeometryCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SetFitVectorPlacementByCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SetFitVectorPlacementByCommand")]
+		public ICommand SetFitVectorPlacementByCommand => m_SetFitVectorPlacementByCommand;
+		
+		private void DestroySetFitVectorPlacementByCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SetFitVectorPlacementByCommand;
+			m_SetFitVectorPlacementByCommand = null;
+			RaisePropertyChanged("SetFitVectorPlacementByCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_ReselectFitVectorCommand;
+		#pragma warning restore 169
+
+		[DisplayName("ReselectFitVectorCommand")]
+		public ICommand ReselectFitVectorCommand => m_ReselectFitVectorCommand;
+		
+		private void DestroyReselectFitVectorCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_ReselectFitVectorCommand;
+			m_ReselectFitVectorCommand = null;
+			RaisePropertyChanged("ReselectFitVectorCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SetDistributeDistanceByCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SetDistributeDistanceByCommand")]
+		public ICommand SetDistributeDistanceByCommand => m_SetDistributeDistanceByCommand;
+		
+		private void DestroySetDistributeDistanceByCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SetDistributeDistanceByCommand;
+			m_SetDistributeDistanceByCommand = null;
+			RaisePropertyChanged("SetDistributeDistanceByCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SetAlignmentByCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SetAlignmentByCommand")]
+		public ICommand SetAlignmentByCommand => m_SetAlignmentByCommand;
+		
+		private void DestroySetAlignmentByCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SetAlignmentByCommand;
+			m_SetAlignmentByCommand = null;
+			RaisePropertyChanged("SetAlignmentByCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SelectPointCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SelectPointCommand")]
+		public ICommand SelectPointCommand => m_SelectPointCommand;
+		
+		private void DestroySelectPointCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SelectPointCommand;
+			m_SelectPointCommand = null;
+			RaisePropertyChanged("SelectPointCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SetOrientByCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SetOrientByCommand")]
+		public ICommand SetOrientByCommand => m_SetOrientByCommand;
+		
+		private void DestroySetOrientByCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SetOrientByCommand;
+			m_SetOrientByCommand = null;
+			RaisePropertyChanged("SetOrientByCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_ReselectAlignmentGeometryCommand;
+		#pragma warning restore 169
+
+		[DisplayName("ReselectAlignmentGeometryCommand")]
+		public ICommand ReselectAlignmentGeometryCommand => m_ReselectAlignmentGeometryCommand;
+		
+		private void DestroyReselectAlignmentGeometryCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_ReselectAlignmentGeometryCommand;
+			m_ReselectAlignmentGeometryCommand = null;
+			RaisePropertyChanged("ReselectAlignmentGeometryCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_PreviewCommand;
+		#pragma warning restore 169
+
+		[DisplayName("PreviewCommand")]
+		public ICommand PreviewCommand => m_PreviewCommand;
+		
+		private void DestroyPreviewCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_PreviewCommand;
+			m_PreviewCommand = null;
+			RaisePropertyChanged("PreviewCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_FitCommand;
+		#pragma warning restore 169
+
+		[DisplayName("FitCommand")]
+		public ICommand FitCommand => m_FitCommand;
+		
+		private void DestroyFitCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_FitCommand;
+			m_FitCommand = null;
+			RaisePropertyChanged("FitCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SelectColorCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SelectColorCommand")]
+		public ICommand SelectColorCommand => m_SelectColorCommand;
+		
+		private void DestroySelectColorCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SelectColorCommand;
+			m_SelectColorCommand = null;
+			RaisePropertyChanged("SelectColorCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SelectLevelCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SelectLevelCommand")]
+		public ICommand SelectLevelCommand => m_SelectLevelCommand;
+		
+		private void DestroySelectLevelCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SelectLevelCommand;
+			m_SelectLevelCommand = null;
+			RaisePropertyChanged("SelectLevelCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SelectVectorCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SelectVectorCommand")]
+		public ICommand SelectVectorCommand => m_SelectVectorCommand;
+		
+		private void DestroySelectVectorCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SelectVectorCommand;
+			m_SelectVectorCommand = null;
+			RaisePropertyChanged("SelectVectorCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private ICommand m_SelectChainCommand;
+		#pragma warning restore 169
+
+		[DisplayName("SelectChainCommand")]
+		public ICommand SelectChainCommand => m_SelectChainCommand;
+		
+		private void DestroySelectChainCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand value = m_SelectChainCommand;
+			m_SelectChainCommand = null;
+			RaisePropertyChanged("SelectChainCommand");
+			if (value is IDisposable)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableDistributionMethodViewModel m_DistributeUsing;
+		#pragma warning restore 169
+		
+		/// <summary>
+		/// Same detach, notify, dispose order as the command destroyers; a null editor is skipped,
+		/// so calling this twice is harmless.
+		/// </summary>
+		private void DestroyDistributeUsingProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableDistributionMethodViewModel value = m_DistributeUsing;
+			m_DistributeUsing = null;
+			RaisePropertyChanged("DistributeUsing");
+			if (value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableChainingMethodViewModel m_ChainByUsing;
+		#pragma warning restore 169
+		
+		private void DestroyChainByUsingProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableChainingMethodViewModel value = m_ChainByUsing;
+			m_ChainByUsing = null;
+			RaisePropertyChanged("ChainByUsing");
+			if (value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableDoubleViewModel m_Margin1;
+		#pragma warning restore 169
+		
+		private void DestroyMargin1Property()
+		{
+			m_InPropertyDestroyer = true;
+			EditableDoubleViewModel value = m_Margin1;
+			m_Margin1 = null;
+			RaisePropertyChanged("Margin1");
+			// The object cast forces a reference null check and bypasses any overloaded equality
+			// on the view-model type.
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableDoubleViewModel m_Margin2;
+		#pragma warning restore 169
+		
+		private void DestroyMargin2Property()
+		{
+			m_InPropertyDestroyer = true;
+			EditableDoubleViewModel value = m_Margin2;
+			m_Margin2 = null;
+			RaisePropertyChanged("Margin2");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableBoolViewModel m_AreMarginsLocked;
+		#pragma warning restore 169
+		
+		private void DestroyAreMarginsLockedProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel value = m_AreMarginsLocked;
+			m_AreMarginsLocked = null;
+			RaisePropertyChanged("AreMarginsLocked");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableIntViewModel m_Number;
+		#pragma warning restore 169
+		
+		private void DestroyNumberProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableIntViewModel value = m_Number;
+			m_Number = null;
+			RaisePropertyChanged("Number");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableDoubleViewModel m_Spacing;
+		#pragma warning restore 169
+		
+		private void DestroySpacingProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableDoubleViewModel value = m_Spacing;
+			m_Spacing = null;
+			RaisePropertyChanged("Spacing");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableIntViewModel m_MaximumNumber;
+		#pragma warning restore 169
+		
+		private void DestroyMaximumNumberProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableIntViewModel value = m_MaximumNumber;
+			m_MaximumNumber = null;
+			RaisePropertyChanged("MaximumNumber");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableBoolViewModel m_VectorOffset;
+		#pragma warning restore 169
+		
+		private void DestroyVectorOffsetProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel value = m_VectorOffset;
+			m_VectorOffset = null;
+			RaisePropertyChanged("VectorOffset");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableDoubleViewModel m_Distance;
+		#pragma warning restore 169
+		
+		private void DestroyDistanceProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableDoubleViewModel value = m_Distance;
+			m_Distance = null;
+			RaisePropertyChanged("Distance");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableBoolViewModel m_AutoPreview;
+		#pragma warning restore 169
+		
+		private void DestroyAutoPreviewProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel value = m_AutoPreview;
+			m_AutoPreview = null;
+			RaisePropertyChanged("AutoPreview");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableBoolViewModel m_UseNewAttributeLevel;
+		#pragma warning restore 169
+		
+		private void DestroyUseNewAttributeLevelProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel value = m_UseNewAttributeLevel;
+			m_UseNewAttributeLevel = null;
+			RaisePropertyChanged("UseNewAttributeLevel");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableBoolViewModel m_UseNewAttributeColor;
+		#pragma warning restore 169
+		
+		private void DestroyUseNewAttributeColorProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel value = m_UseNewAttributeColor;
+			m_UseNewAttributeColor = null;
+			RaisePropertyChanged("UseNewAttributeColor");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableIntViewModel m_Level;
+		#pragma warning restore 169
+		
+		private void DestroyLevelProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableIntViewModel value = m_Level;
+			m_Level = null;
+			RaisePropertyChanged("Level");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableBoolViewModel m_SeparateByLevel;
+		#pragma warning restore 169
+		
+		private void DestroySeparateByLevelProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableBoolViewModel value = m_SeparateByLevel;
+			m_SeparateByLevel = null;
+			RaisePropertyChanged("SeparateByLevel");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		#pragma warning disable 169
+		private EditableColorViewModel m_ResultColor;
+		#pragma warning restore 169
+		
+		private void DestroyResultColorProperty()
+		{
+			m_InPropertyDestroyer = true;
+			EditableColorViewModel value = m_ResultColor;
+			m_ResultColor = null;
+			RaisePropertyChanged("ResultColor");
+			if ((object)value != null)
+				((IDisposable)value).Dispose();
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// This is pure UI state with no native counterpart; it notifies only when the value
+		/// actually changes, so redundant sets do not re-raise.
+		/// </summary>
+		private bool m_MarginsSettingsAdvancedExpanderIsExpanded;
+
+		public bool MarginsSettingsAdvancedExpanderIsExpanded
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get => m_MarginsSettingsAdvancedExpanderIsExpanded;
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				if (m_MarginsSettingsAdvancedExpanderIsExpanded != value)
+				{
+					m_MarginsSettingsAdvancedExpanderIsExpanded = value;
+					RaisePropertyChanged("MarginsSettingsAdvancedExpanderIsExpanded");
+				}
+			}
+		}
+
+		private bool m_VectorSettingsAdvancedExpanderIsExpanded;
+
+		public bool VectorSettingsAdvancedExpanderIsExpanded
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get => m_VectorSettingsAdvancedExpanderIsExpanded;
+			[param: MarshalAs(UnmanagedType.U1)]
+			set
+			{
+				if (m_VectorSettingsAdvancedExpanderIsExpanded != value)
+				{
+					m_VectorSettingsAdvancedExpanderIsExpanded = value;
+					RaisePropertyChanged("VectorSettingsAdvancedExpanderIsExpanded");
+				}
+			}
+		}
+
+		/// <summary>
+		/// The value must exactly match a ResultMethod member name, or a numeric string; anything
+		/// else makes Enum.Parse throw, and null throws ArgumentNullException.
+		/// </summary>
+		private void OnSetCreateResultByCommand(string value)
+		{
+			// Setting the property, not the field, goes through its change handling.
+			CreateResultBy = (ResultMethod)Enum.Parse(typeof(ResultMethod), value);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Same parsing rule: the command parameter must name a FitVectorPlacement member.
+		/// </summary>
+		private void OnSetFitVectorPlacementByCommand(string value)
+		{
+			FitVectorPlacementBy = (FitVectorPlacement)Enum.Parse(typeof(FitVectorPlacement), value);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// The value must name Number or Spacing; the parse is case-sensitive.
+		/// </summary>
+		private void OnSetDistributeDistanceByCommand(string value)
+		{
+			DistributeDistanceBy = (DistributeDistanceMethod)Enum.Parse(typeof(DistributeDistanceMethod), value);
+			GC.KeepAlive(this);
+		}
+
+		private void OnSetAlignmentByCommand(string value)
+		{
+			AlignmentBy = (AlignmentMethod)Enum.Parse(typeof(AlignmentMethod), value);
+			GC.KeepAlive(this);
+		}
+
+		private void OnSetOrientByCommand(string value)
+		{
+			OrientBy = (OrientationMethod)Enum.Parse(typeof(OrientationMethod), value);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Disposal always ends in base.Dispose, which destroys the registered properties and
+		/// releases the native handles.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+		{
+			if (disposing)
+			{
+				try
+				{
+					if (!m_IsDisposed)
+						m_IsDisposed = true;
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				base.Dispose(false);
+			}
+		}
+	} // class XformDistributeManagerViewModel
+} // namespace DrabeVex.ViewModels

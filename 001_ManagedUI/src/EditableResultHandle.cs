@@ -1,0 +1,33 @@
+unsafe public sealed partial class EditableResultHandle : global::System.IDisposable
+{
+	/// <summary>
+	/// Указатель.
+	/// </summary>
+	private NativeInterop.Blob16N30* pPtr;
+
+	public void reset()
+	{
+		NativeMethods.ResetEditableResult(pPtr);
+	}
+
+	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			// Explicit disposal destroys the result handle; the finalizer path only finalizes it.
+			DestroyHandle();
+		}
+		else
+		{
+			FinalizeHandle();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		// The finalizer is suppressed after an explicit release.
+		global::System.GC.SuppressFinalize(this);
+	}
+}

@@ -1,0 +1,48 @@
+unsafe public sealed partial class EditableResultMethodHandle : global::System.IDisposable
+{
+	/// <summary>
+	/// Указатель.
+	/// </summary>
+	private NativeInterop.NativeRecord30* pPtr;
+
+	/// <summary>
+	/// Dereferences the first slot of the record to get the result-method interface; this is valid
+	/// only while the handle is not reset or destroyed.
+	/// </summary>
+	public IMeshDecimationManager.IEditableResultMethod* GetNativeResultMethod()
+	{
+		return *((IMeshDecimationManager.IEditableResultMethod**)pPtr);
+	}
+
+	public IMeshDecimationManager.IEditableResultMethod* op_MemberSelection()
+	{
+		return *((IMeshDecimationManager.IEditableResultMethod**)pPtr);
+	}
+
+	public void reset()
+	{
+		NativeMethods.ResetEditableResultMethod(pPtr);
+	}
+
+	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			// Explicit disposal destroys the handle; the finalizer path only finalizes it, because
+			// other managed objects may already be gone.
+			DestroyHandle();
+		}
+		else
+		{
+			FinalizeHandle();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		// The handle was released explicitly, so finalization would repeat the work.
+		global::System.GC.SuppressFinalize(this);
+	}
+}

@@ -1,0 +1,34 @@
+using global::System.Runtime.InteropServices;
+using global::System.Runtime.ExceptionServices;
+using global::System;
+
+public sealed partial class NativeObserverHandle8 : IDisposable
+{
+    private unsafe NativeInterop.Blob16N90* pPtr;
+
+    public unsafe void reset()
+    {
+        NativeModule.aave(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+    {
+        if (disposing)
+        {
+            agbu();
+        }
+        else
+        {
+            agbt();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,50 @@
+using global::System.Runtime.InteropServices;
+using global::System.Runtime.CompilerServices;
+using global::System.Runtime.ExceptionServices;
+using global::System;
+
+public sealed partial class NativeXformScaleHandle : IDisposable
+{
+    private unsafe NativeInterop.NativeRecord124* pPtr;
+
+    public unsafe IXformScaleManager* GetModelPointer()
+    {
+        var pNative = *(IXformScaleManager**)pPtr;
+        GC.KeepAlive(this);
+        return pNative;
+    }
+
+    [SpecialName]
+    public unsafe IXformScaleManager* op_MemberSelection()
+    {
+        var pNative = *(IXformScaleManager**)pPtr;
+        GC.KeepAlive(this);
+        return pNative;
+    }
+
+    public unsafe void reset()
+    {
+        NativeModule.aavg(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+    {
+        if (disposing)
+        {
+            agbs();
+        }
+        else
+        {
+            agbr();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,40 @@
+using global::System;
+using global::System.Runtime.CompilerServices;
+using global::System.Runtime.ExceptionServices;
+using global::System.Runtime.InteropServices;
+
+namespace ManagedUI.Interop
+{
+	public sealed partial class NativeObserverHandle : global::System.IDisposable
+	{
+		private unsafe global::NativeInterop.Blob16N58* pPtr;
+
+		public unsafe void reset()
+		{
+			// Releases the observer the pointer refers to but keeps the handle; the owning view
+			// model disposes the handle afterwards.
+			global::NativeModule.ResetObserverPointer(pPtr);
+			global::System.GC.KeepAlive((object)this);
+		}
+
+		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
+		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool A_0)
+		{
+			// Same split as NativeModelHandle: an explicit Dispose destroys the native object, and
+			// the finalizer only runs FinalizeNative.
+			if (A_0)
+			{
+				DestroyNative();
+				return;
+			}
+			FinalizeNative();
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			global::System.GC.SuppressFinalize((object)this);
+			global::System.GC.KeepAlive((object)this);
+		}
+	}
+}

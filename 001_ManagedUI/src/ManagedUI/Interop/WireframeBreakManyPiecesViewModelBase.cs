@@ -1,0 +1,145 @@
+using System;
+using System.ComponentModel;
+using System.Windows.Interop;
+
+namespace ManagedUI.Interop
+{
+    /// <summary>
+    /// Base class for native models transformed into Interop Class
+    /// </summary>
+    [TypeConverter(typeof(ExpandableObjectConverter))]
+    public partial class WireframeBreakManyPiecesViewModelBase : IViewModelBase, IDisposable
+    {
+        public static string IsInvalidPropertyName;
+
+        public static string ErrorSeverity;
+
+        public static string WarningSeverity;
+
+        public static string InformationSeverity;
+
+        /// <summary>
+        /// Owns the native model; it is disposed last, after the observer that watches it.
+        /// </summary>
+        protected readonly WireframeBreakModelHandle m_spNativeModel;
+        protected unsafe IObservableModelProxy* m_pModelProxy;
+        /// <summary>
+        /// Set by derived destroyers while a property is being torn down.
+        /// </summary>
+        protected bool m_InPropertyDestroyer;
+        private readonly WireframeBreakModelObserverHandle m_spModelObserver;
+        private bool m_IsDisposed;
+        /// <summary>
+        /// Multicast delegate of teardown actions; each destroyer appears at most once.
+        /// </summary>
+        private Action m_PropertyDestroyer;
+
+        /// <summary>
+        /// Raise when a property on this object has a new value.
+        /// </summary>
+        public virtual event PropertyChangedEventHandler PropertyChanged;
+
+        /// <summary>
+        /// Copying the delegate first keeps a subscriber that unsubscribes on another thread from
+        /// causing a null call.
+        /// </summary>
+        protected virtual void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            PropertyChangedEventHandler handler = this.PropertyChanged;
+            if (handler != null)
+            {
+                handler(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// Raise an event when a property is changed on this object.
+        /// </summary>
+        /// <param name="propertyName">the name of the property that changed</param>
+        public virtual void RaisePropertyChanged(string propertyName)
+        {
+            OnPropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// Raise when a property in this object has an error.
+        /// </summary>
+        public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
+
+        /// <summary>
+        /// Same local copy pattern as OnPropertyChanged, for the same reason.
+        /// </summary>
+        protected virtual void OnErrorsChanged(object sender, DataErrorsChangedEventArgs e)
+        {
+            EventHandler<DataErrorsChangedEventArgs> temp = this.ErrorsChanged;
+            if (temp != null)
+            {
+                temp(sender, e);
+            }
+        }
+
+        /// <summary>
+        /// Raise an event when the validation fails on one of the properties of this object.
+        /// </summary>
+        /// <param name="propertyName">the property with the error</param>
+        public void RaiseErrorsChanged(string propertyName)
+        {
+            OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+        }
+
+        /// <summary>
+        /// Registers a delegate to execute when disposing the view model. Usefull to dispose of IDisposable properties.
+        /// </summary>
+        /// <param name="destroyer"></param>
+        protected void RegisterPropertyDestroyer(Action destroyer)
+        {
+            // GetInvocationList compares by delegate equality, so registering the same method on
+            // the same instance twice is ignored.
+            if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+                m_PropertyDestroyer += destroyer;
+        }
+        
+        /// <summary>
+        /// Gets the raw pointer to the native object
+        /// </summary>
+        [Browsable(false)]
+        public unsafe IWireframeBreakManyPiecesManager* RawNativeModel
+        {
+            // Reads through the handle each time; not valid after the handle is disposed.
+            get { return m_spNativeModel.GetNativeModel(); }
+        }
+
+        /// <summary>
+        /// Order: release the model, then the observer, then the native model handle. Nested
+        /// finally blocks make each later step run even if an earlier one throws.
+        /// </summary>
+        protected virtual void Dispose(bool disposing)
+        {
+            if (disposing)
+            {
+                try
+                {
+                    ReleaseModel();
+                }
+                finally
+                {
+                    try
+                    {
+                        m_spModelObserver.Dispose();
+                    }
+                    finally
+                    {
+                        m_spNativeModel.Dispose();
+                    }
+                }
+            }
+        }
+
+        public void Dispose()
+        {
+            Dispose(true);
+            // Keeps a finalizer, if any, from releasing the same resources a second time.
+            GC.SuppressFinalize(this);
+        }
+    }
+}

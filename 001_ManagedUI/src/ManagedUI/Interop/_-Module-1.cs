@@ -1,0 +1,440 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Windows.Input;
+
+using ISurfaceToSurfaceDeviationAnalysisManager;
+using NativeInterop;
+
+using DrabeVex.ViewModels;
+
+public sealed partial class NativeDeviationModel : IDisposable
+{
+	/// <summary>
+	/// Holds the native record; the first pointer-sized slot is read as the modes interface
+	/// pointer.
+	/// </summary>
+	private unsafe NativeRecord97* pPtr;
+
+	public unsafe IEditableDeviationModes* GetModes()
+	{
+		// Dereferences the record's first slot, so pPtr must be non-null and not yet reset.
+		IEditableDeviationModes* result = *(IEditableDeviationModes**)pPtr;
+		// Keeps this wrapper alive until the native read finishes, so the finalizer cannot release
+		// pPtr mid-call.
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	[SpecialName]
+	public unsafe IEditableDeviationModes* op_MemberSelection()
+	{
+		IEditableDeviationModes* result = *(IEditableDeviationModes**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	/// <summary>
+	/// Releases the held native object through Module1.xvu; the accessors must not be used after
+	/// this.
+	/// </summary>
+	public unsafe void reset()
+	{
+		Module1.xvu(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Disposing from Dispose() runs aera; the finalizer path runs aeqz instead, with managed
+	/// objects left alone.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			aera();
+			return;
+		}
+		aeqz();
+	}
+
+	/// <summary>
+	/// SuppressFinalize keeps the finalizer from running the release a second time.
+	/// </summary>
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}
+
+namespace ManagedUI.Interop
+{
+	/// <summary>
+	/// The debugger shows the current Value wrapped in braces, for example "{ChordHeight}".
+	/// </summary>
+	[DebuggerDisplay("{DebuggerDisplay,nq}")]
+	public abstract class PointStringModeEditorBase : NativeStringModelViewModelBase, IDisposable
+	{
+		private bool m_IsDisposed;
+
+		private ICommand m_EnterKeyCommand;
+
+		private ICommand m_DeleteCommand;
+
+		private SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode m_Value;
+
+		private ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> m_StandardValues;
+
+		private ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> m_RecentValues;
+
+		private readonly ModeCollectionHandle m_spStandardValuesObserver;
+
+		private readonly ModeCollectionHandle m_spRecentValuesObserver;
+
+		protected virtual string DebuggerDisplay
+		{
+			get
+			{
+				string text;
+				string text2 = "}";
+				text = Value.ToString();
+				string result = "{" + text + text2;
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[DisplayName("EnterKeyCommand")]
+		[Category("EditableValue")]
+		public ICommand EnterKeyCommand
+		{
+			get
+			{
+				return m_EnterKeyCommand;
+			}
+		}
+
+		[DisplayName("DeleteCommand")]
+		[Category("EditableValue")]
+		public ICommand DeleteCommand
+		{
+			get
+			{
+				return m_DeleteCommand;
+			}
+		}
+
+		[Category("EditableValue")]
+		public virtual SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode Value
+		{
+			get
+			{
+				return m_Value;
+			}
+			set
+			{
+				m_Value = value;
+			}
+		}
+
+		[Category("EditableValue")]
+		public bool HasValue
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool HasSyntaxError
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool IsSoftLocked
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool IsHardLocked
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool IsReadOnly
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool IsEnabled
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> StandardValues
+		{
+			get
+			{
+				return m_StandardValues;
+			}
+			set
+			{
+				m_StandardValues = value;
+			}
+		}
+
+		[Category("EditableValue")]
+		public bool UseRecentValues
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool CanRemoveRecentValues
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> RecentValues
+		{
+			get
+			{
+				return m_RecentValues;
+			}
+			set
+			{
+				m_RecentValues = value;
+			}
+		}
+
+		/// <summary>
+		/// Derived classes map a native value record into the managed collection; the record
+		/// pointer is only borrowed for the call.
+		/// </summary>
+		protected unsafe abstract void AddCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue);
+
+		protected unsafe abstract void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue);
+
+		/// <summary>
+		/// Each observer is passed to Module1.xth before it is reset, so the native handle is still
+		/// valid when xth reads it.
+		/// </summary>
+		private unsafe void DisposeManaged()
+		{
+			Module1.xth(m_spStandardValuesObserver.op_MemberSelection());
+			m_spStandardValuesObserver.reset();
+			Module1.xth(m_spRecentValuesObserver.op_MemberSelection());
+			m_spRecentValuesObserver.reset();
+			// The flag only records that teardown happened; the observer calls above run on every
+			// disposing call.
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		/// <summary>
+		/// Sets m_InPropertyDestroyer first, then clears the field and notifies before disposing,
+		/// so bindings drop the command before it is torn down.
+		/// </summary>
+		private void DestroyEnterKeyCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand result = m_EnterKeyCommand;
+			m_EnterKeyCommand = null;
+			RaisePropertyChanged("EnterKeyCommand");
+			if (result is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Nested finally blocks make the base class and both observers get disposed even if an
+		/// earlier step throws.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					DisposeManaged();
+				}
+				finally
+				{
+					try
+					{
+						base.Dispose(true);
+					}
+					finally
+					{
+						// The recent observer is disposed before the standard one, the reverse of
+						// the order they are detached in DisposeManaged.
+						try
+						{
+							((IDisposable)m_spRecentValuesObserver).Dispose();
+						}
+						finally
+						{
+							((IDisposable)m_spStandardValuesObserver).Dispose();
+						}
+					}
+				}
+			}
+			else
+			{
+				// The finalizer path touches no managed fields and only lets the base release
+				// native state.
+				try
+				{
+					DisposeUnmanaged();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Concrete point string mode editor; it adds a command that assigns a mode from its enum name.
+	/// </summary>
+	public class PointStringModeEditor : PointStringModeEditorBase, IDisposable
+	{
+		private bool m_IsDisposed;
+
+		private ICommand m_AssignValueCommand;
+
+		[System.ComponentModel.Browsable(false)]
+		[DisplayName("AssignValueCommand")]
+		public ICommand AssignValueCommand
+		{
+			get
+			{
+				return m_AssignValueCommand;
+			}
+		}
+
+		/// <summary>
+		/// Replaces the base backing field with its own storage, so the base m_Value is not read
+		/// through this property.
+		/// </summary>
+		public override SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode Value
+		{
+			get;
+			set;
+		}
+
+		private void DestroyAssignValueCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand result = m_AssignValueCommand;
+			m_AssignValueCommand = null;
+			RaisePropertyChanged("AssignValueCommand");
+			if (result is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Enum.Parse throws on a name that is not a PointStringMode member; a numeric string is
+		/// accepted even if no member has that value.
+		/// </summary>
+		private void OnAssignValueCommand(string value)
+		{
+			Value = (SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode)Enum.Parse(SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode.ChordHeight.GetType(), value);
+			GC.KeepAlive(this);
+		}
+
+		private void DisposeManaged()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		/// <summary>
+		/// Sets only the local flag, then always hands on to the base teardown.
+		/// </summary>
+		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					if (!m_IsDisposed)
+					{
+						m_IsDisposed = true;
+					}
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					DisposeUnmanaged();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

@@ -1,0 +1,225 @@
+using System;
+using System.ComponentModel;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+using ManagedUI.Interop;
+using ISurfaceToSurfaceDeviationAnalysisManager;
+using NativeInterop;
+
+using DrabeVex.ViewModels;
+
+public sealed partial class NativeModelObserver2 : IDisposable
+{
+	/// <summary>
+	/// Native observer record released through Module1.xvk on reset.
+	/// </summary>
+	private unsafe Blob16N63* pPtr;
+
+	public unsafe void reset()
+	{
+		Module1.xvk(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// aerc runs on explicit disposal and aerb on finalization.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			aerc();
+			return;
+		}
+		aerb();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}
+
+namespace ManagedUI.Interop
+{
+	[TypeConverter(typeof(ExpandableObjectConverter))]
+	public partial class NativeModelViewModel3 : IViewModelBase, IDisposable
+	{
+		public static string IsInvalidPropertyName;
+
+		public static string ErrorSeverity;
+
+		public static string WarningSeverity;
+
+		public static string InformationSeverity;
+
+		private PropertyChangedEventHandler m_PropertyChanged;
+
+		private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
+
+		/// <summary>
+		/// Owns the native model; it is disposed last in Dispose(bool).
+		/// </summary>
+		protected readonly NativeDeviationModel m_spNativeModel;
+
+		protected unsafe IObservableModelProxy* m_pModelProxy;
+
+		protected bool m_InPropertyDestroyer;
+
+		/// <summary>
+		/// Owns the observer of the native model; it is disposed before the model it watches.
+		/// </summary>
+		private readonly NativeModelObserver2 m_spModelObserver;
+
+		private bool m_IsDisposed;
+
+		private Action m_PropertyDestroyer;
+
+		public virtual bool HasErrors
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+		}
+
+		public bool IsInvalid
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+		}
+
+		/// <summary>
+		/// Hidden from browsing; the pointer lives only as long as m_spNativeModel and must not be
+		/// kept after disposal.
+		/// </summary>
+		[System.ComponentModel.Browsable(false)]
+		public unsafe IEditableDeviationModes* RawNativeModel
+		{
+			get
+			{
+				IEditableDeviationModes* ptr = m_spNativeModel.GetModes();
+				GC.KeepAlive(this);
+				return ptr;
+			}
+		}
+
+		public virtual event PropertyChangedEventHandler PropertyChanged
+		{
+			// Synchronized so concurrent subscribers do not lose each other's handlers in the
+			// combine.
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Combine((Delegate)m_PropertyChanged, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Remove((Delegate)m_PropertyChanged, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		[SpecialName]
+		protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
+		{
+			// Copies the handler first, so a handler removed on another thread cannot cause a null
+			// call.
+			PropertyChangedEventHandler propertyChangedEventHandler = m_PropertyChanged;
+			propertyChangedEventHandler?.Invoke(value0, value1);
+		}
+
+		public virtual void RaisePropertyChanged(string propertyName)
+		{
+			raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+		}
+
+		public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
+		{
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			add
+			{
+				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Combine((Delegate)m_ErrorsChanged, value);
+				GC.KeepAlive(this);
+			}
+			[MethodImpl(MethodImplOptions.Synchronized)]
+			remove
+			{
+				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Remove((Delegate)m_ErrorsChanged, value);
+				GC.KeepAlive(this);
+			}
+		}
+
+		[SpecialName]
+		protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
+		{
+			EventHandler<DataErrorsChangedEventArgs> eventHandler = m_ErrorsChanged;
+			eventHandler?.Invoke(value0, value1);
+		}
+
+		public void RaiseErrorsChanged(string propertyName)
+		{
+			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		/// <summary>
+		/// aerf runs first; the finally chain then disposes the observer before the native model.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					aerf();
+				}
+				finally
+				{
+					try
+					{
+						((IDisposable)m_spModelObserver).Dispose();
+					}
+					finally
+					{
+						((IDisposable)m_spNativeModel).Dispose();
+					}
+				}
+			}
+			else
+			{
+				DisposeUnmanaged();
+			}
+		}
+
+		public void Dispose()
+		{
+			Dispose(true);
+			GC.SuppressFinalize(this);
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// A destroyer already in the invocation list is skipped, so each destroyer runs at most
+		/// once.
+		/// </summary>
+		protected void RegisterPropertyDestroyer(Action destroyer)
+		{
+			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
+			{
+				m_PropertyDestroyer = (Action)System.Delegate.Combine((Delegate)m_PropertyDestroyer, destroyer);
+			}
+			GC.KeepAlive(this);
+		}
+	}
+}

@@ -1,0 +1,421 @@
+using System;
+using System.Collections.ObjectModel;
+using System.ComponentModel;
+using System.Diagnostics;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+using System.Windows.Input;
+
+using ISurfaceToSurfaceDeviationAnalysisManager;
+using NativeInterop;
+
+using DrabeVex.ViewModels;
+using ManagedUI.Interop;
+
+public sealed partial class DeviationModesObserver : IDisposable
+{
+	/// <summary>
+	/// Native observer record; the first slot is read as the handle that Module1.xto works on.
+	/// </summary>
+	private unsafe Blob16N16* pPtr;
+
+	[SpecialName]
+	public unsafe DeviationModesNativeHandle* op_MemberSelection()
+	{
+		// Valid only until reset; a second reset leaves this slot no longer usable.
+		DeviationModesNativeHandle* result = *(DeviationModesNativeHandle**)pPtr;
+		GC.KeepAlive(this);
+		return result;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.xvp(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Explicit disposal runs aeri; the finalizer runs aerh.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			aeri();
+			return;
+		}
+		aerh();
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}
+
+namespace ManagedUI.Interop
+{
+	/// <summary>
+	/// Same pattern as the point string editor, with DeviationModes values and NativeRecord88
+	/// records.
+	/// </summary>
+	[DebuggerDisplay("{DebuggerDisplay,nq}")]
+	public abstract class DeviationModesEditorBase : NativeModelViewModel3, IDisposable
+	{
+		private bool m_IsDisposed;
+
+		private ICommand m_EnterKeyCommand;
+
+		private ICommand m_DeleteCommand;
+
+		private SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes m_Value;
+
+		private ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> m_StandardValues;
+
+		private ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> m_RecentValues;
+
+		private readonly DeviationModesObserver m_spStandardValuesObserver;
+
+		private readonly DeviationModesObserver m_spRecentValuesObserver;
+
+		/// <summary>
+		/// Shows Value in braces, for example "{SurfaceToSurface}".
+		/// </summary>
+		protected virtual string DebuggerDisplay
+		{
+			get
+			{
+				string text;
+				string text2 = "}";
+				text = Value.ToString();
+				string result = "{" + text + text2;
+				GC.KeepAlive(this);
+				return result;
+			}
+		}
+
+		[Category("EditableValue")]
+		[DisplayName("EnterKeyCommand")]
+		public ICommand EnterKeyCommand
+		{
+			get
+			{
+				return m_EnterKeyCommand;
+			}
+		}
+
+		[Category("EditableValue")]
+		[DisplayName("DeleteCommand")]
+		public ICommand DeleteCommand
+		{
+			get
+			{
+				return m_DeleteCommand;
+			}
+		}
+
+		[Category("EditableValue")]
+		public virtual SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes Value
+		{
+			get
+			{
+				return m_Value;
+			}
+			set
+			{
+				m_Value = value;
+			}
+		}
+
+		[Category("EditableValue")]
+		public bool HasValue
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool HasSyntaxError
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool IsSoftLocked
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool IsHardLocked
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool IsReadOnly
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool IsEnabled
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> StandardValues
+		{
+			get
+			{
+				return m_StandardValues;
+			}
+			set
+			{
+				m_StandardValues = value;
+			}
+		}
+
+		[Category("EditableValue")]
+		public bool UseRecentValues
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public bool CanRemoveRecentValues
+		{
+			[return: MarshalAs(UnmanagedType.U1)]
+			get;
+			[param: System.Runtime.InteropServices.MarshalAs(UnmanagedType.U1)]
+			set;
+		}
+
+		[Category("EditableValue")]
+		public ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> RecentValues
+		{
+			get
+			{
+				return m_RecentValues;
+			}
+			set
+			{
+				m_RecentValues = value;
+			}
+		}
+
+		/// <summary>
+		/// Implementations copy the native record into the collection; the pointer is not kept past
+		/// the call.
+		/// </summary>
+		protected unsafe abstract void AddCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue);
+
+		protected unsafe abstract void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue);
+
+		/// <summary>
+		/// Each observer's handle is passed to Module1.xto before reset, while the handle can still
+		/// be read.
+		/// </summary>
+		private unsafe void DisposeManaged()
+		{
+			Module1.xto(m_spStandardValuesObserver.op_MemberSelection());
+			m_spStandardValuesObserver.reset();
+			Module1.xto(m_spRecentValuesObserver.op_MemberSelection());
+			m_spRecentValuesObserver.reset();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		/// <summary>
+		/// The property is cleared and notified before the old command is disposed, so no binding
+		/// calls a disposed command.
+		/// </summary>
+		private void DestroyEnterKeyCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand result = m_EnterKeyCommand;
+			m_EnterKeyCommand = null;
+			RaisePropertyChanged("EnterKeyCommand");
+			if (result is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Teardown runs this class, then the base, then the recent and standard observers, each
+		/// step guarded by finally.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					DisposeManaged();
+				}
+				finally
+				{
+					try
+					{
+						base.Dispose(true);
+					}
+					finally
+					{
+						try
+						{
+							((IDisposable)m_spRecentValuesObserver).Dispose();
+						}
+						finally
+						{
+							((IDisposable)m_spStandardValuesObserver).Dispose();
+						}
+					}
+				}
+			}
+			else
+			{
+				// Finalization skips the managed observers because they may already be collected.
+				try
+				{
+					DisposeUnmanaged();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+
+	/// <summary>
+	/// Concrete deviation mode editor with a command that sets Value from an enum name.
+	/// </summary>
+	public class DeviationModesEditor : DeviationModesEditorBase, IDisposable
+	{
+		private bool m_IsDisposed;
+
+		private ICommand m_AssignValueCommand;
+
+		[System.ComponentModel.Browsable(false)]
+		[DisplayName("AssignValueCommand")]
+		public ICommand AssignValueCommand
+		{
+			get
+			{
+				return m_AssignValueCommand;
+			}
+		}
+
+		private void DestroyAssignValueCommandProperty()
+		{
+			m_InPropertyDestroyer = true;
+			ICommand result = m_AssignValueCommand;
+			m_AssignValueCommand = null;
+			RaisePropertyChanged("AssignValueCommand");
+			if (result is IDisposable disposable)
+			{
+				disposable.Dispose();
+			}
+			GC.KeepAlive(this);
+		}
+
+		/// <summary>
+		/// Overrides with separate storage; the base m_Value field stays unused by this type.
+		/// </summary>
+		public override SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes Value
+		{
+			get;
+			set;
+		}
+
+		/// <summary>
+		/// Enum.Parse throws ArgumentException for an unknown name and ArgumentNullException for
+		/// null.
+		/// </summary>
+		private void OnAssignValueCommand(string value)
+		{
+			Value = (SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes)Enum.Parse(SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes.SurfaceToSurface.GetType(), value);
+			GC.KeepAlive(this);
+		}
+
+		private void DisposeManaged()
+		{
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
+		private void DisposeUnmanaged()
+		{
+		}
+
+		/// <summary>
+		/// The local flag is set, then the base chain always runs in finally.
+		/// </summary>
+		[HandleProcessCorruptedStateExceptions]
+		protected override void Dispose(bool A_0)
+		{
+			if (A_0)
+			{
+				try
+				{
+					if (!m_IsDisposed)
+					{
+						m_IsDisposed = true;
+					}
+				}
+				finally
+				{
+					base.Dispose(true);
+				}
+			}
+			else
+			{
+				try
+				{
+					DisposeUnmanaged();
+				}
+				finally
+				{
+					base.Dispose(false);
+				}
+			}
+		}
+	}
+}

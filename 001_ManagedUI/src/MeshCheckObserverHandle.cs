@@ -1,0 +1,43 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class MeshCheckObserverHandle : IDisposable
+{
+  /// <summary>
+  /// Native observer holder; only reset and dispose are exposed.
+  /// </summary>
+  private unsafe NativeInterop.Blob16N29* m_ptr;
+
+  public unsafe void reset()
+  {
+    // Drops the observer reference stored natively.
+    NativeMethods.ResetMeshCheckObserver(m_ptr);
+    GC.KeepAlive(this);
+  }
+
+  #region Dispose
+
+  [HandleProcessCorruptedStateExceptions]
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+  {
+    if (A_0)
+    {
+      // True is the explicit disposal path; false comes from finalization.
+      Dispose_cpp_MeshCheckObserverHandle();
+    }
+    else
+    {
+      Dispose_cpp_MeshCheckObserverHandle_static();
+    }
+  }
+
+  public void Dispose()
+  {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
+  }
+
+  #endregion
+} // class MeshCheckObserverHandle

@@ -1,0 +1,34 @@
+unsafe public sealed partial class ModelObserverHandle : global::System.IDisposable
+{
+	/// <summary>
+	/// Указатель.
+	/// </summary>
+	private NativeInterop.Blob16N32* pPtr;
+
+	public void reset()
+	{
+		NativeMethods.ResetModelObserver(pPtr);
+	}
+
+	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			// Explicit disposal destroys the observer handle; the finalizer path only finalizes
+			// it.
+			DestroyHandle();
+		}
+		else
+		{
+			FinalizeHandle();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		// Once the handle is released explicitly, the finalizer is not needed.
+		global::System.GC.SuppressFinalize(this);
+	}
+}

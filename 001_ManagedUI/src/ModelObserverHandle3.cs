@@ -1,0 +1,38 @@
+using System;
+using System.Runtime.ExceptionServices;
+using NativeInterop;
+
+public sealed partial class ModelObserverHandle3 : IDisposable
+{
+	private unsafe Blob16N52* pPtr;
+
+	public unsafe void reset()
+	{
+		Module1.vcb(pPtr);
+	}
+
+	/// <summary>
+	/// The disposing flag picks between the two native release paths.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			adeb();
+		}
+		else
+		{
+			adea();
+		}
+	}
+
+	/// <summary>
+	/// Finalization is suppressed because the release already ran.
+	/// </summary>
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		GC.SuppressFinalize(this);
+	}
+}

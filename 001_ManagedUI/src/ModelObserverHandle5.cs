@@ -1,0 +1,46 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Runtime.ExceptionServices;
+using System.Windows;
+
+using ManagedUI.Interop;
+
+public sealed unsafe partial class ModelObserverHandle5 : IDisposable
+{
+    /// <summary>
+    /// Raw pointer to the native holder; the first word of the pointed-to block is read as the
+    /// model pointer by sibling handles of this shape.
+    /// </summary>
+    private NativeInterop.Blob16N64* pPtr;
+
+	public void reset()
+	{
+		Module1.xuq(pPtr);
+		GC.KeepAlive(this);
+	}
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+    {
+        if (disposing)
+        {
+            this.aepu();
+        }
+        else
+        {
+            this.aept();
+        }
+    }
+
+    /// <summary>
+    /// Public dispose runs the managed path once and suppresses finalization so the native release
+    /// is not repeated.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

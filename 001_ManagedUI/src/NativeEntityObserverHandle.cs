@@ -1,0 +1,33 @@
+using System;
+using NativeInterop;
+
+public sealed unsafe partial class NativeEntityObserverHandle : IDisposable
+{
+    private Blob16N36* pPtr;
+
+    public void reset()
+    {
+        Module1.ResetEntityObserver(pPtr);
+    }
+
+    /// <summary>
+    /// Explicit disposal runs Destroy; the finalizer path only releases native memory.
+    /// </summary>
+    protected void Dispose(bool isExplicitCall)
+    {
+        if (isExplicitCall)
+        {
+            Destroy();
+        }
+        else
+        {
+            ReleaseNative();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

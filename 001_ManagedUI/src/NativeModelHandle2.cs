@@ -1,0 +1,52 @@
+using System;
+using System.Runtime.ExceptionServices;
+using NativeInterop;
+
+public sealed partial class NativeModelHandle2 : IDisposable
+{
+	private unsafe NativeRecord52* pPtr;
+
+	/// <summary>
+	/// pPtr is dereferenced without a null check, so calling this after the handle is released is
+	/// not guarded here.
+	/// </summary>
+	public unsafe global::IMeshSmoothAreaManager.IEditableSmoothingMethod* GetNativeModel()
+	{
+		return *(global::IMeshSmoothAreaManager.IEditableSmoothingMethod**)pPtr;
+	}
+
+	public unsafe global::IMeshSmoothAreaManager.IEditableSmoothingMethod* op_MemberSelection()
+	{
+		return *(global::IMeshSmoothAreaManager.IEditableSmoothingMethod**)pPtr;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.vcl(pPtr);
+	}
+
+	/// <summary>
+	/// The disposing flag picks between the two native release paths.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			addz();
+		}
+		else
+		{
+			addy();
+		}
+	}
+
+	/// <summary>
+	/// Finalization is suppressed because the release already ran.
+	/// </summary>
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		GC.SuppressFinalize(this);
+	}
+}

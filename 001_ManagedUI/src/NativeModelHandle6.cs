@@ -1,0 +1,62 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class NativeModelHandle6 : IDisposable
+{
+    /// <summary>
+    /// Pointer to a native record whose first field holds the model interface pointer.
+    /// </summary>
+    private unsafe NativeInterop.NativeRecord59* pPtr;
+
+    /// <summary>
+    /// Reads that first field and returns it, or null if the record holds none.
+    /// </summary>
+    public unsafe IMeshTrimToSurfaceManager* GetModel()
+    {
+        IMeshTrimToSurfaceManager* result = *(IMeshTrimToSurfaceManager**)pPtr;
+        // Keeps the handle alive until the read from native memory is done.
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    [SpecialName]
+    public unsafe IMeshTrimToSurfaceManager* op_MemberSelection()
+    {
+        IMeshTrimToSurfaceManager* result = *(IMeshTrimToSurfaceManager**)pPtr;
+        GC.KeepAlive(this);
+        return result;
+    }
+
+    /// <summary>
+    /// Frees the native record but leaves the field set, so later reads through it would use freed
+    /// memory.
+    /// </summary>
+    public unsafe void reset()
+    {
+        NativeModule.Free(pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            ReleaseManaged();
+            return;
+        }
+        ReleaseUnmanaged();
+    }
+
+    /// <summary>
+    /// The public Dispose always takes the managed path, and finalization is suppressed after it.
+    /// </summary>
+    public void Dispose()
+    {
+        Dispose(disposing: true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class NativeModelObserver : IDisposable
+{
+    /// <summary>
+    /// Native storage for the observer registration that reset and Dispose release.
+    /// </summary>
+    private unsafe NativeInterop.Blob16N55* pPtr;
+
+    public unsafe void reset()
+    {
+        // Drops the observer registration held in pPtr.
+        Module1.vrm(this.pPtr);
+        GC.KeepAlive((object) this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            this.ReleaseOnDispose();
+        }
+        else
+        {
+            this.ReleaseOnFinalize();
+        }
+    }
+
+    public void Dispose()
+    {
+        this.Dispose(true);
+        // Stops the finalizer from releasing the registration a second time.
+        GC.SuppressFinalize((object) this);
+        GC.KeepAlive((object) this);
+    }
+}

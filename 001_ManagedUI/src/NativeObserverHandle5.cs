@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeInterop;
+
+public sealed partial class NativeObserverHandle5: IDisposable
+{
+	private unsafe Blob16N82* pPtr;
+
+	/// <summary>
+	/// Releases the observer natively; the handle object itself stays alive until disposed.
+	/// </summary>
+	public unsafe void reset()
+	{
+		NativeMethods.ResetModelObserver(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+			DestroyHandle();
+		else
+			FinalizeHandle();
+	}
+
+	/// <summary>
+	/// Dispose(true) destroys the handle; only the finalizer path uses FinalizeHandle.
+	/// </summary>
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+} // class NativeObserverHandle5

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using NativeInterop;
+
+public sealed partial class NativeObserverHandle6 : IDisposable
+{
+	private unsafe Blob16N84* pPtr;
+
+	public unsafe void reset()
+	{
+		NativeModule.ResetNativeObserver(pPtr);
+		GC.KeepAlive(this);
+	}
+
+	/// <summary>
+	/// Explicit disposal runs the managed path; the finalizer path releases only the native
+	/// observer.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			DisposeManaged();
+		}
+		else
+		{
+			FinalizeNative();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,36 @@
+using Manage = ManagedUI;
+using Stl = NativeInterop;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Security;
+
+public sealed unsafe partial class NativeObserverHandle7 : IDisposable
+{
+	private Stl.Blob16N86* pPtr;
+
+	/// <summary>
+	/// Forwards to Module1.aalb with the blob pointer.
+	/// </summary>
+	public void reset() { Module1.aalb(pPtr); GC.KeepAlive(this); }
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)
+	{
+		if (disposing)
+		{
+			// Managed disposal calls OnDispose, finalization calls OnFinalize.
+			OnDispose();
+		}
+		else
+		{
+			OnFinalize();
+		}
+	}
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using DrabeVex.ViewModels;
+using NativeInterop;
+
+public sealed partial class SelectionTypeModelObserver : IDisposable
+{
+    private unsafe Blob16N31* pPtr;
+
+    /// <summary>
+    /// Releases the native observer; KeepAlive keeps pPtr's owner alive until the release returns.
+    /// </summary>
+    public unsafe void reset()
+    {
+        NativeModule.ReleaseSelectionTypeModelObserver(this.pPtr);
+        GC.KeepAlive(this);
+    }
+
+    /// <summary>
+    /// The disposing flag chooses between destroying the pointer and finalizing it; only one of the
+    /// two runs on each call.
+    /// </summary>
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            unsafe
+            {
+                DestroyPointer();
+            }
+        }
+        else
+        {
+            unsafe
+            {
+                FinalizePointer();
+            }
+        }
+    }
+
+    /// <summary>
+    /// KeepAlive after SuppressFinalize closes the gap in which the finalizer could run alongside
+    /// this call.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

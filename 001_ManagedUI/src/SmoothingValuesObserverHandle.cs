@@ -1,0 +1,47 @@
+using System;
+using System.Runtime.ExceptionServices;
+using ManagedUI.Interop;
+using NativeInterop;
+
+public sealed partial class SmoothingValuesObserverHandle : IDisposable
+{
+	private unsafe Blob16N13* pPtr;
+
+	/// <summary>
+	/// Dereferences pPtr with no null check; valid only while the handle is live.
+	/// </summary>
+	public unsafe AreaManagerOptionsHandle* op_MemberSelection()
+	{
+		return *(AreaManagerOptionsHandle**)pPtr;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.vcg(pPtr);
+	}
+
+	/// <summary>
+	/// The disposing flag picks between the two native release paths.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool disposing)
+	{
+		if (disposing)
+		{
+			adeh();
+		}
+		else
+		{
+			adeg();
+		}
+	}
+
+	/// <summary>
+	/// Finalization is suppressed because the release already ran.
+	/// </summary>
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		GC.SuppressFinalize(this);
+	}
+}

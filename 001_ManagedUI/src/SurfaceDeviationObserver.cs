@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class SurfaceDeviationObserver : IDisposable
+{
+	private unsafe NativeInterop.Blob16N66* pPtr;
+
+	public unsafe void reset()
+	{
+		NativeModule.ResetSurfaceDeviationObserver(pPtr);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		// The explicit path calls DisposeNative, and the finalizer path calls FinalizeNative.
+		if (disposing)
+		{
+			DisposeNative();
+		}
+		else
+		{
+			FinalizeNative();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		// Finalization is suppressed so that the native observer is not released twice.
+		GC.SuppressFinalize(this);
+	}
+}

@@ -1,0 +1,33 @@
+using NativeInterop;
+using System;
+
+/// <summary />
+public sealed unsafe partial class TrimObserverHandle : IDisposable
+{
+  Blob16N77* pPtr;
+
+  /// <summary />
+  public void reset()
+    => NativeMethods.ResetTrimObserver(pPtr);
+
+  void Dispose(bool disposing)
+  {
+    if (disposing)
+    {
+      // Explicit disposal destroys the observer; finalization uses the finalize path.
+      DestroyPointer();
+    }
+    else
+    {
+      FinalizePointer();
+    }
+  }
+
+  /// <summary />
+  public void Dispose()
+  {
+    // Suppressed so the finalizer does not release the same pointer again.
+    Dispose(true);
+    GC.SuppressFinalize(this);
+  }
+}

@@ -1,0 +1,40 @@
+using NativeInterop;
+using System;
+
+/// <summary />
+public sealed unsafe partial class TrimToEntitiesManagerHandle : IDisposable
+{
+  NativeRecord111* pPtr;
+
+  /// <summary />
+  public IWireframeTrimToEntitiesManager* GetModel()
+    => *(IWireframeTrimToEntitiesManager**)pPtr;
+
+  /// <summary />
+  public IWireframeTrimToEntitiesManager* op_MemberSelection()
+    => *(IWireframeTrimToEntitiesManager**)pPtr;
+
+  /// <summary />
+  public void reset()
+    => NativeMethods.ResetTrimToEntitiesManager(pPtr);
+
+  void Dispose(bool disposing)
+  {
+    if (disposing)
+    {
+      // Explicit disposal destroys the native model; the finalizer uses the finalize routine.
+      DestroyPointer();
+    }
+    else
+    {
+      FinalizePointer();
+    }
+  }
+
+  /// <summary />
+  public void Dispose()
+  {
+    Dispose(true);
+    GC.SuppressFinalize(this);
+  }
+}

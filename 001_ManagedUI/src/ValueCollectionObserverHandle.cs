@@ -1,0 +1,56 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.InteropServices.ComTypes;
+using System.Runtime.ExceptionServices;
+using System.Windows;
+
+using ManagedUI.Interop;
+
+public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
+{
+    /// <summary>
+    /// Native holder whose first word is read as the value collection pointer.
+    /// </summary>
+    private NativeInterop.Blob16N17* pPtr;
+
+	/// <summary>
+	/// Returns the collection pointer stored in the holder; valid only until reset or disposal.
+	/// </summary>
+	public ManagedUI.Interop.NativeValueCollection* op_MemberSelection()
+	{
+		ManagedUI.Interop.NativeValueCollection* p = *(ManagedUI.Interop.NativeValueCollection**)pPtr;
+		GC.KeepAlive(this);
+		return p;
+	}
+	/// <summary>
+	/// Clears the held collection through the native helper; pointers read earlier become unusable.
+	/// </summary>
+	public void reset()
+	{
+		Module1.xuv(pPtr);
+		GC.KeepAlive(this);
+	}
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing)
+    {
+        if (disposing)
+        {
+            this.aeqa();
+        }
+        else
+        {
+            this.aepz();
+        }
+    }
+
+    /// <summary>
+    /// Disposes once on the managed path and suppresses finalization.
+    /// </summary>
+    public void Dispose()
+    {
+        this.Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

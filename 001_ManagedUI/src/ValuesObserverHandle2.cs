@@ -1,0 +1,49 @@
+using ManagedUI.Interop;
+using NativeInterop;
+using System;
+
+
+public sealed partial class ValuesObserverHandle2 : IDisposable
+{
+    /// <summary>
+    /// Its first native field holds a qp pointer, which is returned through op_MemberSelection.
+    /// </summary>
+    private unsafe Blob16N04* pPtr;
+
+    [System.Runtime.CompilerServices.SpecialName]
+    public unsafe ManagedUI.Interop.qp* op_MemberSelection()
+    {
+        var ptr = *(ManagedUI.Interop.qp**)pPtr;
+        GC.KeepAlive(this);
+        return ptr;
+    }
+
+    public unsafe void reset()
+    {
+        // Drops the native observer that this handle points to.
+        Module1.sol(this.pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
+    protected void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            // The disposing path frees native memory at once; the finalizer path uses its own
+            // route.
+            this.DisposeNative();
+        }
+        else
+        {
+            this.DisposeOnFinalizer();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        System.GC.SuppressFinalize(this);
+        System.GC.KeepAlive(this);
+    }
+}

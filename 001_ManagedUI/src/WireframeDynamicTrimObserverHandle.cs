@@ -1,0 +1,59 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+using System.Runtime.CompilerServices;
+using System.Security.Permissions;
+
+// Generated Source
+
+public sealed unsafe partial class WireframeDynamicTrimObserverHandle : System.IDisposable
+{
+    #region Fields
+    /// <summary>
+    /// Native observer storage with no accessor; only reset and dispose touch it.
+    /// </summary>
+    private unsafe NativeInterop.Blob16N70* pPtr;
+    #endregion
+
+    #region Properties and operators
+    #endregion
+
+    #region Methods
+    public unsafe void reset()
+    {
+        // The handle must stay reachable until this native call returns, hence the KeepAlive.
+        NativeMethods.ResetDynamicTrimObserver(pPtr);
+        GC.KeepAlive(this);
+    }
+    #endregion
+
+    #region IDisposable members
+
+    [HandleProcessCorruptedStateExceptions()]
+    protected void Dispose(
+    [MarshalAs(UnmanagedType.U1)] bool disposing)
+        {
+            if (disposing)
+            {
+                // ReleaseOnDispose runs on an explicit dispose; ReleaseOnFinalize is for the
+                // finalizer thread.
+                ReleaseOnDispose();
+            }
+            else
+            {
+                ReleaseOnFinalize();
+            }
+        }
+
+        /// <summary>
+        /// Disposes this object. Called by explicitly by the user.
+        /// </summary>
+        public void Dispose()
+        {
+            this.Dispose(true);
+            // Stops the finalizer from releasing the storage a second time.
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
+        }
+    #endregion
+}

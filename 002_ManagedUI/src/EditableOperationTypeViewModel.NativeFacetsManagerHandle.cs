@@ -1,0 +1,59 @@
+using NativeLayouts;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class NativeFacetsManagerHandle : IDisposable
+{
+ private unsafe NativeBlock16_36* pPtr;
+
+ /// <summary>
+ /// Reads the facets manager pointer stored at the start of the native block; ownership stays with
+ /// the handle.
+ /// </summary>
+ public unsafe IMeshModifyFacetsManager* GetFacetsManager()
+ {
+  IMeshModifyFacetsManager* meshModifyFacetsManagerPtr = *(IMeshModifyFacetsManager**) pPtr;
+  GC.KeepAlive((object) this);
+  return meshModifyFacetsManagerPtr;
+ }
+
+ [SpecialName]
+ public unsafe IMeshModifyFacetsManager* op_MemberSelection()
+ {
+  IMeshModifyFacetsManager* meshModifyFacetsManagerPtr = *(IMeshModifyFacetsManager**) pPtr;
+  GC.KeepAlive((object) this);
+  return meshModifyFacetsManagerPtr;
+ }
+
+ /// <summary>
+ /// Releases the native facets manager; earlier pointers become invalid.
+ /// </summary>
+ public unsafe void reset()
+ {
+  Module1.lih(pPtr);
+  GC.KeepAlive((object) this);
+ }
+
+ /// <summary>
+ /// The disposing flag selects between two native release routines.
+ /// </summary>
+ [HandleProcessCorruptedStateExceptions]
+ protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+ {
+  if (disposing)
+   quz();
+  else
+  {
+   quy();
+  }
+ }
+
+ public void Dispose()
+ {
+  Dispose(true);
+  GC.SuppressFinalize((object) this);
+  GC.KeepAlive((object) this);
+ }
+}

@@ -1,0 +1,42 @@
+using ManagedUI.Interop;
+using NativeLayouts;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class NativeFacetsObserverHandle : IDisposable
+{
+ private unsafe NativeBlock16_113* pPtr;
+
+ /// <summary>
+ /// Replaces the observed pointer in the native block with ptr.
+ /// </summary>
+ public unsafe void reset(qr* ptr)
+ {
+  Module1.ljn(this.pPtr, ptr);
+  GC.KeepAlive((object) this);
+ }
+
+ /// <summary>
+ /// The disposing flag selects which native release routine runs.
+ /// </summary>
+ [HandleProcessCorruptedStateExceptions]
+ protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+ {
+  if (disposing)
+  {
+   this.qvb();
+  }
+  else
+  {
+   this.qva();
+  }
+ }
+
+ public void Dispose()
+ {
+  this.Dispose(true);
+  GC.SuppressFinalize((object) this);
+  GC.KeepAlive((object) this);
+ }
+}

@@ -1,0 +1,40 @@
+using ManagedUI.Interop;
+using NativeLayouts;
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class NativeModelObserverHandle2 : IDisposable
+{
+ private unsafe NativeBlock16_110* pPtr;
+
+ /// <summary>
+ /// Replaces the native observer pointer held in the block with ptr.
+ /// </summary>
+ public unsafe void reset(oz* ptr)
+ {
+  Module1.lff(pPtr, ptr);
+  GC.KeepAlive((object) this);
+ }
+
+ /// <summary>
+ /// Disposing chooses one native release routine, finalization the other.
+ /// </summary>
+ [HandleProcessCorruptedStateExceptions]
+ protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+ {
+  if (disposing)
+   qsn();
+  else
+  {
+   qsm();
+  }
+ }
+
+ public void Dispose()
+ {
+  Dispose(true);
+  GC.SuppressFinalize((object) this);
+  GC.KeepAlive((object) this);
+ }
+}

@@ -1,0 +1,94 @@
+using ManagedUI.Interop;
+using NativeLayouts;
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class CalculationTypeNativeHandle: IDisposable
+{
+    /// <summary>
+    /// Native block whose first field is the calculation-type pointer read by get and
+    /// op_MemberSelection.
+    /// </summary>
+    private unsafe NativeBlock16_28* pPtr;
+
+    public unsafe IMeshFillHolesManager.IEditableCalculationType* @get()
+    {
+        IMeshFillHolesManager.IEditableCalculationType* @return = *(IMeshFillHolesManager.IEditableCalculationType**) this.pPtr;
+        // Keeps this handle alive until the raw pointer has been read.
+        GC.KeepAlive(this);
+        return @return;
+    }
+
+    [SpecialName]
+    public unsafe IMeshFillHolesManager.IEditableCalculationType* op_MemberSelection()
+    {
+        IMeshFillHolesManager.IEditableCalculationType* @return = *(IMeshFillHolesManager.IEditableCalculationType**) this.pPtr;
+        GC.KeepAlive(this);
+        return @return;
+    }
+
+    public unsafe void reset()
+    {
+        // Releases the pointee through the native reset; the handle itself is released only when
+        // it is disposed.
+        MultiPolygroup.MultiPolygroup_AutoPtrIEditableCalculationType_reset(this.pPtr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        // Explicit dispose destroys the pointer; the finalizer path uses FinalizePointer.
+        if (A_0)
+        {
+            DestroyPointer();
+        }
+        else
+        {
+            FinalizePointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        // Suppresses finalization after Dispose(true) so the pointer is not released a second
+        // time.
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}
+
+public sealed partial class CalculationTypeObserverHandle: IDisposable
+{
+    private unsafe NativeBlock16_105* pPtr;
+
+    public unsafe void reset(CalculationTypeObserverNative* ptr)
+    {
+        // Hands the new observer to the native reset, which replaces the current one.
+        MultiPolygroup.MultiPolygroup_AutoPtrCalculationTypeObserver_reset(this.pPtr, ptr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    {
+        if (A_0)
+        {
+            DestroyPointer();
+        }
+        else
+        {
+            FinalizePointer();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+public sealed partial class NativeModelHandle2 : IDisposable
+{
+	private unsafe NativeLayouts.NativeBlock16_66* pPtr;
+
+	public unsafe IWireframeBreakManyPiecesManager* GetModel()
+	{
+		// The first eight bytes of the native block hold the model pointer; the read assumes a
+		// 64-bit process.
+		long result = *((long*)pPtr);
+		GC.KeepAlive(this);
+		return (IWireframeBreakManyPiecesManager*)result;
+	}
+
+	public unsafe IWireframeBreakManyPiecesManager* op_MemberSelection()
+	{
+		long result = *((long*)pPtr);
+		GC.KeepAlive(this);
+		return (IWireframeBreakManyPiecesManager*)result;
+	}
+
+	public unsafe void reset()
+	{
+		Module1.nqe(pPtr);
+		GC.KeepAlive(this);
+	}
+
+
+	/// <summary>
+	/// True releases through slx, false through slw, so the managed and finalizer paths end in
+	/// different native calls.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			slx();
+			return;
+		}
+		slw();
+	}
+
+	public  void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Runtime.ExceptionServices;
+
+public sealed partial class NativeModelHandle6 : IDisposable
+{
+	private unsafe NativeLayouts.NativeBlock16_109* pPtr;
+
+	public unsafe void reset(ManagedUI.Interop.NativeModelTarget* ptr)
+	{
+		// Replaces the held native pointer with ptr. KeepAlive holds the handle until the native
+		// call returns.
+		NativeMethods.ResetModelPointer(this.pPtr, ptr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose(bool A_0)
+	{
+		// True destroys the pointer, and false takes the finalizer release path.
+		if (A_0)
+		{
+			this.DestroyPointer();
+		}
+		else
+		{
+			this.FinalizePointer();
+		}
+	}
+
+	public void Dispose()
+	{
+		this.Dispose(true);
+		// Suppresses the finalizer so the native block is released once.
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,32 @@
+using System;
+
+public sealed partial class NativeObserverHandle : IDisposable
+{
+    /// <summary>
+    /// Native storage for the observer handle; reset replaces the observer it holds.
+    /// </summary>
+    private unsafe NativeLayouts.NativeBlock16_115* pPtr;
+
+    public unsafe void reset(ManagedUI.Interop.MeshOffsetNativeObserver* ptr)
+    {
+        Module1.nau(pPtr, ptr);
+    }
+
+    private void Dispose(bool disposing)
+    {
+        if (disposing)
+        {
+            rwb();
+        }
+        else
+        {
+            rwa();
+        }
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

@@ -1,0 +1,28 @@
+using System;
+
+public sealed partial class NativeObserverHandle : IDisposable {
+    private unsafe NativeLayouts.NativeBlock16_125* pPtr;
+
+    /// <summary>
+    /// Passes the new observer data pointer to the native holder together with this handle's block.
+    /// </summary>
+    public unsafe void reset(ManagedUI.Interop.NativeObserverData* ptr) {
+        Module1.mqm(pPtr, ptr);
+    }
+
+    /// <summary>
+    /// The managed path and the finalizer path each call their own release routine.
+    /// </summary>
+    protected void Dispose(bool disposing_) {
+        if(disposing_) {
+            rpn();
+        } else {
+            rpm();
+        }
+    }
+
+    public void Dispose() {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+    }
+}

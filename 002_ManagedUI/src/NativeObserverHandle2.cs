@@ -1,0 +1,32 @@
+using System;
+using System.Runtime.InteropServices;
+using System.Runtime.ExceptionServices;
+
+public sealed partial class NativeObserverHandle2 : IDisposable
+{
+	private unsafe NativeLayouts.NativeBlock16_134* pPtr;
+	public unsafe void reset(ManagedUI.Interop.NativeModelObserver2* ptr)
+	{
+		Module1.nqs(pPtr, ptr);
+		GC.KeepAlive(this);
+	}
+
+
+	[HandleProcessCorruptedStateExceptions]
+	protected  void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	{
+		if (A_0)
+		{
+			slz();
+			return;
+		}
+		sly();
+	}
+
+	public  void Dispose()
+	{
+		this.Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,34 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public unsafe sealed partial class NativeObserverPointer : IDisposable
+{
+    private NativeLayouts.OpaqueBlock16G* pPtr;
+
+    /// <summary>
+    /// Passes the new pointer, together with the native block, to native code through Module1.off.
+    /// </summary>
+    public unsafe void reset(global::ManagedUI.Interop.avn* ptr)
+    {
+        Module1.off(pPtr, ptr);
+        GC.KeepAlive(this);
+    }
+
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        // Explicit disposal and finalization take separate internal cleanup paths.
+        if (disposing)
+            DisposeInternal();
+        else
+            DisposeInternalNonDisposing();
+    }
+
+    public void Dispose()
+    {
+        Dispose(true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+}

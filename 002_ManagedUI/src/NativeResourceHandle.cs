@@ -1,0 +1,38 @@
+using global::System;
+using global::System.Runtime.ExceptionServices;
+using global::System.Runtime.InteropServices;
+using ManagedUI.Interop;
+
+public sealed partial class NativeResourceHandle : IDisposable
+{
+	private unsafe NativeLayouts.OpaqueBlock16Q* pPtr;
+
+	/// <summary>
+	/// Hands the new pointer to native code, which replaces the held one.
+	/// </summary>
+	public unsafe void reset(bcr* ptr)
+	{
+		Module1.ped(pPtr, ptr);
+		// Keeps this handle reachable until the native call returns, so the finalizer cannot run
+		// during the call.
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			tif();
+			return;
+		}
+		tie();
+	}
+
+	public void Dispose()
+	{
+		Dispose(disposing: true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

@@ -1,0 +1,39 @@
+using System;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+public sealed partial class NativeSelectionHolder : IDisposable
+{
+	private unsafe NativeLayouts.NativeBlock16_126* pPtr;
+
+	/// <summary>
+	/// Replaces the held native handle with ptr through the native module.
+	/// </summary>
+	public unsafe void reset(ManagedUI.Interop.NativeHandle* ptr)
+	{
+		Module1.mnj(pPtr, ptr);
+		GC.KeepAlive(this);
+	}
+
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		// As in NativeModelHolder, explicit disposal and finalization take separate release paths,
+		// chosen by the disposing flag.
+		if (disposing)
+		{
+			roh();
+		}
+		else
+		{
+			rog();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
+}

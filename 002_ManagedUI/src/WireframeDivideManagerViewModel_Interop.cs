@@ -1,0 +1,100 @@
+using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
+
+/// <summary>
+/// ワイヤフレーム長さ修正マネージャのインターフェースにアクセスするためのスマートポインタ クラスです。
+/// </summary>
+public sealed partial class WireframeModifyLengthModelHandle : IDisposable
+{
+    /// <summary>
+    /// Native block whose first eight bytes hold the length modification manager pointer.
+    /// </summary>
+    private unsafe global::NativeLayouts.NativeBlock16_71* pPtr;
+    /// <summary>
+    /// このスマートポインタが保持する実体に対するポインタを取得します。
+    /// </summary>
+    public unsafe global::IWireframeModifyLengthManager* GetModel()
+    {
+        var ret = *(long*) pPtr;
+        GC.KeepAlive(this);
+        return (global::IWireframeModifyLengthManager*) ret;
+    }
+    /// <summary>
+    /// このスマートポインタが保持する実体に対するポインタを取得します。
+    /// </summary>
+    [SpecialName]
+    public unsafe global::IWireframeModifyLengthManager* op_MemberSelection()
+    {
+        var ret = *(long*) pPtr;
+        GC.KeepAlive(this);
+        return (global::IWireframeModifyLengthManager*) ret;
+    }
+    /// <summary>
+    /// Releases the held manager via the native helper; GetModel then returns whatever the slot
+    /// holds.
+    /// </summary>
+    public unsafe void reset()
+    {
+        Module1.nym(pPtr);
+        GC.KeepAlive(this);
+    }
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            sqo();
+        }
+        else
+        {
+            sqn();
+        }
+    }
+    public void Dispose()
+    {
+        Dispose(disposing: true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+
+}
+/// <summary>
+/// ワイヤフレーム長さ修正マネージャのオブザーバーのインターフェースにアクセスするためのスマートポインタ クラスです。
+/// </summary>
+public sealed partial class WireframeModifyLengthObserverHandle : IDisposable
+{
+    /// <summary>
+    /// Native block for the length modification observer smart pointer.
+    /// </summary>
+    private unsafe global::NativeLayouts.OpaqueBlock16D* pPtr;
+    /// <summary>
+    /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。
+    /// </summary>
+    /// <param name="ptr">交換後のスマートポインタが管理するインターフェースへのポインタです。</param>
+    public unsafe void reset(ManagedUI.Interop.NativeWireframeModifyLengthObserverCallbacks* ptr)
+    {
+        Module1.nza(pPtr, ptr);
+        GC.KeepAlive(this);
+    }
+    [HandleProcessCorruptedStateExceptions]
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+    {
+        if (disposing)
+        {
+            sqq();
+        }
+        else
+        {
+            sqp();
+        }
+    }
+    public void Dispose()
+    {
+        Dispose(disposing: true);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
+    }
+
+}

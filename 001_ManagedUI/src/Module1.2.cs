@@ -5,7 +5,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.Versioning;
 using System.Security;
 using System.Security.Permissions;
-using System.Windows.Interop;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels;
 using NativeInterop;

@@ -1,6 +1,5 @@
 using System;
 using System.Windows;
-using System.Windows.Media.TextFormatting;
 using System.Runtime;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;

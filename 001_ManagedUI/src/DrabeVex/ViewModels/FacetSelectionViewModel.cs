@@ -8,7 +8,6 @@ namespace DrabeVex.ViewModels
     using System.Windows;
     using System.Windows.Input;
     using System.Windows.Markup;
-    using System.Windows.Media;
     using QuameFen.MVVM;
     using Microsoft.Win32;
 

@@ -1,5 +1,4 @@
 using System;
-using System.Windows.Interop;
 using QuameFen.MVVM;
 using ManagedUI.Interop;
 

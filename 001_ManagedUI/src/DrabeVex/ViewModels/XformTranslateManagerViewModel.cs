@@ -6,7 +6,6 @@ using System.Windows.Input;
 using NativeInterop;
 using System.Windows;
 using DrabeVex;
-using System.Windows.Controls;
 using System.Linq.Expressions;
 
 namespace DrabeVex.ViewModels

@@ -2,7 +2,6 @@ using System;
 using System.ComponentModel.Design;
 using System.Windows;
 using System.Windows.Input;
-using System.Windows.Media.Media3D;
 using ManagedUI.Interop;
 
 // ReSharper disable InconsistentNaming

@@ -1,7 +1,6 @@
 using System;
 using NativeLayouts;
 using System.Windows;
-using System.Windows.Controls;
 using System.ComponentModel;
 using System.Runtime;
 using System.Runtime.ExceptionServices;

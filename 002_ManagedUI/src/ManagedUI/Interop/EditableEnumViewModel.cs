@@ -7,7 +7,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Security;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Input;
 using DrabeVex.Interop;
 

@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using NativeLayouts;
 using System.Windows;
-using System.Windows.Controls;
-using System.Windows.Documents;
 using System.ComponentModel;
 using System.Runtime;
 using System.Runtime.CompilerServices;

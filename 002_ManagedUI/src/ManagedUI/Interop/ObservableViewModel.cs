@@ -8,7 +8,6 @@ using System.Runtime.InteropServices;
 using System.Runtime.CompilerServices;
 using System.Security;
 using System.Windows;
-using System.Windows.Controls;
 using System.Windows.Input;
 
 /// <summary>

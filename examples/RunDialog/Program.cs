@@ -1,0 +1,2 @@
+System.Console.WriteLine("RunDialog: no dialog is joined yet");
+return 1;

@@ -6,6 +6,15 @@ public sealed partial class XformRollManagerHandle : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord122* pPtr;
 
+	public unsafe XformRollManagerHandle(global::IXformRollManager* rollManager)
+	{
+		pPtr = NativeBlock.New<global::NativeInterop.NativeRecord122>(rollManager);
+	}
+
+	private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	public unsafe global::IXformRollManager* GetRollManager()
 	{
 		// The stored pointer is read to reach the manager, so this is valid only while the handle
@@ -55,6 +64,16 @@ public sealed partial class XformRollManagerHandle : IDisposable
 public sealed partial class ModelObserverHandle8 : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N88* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe ModelObserverHandle8()
+	{
+		pPtr = NativeBlock.New<global::NativeInterop.Blob16N88>(null);
+	}
+
+	private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
 
 	public unsafe void reset()
 	{

@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -17,6 +18,18 @@ namespace DrabeVex.ViewModels
         private ICommand m_ApplyCommand;
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
+
+        public unsafe DialogViewModel10(IXformRollManager* nativeModel) : base(nativeModel)
+        {
+            this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+            this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+            this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+            this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+            this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+        }
 
         private void ReleaseManagedResources()
         {
@@ -218,6 +231,106 @@ namespace DrabeVex.ViewModels
         private EditableBoolViewModel m_UseNewAttributeColor;
         private EditableIntViewModel m_Level;
         private EditableColorViewModel m_ResultColor;
+
+        public unsafe XformRollManagerViewModel(IXformRollManager* nativeModel) : base(nativeModel)
+        {
+            this.m_SetCreateResultByCommand = new RelayParameterizedCommand(this.OnSetCreateResultByCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetCreateResultByCommandProperty);
+            this.m_SetDoTransformAsCommand = new RelayParameterizedCommand(this.OnSetDoTransformAsCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetDoTransformAsCommandProperty);
+            this.m_ReselectCommand = new ActionCommand(() => this.RawNativeModel->Reselect());
+            this.RegisterPropertyDestroyer(this.DestroyReselectCommandProperty);
+            this.m_SetRotationAxisCommand = new RelayParameterizedCommand(this.OnSetRotationAxisCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetRotationAxisCommandProperty);
+            this.m_SelectDiameterCommand = new ActionCommand(() => this.RawNativeModel->SelectDiameter());
+            this.RegisterPropertyDestroyer(this.DestroySelectDiameterCommandProperty);
+            this.m_SelectAngleCommand = new ActionCommand(() => this.RawNativeModel->SelectAngle());
+            this.RegisterPropertyDestroyer(this.DestroySelectAngleCommandProperty);
+            this.m_SetPositionByCommand = new RelayParameterizedCommand(this.OnSetPositionByCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetPositionByCommandProperty);
+            this.m_Select2PointsCommand = new ActionCommand(() => this.RawNativeModel->Select2Points());
+            this.RegisterPropertyDestroyer(this.DestroySelect2PointsCommandProperty);
+            this.m_SetCreateGeometryAsCommand = new RelayParameterizedCommand(this.OnSetCreateGeometryAsCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetCreateGeometryAsCommandProperty);
+            this.m_SetDirectionCommand = new RelayParameterizedCommand(this.OnSetDirectionCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetDirectionCommandProperty);
+            this.m_PreviewCommand = new ActionCommand(() => this.RawNativeModel->Preview());
+            this.RegisterPropertyDestroyer(this.DestroyPreviewCommandProperty);
+            this.m_FitCommand = new ActionCommand(() => this.RawNativeModel->Fit());
+            this.RegisterPropertyDestroyer(this.DestroyFitCommandProperty);
+            this.m_SelectColorCommand = new ActionCommand(() => this.RawNativeModel->SelectColor());
+            this.RegisterPropertyDestroyer(this.DestroySelectColorCommandProperty);
+            this.m_SelectLevelCommand = new ActionCommand(() => this.RawNativeModel->SelectLevel());
+            this.RegisterPropertyDestroyer(this.DestroySelectLevelCommandProperty);
+            this.m_Diameter = new EditableDoubleViewModel(&nativeModel->Diameter);
+            this.RegisterPropertyDestroyer(this.DestroyDiameterProperty);
+            this.m_AngleTolerance = new EditableDoubleViewModel(&nativeModel->AngleTolerance);
+            this.RegisterPropertyDestroyer(this.DestroyAngleToleranceProperty);
+            this.m_Angle = new EditableDoubleViewModel(&nativeModel->Angle);
+            this.RegisterPropertyDestroyer(this.DestroyAngleProperty);
+            this.m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+            this.RegisterPropertyDestroyer(this.DestroyAutoPreviewProperty);
+            this.m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+            this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeLevelProperty);
+            this.m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+            this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeColorProperty);
+            this.m_Level = new EditableIntViewModel(&nativeModel->Level);
+            this.RegisterPropertyDestroyer(this.DestroyLevelProperty);
+            this.m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+            this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
+        }
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public unsafe ResultType DoTransformAs
+        {
+            get => (ResultType)this.RawNativeModel->DoTransformAs;
+            set { this.RawNativeModel->DoTransformAs = (int)value; this.RaisePropertyChanged("DoTransformAs"); }
+        }
+
+        public unsafe AxisDefinition RotationAxis
+        {
+            get => (AxisDefinition)this.RawNativeModel->RotationAxis;
+            set { this.RawNativeModel->RotationAxis = (int)value; this.RaisePropertyChanged("RotationAxis"); }
+        }
+
+        public unsafe PositioningDefinition PositionBy
+        {
+            get => (PositioningDefinition)this.RawNativeModel->PositionBy;
+            set { this.RawNativeModel->PositionBy = (int)value; this.RaisePropertyChanged("PositionBy"); }
+        }
+
+        public unsafe ResultGeometry CreateGeometryAs
+        {
+            get => (ResultGeometry)this.RawNativeModel->CreateGeometryAs;
+            set { this.RawNativeModel->CreateGeometryAs = (int)value; this.RaisePropertyChanged("CreateGeometryAs"); }
+        }
+
+        public unsafe RollDirection Direction
+        {
+            get => (RollDirection)this.RawNativeModel->Direction;
+            set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+        }
+
+        public EditableDoubleViewModel Diameter => this.m_Diameter;
+
+        public EditableDoubleViewModel AngleTolerance => this.m_AngleTolerance;
+
+        public EditableDoubleViewModel Angle => this.m_Angle;
+
+        public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+
+        public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+
+        public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+
+        public EditableIntViewModel Level => this.m_Level;
+
+        public EditableColorViewModel ResultColor => this.m_ResultColor;
 
         [DisplayName("SetCreateResultByCommand")]
         public ICommand SetCreateResultByCommand
@@ -661,6 +774,15 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeInterop.NativeRecord123* pPtr;
 
+        public unsafe XformRotateManagerHandle(IXformRotateManager* rotateManager)
+        {
+            this.pPtr = NativeBlock.New<NativeInterop.NativeRecord123>(rotateManager);
+        }
+
+        private unsafe void DestroyHandle() => NativeBlock.Free(ref this.pPtr);
+
+        private unsafe void FinalizeHandle() => NativeBlock.Free(ref this.pPtr);
+
         public unsafe IXformRotateManager* @get()
         {
             // Reads the pointer stored at pPtr rather than returning pPtr itself. The result can
@@ -720,6 +842,16 @@ namespace ManagedUI.Interop
     {
         private unsafe NativeInterop.Blob16N89* pPtr;
 
+        /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+        public unsafe ModelObserverHandle()
+        {
+            this.pPtr = NativeBlock.New<NativeInterop.Blob16N89>(null);
+        }
+
+        private unsafe void DestroyHandle() => NativeBlock.Free(ref this.pPtr);
+
+        private unsafe void FinalizeHandle() => NativeBlock.Free(ref this.pPtr);
+
         /// <summary>
         /// Resets the native observer through its storage pointer, and the KeepAlive holds the
         /// handle until the native call returns.
@@ -775,6 +907,18 @@ namespace ManagedUI.Interop
 
         private void ReleaseNativeResources()
         {
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void ReleaseManagedResources()
+        {
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!this.m_IsDisposed)
+            {
+                this.m_IsDisposed = true;
+            }
         }
 
         /// <summary>

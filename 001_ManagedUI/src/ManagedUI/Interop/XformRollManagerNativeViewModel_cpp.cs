@@ -36,6 +36,12 @@ public partial class XformRollManagerNativeViewModel : IViewModelBase, IDisposab
 
 	private global::System.Action m_PropertyDestroyer;
 
+	public unsafe XformRollManagerNativeViewModel(global::IXformRollManager* nativeModel)
+	{
+		m_spNativeModel = new global::XformRollManagerHandle(nativeModel);
+		m_spModelObserver = new global::ModelObserverHandle8();
+	}
+
 	public virtual event PropertyChangedEventHandler PropertyChanged
 	{
 		// Locking on the instance keeps concurrent add and remove from dropping handlers.
@@ -121,6 +127,18 @@ public partial class XformRollManagerNativeViewModel : IViewModelBase, IDisposab
 			m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 		}
 		GC.KeepAlive(this);
+	}
+
+	/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+	private void DisposeManaged()
+	{
+		global::System.Action destroyer = m_PropertyDestroyer;
+		m_PropertyDestroyer = null;
+		destroyer?.Invoke();
+		if (!m_IsDisposed)
+		{
+			m_IsDisposed = true;
+		}
 	}
 
 	[HandleProcessCorruptedStateExceptions]

@@ -161,6 +161,9 @@ namespace ManagedUI.Interop
 		/// The pointer stays valid only while the holder has not been reset or disposed; after
 		/// Dispose it must not be used.
 		/// </summary>
+		public bool HasErrors => false;
+		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
 		public unsafe IXformRectangularArrayManager* RawNativeModel {get {
             var localValue = m_spNativeModel.GetNativeModel();
             GC.KeepAlive(this);
@@ -172,6 +175,12 @@ namespace ManagedUI.Interop
 public sealed partial class NativeModelHolder2 : IDisposable
 {
 	private unsafe NativeBlock16_86* pPtr;
+
+	public unsafe NativeModelHolder2(IXformRectangularArrayManager* nativeModel) {
+		this.pPtr = NativeBlock.New<NativeBlock16_86>(nativeModel);
+	}
+	unsafe void tli() => NativeBlock.Free(ref this.pPtr);
+	unsafe void tlh() => NativeBlock.Free(ref this.pPtr);
 
 	public unsafe IXformRectangularArrayManager* GetNativeModel() {
 		// pPtr points at a block whose first field holds the interface pointer, and this reads
@@ -211,6 +220,12 @@ public sealed partial class NativeObserverHolder : IDisposable
 {
 	private unsafe OpaqueBlock16S* pPtr;
 
+	public unsafe NativeObserverHolder() {
+		this.pPtr = NativeBlock.New<OpaqueBlock16S>(null);
+	}
+	unsafe void tlk() => NativeBlock.Free(ref this.pPtr);
+	unsafe void tlj() => NativeBlock.Free(ref this.pPtr);
+
 	public unsafe void reset(ManagedUI.Interop.NativeObserverCallback* ptr) {
 		Module1.piz(this.pPtr, ptr);
 		GC.KeepAlive(this);
@@ -234,6 +249,12 @@ public sealed partial class NativeObserverHolder : IDisposable
 public sealed partial class NativeRollHolder : IDisposable
 {
 	private unsafe NativeBlock16_87* pPtr;
+
+	public unsafe NativeRollHolder(IXformRollManager* nativeModel) {
+		this.pPtr = NativeBlock.New<NativeBlock16_87>(nativeModel);
+	}
+	unsafe void tmo() => NativeBlock.Free(ref this.pPtr);
+	unsafe void tmn() => NativeBlock.Free(ref this.pPtr);
 
 	public unsafe IXformRollManager* GetNativeRollManager() {
 		var localValue = *(IXformRollManager**)this.pPtr;

@@ -243,6 +243,10 @@ protected void RegisterIntPropertyDestroyer(System.Action<EditableIntViewModel> 
 			global::System.GC.KeepAlive(this);
 		}
 
+		public bool HasErrors => false;
+
+		public global::System.Collections.IEnumerable GetErrors(global::System.String propertyName) => global::System.Array.Empty<object>();
+
 		protected readonly global::NativeRollHolder m_spNativeModel;
 		
 		private readonly global::NativeModelObserver m_spModelObserverImpl;

@@ -1,0 +1,160 @@
+using System;
+using System.ComponentModel;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Windows.Input;
+
+namespace RunDialog
+{
+	/// <summary>
+	/// Does the host's part for one dialog: allocates the CAD core's manager (the stand-in),
+	/// constructs the dialog's view model around it the way the host does, drives its commands and
+	/// properties, and disposes it.
+	/// </summary>
+	public sealed unsafe class DialogSession : IDisposable
+	{
+		private static readonly Assembly[] s_Parts =
+		{
+			Assembly.Load("ManagedUI.001"),
+			Assembly.Load("ManagedUI.002"),
+		};
+
+		private readonly TextWriter m_Out;
+		private void* m_pManager;
+
+		public object ViewModel { get; private set; }
+
+		public Type ManagerType { get; }
+
+		private DialogSession(ConstructorInfo constructor, TextWriter output)
+		{
+			m_Out = output;
+			Type pointerType = constructor.GetParameters()[0].ParameterType;
+			ManagerType = pointerType.GetElementType();
+			m_pManager = NativeMemory.AllocZeroed((nuint)RuntimeHelpers.SizeOf(ManagerType.TypeHandle));
+			try
+			{
+				ViewModel = constructor.Invoke(new[] { Pointer.Box(m_pManager, pointerType) });
+			}
+			catch (TargetInvocationException e)
+			{
+				NativeMemory.Free(m_pManager);
+				throw e.InnerException;
+			}
+			((INotifyPropertyChanged)ViewModel).PropertyChanged += OnPropertyChanged;
+			m_Out.WriteLine($"{ViewModel.GetType().FullName} ({ViewModel.GetType().Assembly.GetName().Name}) opened on {ManagerType.Name}");
+		}
+
+		/// <summary>The view model type whose constructor takes the manager pointer: the joined copy of the dialog.</summary>
+		public static DialogSession Open(string dialog, TextWriter output)
+		{
+			ConstructorInfo constructor = s_Parts
+				.Select(part => part.GetTypes().Where(t => t.Name == dialog + "ManagerViewModel"))
+				.SelectMany(types => types)
+				.SelectMany(t => t.GetConstructors())
+				.FirstOrDefault(c => c.GetParameters().Length == 1 && c.GetParameters()[0].ParameterType.IsPointer);
+			if (constructor == null)
+			{
+				throw new ArgumentException($"unknown dialog '{dialog}'");
+			}
+			return new DialogSession(constructor, output);
+		}
+
+		/// <summary>Runs Name as the command NameCommand, or else sets (Name=value) or reads the property path Name.</summary>
+		public void Apply(string argument)
+		{
+			int split = argument.IndexOf('=');
+			string name = split < 0 ? argument : argument.Substring(0, split);
+			string value = split < 0 ? null : argument.Substring(split + 1);
+			PropertyInfo command = ViewModel.GetType().GetProperty(name + "Command");
+			if (command != null && typeof(ICommand).IsAssignableFrom(command.PropertyType))
+			{
+				m_Out.WriteLine(value == null ? $"{name}Command" : $"{name}Command({value})");
+				((ICommand)command.GetValue(ViewModel)).Execute(value);
+				return;
+			}
+			object target = ViewModel;
+			string[] path = name.Split('.');
+			foreach (string part in path.Take(path.Length - 1))
+			{
+				target = Property(target, part).GetValue(target);
+			}
+			PropertyInfo property = Property(target, path[path.Length - 1]);
+			if (value != null)
+			{
+				property.SetValue(target, Convert(value, property.PropertyType));
+			}
+			m_Out.WriteLine($"{name} = {Format(property.GetValue(target))}");
+		}
+
+		public object ManagerField(string name)
+		{
+			FieldInfo field = ManagerType.GetField(name) ?? throw new ArgumentException($"the manager has no field '{name}'");
+			return field.GetValue(Manager());
+		}
+
+		public void PrintManager()
+		{
+			object manager = Manager();
+			m_Out.WriteLine($"{ManagerType.Name}:");
+			foreach (FieldInfo field in ManagerType.GetFields())
+			{
+				m_Out.WriteLine($"  {field.Name} = {Format(field.GetValue(manager))}");
+			}
+		}
+
+		public void Dispose()
+		{
+			if (ViewModel != null)
+			{
+				int released = 0;
+				((INotifyPropertyChanged)ViewModel).PropertyChanged -= OnPropertyChanged;
+				((INotifyPropertyChanged)ViewModel).PropertyChanged += (sender, e) => released++;
+				((IDisposable)ViewModel).Dispose();
+				m_Out.WriteLine($"disposed ({released} properties released)");
+				ViewModel = null;
+			}
+			NativeMemory.Free(m_pManager);
+			m_pManager = null;
+		}
+
+		private object Manager()
+		{
+			MethodInfo read = typeof(Unsafe).GetMethod(nameof(Unsafe.Read), new[] { typeof(void*) }).MakeGenericMethod(ManagerType);
+			return read.Invoke(null, new object[] { Pointer.Box(m_pManager, typeof(void*)) });
+		}
+
+		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
+		{
+			m_Out.WriteLine($"  {e.PropertyName} -> {Format(sender.GetType().GetProperty(e.PropertyName)?.GetValue(sender))}");
+		}
+
+		private static PropertyInfo Property(object target, string name)
+		{
+			return target?.GetType().GetProperty(name) ?? throw new ArgumentException($"unknown name '{name}'");
+		}
+
+		private static object Convert(string value, Type type)
+		{
+			if (type.IsEnum)
+			{
+				return Enum.Parse(type, value);
+			}
+			return System.Convert.ChangeType(value, type, CultureInfo.InvariantCulture);
+		}
+
+		private static string Format(object value)
+		{
+			return value switch
+			{
+				null => "null",
+				IFormattable formattable => formattable.ToString(null, CultureInfo.InvariantCulture),
+				_ => value.ToString(),
+			};
+		}
+	}
+}

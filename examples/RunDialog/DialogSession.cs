@@ -94,7 +94,7 @@ namespace RunDialog
 		public object ManagerField(string name)
 		{
 			FieldInfo field = ManagerType.GetField(name) ?? throw new ArgumentException($"the manager has no field '{name}'");
-			return field.GetValue(Manager());
+			return FieldValue(field, Manager());
 		}
 
 		public void PrintManager()
@@ -103,7 +103,7 @@ namespace RunDialog
 			m_Out.WriteLine($"{ManagerType.Name}:");
 			foreach (FieldInfo field in ManagerType.GetFields())
 			{
-				m_Out.WriteLine($"  {field.Name} = {Format(field.GetValue(manager))}");
+				m_Out.WriteLine($"  {field.Name} = {Format(FieldValue(field, manager))}");
 			}
 		}
 
@@ -126,6 +126,25 @@ namespace RunDialog
 		{
 			MethodInfo read = typeof(Unsafe).GetMethod(nameof(Unsafe.Read), new[] { typeof(void*) }).MakeGenericMethod(ManagerType);
 			return read.Invoke(null, new object[] { Pointer.Box(m_pManager, typeof(void*)) });
+		}
+
+		/// <summary>A text field is a fixed char buffer: it reads as the text up to its first zero.</summary>
+		private static object FieldValue(FieldInfo field, object manager)
+		{
+			object value = field.GetValue(manager);
+			if (field.GetCustomAttribute<FixedBufferAttribute>()?.ElementType != typeof(char))
+			{
+				return value;
+			}
+			GCHandle pinned = GCHandle.Alloc(value, GCHandleType.Pinned);
+			try
+			{
+				return new string((char*)pinned.AddrOfPinnedObject());
+			}
+			finally
+			{
+				pinned.Free();
+			}
 		}
 
 		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)

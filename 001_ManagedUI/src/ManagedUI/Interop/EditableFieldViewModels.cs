@@ -55,3 +55,42 @@ namespace ManagedUI.Interop
 		public EditableColorViewModel(int* value) : base(value) { }
 	}
 }
+
+namespace ManagedUI.Interop
+{
+	/// <summary>
+	/// A text of the native manager that a panel shows or edits, held in the manager's fixed
+	/// buffer: the text ends at the first zero, and a longer text is cut to fit.
+	/// </summary>
+	public unsafe class EditableStringViewModel : INotifyPropertyChanged, IDisposable
+	{
+		private char* m_pBuffer;
+		private readonly int m_Capacity;
+
+		public EditableStringViewModel(char* buffer, int capacity)
+		{
+			m_pBuffer = buffer;
+			m_Capacity = capacity;
+		}
+
+		public event PropertyChangedEventHandler PropertyChanged;
+
+		public string Value
+		{
+			get => new string(m_pBuffer);
+			set
+			{
+				ReadOnlySpan<char> text = (value ?? string.Empty).AsSpan();
+				text = text.Slice(0, Math.Min(text.Length, m_Capacity - 1));
+				text.CopyTo(new Span<char>(m_pBuffer, m_Capacity));
+				m_pBuffer[text.Length] = '\0';
+				PropertyChanged?.Invoke(this, new PropertyChangedEventArgs("Value"));
+			}
+		}
+
+		public void Dispose()
+		{
+			m_pBuffer = null;
+		}
+	}
+}

@@ -8,7 +8,6 @@
     using global::System.Globalization;
     using global::System.IO;
     using global::System.Linq;
-    using global::System.Windows.Media;
     using global::System.Runtime.ExceptionServices;
     using global::System.Runtime.InteropServices;
     using global::System.Windows.Input;

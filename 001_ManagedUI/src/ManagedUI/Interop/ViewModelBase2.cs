@@ -12,7 +12,6 @@
     using global::System.Runtime.InteropServices;
     using global::System.Text;
     using global::System.Windows;
-    using global::System.Windows.Data;
     using global::System.Windows.Input;
     using global::System.Xml;
 #endregion

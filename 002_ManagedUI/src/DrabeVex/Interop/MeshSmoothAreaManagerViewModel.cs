@@ -5,7 +5,6 @@ namespace DrabeVex.Interop {
 	using global::System.Windows;
 	using global::System.Windows.Input;
 	using global::ManagedUI.Interop;
-	using global::System.Windows.Media;
 	using global::System.ComponentModel;
 	using global::System.Runtime.CompilerServices;
 

@@ -9,6 +9,15 @@ public sealed partial class ArrayManagerHandle : IDisposable
     /// </summary>
     private unsafe NativeRecord121* pPtr;
 
+    public unsafe ArrayManagerHandle(IXformRectangularArrayManager* arrayManager)
+    {
+        pPtr = NativeBlock.New<NativeRecord121>(arrayManager);
+    }
+
+    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+
     public unsafe IXformRectangularArrayManager* GetManager()
     {
         IXformRectangularArrayManager* manager = *(IXformRectangularArrayManager**)pPtr;

@@ -6,6 +6,16 @@ public sealed partial class NativeObserverHandle8 : IDisposable
 {
     private unsafe NativeInterop.Blob16N90* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeObserverHandle8()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N90>(null);
+    }
+
+    private unsafe void agbu() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void agbt() => NativeBlock.Free(ref pPtr);
+
     public unsafe void reset()
     {
         NativeModule.aave(pPtr);

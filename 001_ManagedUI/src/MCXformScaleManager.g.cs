@@ -7,6 +7,15 @@ public sealed partial class NativeXformScaleHandle : IDisposable
 {
     private unsafe NativeInterop.NativeRecord124* pPtr;
 
+    public unsafe NativeXformScaleHandle(IXformScaleManager* scaleManager)
+    {
+        pPtr = NativeBlock.New<NativeInterop.NativeRecord124>(scaleManager);
+    }
+
+    private unsafe void agbs() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void agbr() => NativeBlock.Free(ref pPtr);
+
     public unsafe IXformScaleManager* GetModelPointer()
     {
         var pNative = *(IXformScaleManager**)pPtr;

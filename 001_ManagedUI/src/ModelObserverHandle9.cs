@@ -37,4 +37,14 @@ public sealed partial class ModelObserverHandle9 : IDisposable
 	}
 
 	private unsafe Blob16N91* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe ModelObserverHandle9()
+	{
+		this.pPtr = NativeBlock.New<Blob16N91>(null);
+	}
+
+	private unsafe void DestroyHandle() => NativeBlock.Free(ref this.pPtr);
+
+	private unsafe void FinalizeHandle() => NativeBlock.Free(ref this.pPtr);
 }

@@ -5,6 +5,16 @@ public sealed partial class NativeBufferHandle : IDisposable
 {
     private unsafe Blob16N87* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeBufferHandle()
+    {
+        pPtr = NativeBlock.New<Blob16N87>(null);
+    }
+
+    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+
     public unsafe void reset()
     {
         NativeMethods.ResetBuffer(pPtr);

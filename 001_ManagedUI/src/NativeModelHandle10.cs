@@ -6,6 +6,15 @@ public sealed partial class NativeModelHandle10 : IDisposable
 {
     private unsafe NativeRecord127* pPtr;
 
+    public unsafe NativeModelHandle10(IXformTranslateToPlaneManager* translateToPlaneManager)
+    {
+        pPtr = NativeBlock.New<NativeRecord127>(translateToPlaneManager);
+    }
+
+    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+
     public unsafe IXformTranslateToPlaneManager* GetNativeModel()
     {
         // The record's first field is read as the pointer to the native manager; pPtr must be

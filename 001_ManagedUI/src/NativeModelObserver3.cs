@@ -8,6 +8,16 @@ public sealed partial class NativeModelObserver3 : IDisposable
 {
   private unsafe Blob16N92* pPtr;
 
+  /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+  public unsafe NativeModelObserver3()
+  {
+    this.pPtr = NativeBlock.New<Blob16N92>(null);
+  }
+
+  private unsafe void DisposeManaged() => NativeBlock.Free(ref this.pPtr);
+
+  private unsafe void DisposeNative() => NativeBlock.Free(ref this.pPtr);
+
   public unsafe void reset() => NativeMethods.ResetModelObserver(this.pPtr);
 
   [HandleProcessCorruptedStateExceptions]

@@ -56,4 +56,13 @@ public sealed partial class NativeStretchManagerHandle : IDisposable
 	}
 
 	private unsafe NativeRecord125* pPtr;
+
+	public unsafe NativeStretchManagerHandle(IXformStretchManager* stretchManager)
+	{
+		this.pPtr = NativeBlock.New<NativeRecord125>(stretchManager);
+	}
+
+	private unsafe void DestroyHandle() => NativeBlock.Free(ref this.pPtr);
+
+	private unsafe void FinalizeHandle() => NativeBlock.Free(ref this.pPtr);
 }

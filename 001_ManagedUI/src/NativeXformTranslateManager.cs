@@ -8,6 +8,15 @@ public sealed partial class NativeXformTranslateManager : IDisposable
 {
   private unsafe NativeRecord126* pPtr;
 
+  public unsafe NativeXformTranslateManager(IXformTranslateManager* translateManager)
+  {
+    this.pPtr = NativeBlock.New<NativeRecord126>(translateManager);
+  }
+
+  private unsafe void DisposeManaged() => NativeBlock.Free(ref this.pPtr);
+
+  private unsafe void DisposeNative() => NativeBlock.Free(ref this.pPtr);
+
   public unsafe IXformTranslateManager* GetNativeManager()
   {
     // The first field of the native record holds the manager interface pointer. This dereferences

@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 
 using QuameFen;
+using QuameFen.MVVM;
 using ManagedUI.Interop;
 
 namespace DrabeVex.ViewModels
@@ -151,5 +152,17 @@ namespace DrabeVex.ViewModels
 		private ICommand m_CancelCommand;
 
 		private ICommand m_HelpCommand;
+
+		public unsafe DialogViewModel12(IXformStretchManager* nativeModel) : base(nativeModel)
+		{
+			this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+			this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+			this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+			this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+			this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+			this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+			this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+			this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+		}
 	}
 }

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels;
 
@@ -18,6 +19,18 @@ public class DialogViewModelBase5 : global::ManagedUI.Interop.NativeViewModelBas
 	private global::System.Windows.Input.ICommand m_CancelCommand;
 
 	private global::System.Windows.Input.ICommand m_HelpCommand;
+
+	public unsafe DialogViewModelBase5(global::IXformRectangularArrayManager* nativeModel) : base(nativeModel)
+	{
+		m_OKCommand = new ActionCommand(() => RawNativeModel->OK());
+		RegisterPropertyDestroyer(DestroyOKCommandProperty);
+		m_ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+		RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+		m_CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+		RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+		m_HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+		RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+	}
 
 	[global::System.ComponentModel.Browsable(false)]
 	[global::System.ComponentModel.DisplayName("OKCommand")]

@@ -12,6 +12,18 @@ namespace DrabeVex.ViewModels
 
         private global::System.Windows.Input.ICommand m_HelpCommand;
 
+        public unsafe DialogViewModel11(global::IXformScaleManager* nativeModel) : base(nativeModel)
+        {
+            m_OKCommand = new global::QuameFen.MVVM.ActionCommand(() => RawNativeModel->OK());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_ApplyCommand = new global::QuameFen.MVVM.ActionCommand(() => RawNativeModel->Apply());
+            RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+            m_CancelCommand = new global::QuameFen.MVVM.ActionCommand(() => RawNativeModel->Cancel());
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            m_HelpCommand = new global::QuameFen.MVVM.ActionCommand(() => RawNativeModel->Help());
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
+
         [global::System.ComponentModel.BrowsableAttribute(false)]
         [global::System.ComponentModel.DisplayNameAttribute("OKCommand")]
         public global::System.Windows.Input.ICommand OKCommand

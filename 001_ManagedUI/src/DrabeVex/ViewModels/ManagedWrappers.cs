@@ -905,6 +905,12 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        public unsafe NativeViewModelBase5(IXformRotateManager* nativeModel)
+        {
+            this.m_spNativeModel = new XformRotateManagerHandle(nativeModel);
+            this.m_spModelObserver = new ModelObserverHandle();
+        }
+
         private void ReleaseNativeResources()
         {
         }
@@ -1085,6 +1091,18 @@ namespace DrabeVex.ViewModels
         private ICommand m_ApplyCommand;
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
+
+        public unsafe SimpleDialogViewModel(IXformRotateManager* nativeModel) : base(nativeModel)
+        {
+            this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+            this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+            this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+            this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+            this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+        }
 
         private void ReleaseNativeResources()
         {

@@ -1,5 +1,6 @@
 using System;
 using System.Runtime.InteropServices;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels;
 
@@ -73,6 +74,92 @@ public partial class XformRectangularArrayManagerViewModel : DialogViewModelBase
 	private global::ManagedUI.Interop.EditableBoolViewModel m_SeparateByLevel;
 
 	private global::ManagedUI.Interop.EditableColorViewModel m_ResultColor;
+
+	public unsafe XformRectangularArrayManagerViewModel(global::IXformRectangularArrayManager* nativeModel) : base(nativeModel)
+	{
+		m_ReselectCommand = new ActionCommand(() => RawNativeModel->Reselect());
+		RegisterPropertyDestroyer(DestroyReselectCommandProperty);
+		m_SetDirection1DirectionCommand = new RelayParameterizedCommand(OnSetDirection1DirectionCommand);
+		RegisterPropertyDestroyer(DestroySetDirection1DirectionCommandProperty);
+		m_SetDirection2DirectionCommand = new RelayParameterizedCommand(OnSetDirection2DirectionCommand);
+		RegisterPropertyDestroyer(DestroySetDirection2DirectionCommandProperty);
+		m_RemoveCommand = new ActionCommand(() => RawNativeModel->Remove());
+		RegisterPropertyDestroyer(DestroyRemoveCommandProperty);
+		m_ResetCommand = new ActionCommand(() => RawNativeModel->Reset());
+		RegisterPropertyDestroyer(DestroyResetCommandProperty);
+		m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+		RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+		m_FitCommand = new ActionCommand(() => RawNativeModel->Fit());
+		RegisterPropertyDestroyer(DestroyFitCommandProperty);
+		m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+		RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+		m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+		RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+		m_EnableReset = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->EnableReset);
+		RegisterPropertyDestroyer(DestroyEnableResetProperty);
+		m_Direction1Instances = new global::ManagedUI.Interop.EditableIntViewModel(&nativeModel->Direction1Instances);
+		RegisterPropertyDestroyer(DestroyDirection1InstancesProperty);
+		m_Direction1Distance = new global::ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Direction1Distance);
+		RegisterPropertyDestroyer(DestroyDirection1DistanceProperty);
+		m_Direction1Angle = new global::ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Direction1Angle);
+		RegisterPropertyDestroyer(DestroyDirection1AngleProperty);
+		m_Direction2Instances = new global::ManagedUI.Interop.EditableIntViewModel(&nativeModel->Direction2Instances);
+		RegisterPropertyDestroyer(DestroyDirection2InstancesProperty);
+		m_Direction2Distance = new global::ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Direction2Distance);
+		RegisterPropertyDestroyer(DestroyDirection2DistanceProperty);
+		m_Direction2Angle = new global::ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Direction2Angle);
+		RegisterPropertyDestroyer(DestroyDirection2AngleProperty);
+		m_AutoPreview = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->AutoPreview);
+		RegisterPropertyDestroyer(DestroyAutoPreviewProperty);
+		m_UseNewAttributeLevel = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+		RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+		m_UseNewAttributeColor = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+		RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+		m_Level = new global::ManagedUI.Interop.EditableIntViewModel(&nativeModel->Level);
+		RegisterPropertyDestroyer(DestroyLevelProperty);
+		m_SeparateByLevel = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->SeparateByLevel);
+		RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+		m_ResultColor = new global::ManagedUI.Interop.EditableColorViewModel(&nativeModel->ResultColor);
+		RegisterPropertyDestroyer(DestroyResultColorProperty);
+	}
+
+	public unsafe TranslateDirection Direction1Direction
+	{
+		get => (TranslateDirection)RawNativeModel->Direction1Direction;
+		set { RawNativeModel->Direction1Direction = (int)value; RaisePropertyChanged("Direction1Direction"); }
+	}
+
+	public unsafe TranslateDirection Direction2Direction
+	{
+		get => (TranslateDirection)RawNativeModel->Direction2Direction;
+		set { RawNativeModel->Direction2Direction = (int)value; RaisePropertyChanged("Direction2Direction"); }
+	}
+
+	public global::ManagedUI.Interop.EditableBoolViewModel EnableReset => m_EnableReset;
+
+	public global::ManagedUI.Interop.EditableIntViewModel Direction1Instances => m_Direction1Instances;
+
+	public global::ManagedUI.Interop.EditableDoubleViewModel Direction1Distance => m_Direction1Distance;
+
+	public global::ManagedUI.Interop.EditableDoubleViewModel Direction1Angle => m_Direction1Angle;
+
+	public global::ManagedUI.Interop.EditableIntViewModel Direction2Instances => m_Direction2Instances;
+
+	public global::ManagedUI.Interop.EditableDoubleViewModel Direction2Distance => m_Direction2Distance;
+
+	public global::ManagedUI.Interop.EditableDoubleViewModel Direction2Angle => m_Direction2Angle;
+
+	public global::ManagedUI.Interop.EditableBoolViewModel AutoPreview => m_AutoPreview;
+
+	public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+	public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+	public global::ManagedUI.Interop.EditableIntViewModel Level => m_Level;
+
+	public global::ManagedUI.Interop.EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+	public global::ManagedUI.Interop.EditableColorViewModel ResultColor => m_ResultColor;
 
 	[global::System.ComponentModel.DisplayName("ReselectCommand")]
 	public global::System.Windows.Input.ICommand ReselectCommand => m_ReselectCommand;

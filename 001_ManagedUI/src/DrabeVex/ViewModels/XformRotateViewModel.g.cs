@@ -1,3 +1,5 @@
+using QuameFen.MVVM;
+
 namespace DrabeVex.ViewModels
 {
     public partial class XformRotateManagerViewModel : SimpleDialogViewModel
@@ -52,6 +54,102 @@ namespace DrabeVex.ViewModels
         private global::ManagedUI.Interop.EditableIntViewModel m_Level;
         private global::ManagedUI.Interop.EditableBoolViewModel m_SeparateByLevel;
         private global::ManagedUI.Interop.EditableColorViewModel m_ResultColor;
+
+        public unsafe XformRotateManagerViewModel(global::IXformRotateManager* nativeModel) : base(nativeModel)
+        {
+            m_SetCreateResultByCommand = new RelayParameterizedCommand(OnSetCreateResultByCommand);
+            RegisterPropertyDestroyer(DestroySetCreateResultByCommandProperty);
+            m_ReselectSelectionCommand = new ActionCommand(() => RawNativeModel->ReselectSelection());
+            RegisterPropertyDestroyer(DestroyReselectSelectionCommandProperty);
+            m_ReselectRotationCenterPointCommand = new ActionCommand(() => RawNativeModel->ReselectRotationCenterPoint());
+            RegisterPropertyDestroyer(DestroyReselectRotationCenterPointCommandProperty);
+            m_SetApplyDistanceByCommand = new RelayParameterizedCommand(OnSetApplyDistanceByCommand);
+            RegisterPropertyDestroyer(DestroySetApplyDistanceByCommandProperty);
+            m_SetOrientationCommand = new RelayParameterizedCommand(OnSetOrientationCommand);
+            RegisterPropertyDestroyer(DestroySetOrientationCommandProperty);
+            m_SetDirectionCommand = new RelayParameterizedCommand(OnSetDirectionCommand);
+            RegisterPropertyDestroyer(DestroySetDirectionCommandProperty);
+            m_RemoveCommand = new ActionCommand(() => RawNativeModel->Remove());
+            RegisterPropertyDestroyer(DestroyRemoveCommandProperty);
+            m_ResetCommand = new ActionCommand(() => RawNativeModel->Reset());
+            RegisterPropertyDestroyer(DestroyResetCommandProperty);
+            m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+            RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+            m_FitCommand = new ActionCommand(() => RawNativeModel->Fit());
+            RegisterPropertyDestroyer(DestroyFitCommandProperty);
+            m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+            RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+            m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+            RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+            m_Number = new global::ManagedUI.Interop.EditableIntViewModel(&nativeModel->Number);
+            RegisterPropertyDestroyer(DestroyNumberProperty);
+            m_Angle = new global::ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Angle);
+            RegisterPropertyDestroyer(DestroyAngleProperty);
+            m_EnableApplyDistanceBy = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->EnableApplyDistanceBy);
+            RegisterPropertyDestroyer(DestroyEnableApplyDistanceByProperty);
+            m_EnableReset = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->EnableReset);
+            RegisterPropertyDestroyer(DestroyEnableResetProperty);
+            m_Translate = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->Translate);
+            RegisterPropertyDestroyer(DestroyTranslateProperty);
+            m_AutoPreview = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->AutoPreview);
+            RegisterPropertyDestroyer(DestroyAutoPreviewProperty);
+            m_UseNewAttributeLevel = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+            m_UseNewAttributeColor = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+            m_Level = new global::ManagedUI.Interop.EditableIntViewModel(&nativeModel->Level);
+            RegisterPropertyDestroyer(DestroyLevelProperty);
+            m_SeparateByLevel = new global::ManagedUI.Interop.EditableBoolViewModel(&nativeModel->SeparateByLevel);
+            RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+            m_ResultColor = new global::ManagedUI.Interop.EditableColorViewModel(&nativeModel->ResultColor);
+            RegisterPropertyDestroyer(DestroyResultColorProperty);
+        }
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get => (ResultMethod)RawNativeModel->CreateResultBy;
+            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public unsafe TranslateDistanceMethod ApplyDistanceBy
+        {
+            get => (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy;
+            set { RawNativeModel->ApplyDistanceBy = (int)value; RaisePropertyChanged("ApplyDistanceBy"); }
+        }
+
+        public unsafe InstancesOrientation Orientation
+        {
+            get => (InstancesOrientation)RawNativeModel->Orientation;
+            set { RawNativeModel->Orientation = (int)value; RaisePropertyChanged("Orientation"); }
+        }
+
+        public unsafe TranslateDirection Direction
+        {
+            get => (TranslateDirection)RawNativeModel->Direction;
+            set { RawNativeModel->Direction = (int)value; RaisePropertyChanged("Direction"); }
+        }
+
+        public global::ManagedUI.Interop.EditableIntViewModel Number => m_Number;
+
+        public global::ManagedUI.Interop.EditableDoubleViewModel Angle => m_Angle;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel EnableApplyDistanceBy => m_EnableApplyDistanceBy;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel EnableReset => m_EnableReset;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel Translate => m_Translate;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel AutoPreview => m_AutoPreview;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+        public global::ManagedUI.Interop.EditableIntViewModel Level => m_Level;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+        public global::ManagedUI.Interop.EditableColorViewModel ResultColor => m_ResultColor;
 
         [global::System.ComponentModel.DisplayNameAttribute("SetCreateResultByCommand")]
         public global::System.Windows.Input.ICommand SetCreateResultByCommand

@@ -632,6 +632,114 @@ namespace DrabeVex.ViewModels
 
 		private bool m_ByAxisAdvancedExpanderIsExpanded;
 
+		public unsafe XformScaleManagerViewModel(IXformScaleManager* nativeModel) : base(nativeModel)
+		{
+			m_SetCreateResultByCommand = new RelayParameterizedCommand(OnSetCreateResultByCommand);
+			RegisterPropertyDestroyer(DestroySetCreateResultByCommandProperty);
+			m_ReselectSelectionCommand = new ActionCommand(() => RawNativeModel->ReselectSelection());
+			RegisterPropertyDestroyer(DestroyReselectSelectionCommandProperty);
+			m_ReselectReferencePointCommand = new ActionCommand(() => RawNativeModel->ReselectReferencePoint());
+			RegisterPropertyDestroyer(DestroyReselectReferencePointCommandProperty);
+			m_SetCreateScaleByCommand = new RelayParameterizedCommand(OnSetCreateScaleByCommand);
+			RegisterPropertyDestroyer(DestroySetCreateScaleByCommandProperty);
+			m_SetApplyUniformScaleByCommand = new RelayParameterizedCommand(OnSetApplyUniformScaleByCommand);
+			RegisterPropertyDestroyer(DestroySetApplyUniformScaleByCommandProperty);
+			m_SetUnitsMetricCommand = new ActionCommand(() => RawNativeModel->SetUnitsMetric());
+			RegisterPropertyDestroyer(DestroySetUnitsMetricCommandProperty);
+			m_SetUnitsEnglishCommand = new ActionCommand(() => RawNativeModel->SetUnitsEnglish());
+			RegisterPropertyDestroyer(DestroySetUnitsEnglishCommandProperty);
+			m_CalculateScaleCommand = new ActionCommand(() => RawNativeModel->CalculateScale());
+			RegisterPropertyDestroyer(DestroyCalculateScaleCommandProperty);
+			m_SetApplyByAxisScaleByCommand = new RelayParameterizedCommand(OnSetApplyByAxisScaleByCommand);
+			RegisterPropertyDestroyer(DestroySetApplyByAxisScaleByCommandProperty);
+			m_CalculateXCommand = new ActionCommand(() => RawNativeModel->CalculateX());
+			RegisterPropertyDestroyer(DestroyCalculateXCommandProperty);
+			m_CalculateYCommand = new ActionCommand(() => RawNativeModel->CalculateY());
+			RegisterPropertyDestroyer(DestroyCalculateYCommandProperty);
+			m_CalculateZCommand = new ActionCommand(() => RawNativeModel->CalculateZ());
+			RegisterPropertyDestroyer(DestroyCalculateZCommandProperty);
+			m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+			RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+			m_FitCommand = new ActionCommand(() => RawNativeModel->Fit());
+			RegisterPropertyDestroyer(DestroyFitCommandProperty);
+			m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+			RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+			m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+			RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+			m_AutoCenter = new EditableBoolViewModel(&nativeModel->AutoCenter);
+			RegisterPropertyDestroyer(DestroyAutoCenterProperty);
+			m_Number = new EditableIntViewModel(&nativeModel->Number);
+			RegisterPropertyDestroyer(DestroyNumberProperty);
+			m_Scale = new EditableDoubleViewModel(&nativeModel->Scale);
+			RegisterPropertyDestroyer(DestroyScaleProperty);
+			m_X = new EditableDoubleViewModel(&nativeModel->X);
+			RegisterPropertyDestroyer(DestroyXProperty);
+			m_Y = new EditableDoubleViewModel(&nativeModel->Y);
+			RegisterPropertyDestroyer(DestroyYProperty);
+			m_Z = new EditableDoubleViewModel(&nativeModel->Z);
+			RegisterPropertyDestroyer(DestroyZProperty);
+			m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+			RegisterPropertyDestroyer(DestroyAutoPreviewProperty);
+			m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+			m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+			m_Level = new EditableIntViewModel(&nativeModel->Level);
+			RegisterPropertyDestroyer(DestroyLevelProperty);
+			m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+			RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+			m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+			RegisterPropertyDestroyer(DestroyResultColorProperty);
+		}
+
+		public unsafe ResultMethod CreateResultBy
+		{
+			get => (ResultMethod)RawNativeModel->CreateResultBy;
+			set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+		}
+
+		public unsafe ScaleMethod CreateScaleBy
+		{
+			get => (ScaleMethod)RawNativeModel->CreateScaleBy;
+			set { RawNativeModel->CreateScaleBy = (int)value; RaisePropertyChanged("CreateScaleBy"); }
+		}
+
+		public unsafe ScaleApplication ApplyUniformScaleBy
+		{
+			get => (ScaleApplication)RawNativeModel->ApplyUniformScaleBy;
+			set { RawNativeModel->ApplyUniformScaleBy = (int)value; RaisePropertyChanged("ApplyUniformScaleBy"); }
+		}
+
+		public unsafe ScaleApplication ApplyByAxisScaleBy
+		{
+			get => (ScaleApplication)RawNativeModel->ApplyByAxisScaleBy;
+			set { RawNativeModel->ApplyByAxisScaleBy = (int)value; RaisePropertyChanged("ApplyByAxisScaleBy"); }
+		}
+
+		public EditableBoolViewModel AutoCenter => m_AutoCenter;
+
+		public EditableIntViewModel Number => m_Number;
+
+		public EditableDoubleViewModel Scale => m_Scale;
+
+		public EditableDoubleViewModel X => m_X;
+
+		public EditableDoubleViewModel Y => m_Y;
+
+		public EditableDoubleViewModel Z => m_Z;
+
+		public EditableBoolViewModel AutoPreview => m_AutoPreview;
+
+		public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+		public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+		public EditableIntViewModel Level => m_Level;
+
+		public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+		public EditableColorViewModel ResultColor => m_ResultColor;
+
 		/// <summary>
 		/// The enum member order gives the underlying values: Default = 0, LatheRadius = 1,
 		/// LatheDiameter = 2. Reordering the members changes any stored or compared numbers.

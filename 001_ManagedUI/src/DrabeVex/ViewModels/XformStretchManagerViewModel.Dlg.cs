@@ -6,6 +6,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels;
+using QuameFen.MVVM;
 
 #nullable disable
 namespace DrabeVex.ViewModels
@@ -18,6 +19,18 @@ namespace DrabeVex.ViewModels
     private ICommand m_ApplyCommand;
     private ICommand m_CancelCommand;
     private ICommand m_HelpCommand;
+
+    public unsafe DialogViewModel13(IXformTranslateManager* nativeModel) : base(nativeModel)
+    {
+      this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+      this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+      this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+      this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+      this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+      this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+      this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+      this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+    }
 
     [Browsable(false)]
     [DisplayName("OKCommand")]

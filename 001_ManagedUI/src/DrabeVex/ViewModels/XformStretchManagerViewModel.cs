@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels;
 
@@ -35,6 +36,90 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   private EditableIntViewModel m_Level;
   private EditableBoolViewModel m_SeparateByLevel;
   private EditableColorViewModel m_ResultColor;
+
+  public unsafe XformStretchManagerViewModel(IXformStretchManager* nativeModel) : base(nativeModel)
+  {
+    this.m_SetCreateResultByCommand = new RelayParameterizedCommand(this.OnSetCreateResultByCommand);
+    this.RegisterPropertyDestroyer(this.DestroySetCreateResultByCommandProperty);
+    this.m_ReselectSelectionCommand = new ActionCommand(() => this.RawNativeModel->ReselectSelection());
+    this.RegisterPropertyDestroyer(this.DestroyReselectSelectionCommandProperty);
+    this.m_SetApplyDistanceByCommand = new RelayParameterizedCommand(this.OnSetApplyDistanceByCommand);
+    this.RegisterPropertyDestroyer(this.DestroySetApplyDistanceByCommandProperty);
+    this.m_ReselectVectorCommand = new ActionCommand(() => this.RawNativeModel->ReselectVector());
+    this.RegisterPropertyDestroyer(this.DestroyReselectVectorCommandProperty);
+    this.m_PreviewCommand = new ActionCommand(() => this.RawNativeModel->Preview());
+    this.RegisterPropertyDestroyer(this.DestroyPreviewCommandProperty);
+    this.m_FitCommand = new ActionCommand(() => this.RawNativeModel->Fit());
+    this.RegisterPropertyDestroyer(this.DestroyFitCommandProperty);
+    this.m_SelectColorCommand = new ActionCommand(() => this.RawNativeModel->SelectColor());
+    this.RegisterPropertyDestroyer(this.DestroySelectColorCommandProperty);
+    this.m_SelectLevelCommand = new ActionCommand(() => this.RawNativeModel->SelectLevel());
+    this.RegisterPropertyDestroyer(this.DestroySelectLevelCommandProperty);
+    this.m_Number = new EditableIntViewModel(&nativeModel->Number);
+    this.RegisterPropertyDestroyer(this.DestroyNumberProperty);
+    this.m_EnableApplyDistanceBy = new EditableBoolViewModel(&nativeModel->EnableApplyDistanceBy);
+    this.RegisterPropertyDestroyer(this.DestroyEnableApplyDistanceByProperty);
+    this.m_X = new EditableDoubleViewModel(&nativeModel->X);
+    this.RegisterPropertyDestroyer(this.DestroyXProperty);
+    this.m_Y = new EditableDoubleViewModel(&nativeModel->Y);
+    this.RegisterPropertyDestroyer(this.DestroyYProperty);
+    this.m_Z = new EditableDoubleViewModel(&nativeModel->Z);
+    this.RegisterPropertyDestroyer(this.DestroyZProperty);
+    this.m_Length = new EditableDoubleViewModel(&nativeModel->Length);
+    this.RegisterPropertyDestroyer(this.DestroyLengthProperty);
+    this.m_Angle = new EditableDoubleViewModel(&nativeModel->Angle);
+    this.RegisterPropertyDestroyer(this.DestroyAngleProperty);
+    this.m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+    this.RegisterPropertyDestroyer(this.DestroyAutoPreviewProperty);
+    this.m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+    this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeLevelProperty);
+    this.m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+    this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeColorProperty);
+    this.m_Level = new EditableIntViewModel(&nativeModel->Level);
+    this.RegisterPropertyDestroyer(this.DestroyLevelProperty);
+    this.m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+    this.RegisterPropertyDestroyer(this.DestroySeparateByLevelProperty);
+    this.m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+    this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
+  }
+
+  public unsafe ResultMethod CreateResultBy
+  {
+    get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+    set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+  }
+
+  public unsafe TranslateDistanceMethod ApplyDistanceBy
+  {
+    get => (TranslateDistanceMethod)this.RawNativeModel->ApplyDistanceBy;
+    set { this.RawNativeModel->ApplyDistanceBy = (int)value; this.RaisePropertyChanged("ApplyDistanceBy"); }
+  }
+
+  public EditableIntViewModel Number => this.m_Number;
+
+  public EditableBoolViewModel EnableApplyDistanceBy => this.m_EnableApplyDistanceBy;
+
+  public EditableDoubleViewModel X => this.m_X;
+
+  public EditableDoubleViewModel Y => this.m_Y;
+
+  public EditableDoubleViewModel Z => this.m_Z;
+
+  public EditableDoubleViewModel Length => this.m_Length;
+
+  public EditableDoubleViewModel Angle => this.m_Angle;
+
+  public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+
+  public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+
+  public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+
+  public EditableIntViewModel Level => this.m_Level;
+
+  public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+
+  public EditableColorViewModel ResultColor => this.m_ResultColor;
 
   /// <summary>
   /// Enum.Parse is case-sensitive and throws ArgumentException when the value names no ResultMethod

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using NativeInterop;
 using System.Windows;
 using DrabeVex;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -22,6 +23,18 @@ namespace DrabeVex.ViewModels
         ICommand m_CancelCommand;
         ICommand m_HelpCommand;
         #endregion
+
+        public unsafe XformTranslateDialogViewModel(IXformTranslateToPlaneManager* nativeModel) : base(nativeModel)
+        {
+            m_OKCommand = new ActionCommand(() => RawNativeModel->OK());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+            RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+            m_CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            m_HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
 
 
         private void CheckForDestroyedProperties()

@@ -7,6 +7,7 @@ using NativeInterop;
 using System.Windows;
 using DrabeVex;
 using System.Linq.Expressions;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -69,6 +70,98 @@ namespace DrabeVex.ViewModels
         ICommand m_SelectLevelCommand;
 
         #endregion
+
+        public unsafe XformTranslateManagerViewModel(IXformTranslateManager* nativeModel) : base(nativeModel)
+        {
+            m_SetCreateResultByCommand = new RelayParameterizedCommand(OnSetCreateResultByCommand);
+            RegisterPropertyDestroyer(DestroySetCreateResultByCommandProperty);
+            m_ReselectSelectionCommand = new ActionCommand(() => RawNativeModel->ReselectSelection());
+            RegisterPropertyDestroyer(DestroyReselectSelectionCommandProperty);
+            m_SetApplyDistanceByCommand = new RelayParameterizedCommand(OnSetApplyDistanceByCommand);
+            RegisterPropertyDestroyer(DestroySetApplyDistanceByCommandProperty);
+            m_SetDirectionCommand = new RelayParameterizedCommand(OnSetDirectionCommand);
+            RegisterPropertyDestroyer(DestroySetDirectionCommandProperty);
+            m_ReselectVectorCommand = new ActionCommand(() => RawNativeModel->ReselectVector());
+            RegisterPropertyDestroyer(DestroyReselectVectorCommandProperty);
+            m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+            RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+            m_FitCommand = new ActionCommand(() => RawNativeModel->Fit());
+            RegisterPropertyDestroyer(DestroyFitCommandProperty);
+            m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+            RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+            m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+            RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+            m_Number = new EditableIntViewModel(&nativeModel->Number);
+            RegisterPropertyDestroyer(DestroyNumberProperty);
+            m_EnableApplyDistanceBy = new EditableBoolViewModel(&nativeModel->EnableApplyDistanceBy);
+            RegisterPropertyDestroyer(DestroyEnableApplyDistanceByProperty);
+            m_X = new EditableDoubleViewModel(&nativeModel->X);
+            RegisterPropertyDestroyer(DestroyXProperty);
+            m_Y = new EditableDoubleViewModel(&nativeModel->Y);
+            RegisterPropertyDestroyer(DestroyYProperty);
+            m_Z = new EditableDoubleViewModel(&nativeModel->Z);
+            RegisterPropertyDestroyer(DestroyZProperty);
+            m_Length = new EditableDoubleViewModel(&nativeModel->Length);
+            RegisterPropertyDestroyer(DestroyLengthProperty);
+            m_Angle = new EditableDoubleViewModel(&nativeModel->Angle);
+            RegisterPropertyDestroyer(DestroyAngleProperty);
+            m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+            RegisterPropertyDestroyer(DestroyAutoPreviewProperty);
+            m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+            m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+            m_Level = new EditableIntViewModel(&nativeModel->Level);
+            RegisterPropertyDestroyer(DestroyLevelProperty);
+            m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+            RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+            m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+            RegisterPropertyDestroyer(DestroyResultColorProperty);
+        }
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get => (ResultMethod)RawNativeModel->CreateResultBy;
+            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public unsafe TranslateDistanceMethod ApplyDistanceBy
+        {
+            get => (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy;
+            set { RawNativeModel->ApplyDistanceBy = (int)value; RaisePropertyChanged("ApplyDistanceBy"); }
+        }
+
+        public unsafe TranslateDirection Direction
+        {
+            get => (TranslateDirection)RawNativeModel->Direction;
+            set { RawNativeModel->Direction = (int)value; RaisePropertyChanged("Direction"); }
+        }
+
+        public EditableIntViewModel Number => m_Number;
+
+        public EditableBoolViewModel EnableApplyDistanceBy => m_EnableApplyDistanceBy;
+
+        public EditableDoubleViewModel X => m_X;
+
+        public EditableDoubleViewModel Y => m_Y;
+
+        public EditableDoubleViewModel Z => m_Z;
+
+        public EditableDoubleViewModel Length => m_Length;
+
+        public EditableDoubleViewModel Angle => m_Angle;
+
+        public EditableBoolViewModel AutoPreview => m_AutoPreview;
+
+        public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+        public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+        public EditableIntViewModel Level => m_Level;
+
+        public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+        public EditableColorViewModel ResultColor => m_ResultColor;
 
 
         /// <summary>

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using MCCoreBase.ViewModels.Planes;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -34,6 +35,78 @@ namespace DrabeVex.ViewModels
         private PlaneReferenceViewModelCollection m_DestinationPlaneReferences;
         private ModalContentBaseViewModelStack m_ModalContentStack;
         private EditableColorViewModel m_ResultColor;
+
+        public unsafe XformTranslateToPlaneManagerViewModel(IXformTranslateToPlaneManager* nativeModel) : base(nativeModel)
+        {
+            m_SetCreateResultByCommand = new RelayParameterizedCommand(OnSetCreateResultByCommand);
+            RegisterPropertyDestroyer(DestroySetCreateResultByCommandProperty);
+            m_ReselectCommand = new ActionCommand(() => RawNativeModel->Reselect());
+            RegisterPropertyDestroyer(DestroyReselectCommandProperty);
+            m_RotationCenterPointSourceCommand = new ActionCommand(() => RawNativeModel->RotationCenterPointSource());
+            RegisterPropertyDestroyer(DestroyRotationCenterPointSourceCommandProperty);
+            m_RotationCenterPointDestinationCommand = new ActionCommand(() => RawNativeModel->RotationCenterPointDestination());
+            RegisterPropertyDestroyer(DestroyRotationCenterPointDestinationCommandProperty);
+            m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+            RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+            m_FitCommand = new ActionCommand(() => RawNativeModel->Fit());
+            RegisterPropertyDestroyer(DestroyFitCommandProperty);
+            m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+            RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+            m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+            RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+            m_Number = new EditableIntViewModel(&nativeModel->Number);
+            RegisterPropertyDestroyer(DestroyNumberProperty);
+            m_UsePlaneOrigins = new EditableBoolViewModel(&nativeModel->UsePlaneOrigins);
+            RegisterPropertyDestroyer(DestroyUsePlaneOriginsProperty);
+            m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+            RegisterPropertyDestroyer(DestroyAutoPreviewProperty);
+            m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+            m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+            m_Level = new EditableIntViewModel(&nativeModel->Level);
+            RegisterPropertyDestroyer(DestroyLevelProperty);
+            m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+            RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+            m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+            RegisterPropertyDestroyer(DestroyResultColorProperty);
+            m_SourcePlaneSelector = new PlaneSelectionViewModel();
+            RegisterPropertyDestroyer(DestroySourcePlaneSelectorProperty);
+            m_DestinationPlaneSelector = new PlaneSelectionViewModel();
+            RegisterPropertyDestroyer(DestroyDestinationPlaneSelectorProperty);
+            m_SourcePlaneReferences = new PlaneReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroySourcePlaneReferencesProperty);
+            m_DestinationPlaneReferences = new PlaneReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyDestinationPlaneReferencesProperty);
+            m_ModalContentStack = new ModalContentBaseViewModelStack();
+            RegisterPropertyDestroyer(DestroyModalContentStackProperty);
+        }
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get => (ResultMethod)RawNativeModel->CreateResultBy;
+            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public PlaneSelectionViewModel SourcePlaneSelector => m_SourcePlaneSelector;
+
+        public PlaneSelectionViewModel DestinationPlaneSelector => m_DestinationPlaneSelector;
+
+        public EditableIntViewModel Number => m_Number;
+
+        public EditableBoolViewModel UsePlaneOrigins => m_UsePlaneOrigins;
+
+        public EditableBoolViewModel AutoPreview => m_AutoPreview;
+
+        public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+        public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+        public EditableIntViewModel Level => m_Level;
+
+        public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+        public EditableColorViewModel ResultColor => m_ResultColor;
         #endregion Fields
 
         #region Data Members

@@ -30,6 +30,12 @@ namespace ManagedUI.Interop
         private Action m_PropertyDestroyer;
         #endregion
 
+        public unsafe InteropViewModelBase2(IXformTranslateToPlaneManager* nativeModel)
+        {
+            m_spNativeModel = new NativeModelHandle10(nativeModel);
+            m_spModelObserver = new NativeModelObserverHandle2();
+        }
+
 
         private void CheckForDestroyedProperties()
         {
@@ -94,6 +100,16 @@ namespace ManagedUI.Interop
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
         }
 
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void ReleaseManagedResources()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+                m_IsDisposed = true;
+        }
 
         #region IDisposable
         [HandleProcessCorruptedStateExceptions()]

@@ -33,6 +33,12 @@ namespace ManagedUI.Interop
 
         private Action m_PropertyDestroyer;
 
+        public ViewModelBase7(IXformScaleManager* nativeModel)
+        {
+            m_spNativeModel = new NativeXformScaleHandle(nativeModel);
+            m_spModelObserver = new NativeObserverHandle8();
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -107,6 +113,18 @@ namespace ManagedUI.Interop
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
             }
             GC.KeepAlive(this);
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void agbx()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
         }
 
         [HandleProcessCorruptedStateExceptions]

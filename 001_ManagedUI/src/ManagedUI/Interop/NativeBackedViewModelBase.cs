@@ -24,6 +24,12 @@ namespace ManagedUI.Interop
     private bool m_IsDisposed;
     private Action m_PropertyDestroyer;
 
+    public unsafe NativeBackedViewModelBase(IXformTranslateManager* nativeModel)
+    {
+      this.m_spNativeModel = new NativeXformTranslateManager(nativeModel);
+      this.m_spModelObserver = new NativeModelObserver3();
+    }
+
     /// <summary>Event fired when a property in the model changes.</summary>
     public virtual event PropertyChangedEventHandler PropertyChanged
     {
@@ -104,6 +110,16 @@ namespace ManagedUI.Interop
       // list.
       this.m_PropertyDestroyer = (System.Action) Delegate.Combine((Delegate) this.m_PropertyDestroyer, (Delegate) destroyer);
       GC.KeepAlive((object) this);
+    }
+
+    /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+    private void DisposeManaged()
+    {
+      Action destroyer = this.m_PropertyDestroyer;
+      this.m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+      if (!this.m_IsDisposed)
+        this.m_IsDisposed = true;
     }
 
     [HandleProcessCorruptedStateExceptions]

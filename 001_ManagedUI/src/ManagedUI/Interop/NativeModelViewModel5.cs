@@ -108,6 +108,18 @@ namespace ManagedUI.Interop
 		/// step sits in a finally, so a throw in an earlier step does not skip the later releases.
 		/// With false, nothing is released here.
 		/// </summary>
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void ReleaseResources()
+		{
+			Action destroyer = this.m_PropertyDestroyer;
+			this.m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!this.m_IsDisposed)
+			{
+				this.m_IsDisposed = true;
+			}
+		}
+
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 		{
@@ -167,5 +179,11 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 
 		private Action m_PropertyDestroyer;
+
+		public unsafe NativeModelViewModel5(IXformStretchManager* nativeModel)
+		{
+			this.m_spNativeModel = new NativeStretchManagerHandle(nativeModel);
+			this.m_spModelObserver = new ModelObserverHandle9();
+		}
 	}
 }

@@ -37,6 +37,12 @@ public partial class NativeViewModelBase4 : IViewModelBase, IDisposable
 
 	private global::System.Action m_PropertyDestroyer;
 
+	public unsafe NativeViewModelBase4(global::IXformRectangularArrayManager* nativeModel)
+	{
+		m_spNativeModel = new global::ArrayManagerHandle(nativeModel);
+		m_spModelObserver = new global::NativeBufferHandle();
+	}
+
 	public virtual event PropertyChangedEventHandler PropertyChanged
 	{
 		// Synchronized accessors lock the instance, so subscribing from several threads cannot
@@ -121,6 +127,18 @@ public partial class NativeViewModelBase4 : IViewModelBase, IDisposable
 			m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
 		}
 		GC.KeepAlive(this);
+	}
+
+	/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+	private void DisposeManaged()
+	{
+		global::System.Action destroyer = m_PropertyDestroyer;
+		m_PropertyDestroyer = null;
+		destroyer?.Invoke();
+		if (!m_IsDisposed)
+		{
+			m_IsDisposed = true;
+		}
 	}
 
 	[HandleProcessCorruptedStateExceptions]

@@ -12,6 +12,15 @@ public sealed partial class XformTranslateToPlaneManagerPtr : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_92* pPtr;
 
+    public unsafe XformTranslateToPlaneManagerPtr(IXformTranslateToPlaneManager* nativeModel)
+    {
+        pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_92>(nativeModel);
+    }
+
+    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Same result as op_MemberSelection. The wrapper is kept alive until the read completes.
     /// </summary>
@@ -62,6 +71,16 @@ public sealed partial class XformTranslateToPlaneManagerPtr : IDisposable
 public sealed partial class NativeTargetPtr : IDisposable
 {
     private unsafe NativeLayouts.OpaqueBlock16Y* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeTargetPtr()
+    {
+        pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16Y>(null);
+    }
+
+    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
 
     /// <summary>
     /// Passes the new target to the native reset. The block at pPtr must still be allocated, so

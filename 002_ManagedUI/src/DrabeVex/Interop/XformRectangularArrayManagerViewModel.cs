@@ -9,7 +9,7 @@ namespace DrabeVex.Interop
     /// <summary>
     /// Auto Generated ValueEditor-ViewModel.
     /// </summary>
-    public partial class XformRectangularArrayManagerViewModel : ViewModelBase2
+    public partial class XformRectangularArrayManagerViewModel : NotifyingViewModel2
     {
 		// Members
 		private bool m_IsDisposed;

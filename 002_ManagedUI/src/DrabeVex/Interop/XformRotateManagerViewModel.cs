@@ -36,6 +36,10 @@ namespace DrabeVex.Interop
         private EditableBoolViewModel m_UseNewAttributeColor;
         private EditableIntViewModel m_Level;
         private EditableBoolViewModel m_SeparateByLevel;
+        private ResultMethod m_CreateResultBy;
+        private TranslateDistanceMethod m_ApplyDistanceBy;
+        private InstancesOrientation m_Orientation;
+        private TranslateDirection m_Direction;
 
         /// <summary>
         /// Whatever happens in the derived part, base.Dispose always runs, because both branches
@@ -302,6 +306,34 @@ namespace DrabeVex.Interop
         {
             Direction = (TranslateDirection)Enum.Parse(TranslateDirection.Defined.GetType(), value);
             GC.KeepAlive(this);
+        }
+
+        /// <summary>
+        /// This copy's base holds no rotate manager, so the settings its handlers assign are kept
+        /// here.
+        /// </summary>
+        public ResultMethod CreateResultBy
+        {
+            get { return this.m_CreateResultBy; }
+            set { this.m_CreateResultBy = value; base.RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public TranslateDistanceMethod ApplyDistanceBy
+        {
+            get { return this.m_ApplyDistanceBy; }
+            set { this.m_ApplyDistanceBy = value; base.RaisePropertyChanged("ApplyDistanceBy"); }
+        }
+
+        public InstancesOrientation Orientation
+        {
+            get { return this.m_Orientation; }
+            set { this.m_Orientation = value; base.RaisePropertyChanged("Orientation"); }
+        }
+
+        public TranslateDirection Direction
+        {
+            get { return this.m_Direction; }
+            set { this.m_Direction = value; base.RaisePropertyChanged("Direction"); }
         }
 
         [DisplayName("Remove")]

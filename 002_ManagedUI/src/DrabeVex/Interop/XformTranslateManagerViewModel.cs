@@ -689,5 +689,23 @@ namespace DrabeVex.Interop
         {
             Direction = (TranslateDirection)Enum.Parse(typeof(TranslateDirection), value);
         }
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get { return (ResultMethod)RawNativeModel->CreateResultBy; }
+            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public unsafe TranslateDistanceMethod ApplyDistanceBy
+        {
+            get { return (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy; }
+            set { RawNativeModel->ApplyDistanceBy = (int)value; RaisePropertyChanged("ApplyDistanceBy"); }
+        }
+
+        public unsafe TranslateDirection Direction
+        {
+            get { return (TranslateDirection)RawNativeModel->Direction; }
+            set { RawNativeModel->Direction = (int)value; RaisePropertyChanged("Direction"); }
+        }
     }
 }

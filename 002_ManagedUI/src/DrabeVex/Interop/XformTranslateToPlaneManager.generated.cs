@@ -120,6 +120,12 @@ namespace DrabeVex.Interop
             CreateResultBy = (ResultMethod)Enum.Parse((ResultMethod.Copy).GetType(), value);
         }
 
+        public unsafe ResultMethod CreateResultBy
+        {
+            get { return (ResultMethod)RawNativeModel->CreateResultBy; }
+            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+        }
+
         /// <summary>
         /// Every command property follows one pattern. Assigning a non-null command registers a
         /// destroyer that later sets the property back to null. Replacing a command raises

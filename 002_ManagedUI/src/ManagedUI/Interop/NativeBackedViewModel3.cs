@@ -47,6 +47,8 @@ unsafe protected virtual void raise_ErrorsChanged(object value0, DataErrorsChang
 		handler(value0, value1);
 	}
 }
+public bool HasErrors => false;
+public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 unsafe public void RaiseErrorsChanged(string propertyName)
 {
 	this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));

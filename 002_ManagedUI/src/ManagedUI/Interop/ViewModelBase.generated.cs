@@ -45,9 +45,9 @@ namespace ManagedUI.Interop
         /// This wraps the native model. The unsafe pointer from RawNativeModel is only valid until
         /// the handle is reset during disposal.
         /// </summary>
-        protected readonly NativeModelHandle m_spNativeModel;
+        protected readonly XformTranslateToPlaneManagerPtr m_spNativeModel;
         public unsafe IXformTranslateToPlaneManager* RawNativeModel => m_spNativeModel.get(); 
-        private readonly ModelObserverImpl m_spModelObserverImpl;
+        private readonly NativeTargetPtr m_spModelObserverImpl;
         private bool m_IsDisposed;
 
         private System.Action<System.Windows.Input.ICommand> m_CommandDestroyer = null;
@@ -79,6 +79,10 @@ namespace ManagedUI.Interop
             m_PropertyDestroyers.Add(setter);
             System.GC.KeepAlive(this);
         }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 
         protected void RegisterPlaneReferencesDestroyer(System.Action<MCCoreBase.Interop.Planes.PlaneReferenceViewModelCollection> setter)
         {

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -93,6 +94,8 @@ public partial class ViewModelBase3 : INotifyPropertyChanged, INotifyDataErrorIn
 		get;
 	}
 
+	public IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
 	public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
 	{
 		[MethodImpl(MethodImplOptions.Synchronized)]
@@ -136,6 +139,12 @@ public partial class ViewModelBase3 : INotifyPropertyChanged, INotifyDataErrorIn
 		m_CommandDestroyer = (Action<ICommand>)Delegate.Combine(m_CommandDestroyer, setter);
 		GC.KeepAlive(this);
 	}
+
+	protected void RegisterBoolPropertyDestroyer(Action<EditableBoolViewModel> setter) => m_PropertyDestroyers.Add(setter);
+
+	protected void RegisterDoublePropertyDestroyer(Action<EditableDoubleViewModel> setter) => m_PropertyDestroyers.Add(setter);
+
+	protected void RegisterIntPropertyDestroyer(Action<EditableIntViewModel> setter) => m_PropertyDestroyers.Add(setter);
 
 	[HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

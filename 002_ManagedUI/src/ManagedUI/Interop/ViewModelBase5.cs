@@ -180,6 +180,10 @@ namespace ManagedUI.Interop
             }
         }
 
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
         protected void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter)
         {
             m_PropertyDestroyers.Add(setter);

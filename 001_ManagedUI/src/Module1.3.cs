@@ -9,6 +9,15 @@ public sealed partial class XformEntityManagerHandle : IDisposable
 {
     private unsafe NativeRecord119* pPtr;
 
+    public unsafe XformEntityManagerHandle(IXformOffsetEntityManager* entityManager)
+    {
+        pPtr = NativeBlock.New<NativeRecord119>(entityManager);
+    }
+
+    private unsafe void DestroyEntityManager() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void FinalizeEntityManager() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Reads the entity manager pointer held in the first pointer-sized slot of the native record.
     /// </summary>
@@ -62,6 +71,16 @@ public sealed partial class XformEntityManagerHandle : IDisposable
 public sealed partial class ModelObserverHandle7 : IDisposable
 {
     private unsafe Blob16N85* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe ModelObserverHandle7()
+    {
+        pPtr = NativeBlock.New<Blob16N85>(null);
+    }
+
+    private unsafe void DestroyModelObserver() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void FinalizeModelObserver() => NativeBlock.Free(ref pPtr);
 
     /// <summary>
     /// Clears the native observer record through the module helper, without disposing this handle.

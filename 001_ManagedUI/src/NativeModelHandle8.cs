@@ -12,6 +12,15 @@ public sealed partial class NativeModelHandle8: IDisposable
 	/// </summary>
 	private unsafe NativeRecord116* pPtr;
 
+	public unsafe NativeModelHandle8(IXformDynamicManager* dynamicManager)
+	{
+		pPtr = NativeBlock.New<NativeRecord116>(dynamicManager);
+	}
+
+	private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+
 	public unsafe IXformDynamicManager* GetNativeModel()
 	{
 		// This is a raw pointer read with no null check, so it must not be called after the handle

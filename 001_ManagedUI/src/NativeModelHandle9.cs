@@ -8,6 +8,15 @@ public sealed partial class NativeModelHandle9 : IDisposable
 {
 	private unsafe NativeRecord118* pPtr;
 
+	public unsafe NativeModelHandle9(IXformOffsetChainsManager* offsetChainsManager)
+	{
+		pPtr = NativeBlock.New<NativeRecord118>(offsetChainsManager);
+	}
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Dereferences the stored record to read the model pointer, so the record must still be live;
 	/// after Dispose the result is undefined.

@@ -7,6 +7,16 @@ public sealed partial class NativeObserverHandle5: IDisposable
 {
 	private unsafe Blob16N82* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeObserverHandle5()
+	{
+		pPtr = NativeBlock.New<Blob16N82>(null);
+	}
+
+	private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Releases the observer natively; the handle object itself stays alive until disposed.
 	/// </summary>

@@ -7,6 +7,16 @@ public sealed partial class NativeObserverHandle6 : IDisposable
 {
 	private unsafe Blob16N84* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeObserverHandle6()
+	{
+		pPtr = NativeBlock.New<Blob16N84>(null);
+	}
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	public unsafe void reset()
 	{
 		NativeModule.ResetNativeObserver(pPtr);

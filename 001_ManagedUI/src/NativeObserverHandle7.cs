@@ -9,6 +9,16 @@ public sealed unsafe partial class NativeObserverHandle7 : IDisposable
 {
 	private Stl.Blob16N86* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public NativeObserverHandle7()
+	{
+		pPtr = NativeBlock.New<Stl.Blob16N86>(null);
+	}
+
+	private void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private void OnFinalize() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Forwards to Module1.aalb with the blob pointer.
 	/// </summary>

@@ -12,6 +12,15 @@ public sealed partial class NativeMethodHandle : System.IDisposable
 {
     private unsafe NativeRecord113* pPtr;
 
+    public unsafe NativeMethodHandle(IXformDistributeManager.IEditableChainingMethod* chainingMethod)
+    {
+        pPtr = NativeBlock.New<NativeRecord113>(chainingMethod);
+    }
+
+    private unsafe void MakeSafeToCallPublicFinalizer() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void MakeSafeToCallProtectedFinalizer() => NativeBlock.Free(ref pPtr);
+
     public unsafe IXformDistributeManager.IEditableChainingMethod* GetPointer()
     {
         return *(IXformDistributeManager.IEditableChainingMethod**)pPtr;
@@ -65,6 +74,16 @@ public sealed partial class NativeObserverHandle4 : System.IDisposable
 {
     private unsafe Blob16N79* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeObserverHandle4()
+    {
+        pPtr = NativeBlock.New<Blob16N79>(null);
+    }
+
+    private unsafe void MakeSafeToCallPublicFinalizer() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void MakeSafeToCallProtectedFinalizer() => NativeBlock.Free(ref pPtr);
+
     public unsafe void reset()
     {
         pPtr->reset();
@@ -106,6 +125,16 @@ public sealed partial class NativeObserverHandle4 : System.IDisposable
 public sealed partial class NativeValuesObserverHandle : System.IDisposable
 {
     private unsafe Blob16N21* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeValuesObserverHandle()
+    {
+        pPtr = NativeBlock.New<Blob16N21>(null);
+    }
+
+    private unsafe void MakeSafeToCallPublicFinalizer() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void MakeSafeToCallProtectedFinalizer() => NativeBlock.Free(ref pPtr);
 
     [SpecialName]
     public unsafe ManagedUI.Interop.NativeValuesTarget* op_MemberSelection()

@@ -8,3 +8,8 @@ namespace UserControls { internal static class Imported { } }
 namespace _MCADMarkedClasses { internal static class Imported { } }
 namespace MCCoreBase.ViewModels.Entity { internal static class Imported { } }
 namespace ZalvoBex.ViewModels { internal static class Imported { } }
+namespace ManagedUI.Collections { internal static class Imported { } }
+namespace ManagedUI.Common { internal static class Imported { } }
+namespace ManagedUI.Converters { internal static class Imported { } }
+namespace ManagedUI.Data { internal static class Imported { } }
+namespace ManagedUI.ViewModels { internal static class Imported { } }

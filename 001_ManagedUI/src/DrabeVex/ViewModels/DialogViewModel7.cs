@@ -7,6 +7,7 @@ using ManagedUI.Interop;
 using System.ComponentModel;
 using System.Windows.Input;
 using MCCoreBase.ViewModels;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -25,6 +26,18 @@ namespace DrabeVex.ViewModels
 		private ICommand m_CancelCommand;
 
 		private ICommand m_HelpCommand;
+
+		public unsafe DialogViewModel7(IXformOffsetChainsManager* nativeModel) : base(nativeModel)
+		{
+			this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+			this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+			this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+			this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+			this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+			this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+			this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+			this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+		}
 
 		/// <summary>
 		/// Same pattern as the derived dialog: record the first dispose, then always hand off to

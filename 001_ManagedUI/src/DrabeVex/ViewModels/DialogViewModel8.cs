@@ -2,6 +2,7 @@ using ManagedUI.Interop;
 using System;
 using System.ComponentModel;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -12,6 +13,18 @@ namespace DrabeVex.ViewModels
         ICommand m_ApplyCommand;
         ICommand m_CancelCommand;
         ICommand m_HelpCommand;
+
+        public unsafe DialogViewModel8(global::IXformOffsetEntityManager* nativeModel) : base(nativeModel)
+        {
+            this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+            this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+            this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+            this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+            this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+        }
 
         /// <summary>
         /// Idempotent latch for this dialog layer; only the first call changes state.

@@ -2,6 +2,7 @@ using ManagedUI.Interop;
 using System;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -20,6 +21,18 @@ namespace DrabeVex.ViewModels
 		private System.Windows.Input.ICommand m_CancelCommand;
 		
 		private System.Windows.Input.ICommand m_HelpCommand;
+
+		public unsafe DialogViewModel9(IXformProjectManager* nativeModel) : base(nativeModel)
+		{
+			this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+			this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+			this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+			this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+			this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+			this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+			this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+			this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+		}
 		
 		
 		[Browsable(false)]

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -10,6 +11,18 @@ namespace DrabeVex.ViewModels
 	public class DialogViewModel6 : ManagedUI.Interop.NativeBackedViewModel2, global::System.IDisposable
 	{
 		bool m_IsDisposed = false;
+
+		public unsafe DialogViewModel6(global::IXformDynamicManager* nativeModel) : base(nativeModel)
+		{
+			this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+			this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+			this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+			this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+			this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+			this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+			this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+			this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+		}
 
 		#region OKCommand
 		ICommand m_OKCommand = null;
@@ -138,6 +151,76 @@ namespace DrabeVex.ViewModels
 	public class XformDynamicManagerViewModel : DrabeVex.ViewModels.DialogViewModel6
 	{
 		bool m_IsDisposed = false;
+
+		public unsafe XformDynamicManagerViewModel(global::IXformDynamicManager* nativeModel) : base(nativeModel)
+		{
+			this.m_ReselectAllCommand = new ActionCommand(() => this.RawNativeModel->ReselectAll());
+			this.RegisterPropertyDestroyer(this.DestroyReselectAllCommandProperty);
+			this.m_MoveToCplaneOriginCommand = new ActionCommand(() => this.RawNativeModel->MoveToCplaneOrigin());
+			this.RegisterPropertyDestroyer(this.DestroyMoveToCplaneOriginCommandProperty);
+			this.m_MoveToWorldOriginCommand = new ActionCommand(() => this.RawNativeModel->MoveToWorldOrigin());
+			this.RegisterPropertyDestroyer(this.DestroyMoveToWorldOriginCommandProperty);
+			this.m_MoveToTplaneOriginCommand = new ActionCommand(() => this.RawNativeModel->MoveToTplaneOrigin());
+			this.RegisterPropertyDestroyer(this.DestroyMoveToTplaneOriginCommandProperty);
+			this.m_MoveToWCSOriginCommand = new ActionCommand(() => this.RawNativeModel->MoveToWCSOrigin());
+			this.RegisterPropertyDestroyer(this.DestroyMoveToWCSOriginCommandProperty);
+			this.m_AlignWithCplaneAxesCommand = new ActionCommand(() => this.RawNativeModel->AlignWithCplaneAxes());
+			this.RegisterPropertyDestroyer(this.DestroyAlignWithCplaneAxesCommandProperty);
+			this.m_AlignWithWorldAxesCommand = new ActionCommand(() => this.RawNativeModel->AlignWithWorldAxes());
+			this.RegisterPropertyDestroyer(this.DestroyAlignWithWorldAxesCommandProperty);
+			this.m_AlignWithTplaneAxesCommand = new ActionCommand(() => this.RawNativeModel->AlignWithTplaneAxes());
+			this.RegisterPropertyDestroyer(this.DestroyAlignWithTplaneAxesCommandProperty);
+			this.m_AlignWithWCSAxesCommand = new ActionCommand(() => this.RawNativeModel->AlignWithWCSAxes());
+			this.RegisterPropertyDestroyer(this.DestroyAlignWithWCSAxesCommandProperty);
+			this.m_SelectColorCommand = new ActionCommand(() => this.RawNativeModel->SelectColor());
+			this.RegisterPropertyDestroyer(this.DestroySelectColorCommandProperty);
+			this.m_SelectLevelCommand = new ActionCommand(() => this.RawNativeModel->SelectLevel());
+			this.RegisterPropertyDestroyer(this.DestroySelectLevelCommandProperty);
+			this.m_IsCopy = new EditableBoolViewModel(&nativeModel->IsCopy);
+			this.RegisterPropertyDestroyer(this.DestroyIsCopyProperty);
+			this.m_IsSingle = new EditableBoolViewModel(&nativeModel->IsSingle);
+			this.RegisterPropertyDestroyer(this.DestroyIsSingleProperty);
+			this.m_OnlyApplyLastTransform = new EditableBoolViewModel(&nativeModel->OnlyApplyLastTransform);
+			this.RegisterPropertyDestroyer(this.DestroyOnlyApplyLastTransformProperty);
+			this.m_BothDirections = new EditableBoolViewModel(&nativeModel->BothDirections);
+			this.RegisterPropertyDestroyer(this.DestroyBothDirectionsProperty);
+			this.m_SetToGeometryWhenPlaced = new EditableBoolViewModel(&nativeModel->SetToGeometryWhenPlaced);
+			this.RegisterPropertyDestroyer(this.DestroySetToGeometryWhenPlacedProperty);
+			this.m_CopyCount = new EditableIntViewModel(&nativeModel->CopyCount);
+			this.RegisterPropertyDestroyer(this.DestroyCopyCountProperty);
+			this.m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeLevelProperty);
+			this.m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeColorProperty);
+			this.m_Level = new EditableIntViewModel(&nativeModel->Level);
+			this.RegisterPropertyDestroyer(this.DestroyLevelProperty);
+			this.m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+			this.RegisterPropertyDestroyer(this.DestroySeparateByLevelProperty);
+			this.m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+			this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
+		}
+
+		public EditableBoolViewModel IsCopy => this.m_IsCopy;
+
+		public EditableBoolViewModel IsSingle => this.m_IsSingle;
+
+		public EditableBoolViewModel OnlyApplyLastTransform => this.m_OnlyApplyLastTransform;
+
+		public EditableBoolViewModel BothDirections => this.m_BothDirections;
+
+		public EditableBoolViewModel SetToGeometryWhenPlaced => this.m_SetToGeometryWhenPlaced;
+
+		public EditableIntViewModel CopyCount => this.m_CopyCount;
+
+		public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+
+		public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+
+		public EditableIntViewModel Level => this.m_Level;
+
+		public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+
+		public EditableColorViewModel ResultColor => this.m_ResultColor;
 
 		#region ReselectAllCommand
 		ICommand m_ReselectAllCommand = null;
@@ -548,6 +631,15 @@ public sealed partial class XformMirrorManagerHandle : global::System.IDisposabl
 {
 	private unsafe NativeInterop.NativeRecord117* pPtr;
 
+	public unsafe XformMirrorManagerHandle(global::IXformMirrorManager* mirrorManager)
+	{
+		pPtr = NativeBlock.New<NativeInterop.NativeRecord117>(mirrorManager);
+	}
+
+	private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Returns the native pointer held by this handle.
 	/// </summary>
@@ -603,6 +695,16 @@ public sealed partial class XformMirrorManagerHandle : global::System.IDisposabl
 public sealed partial class NativeObjectHandle : global::System.IDisposable
 {
 	private unsafe NativeInterop.Blob16N83* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeObjectHandle()
+	{
+		pPtr = NativeBlock.New<NativeInterop.Blob16N83>(null);
+	}
+
+	private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
 
 	public unsafe void reset()
 	{
@@ -733,6 +835,24 @@ namespace ManagedUI.Interop
 		bool m_IsDisposed = false;
 
 		Action m_PropertyDestroyer;
+
+		public unsafe ViewModelBase5(global::IXformMirrorManager* nativeModel)
+		{
+			m_spNativeModel = new global::XformMirrorManagerHandle(nativeModel);
+			m_spModelObserver = new global::NativeObjectHandle();
+		}
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void DestroyCore()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
 		protected void RegisterPropertyDestroyer(Action destroyer)
 		{
 			// A destroyer is added only if it is not already in the invocation list, so
@@ -798,6 +918,18 @@ namespace DrabeVex.ViewModels
 		/// disposal.
 		/// </summary>
 		bool m_IsDisposed = false;
+
+		public unsafe SecondaryDialogViewModel(global::IXformMirrorManager* nativeModel) : base(nativeModel)
+		{
+			this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+			this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+			this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+			this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+			this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+			this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+			this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+			this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+		}
 
 		#region OKCommand
 		ICommand m_OKCommand = null;

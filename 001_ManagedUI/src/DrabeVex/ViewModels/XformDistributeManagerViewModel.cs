@@ -4,6 +4,7 @@ using System;
 using System.ComponentModel;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
+using QuameFen.MVVM;
 #pragma warning disable 436
 
 namespace DrabeVex.ViewModels
@@ -82,6 +83,10 @@ namespace DrabeVex.ViewModels
 		{
 			private bool m_IsDisposed;
 
+			public unsafe EditableDistributionMethodViewModel(IXformDistributeManager.IEditableDistributionMethod* nativeModel) : base(nativeModel)
+			{
+			}
+
 			/// <summary>
 			/// The attribute lets corrupted-state exceptions reach the finally block, so
 			/// base.Dispose still runs if the guarded step faults.
@@ -120,6 +125,10 @@ namespace DrabeVex.ViewModels
 		{
 			private bool m_IsDisposed;
 
+			public unsafe EditableChainingMethodViewModel(IXformDistributeManager.IEditableChainingMethod* nativeModel) : base(nativeModel)
+			{
+			}
+
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
@@ -147,6 +156,134 @@ namespace DrabeVex.ViewModels
 		/// Separate from the base class's own flag; each level tracks its own disposal.
 		/// </summary>
 		private bool m_IsDisposed;
+
+		public unsafe XformDistributeManagerViewModel(IXformDistributeManager* nativeModel) : base(nativeModel)
+		{
+			this.m_SetCreateResultByCommand = new RelayParameterizedCommand(this.OnSetCreateResultByCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetCreateResultByCommandProperty);
+			this.m_ReselectGeometryCommand = new ActionCommand(() => this.RawNativeModel->ReselectGeometry());
+			this.RegisterPropertyDestroyer(this.DestroyReselectGeometryCommandProperty);
+			this.m_SetFitVectorPlacementByCommand = new RelayParameterizedCommand(this.OnSetFitVectorPlacementByCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetFitVectorPlacementByCommandProperty);
+			this.m_ReselectFitVectorCommand = new ActionCommand(() => this.RawNativeModel->ReselectFitVector());
+			this.RegisterPropertyDestroyer(this.DestroyReselectFitVectorCommandProperty);
+			this.m_SetDistributeDistanceByCommand = new RelayParameterizedCommand(this.OnSetDistributeDistanceByCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetDistributeDistanceByCommandProperty);
+			this.m_SetAlignmentByCommand = new RelayParameterizedCommand(this.OnSetAlignmentByCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetAlignmentByCommandProperty);
+			this.m_SelectPointCommand = new ActionCommand(() => this.RawNativeModel->SelectPoint());
+			this.RegisterPropertyDestroyer(this.DestroySelectPointCommandProperty);
+			this.m_SetOrientByCommand = new RelayParameterizedCommand(this.OnSetOrientByCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetOrientByCommandProperty);
+			this.m_ReselectAlignmentGeometryCommand = new ActionCommand(() => this.RawNativeModel->ReselectAlignmentGeometry());
+			this.RegisterPropertyDestroyer(this.DestroyReselectAlignmentGeometryCommandProperty);
+			this.m_PreviewCommand = new ActionCommand(() => this.RawNativeModel->Preview());
+			this.RegisterPropertyDestroyer(this.DestroyPreviewCommandProperty);
+			this.m_FitCommand = new ActionCommand(() => this.RawNativeModel->Fit());
+			this.RegisterPropertyDestroyer(this.DestroyFitCommandProperty);
+			this.m_SelectColorCommand = new ActionCommand(() => this.RawNativeModel->SelectColor());
+			this.RegisterPropertyDestroyer(this.DestroySelectColorCommandProperty);
+			this.m_SelectLevelCommand = new ActionCommand(() => this.RawNativeModel->SelectLevel());
+			this.RegisterPropertyDestroyer(this.DestroySelectLevelCommandProperty);
+			this.m_SelectVectorCommand = new ActionCommand(() => this.RawNativeModel->SelectVector());
+			this.RegisterPropertyDestroyer(this.DestroySelectVectorCommandProperty);
+			this.m_SelectChainCommand = new ActionCommand(() => this.RawNativeModel->SelectChain());
+			this.RegisterPropertyDestroyer(this.DestroySelectChainCommandProperty);
+			this.m_DistributeUsing = new EditableDistributionMethodViewModel(&nativeModel->DistributeUsing);
+			this.RegisterPropertyDestroyer(this.DestroyDistributeUsingProperty);
+			this.m_ChainByUsing = new EditableChainingMethodViewModel(&nativeModel->ChainByUsing);
+			this.RegisterPropertyDestroyer(this.DestroyChainByUsingProperty);
+			this.m_Margin1 = new EditableDoubleViewModel(&nativeModel->Margin1);
+			this.RegisterPropertyDestroyer(this.DestroyMargin1Property);
+			this.m_Margin2 = new EditableDoubleViewModel(&nativeModel->Margin2);
+			this.RegisterPropertyDestroyer(this.DestroyMargin2Property);
+			this.m_AreMarginsLocked = new EditableBoolViewModel(&nativeModel->AreMarginsLocked);
+			this.RegisterPropertyDestroyer(this.DestroyAreMarginsLockedProperty);
+			this.m_Number = new EditableIntViewModel(&nativeModel->Number);
+			this.RegisterPropertyDestroyer(this.DestroyNumberProperty);
+			this.m_Spacing = new EditableDoubleViewModel(&nativeModel->Spacing);
+			this.RegisterPropertyDestroyer(this.DestroySpacingProperty);
+			this.m_MaximumNumber = new EditableIntViewModel(&nativeModel->MaximumNumber);
+			this.RegisterPropertyDestroyer(this.DestroyMaximumNumberProperty);
+			this.m_VectorOffset = new EditableBoolViewModel(&nativeModel->VectorOffset);
+			this.RegisterPropertyDestroyer(this.DestroyVectorOffsetProperty);
+			this.m_Distance = new EditableDoubleViewModel(&nativeModel->Distance);
+			this.RegisterPropertyDestroyer(this.DestroyDistanceProperty);
+			this.m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+			this.RegisterPropertyDestroyer(this.DestroyAutoPreviewProperty);
+			this.m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeLevelProperty);
+			this.m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeColorProperty);
+			this.m_Level = new EditableIntViewModel(&nativeModel->Level);
+			this.RegisterPropertyDestroyer(this.DestroyLevelProperty);
+			this.m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+			this.RegisterPropertyDestroyer(this.DestroySeparateByLevelProperty);
+			this.m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+			this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
+		}
+
+		public unsafe ResultMethod CreateResultBy
+		{
+			get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+		}
+
+		public unsafe FitVectorPlacement FitVectorPlacementBy
+		{
+			get => (FitVectorPlacement)this.RawNativeModel->FitVectorPlacementBy;
+			set { this.RawNativeModel->FitVectorPlacementBy = (int)value; this.RaisePropertyChanged("FitVectorPlacementBy"); }
+		}
+
+		public unsafe DistributeDistanceMethod DistributeDistanceBy
+		{
+			get => (DistributeDistanceMethod)this.RawNativeModel->DistributeDistanceBy;
+			set { this.RawNativeModel->DistributeDistanceBy = (int)value; this.RaisePropertyChanged("DistributeDistanceBy"); }
+		}
+
+		public unsafe AlignmentMethod AlignmentBy
+		{
+			get => (AlignmentMethod)this.RawNativeModel->AlignmentBy;
+			set { this.RawNativeModel->AlignmentBy = (int)value; this.RaisePropertyChanged("AlignmentBy"); }
+		}
+
+		public unsafe OrientationMethod OrientBy
+		{
+			get => (OrientationMethod)this.RawNativeModel->OrientBy;
+			set { this.RawNativeModel->OrientBy = (int)value; this.RaisePropertyChanged("OrientBy"); }
+		}
+
+		public EditableDistributionMethodViewModel DistributeUsing => this.m_DistributeUsing;
+
+		public EditableChainingMethodViewModel ChainByUsing => this.m_ChainByUsing;
+
+		public EditableDoubleViewModel Margin1 => this.m_Margin1;
+
+		public EditableDoubleViewModel Margin2 => this.m_Margin2;
+
+		public EditableBoolViewModel AreMarginsLocked => this.m_AreMarginsLocked;
+
+		public EditableIntViewModel Number => this.m_Number;
+
+		public EditableDoubleViewModel Spacing => this.m_Spacing;
+
+		public EditableIntViewModel MaximumNumber => this.m_MaximumNumber;
+
+		public EditableBoolViewModel VectorOffset => this.m_VectorOffset;
+
+		public EditableDoubleViewModel Distance => this.m_Distance;
+
+		public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+
+		public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+
+		public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+
+		public EditableIntViewModel Level => this.m_Level;
+
+		public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+
+		public EditableColorViewModel ResultColor => this.m_ResultColor;
 
 		#pragma warning disable 169
 		private ICommand m_SetCreateResultByCommand;

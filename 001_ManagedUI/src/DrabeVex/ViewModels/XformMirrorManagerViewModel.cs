@@ -7,6 +7,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using System.Runtime.InteropServices;
 using MCCoreBase.ViewModels;
+using QuameFen.MVVM;
 namespace DrabeVex.ViewModels
 {
 	public partial class XformMirrorManagerViewModel : SecondaryDialogViewModel
@@ -96,6 +97,94 @@ namespace DrabeVex.ViewModels
 		private EditableBoolViewModel m_SeparateByLevel;
 
 		private EditableColorViewModel m_ResultColor;
+
+		public unsafe XformMirrorManagerViewModel(global::IXformMirrorManager* nativeModel) : base(nativeModel)
+		{
+			this.m_SetCreateResultByCommand = new RelayParameterizedCommand(this.OnSetCreateResultByCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetCreateResultByCommandProperty);
+			this.m_ReselectCommand = new ActionCommand(() => this.RawNativeModel->Reselect());
+			this.RegisterPropertyDestroyer(this.DestroyReselectCommandProperty);
+			this.m_SetDefineAxisByCommand = new RelayParameterizedCommand(this.OnSetDefineAxisByCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetDefineAxisByCommandProperty);
+			this.m_SelectXOffsetCommand = new ActionCommand(() => this.RawNativeModel->SelectXOffset());
+			this.RegisterPropertyDestroyer(this.DestroySelectXOffsetCommandProperty);
+			this.m_SelectYOffsetCommand = new ActionCommand(() => this.RawNativeModel->SelectYOffset());
+			this.RegisterPropertyDestroyer(this.DestroySelectYOffsetCommandProperty);
+			this.m_SelectXAndYOffsetCommand = new ActionCommand(() => this.RawNativeModel->SelectXAndYOffset());
+			this.RegisterPropertyDestroyer(this.DestroySelectXAndYOffsetCommandProperty);
+			this.m_SelectAngleCommand = new ActionCommand(() => this.RawNativeModel->SelectAngle());
+			this.RegisterPropertyDestroyer(this.DestroySelectAngleCommandProperty);
+			this.m_SelectVectorCommand = new ActionCommand(() => this.RawNativeModel->SelectVector());
+			this.RegisterPropertyDestroyer(this.DestroySelectVectorCommandProperty);
+			this.m_PreviewCommand = new ActionCommand(() => this.RawNativeModel->Preview());
+			this.RegisterPropertyDestroyer(this.DestroyPreviewCommandProperty);
+			this.m_FitCommand = new ActionCommand(() => this.RawNativeModel->Fit());
+			this.RegisterPropertyDestroyer(this.DestroyFitCommandProperty);
+			this.m_SelectColorCommand = new ActionCommand(() => this.RawNativeModel->SelectColor());
+			this.RegisterPropertyDestroyer(this.DestroySelectColorCommandProperty);
+			this.m_SelectLevelCommand = new ActionCommand(() => this.RawNativeModel->SelectLevel());
+			this.RegisterPropertyDestroyer(this.DestroySelectLevelCommandProperty);
+			this.m_RemoveCommand = new ActionCommand(() => this.RawNativeModel->Remove());
+			this.RegisterPropertyDestroyer(this.DestroyRemoveCommandProperty);
+			this.m_ResetCommand = new ActionCommand(() => this.RawNativeModel->Reset());
+			this.RegisterPropertyDestroyer(this.DestroyResetCommandProperty);
+			this.m_XOffset = new EditableDoubleViewModel(&nativeModel->XOffset);
+			this.RegisterPropertyDestroyer(this.DestroyXOffsetProperty);
+			this.m_YOffset = new EditableDoubleViewModel(&nativeModel->YOffset);
+			this.RegisterPropertyDestroyer(this.DestroyYOffsetProperty);
+			this.m_Angle = new EditableDoubleViewModel(&nativeModel->Angle);
+			this.RegisterPropertyDestroyer(this.DestroyAngleProperty);
+			this.m_MirrorText = new EditableBoolViewModel(&nativeModel->MirrorText);
+			this.RegisterPropertyDestroyer(this.DestroyMirrorTextProperty);
+			this.m_Translate = new EditableBoolViewModel(&nativeModel->Translate);
+			this.RegisterPropertyDestroyer(this.DestroyTranslateProperty);
+			this.m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+			this.RegisterPropertyDestroyer(this.DestroyAutoPreviewProperty);
+			this.m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeLevelProperty);
+			this.m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeColorProperty);
+			this.m_Level = new EditableIntViewModel(&nativeModel->Level);
+			this.RegisterPropertyDestroyer(this.DestroyLevelProperty);
+			this.m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+			this.RegisterPropertyDestroyer(this.DestroySeparateByLevelProperty);
+			this.m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+			this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
+		}
+
+		public unsafe ResultMethod CreateResultBy
+		{
+			get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+		}
+
+		public unsafe AxisDefinition DefineAxisBy
+		{
+			get => (AxisDefinition)this.RawNativeModel->DefineAxisBy;
+			set { this.RawNativeModel->DefineAxisBy = (int)value; this.RaisePropertyChanged("DefineAxisBy"); }
+		}
+
+		public EditableDoubleViewModel XOffset => this.m_XOffset;
+
+		public EditableDoubleViewModel YOffset => this.m_YOffset;
+
+		public EditableDoubleViewModel Angle => this.m_Angle;
+
+		public EditableBoolViewModel MirrorText => this.m_MirrorText;
+
+		public EditableBoolViewModel Translate => this.m_Translate;
+
+		public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+
+		public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+
+		public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+
+		public EditableIntViewModel Level => this.m_Level;
+
+		public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+
+		public EditableColorViewModel ResultColor => this.m_ResultColor;
 
 		/// <summary>
 		/// Both branches end in base.Dispose, which releases the model observer and the native

@@ -1,6 +1,7 @@
 using ManagedUI.Interop;
 using System;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 
 namespace DrabeVex.ViewModels
@@ -38,6 +39,118 @@ namespace DrabeVex.ViewModels
         EditableIntViewModel m_Level;
         EditableBoolViewModel m_SeparateByLevel;
         EditableColorViewModel m_ResultColor;
+
+        public unsafe XformOffsetChainsManagerViewModel(IXformOffsetChainsManager* nativeModel) : base(nativeModel)
+        {
+            this.m_SetCreateResultByCommand = new RelayParameterizedCommand(this.OnSetCreateResultByCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetCreateResultByCommandProperty);
+            this.m_ReselectCommand = new ActionCommand(() => this.RawNativeModel->Reselect());
+            this.RegisterPropertyDestroyer(this.DestroyReselectCommandProperty);
+            this.m_SetCalculateDepthByCommand = new RelayParameterizedCommand(this.OnSetCalculateDepthByCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetCalculateDepthByCommandProperty);
+            this.m_SetDirectionCommand = new RelayParameterizedCommand(this.OnSetDirectionCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetDirectionCommandProperty);
+            this.m_SetCornersToFilletCommand = new RelayParameterizedCommand(this.OnSetCornersToFilletCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetCornersToFilletCommandProperty);
+            this.m_SelectPositionCommand = new ActionCommand(() => this.RawNativeModel->SelectPosition());
+            this.RegisterPropertyDestroyer(this.DestroySelectPositionCommandProperty);
+            this.m_PreviewCommand = new ActionCommand(() => this.RawNativeModel->Preview());
+            this.RegisterPropertyDestroyer(this.DestroyPreviewCommandProperty);
+            this.m_FitCommand = new ActionCommand(() => this.RawNativeModel->Fit());
+            this.RegisterPropertyDestroyer(this.DestroyFitCommandProperty);
+            this.m_SelectColorCommand = new ActionCommand(() => this.RawNativeModel->SelectColor());
+            this.RegisterPropertyDestroyer(this.DestroySelectColorCommandProperty);
+            this.m_SelectLevelCommand = new ActionCommand(() => this.RawNativeModel->SelectLevel());
+            this.RegisterPropertyDestroyer(this.DestroySelectLevelCommandProperty);
+            this.m_EnableSlot = new EditableBoolViewModel(&nativeModel->EnableSlot);
+            this.RegisterPropertyDestroyer(this.DestroyEnableSlotProperty);
+            this.m_EnableButtons = new EditableBoolViewModel(&nativeModel->EnableButtons);
+            this.RegisterPropertyDestroyer(this.DestroyEnableButtonsProperty);
+            this.m_Number = new EditableIntViewModel(&nativeModel->Number);
+            this.RegisterPropertyDestroyer(this.DestroyNumberProperty);
+            this.m_Distance = new EditableDoubleViewModel(&nativeModel->Distance);
+            this.RegisterPropertyDestroyer(this.DestroyDistanceProperty);
+            this.m_Depth = new EditableDoubleViewModel(&nativeModel->Depth);
+            this.RegisterPropertyDestroyer(this.DestroyDepthProperty);
+            this.m_Angle = new EditableDoubleViewModel(&nativeModel->Angle);
+            this.RegisterPropertyDestroyer(this.DestroyAngleProperty);
+            this.m_FilletCorners = new EditableBoolViewModel(&nativeModel->FilletCorners);
+            this.RegisterPropertyDestroyer(this.DestroyFilletCornersProperty);
+            this.m_InfiniteLookAhead = new EditableBoolViewModel(&nativeModel->InfiniteLookAhead);
+            this.RegisterPropertyDestroyer(this.DestroyInfiniteLookAheadProperty);
+            this.m_Tolerance = new EditableDoubleViewModel(&nativeModel->Tolerance);
+            this.RegisterPropertyDestroyer(this.DestroyToleranceProperty);
+            this.m_MaximumDepth = new EditableDoubleViewModel(&nativeModel->MaximumDepth);
+            this.RegisterPropertyDestroyer(this.DestroyMaximumDepthProperty);
+            this.m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+            this.RegisterPropertyDestroyer(this.DestroyAutoPreviewProperty);
+            this.m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+            this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeLevelProperty);
+            this.m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+            this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeColorProperty);
+            this.m_Level = new EditableIntViewModel(&nativeModel->Level);
+            this.RegisterPropertyDestroyer(this.DestroyLevelProperty);
+            this.m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+            this.RegisterPropertyDestroyer(this.DestroySeparateByLevelProperty);
+            this.m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+            this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
+        }
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public unsafe DepthMethod CalculateDepthBy
+        {
+            get => (DepthMethod)this.RawNativeModel->CalculateDepthBy;
+            set { this.RawNativeModel->CalculateDepthBy = (int)value; this.RaisePropertyChanged("CalculateDepthBy"); }
+        }
+
+        public unsafe TranslateDirection Direction
+        {
+            get => (TranslateDirection)this.RawNativeModel->Direction;
+            set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+        }
+
+        public unsafe FilletCornerStyle CornersToFillet
+        {
+            get => (FilletCornerStyle)this.RawNativeModel->CornersToFillet;
+            set { this.RawNativeModel->CornersToFillet = (int)value; this.RaisePropertyChanged("CornersToFillet"); }
+        }
+
+        public EditableBoolViewModel EnableSlot => this.m_EnableSlot;
+
+        public EditableBoolViewModel EnableButtons => this.m_EnableButtons;
+
+        public EditableIntViewModel Number => this.m_Number;
+
+        public EditableDoubleViewModel Distance => this.m_Distance;
+
+        public EditableDoubleViewModel Depth => this.m_Depth;
+
+        public EditableDoubleViewModel Angle => this.m_Angle;
+
+        public EditableBoolViewModel FilletCorners => this.m_FilletCorners;
+
+        public EditableBoolViewModel InfiniteLookAhead => this.m_InfiniteLookAhead;
+
+        public EditableDoubleViewModel Tolerance => this.m_Tolerance;
+
+        public EditableDoubleViewModel MaximumDepth => this.m_MaximumDepth;
+
+        public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+
+        public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+
+        public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+
+        public EditableIntViewModel Level => this.m_Level;
+
+        public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+
+        public EditableColorViewModel ResultColor => this.m_ResultColor;
 
         /// <summary>
         /// Marks this layer as torn down. It is idempotent: a second call finds m_IsDisposed

@@ -2,6 +2,7 @@ using ManagedUI.Interop;
 using System;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -70,6 +71,68 @@ namespace DrabeVex.ViewModels
 		private EditableBoolViewModel m_SeparateByLevel;
 		
 		private EditableColorViewModel m_ResultColor;
+
+		public unsafe XformOffsetEntityManagerViewModel(global::IXformOffsetEntityManager* nativeModel) : base(nativeModel)
+		{
+			this.m_SetCreateResultByCommand = new RelayParameterizedCommand(this.OnSetCreateResultByCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetCreateResultByCommandProperty);
+			this.m_SetDirectionCommand = new RelayParameterizedCommand(this.OnSetDirectionCommand);
+			this.RegisterPropertyDestroyer(this.DestroySetDirectionCommandProperty);
+			this.m_SelectPositionCommand = new ActionCommand(() => this.RawNativeModel->SelectPosition());
+			this.RegisterPropertyDestroyer(this.DestroySelectPositionCommandProperty);
+			this.m_PreviewCommand = new ActionCommand(() => this.RawNativeModel->Preview());
+			this.RegisterPropertyDestroyer(this.DestroyPreviewCommandProperty);
+			this.m_FitCommand = new ActionCommand(() => this.RawNativeModel->Fit());
+			this.RegisterPropertyDestroyer(this.DestroyFitCommandProperty);
+			this.m_SelectColorCommand = new ActionCommand(() => this.RawNativeModel->SelectColor());
+			this.RegisterPropertyDestroyer(this.DestroySelectColorCommandProperty);
+			this.m_SelectLevelCommand = new ActionCommand(() => this.RawNativeModel->SelectLevel());
+			this.RegisterPropertyDestroyer(this.DestroySelectLevelCommandProperty);
+			this.m_Number = new EditableIntViewModel(&nativeModel->Number);
+			this.RegisterPropertyDestroyer(this.DestroyNumberProperty);
+			this.m_Distance = new EditableDoubleViewModel(&nativeModel->Distance);
+			this.RegisterPropertyDestroyer(this.DestroyDistanceProperty);
+			this.m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+			this.RegisterPropertyDestroyer(this.DestroyAutoPreviewProperty);
+			this.m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeLevelProperty);
+			this.m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeColorProperty);
+			this.m_Level = new EditableIntViewModel(&nativeModel->Level);
+			this.RegisterPropertyDestroyer(this.DestroyLevelProperty);
+			this.m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+			this.RegisterPropertyDestroyer(this.DestroySeparateByLevelProperty);
+			this.m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+			this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
+		}
+
+		public unsafe XformOffsetEntityManagerViewModel.ResultMethod CreateResultBy
+		{
+			get => (XformOffsetEntityManagerViewModel.ResultMethod)this.RawNativeModel->CreateResultBy;
+			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+		}
+
+		public unsafe XformOffsetEntityManagerViewModel.TranslateDirection Direction
+		{
+			get => (XformOffsetEntityManagerViewModel.TranslateDirection)this.RawNativeModel->Direction;
+			set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+		}
+
+		public EditableIntViewModel Number => this.m_Number;
+
+		public EditableDoubleViewModel Distance => this.m_Distance;
+
+		public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+
+		public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+
+		public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+
+		public EditableIntViewModel Level => this.m_Level;
+
+		public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+
+		public EditableColorViewModel ResultColor => this.m_ResultColor;
 		
 		
 		[DisplayNameAttribute("SetCreateResultByCommand")]

@@ -6,6 +6,7 @@ using System.Windows.Input;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels.Entity;
 using MCCoreBase.ViewModels.Planes;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -104,6 +105,158 @@ namespace DrabeVex.ViewModels
 
         private EditableColorViewModel m_ResultColor;
         #endregion
+
+        public unsafe XformProjectManagerViewModel(IXformProjectManager* nativeModel) : base(nativeModel)
+        {
+            this.m_SetCreateResultByCommand = new RelayParameterizedCommand(this.OnSetCreateResultByCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetCreateResultByCommandProperty);
+            this.m_SelectGeometryCommand = new ActionCommand(() => this.RawNativeModel->SelectGeometry());
+            this.RegisterPropertyDestroyer(this.DestroySelectGeometryCommandProperty);
+            this.m_ReselectGeometryCommand = new ActionCommand(() => this.RawNativeModel->ReselectGeometry());
+            this.RegisterPropertyDestroyer(this.DestroyReselectGeometryCommandProperty);
+            this.m_RemoveGeometryCommand = new ActionCommand(() => this.RawNativeModel->RemoveGeometry());
+            this.RegisterPropertyDestroyer(this.DestroyRemoveGeometryCommandProperty);
+            this.m_ListGotFocusCommand = new ActionCommand(() => this.RawNativeModel->ListGotFocus());
+            this.RegisterPropertyDestroyer(this.DestroyListGotFocusCommandProperty);
+            this.m_ListLostFocusCommand = new ActionCommand(() => this.RawNativeModel->ListLostFocus());
+            this.RegisterPropertyDestroyer(this.DestroyListLostFocusCommandProperty);
+            this.m_SetProjectByCommand = new RelayParameterizedCommand(this.OnSetProjectByCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetProjectByCommandProperty);
+            this.m_SelectDistanceCommand = new ActionCommand(() => this.RawNativeModel->SelectDistance());
+            this.RegisterPropertyDestroyer(this.DestroySelectDistanceCommandProperty);
+            this.m_SelectSurfaceCommand = new ActionCommand(() => this.RawNativeModel->SelectSurface());
+            this.RegisterPropertyDestroyer(this.DestroySelectSurfaceCommandProperty);
+            this.m_SetDirectionCommand = new RelayParameterizedCommand(this.OnSetDirectionCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetDirectionCommandProperty);
+            this.m_SetCreateProjectByCommand = new RelayParameterizedCommand(this.OnSetCreateProjectByCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetCreateProjectByCommandProperty);
+            this.m_ReverseAllLinesCommand = new ActionCommand(() => this.RawNativeModel->ReverseAllLines());
+            this.RegisterPropertyDestroyer(this.DestroyReverseAllLinesCommandProperty);
+            this.m_SetFormatCommand = new RelayParameterizedCommand(this.OnSetFormatCommand);
+            this.RegisterPropertyDestroyer(this.DestroySetFormatCommandProperty);
+            this.m_PreviewCommand = new ActionCommand(() => this.RawNativeModel->Preview());
+            this.RegisterPropertyDestroyer(this.DestroyPreviewCommandProperty);
+            this.m_FitCommand = new ActionCommand(() => this.RawNativeModel->Fit());
+            this.RegisterPropertyDestroyer(this.DestroyFitCommandProperty);
+            this.m_SelectColorCommand = new ActionCommand(() => this.RawNativeModel->SelectColor());
+            this.RegisterPropertyDestroyer(this.DestroySelectColorCommandProperty);
+            this.m_SelectLevelCommand = new ActionCommand(() => this.RawNativeModel->SelectLevel());
+            this.RegisterPropertyDestroyer(this.DestroySelectLevelCommandProperty);
+            this.m_Distance = new EditableDoubleViewModel(&nativeModel->Distance);
+            this.RegisterPropertyDestroyer(this.DestroyDistanceProperty);
+            this.m_Tolerance = new EditableDoubleViewModel(&nativeModel->Tolerance);
+            this.RegisterPropertyDestroyer(this.DestroyToleranceProperty);
+            this.m_FindMultiples = new EditableBoolViewModel(&nativeModel->FindMultiples);
+            this.RegisterPropertyDestroyer(this.DestroyFindMultiplesProperty);
+            this.m_UseMaximumDistance = new EditableBoolViewModel(&nativeModel->UseMaximumDistance);
+            this.RegisterPropertyDestroyer(this.DestroyUseMaximumDistanceProperty);
+            this.m_MaximumDistance = new EditableDoubleViewModel(&nativeModel->MaximumDistance);
+            this.RegisterPropertyDestroyer(this.DestroyMaximumDistanceProperty);
+            this.m_JoinResults = new EditableBoolViewModel(&nativeModel->JoinResults);
+            this.RegisterPropertyDestroyer(this.DestroyJoinResultsProperty);
+            this.m_JoinEnabled = new EditableBoolViewModel(&nativeModel->JoinEnabled);
+            this.RegisterPropertyDestroyer(this.DestroyJoinEnabledProperty);
+            this.m_DirectionEnabled = new EditableBoolViewModel(&nativeModel->DirectionEnabled);
+            this.RegisterPropertyDestroyer(this.DestroyDirectionEnabledProperty);
+            this.m_ProjectByEnabled = new EditableBoolViewModel(&nativeModel->ProjectByEnabled);
+            this.RegisterPropertyDestroyer(this.DestroyProjectByEnabledProperty);
+            this.m_JoinTolerance = new EditableDoubleViewModel(&nativeModel->JoinTolerance);
+            this.RegisterPropertyDestroyer(this.DestroyJoinToleranceProperty);
+            this.m_ProjectPoints = new EditableBoolViewModel(&nativeModel->ProjectPoints);
+            this.RegisterPropertyDestroyer(this.DestroyProjectPointsProperty);
+            this.m_ProjectLines = new EditableBoolViewModel(&nativeModel->ProjectLines);
+            this.RegisterPropertyDestroyer(this.DestroyProjectLinesProperty);
+            this.m_LineLength = new EditableDoubleViewModel(&nativeModel->LineLength);
+            this.RegisterPropertyDestroyer(this.DestroyLineLengthProperty);
+            this.m_OutputToFile = new EditableBoolViewModel(&nativeModel->OutputToFile);
+            this.RegisterPropertyDestroyer(this.DestroyOutputToFileProperty);
+            this.m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+            this.RegisterPropertyDestroyer(this.DestroyAutoPreviewProperty);
+            this.m_PlaneSelector = new PlaneSelectionViewModel();
+            this.RegisterPropertyDestroyer(this.DestroyPlaneSelectorProperty);
+            this.m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+            this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeLevelProperty);
+            this.m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+            this.RegisterPropertyDestroyer(this.DestroyUseNewAttributeColorProperty);
+            this.m_Level = new EditableIntViewModel(&nativeModel->Level);
+            this.RegisterPropertyDestroyer(this.DestroyLevelProperty);
+            this.m_EntityReferences = new EntityReferenceViewModelCollection();
+            this.RegisterPropertyDestroyer(this.DestroyEntityReferencesProperty);
+            this.m_ModalContentStack = new ModalContentBaseViewModelStack();
+            this.RegisterPropertyDestroyer(this.DestroyModalContentStackProperty);
+            this.m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+            this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
+        }
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public unsafe ProjectMethod ProjectBy
+        {
+            get => (ProjectMethod)this.RawNativeModel->ProjectBy;
+            set { this.RawNativeModel->ProjectBy = (int)value; this.RaisePropertyChanged("ProjectBy"); }
+        }
+
+        public unsafe ProjectDirection Direction
+        {
+            get => (ProjectDirection)this.RawNativeModel->Direction;
+            set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+        }
+
+        public unsafe ProjectCreationMethod CreateProjectBy
+        {
+            get => (ProjectCreationMethod)this.RawNativeModel->CreateProjectBy;
+            set { this.RawNativeModel->CreateProjectBy = (int)value; this.RaisePropertyChanged("CreateProjectBy"); }
+        }
+
+        public unsafe OutputFormat Format
+        {
+            get => (OutputFormat)this.RawNativeModel->Format;
+            set { this.RawNativeModel->Format = (int)value; this.RaisePropertyChanged("Format"); }
+        }
+
+        public EditableDoubleViewModel Distance => this.m_Distance;
+
+        public EditableDoubleViewModel Tolerance => this.m_Tolerance;
+
+        public EditableBoolViewModel FindMultiples => this.m_FindMultiples;
+
+        public EditableBoolViewModel UseMaximumDistance => this.m_UseMaximumDistance;
+
+        public EditableDoubleViewModel MaximumDistance => this.m_MaximumDistance;
+
+        public EditableBoolViewModel JoinResults => this.m_JoinResults;
+
+        public EditableBoolViewModel JoinEnabled => this.m_JoinEnabled;
+
+        public EditableBoolViewModel DirectionEnabled => this.m_DirectionEnabled;
+
+        public EditableBoolViewModel ProjectByEnabled => this.m_ProjectByEnabled;
+
+        public EditableDoubleViewModel JoinTolerance => this.m_JoinTolerance;
+
+        public EditableBoolViewModel ProjectPoints => this.m_ProjectPoints;
+
+        public EditableBoolViewModel ProjectLines => this.m_ProjectLines;
+
+        public EditableDoubleViewModel LineLength => this.m_LineLength;
+
+        public EditableBoolViewModel OutputToFile => this.m_OutputToFile;
+
+        public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+
+        public PlaneSelectionViewModel PlaneSelector => this.m_PlaneSelector;
+
+        public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+
+        public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+
+        public EditableIntViewModel Level => this.m_Level;
+
+        public EditableColorViewModel ResultColor => this.m_ResultColor;
 
         /// <summary>
         /// The base Dispose runs in finally so that base cleanup still happens even if the derived

@@ -32,6 +32,24 @@ public partial class NativeModelViewModel4 : IViewModelBase, IDisposable
 	private bool m_IsDisposed;
 	private Action m_PropertyDestroyer;
 
+	public unsafe NativeModelViewModel4(IXformProjectManager* nativeModel)
+	{
+		m_spNativeModel = new NativeProjectHandle(nativeModel);
+		m_spModelObserver = new NativeObserverHandle7();
+	}
+
+	/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+	private void OnDispose()
+	{
+		Action destroyer = m_PropertyDestroyer;
+		m_PropertyDestroyer = null;
+		destroyer?.Invoke();
+		if (!m_IsDisposed)
+		{
+			m_IsDisposed = true;
+		}
+	}
+
 	public virtual event PropertyChangedEventHandler PropertyChanged
 	{
 		[MethodImpl(MethodImplOptions.Synchronized)]

@@ -2,6 +2,10 @@ using System;
 
 public sealed partial class WireframeTrimToPointHandle: IDisposable {
 	private unsafe NativeInterop.NativeRecord112* pPtr;
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe IWireframeTrimToPointManager* GetNativeModel() {
 		// pPtr points at a native record whose first field is the manager pointer, so one
@@ -54,6 +58,10 @@ public sealed partial class WireframeTrimToPointHandle: IDisposable {
 
 public sealed partial class WireframeTrimToPointObserverHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N78* pPtr;
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeWireframeTrimToPointManager__reset(pPtr);
@@ -164,6 +172,16 @@ namespace ManagedUI.Interop {
 		
 		private bool m_IsDisposed = false;
 		private Action m_PropertyDestroyer;
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void OnDispose() {
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed) {
+				m_IsDisposed = true;
+			}
+		}
 		
 		private void OnNativeModelDestroyed() {
 		}
@@ -378,6 +396,12 @@ namespace DrabeVex.ViewModels {
 		
 		private bool m_IsDisposed = false;
 		private ICommand m_EnumCreateResultByCommand;
+
+
+		public unsafe ResultMethod CreateResultBy {
+			get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+		}
 		
 		/// <summary>
 		///  The EnumCreateResultByCommand property gets the value of the
@@ -439,6 +463,14 @@ namespace DrabeVex.ViewModels {
 
 public sealed partial class XformDistributeHandle: IDisposable {
 	private unsafe NativeInterop.NativeRecord115* pPtr;
+
+	public unsafe XformDistributeHandle(IXformDistributeManager* distributeManager) {
+		pPtr = NativeBlock.New<NativeInterop.NativeRecord115>(distributeManager);
+	}
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe IXformDistributeManager* GetXformDistributeManager() {
 		// The first field of the native record holds the distribute manager pointer. It is read
@@ -483,6 +515,15 @@ public sealed partial class XformDistributeHandle: IDisposable {
 
 public sealed partial class XformDistributeObserverHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N81* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe XformDistributeObserverHandle() {
+		pPtr = NativeBlock.New<NativeInterop.Blob16N81>(null);
+	}
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeXformDistributeManager__reset(pPtr);
@@ -587,6 +628,21 @@ namespace ManagedUI.Interop {
 		
 		private bool m_IsDisposed = false;
 		private Action m_PropertyDestroyer;
+
+		public unsafe XformDistributeModelBase(IXformDistributeManager* nativeModel) {
+			m_spNativeModel = new XformDistributeHandle(nativeModel);
+			m_spModelObserver = new XformDistributeObserverHandle();
+		}
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void OnDispose() {
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed) {
+				m_IsDisposed = true;
+			}
+		}
 		
 		private void OnNativeModelDestroyed() {
 		}
@@ -641,6 +697,17 @@ namespace DrabeVex.ViewModels {
 	public class XformDistributeViewModel: ManagedUI.Interop.XformDistributeModelBase, IDisposable {
 		private bool m_IsDisposed = false;
 		private ICommand m_OKCommand;
+
+		public unsafe XformDistributeViewModel(IXformDistributeManager* nativeModel) : base(nativeModel) {
+			this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+			this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+			this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+			this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+			this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+			this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+			this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+			this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+		}
 		
 		/// <summary>
 		///  The OKCommand property gets the value of the
@@ -771,6 +838,14 @@ namespace DrabeVex.ViewModels {
 
 public sealed partial class EditableDistributionHandle: IDisposable {
 	private unsafe NativeInterop.NativeRecord114* pPtr;
+
+	public unsafe EditableDistributionHandle(IXformDistributeManager.IEditableDistributionMethod* distributionMethod) {
+		pPtr = NativeBlock.New<NativeInterop.NativeRecord114>(distributionMethod);
+	}
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe IXformDistributeManager.IEditableDistributionMethod* GetEditableDistributionMethod() {
 		// The first field of the native record holds the editable distribution method pointer. It
@@ -814,6 +889,15 @@ public sealed partial class EditableDistributionHandle: IDisposable {
 
 public sealed partial class EditableDistributionObserverHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N80* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe EditableDistributionObserverHandle() {
+		pPtr = NativeBlock.New<NativeInterop.Blob16N80>(null);
+	}
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeEditableDistributionMethod__reset(pPtr);
@@ -841,6 +925,15 @@ public sealed partial class EditableDistributionObserverHandle: IDisposable {
 
 public sealed partial class InteropModelHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N22* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe InteropModelHandle() {
+		pPtr = NativeBlock.New<NativeInterop.Blob16N22>(null);
+	}
+
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe ManagedUI.Interop.XformBridgeRef* op_MemberSelection() {
 		// The first field of the record holds the bridge pointer. KeepAlive below keeps the handle
@@ -964,6 +1057,21 @@ namespace ManagedUI.Interop {
 		
 		private bool m_IsDisposed = false;
 		private Action m_PropertyDestroyer;
+
+		public unsafe EditableDistributionModelBase(IXformDistributeManager.IEditableDistributionMethod* nativeModel) {
+			m_spNativeModel = new EditableDistributionHandle(nativeModel);
+			m_spModelObserver = new EditableDistributionObserverHandle();
+		}
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void OnDispose() {
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed) {
+				m_IsDisposed = true;
+			}
+		}
 		
 		private void OnNativeModelDestroyed() {
 		}

@@ -20,6 +20,24 @@ namespace ManagedUI.Interop
         bool m_IsDisposed;
         Action m_PropertyDestroyer;
 
+        public unsafe InteropViewModelBase(global::IXformOffsetEntityManager* nativeModel)
+        {
+            m_spNativeModel = new global::XformEntityManagerHandle(nativeModel);
+            m_spModelObserver = new global::ModelObserverHandle7();
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DestroyViewModel()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         void RegisterPropertyGenerators()
         {
         }

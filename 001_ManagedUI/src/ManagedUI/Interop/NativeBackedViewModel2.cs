@@ -30,6 +30,24 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 		private Action m_PropertyDestroyer;
 
+		public unsafe NativeBackedViewModel2(global::IXformDynamicManager* nativeModel)
+		{
+			m_spNativeModel = new global::NativeModelHandle8(nativeModel);
+			m_spModelObserver = new global::NativeObserverHandle5();
+		}
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void DestroyViewModel()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
 			// Synchronized locks on this instance, so concurrent subscriptions cannot lose a

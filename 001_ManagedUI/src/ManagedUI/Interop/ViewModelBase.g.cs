@@ -46,6 +46,24 @@ namespace ManagedUI.Interop
         [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310:FieldNamesMustNotContainUnderscore", Justification="Follow Microsoft coding conventions.")]
         private Action m_PropertyDestroyer;
 
+        public unsafe ViewModelProxyBase(IXformDistributeManager.IEditableChainingMethod* nativeModel)
+        {
+            m_spNativeModel = new NativeMethodHandle(nativeModel);
+            m_spModelObserver = new NativeObserverHandle4();
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void OnDispose()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         private void OnInitialize()
         {
         }

@@ -35,6 +35,24 @@ namespace ManagedUI.Interop
 		bool m_IsDisposed;
 		Action m_PropertyDestroyer;
 
+		public unsafe ViewModelBase6(IXformOffsetChainsManager* nativeModel)
+		{
+			m_spNativeModel = new NativeModelHandle9(nativeModel);
+			m_spModelObserver = new NativeObserverHandle6();
+		}
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void DisposeManaged()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
 		// Events 
 
 		public virtual event PropertyChangedEventHandler PropertyChanged

@@ -11,6 +11,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
 using NativeInterop;
+using QuameFen.MVVM;
 
 namespace ManagedUI.Interop
 {
@@ -180,6 +181,17 @@ namespace ManagedUI.Interop
 
         private readonly NativeValuesObserverHandle m_spStandardValuesObserver;
         private readonly NativeValuesObserverHandle m_spRecentValuesObserver;
+
+        protected unsafe EditableChainingMethodBase(IXformDistributeManager.IEditableChainingMethod* nativeModel) : base(nativeModel)
+        {
+            this.m_spStandardValuesObserver = new NativeValuesObserverHandle();
+            this.m_spRecentValuesObserver = new NativeValuesObserverHandle();
+            this.m_standardValues = new ObservableCollection<XformDistributeManagerViewModel.ChainingMethod>();
+            this.m_recentValues = new ObservableCollection<XformDistributeManagerViewModel.ChainingMethod>();
+            this.m_EnterKeyCommand = new ActionCommand(() => this.RawNativeModel->EnterKey());
+            this.RegisterPropertyDestroyer(this.DestroyEnterKeyCommandProperty);
+            this.m_DeleteCommand = new ActionCommand(() => this.RawNativeModel->Delete());
+        }
         [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310:FieldNamesMustNotContainUnderscore", Justification="Required for automatic property generation.")]
         private bool m_UseRecentValues;
         /// <summary>

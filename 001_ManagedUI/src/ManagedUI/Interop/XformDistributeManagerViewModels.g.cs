@@ -8,6 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
+using QuameFen.MVVM;
 
 namespace ManagedUI.Interop
 {
@@ -18,6 +19,22 @@ namespace ManagedUI.Interop
 
         [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310:FieldNamesMustNotContainUnderscore", Justification="Required for automatic property generation.")]
         private ICommand m_AssignValueCommand;
+
+        public unsafe DistributionMethodEditor(IXformDistributeManager.IEditableDistributionMethod* nativeModel) : base(nativeModel)
+        {
+            this.m_AssignValueCommand = new RelayParameterizedCommand(this.OnAssignValueCommand);
+            this.RegisterPropertyDestroyer(this.DestroyAssignValueCommandProperty);
+        }
+
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<XformDistributeManagerViewModel.DistributionMethod> collection, NativeInterop.NativeRecord94* spValue)
+        {
+            collection.Add((XformDistributeManagerViewModel.DistributionMethod)(*spValue->Target));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<XformDistributeManagerViewModel.DistributionMethod> collection, NativeInterop.NativeRecord94* spValue)
+        {
+            collection.Remove((XformDistributeManagerViewModel.DistributionMethod)(*spValue->Target));
+        }
 
         private void OnDispose()
         {

@@ -8,6 +8,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
+using QuameFen.MVVM;
 
 namespace ManagedUI.Interop
 {
@@ -18,6 +19,22 @@ namespace ManagedUI.Interop
 
         [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310:FieldNamesMustNotContainUnderscore", Justification="Required for automatic property generation.")]
         private ICommand m_AssignValueCommand;
+
+        public unsafe ChainingMethodEditor(IXformDistributeManager.IEditableChainingMethod* nativeModel) : base(nativeModel)
+        {
+            this.m_AssignValueCommand = new RelayParameterizedCommand(this.OnAssignValueCommand);
+            this.RegisterPropertyDestroyer(this.DestroyAssignValueCommandProperty);
+        }
+
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<XformDistributeManagerViewModel.ChainingMethod> collection, NativeInterop.NativeRecord93* spValue)
+        {
+            collection.Add((XformDistributeManagerViewModel.ChainingMethod)(*spValue->Target));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<XformDistributeManagerViewModel.ChainingMethod> collection, NativeInterop.NativeRecord93* spValue)
+        {
+            collection.Remove((XformDistributeManagerViewModel.ChainingMethod)(*spValue->Target));
+        }
 
         private void OnDispose()
         {

@@ -8,6 +8,10 @@ public sealed partial class NativeMirrorHandle : System.IDisposable
     /// Mirrors NativeModelHandle3, but for the mirror manager.
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_82* pPtr;
+
+    private unsafe void ReleaseMirror() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void FinalizeMirror() => NativeBlock.Free(ref pPtr);
     
     public unsafe IXformMirrorManager* GetMirrorPointer()
     {

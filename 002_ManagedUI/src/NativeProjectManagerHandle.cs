@@ -2,6 +2,10 @@ public sealed partial class NativeProjectManagerHandle : global::System.IDisposa
 {
   private unsafe global::NativeLayouts.NativeBlock16_85* pPtr;
 
+  private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
   public unsafe global::IXformProjectManager* GetNativeProjectManager()
   {
     // pPtr points at a block whose first pointer-sized field holds the manager pointer. Reading it

@@ -7,6 +7,10 @@ public sealed partial class NativeWireframeTrimToPointHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_77* pPtr;
 
+	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// pPtr points at a block whose first field holds the native model pointer; the block must not
 	/// have been released.
@@ -64,6 +68,10 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16J* pPtr;
 
+	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
 	public unsafe void reset(ManagedUI.Interop.WireframeTrimToPointModelObserver* ptr)
 	{
 		// Swaps the observer in the native block for ptr; a null ptr detaches it.
@@ -95,6 +103,10 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 public sealed partial class XformDistributeManagerHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_80* pPtr;
+
+	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
 
 	public unsafe IXformDistributeManager* GetNativeModel()
 	{
@@ -145,6 +157,10 @@ public sealed partial class XformDistributeManagerHandle : IDisposable
 public sealed partial class XformDistributeObserverHandle : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16M* pPtr;
+
+	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
 
 	public unsafe void reset(ManagedUI.Interop.XformDistributeModelObserver* ptr)
 	{

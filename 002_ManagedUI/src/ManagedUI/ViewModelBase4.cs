@@ -31,6 +31,10 @@ namespace ManagedUI
             /// </summary>
             private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers;
 
+            public bool HasErrors => false;
+
+            public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
+
             public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
             [System.Runtime.CompilerServices.SpecialName]
             protected virtual void raise_PropertyChanged(object value0, System.ComponentModel.PropertyChangedEventArgs value1)

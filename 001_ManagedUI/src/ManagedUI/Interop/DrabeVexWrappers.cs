@@ -397,7 +397,6 @@ namespace DrabeVex.ViewModels {
 		private bool m_IsDisposed = false;
 		private ICommand m_EnumCreateResultByCommand;
 
-
 		public unsafe ResultMethod CreateResultBy {
 			get => (ResultMethod)this.RawNativeModel->CreateResultBy;
 			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }

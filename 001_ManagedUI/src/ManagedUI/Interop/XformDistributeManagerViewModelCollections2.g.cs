@@ -192,6 +192,7 @@ namespace ManagedUI.Interop
             this.RegisterPropertyDestroyer(this.DestroyEnterKeyCommandProperty);
             this.m_DeleteCommand = new ActionCommand(() => this.RawNativeModel->Delete());
         }
+
         [SuppressMessage("StyleCop.CSharp.NamingRules", "SA1310:FieldNamesMustNotContainUnderscore", Justification="Required for automatic property generation.")]
         private bool m_UseRecentValues;
         /// <summary>

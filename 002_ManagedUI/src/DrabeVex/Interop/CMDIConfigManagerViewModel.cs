@@ -171,6 +171,30 @@ namespace DrabeVex.Interop
     {
         private bool m_IsDisposed;
 
+        public unsafe ResultMethod CreateResultBy
+        {
+            get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
+            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public unsafe DepthMethod CalculateDepthBy
+        {
+            get { return (DepthMethod)this.RawNativeModel->CalculateDepthBy; }
+            set { this.RawNativeModel->CalculateDepthBy = (int)value; this.RaisePropertyChanged("CalculateDepthBy"); }
+        }
+
+        public unsafe TranslateDirection Direction
+        {
+            get { return (TranslateDirection)this.RawNativeModel->Direction; }
+            set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+        }
+
+        public unsafe FilletCornerStyle CornersToFillet
+        {
+            get { return (FilletCornerStyle)this.RawNativeModel->CornersToFillet; }
+            set { this.RawNativeModel->CornersToFillet = (int)value; this.RaisePropertyChanged("CornersToFillet"); }
+        }
+
         #region enumerations
         /// <summary>
         /// Numeric values are fixed and out of declaration order (Move is 0, Copy is 1), so they

@@ -14,6 +14,18 @@ namespace DrabeVex.Interop
     private global::System.Windows.Input.ICommand m_SelectColorCommand;
     private global::System.Windows.Input.ICommand m_SelectLevelCommand;
 
+    public unsafe ResultMethod CreateResultBy
+    {
+      get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
+      set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+    }
+
+    public unsafe TranslateDirection Direction
+    {
+      get { return (TranslateDirection)this.RawNativeModel->Direction; }
+      set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+    }
+
     [global::System.ComponentModel.DisplayName("SetCreateResultBy")]
     public global::System.Windows.Input.ICommand SetCreateResultByCommand
     {

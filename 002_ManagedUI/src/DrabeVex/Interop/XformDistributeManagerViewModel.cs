@@ -1111,6 +1111,36 @@ namespace DrabeVex.Interop
         /// </summary>
         private bool m_MarginsSettingsAdvancedExpanderIsExpanded = false;
         private bool m_VectorSettingsAdvancedExpanderIsExpanded = false;
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
+            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+        }
+
+        public unsafe FitVectorPlacement FitVectorPlacementBy
+        {
+            get { return (FitVectorPlacement)this.RawNativeModel->FitVectorPlacementBy; }
+            set { this.RawNativeModel->FitVectorPlacementBy = (int)value; this.RaisePropertyChanged("FitVectorPlacementBy"); }
+        }
+
+        public unsafe DistributeDistanceMethod DistributeDistanceBy
+        {
+            get { return (DistributeDistanceMethod)this.RawNativeModel->DistributeDistanceBy; }
+            set { this.RawNativeModel->DistributeDistanceBy = (int)value; this.RaisePropertyChanged("DistributeDistanceBy"); }
+        }
+
+        public unsafe AlignmentMethod AlignmentBy
+        {
+            get { return (AlignmentMethod)this.RawNativeModel->AlignmentBy; }
+            set { this.RawNativeModel->AlignmentBy = (int)value; this.RaisePropertyChanged("AlignmentBy"); }
+        }
+
+        public unsafe OrientationMethod OrientBy
+        {
+            get { return (OrientationMethod)this.RawNativeModel->OrientBy; }
+            set { this.RawNativeModel->OrientBy = (int)value; this.RaisePropertyChanged("OrientBy"); }
+        }
         #endregion
 
 

@@ -96,6 +96,10 @@ namespace ManagedUI.Interop
     /// several times, which is harmless because a repeated null assignment finds nothing to change.
     /// </summary>
     private readonly global::System.Collections.Generic.List<global::System.Delegate> m_PropertyDestroyers;
+
+    public bool HasErrors => false;
+
+    public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
     /// <summary>
     /// The pointer is valid only while m_spNativeModel holds it. After DtorCoreImpl resets the
     /// handle, callers must not use a pointer they read earlier.

@@ -33,6 +33,8 @@ public partial class ViewModelBase3 : INotifyPropertyChanged, INotifyDataErrorIn
 
 	private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
+	public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
+
 	private void Cleanup()
 	{
 		// Calling the combined delegate with null clears every registered command, disposing each

@@ -32,6 +32,10 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private readonly List<Delegate> m_PropertyDestroyers;
 
+		public bool HasErrors => false;
+
+		public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
+
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]

@@ -1,0 +1,21 @@
+namespace NativeLayouts
+{
+	/// <summary>The smart pointer to the Xform offset entity manager.</summary>
+	public unsafe struct NativeBlock16_84 { public global::IXformOffsetEntityManager* Target; public void* Count; }
+
+	/// <summary>The smart pointer to the offset entity dialog's model observer.</summary>
+	public unsafe struct OpaqueBlock16Q { public ManagedUI.Interop.bcr* Target; public void* Count; }
+}
+
+namespace ManagedUI.Interop
+{
+	/// <summary>The native observer of the offset entity dialog's model.</summary>
+	public struct bcr { }
+}
+
+internal partial class Module1
+{
+	internal static unsafe void pdp(NativeLayouts.NativeBlock16_84* block) => NativeBlock.Reset(block);
+
+	internal static unsafe void ped(NativeLayouts.OpaqueBlock16Q* block, ManagedUI.Interop.bcr* observer) => NativeBlock.Reset(block, observer);
+}

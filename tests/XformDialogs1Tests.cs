@@ -1,0 +1,141 @@
+using System;
+using System.Collections.ObjectModel;
+using System.IO;
+using System.Reflection;
+using DrabeVex.ViewModels;
+using RunDialog;
+using Xunit;
+
+namespace DrabeVex.Tests
+{
+	public class XformDialogs1Tests
+	{
+		/// <summary>Drives the dialog as the example does and returns what it printed.</summary>
+		private static string Run(string dialog, Action<DialogSession> check, params string[] arguments)
+		{
+			var output = new StringWriter();
+			using (DialogSession session = DialogSession.Open(dialog, output))
+			{
+				foreach (string argument in arguments)
+				{
+					session.Apply(argument);
+				}
+				check(session);
+			}
+			return output.ToString();
+		}
+
+		[Fact]
+		public void Distribute()
+		{
+			string output = Run("XformDistribute", session =>
+			{
+				Assert.Equal(1, session.ManagerField("CreateResultBy"));
+				Assert.Equal(2, session.ManagerField("OrientBy"));
+				Assert.Equal(2.5, session.ManagerField("Spacing"));
+				Assert.Equal(1, session.ManagerField("PreviewCount"));
+			}, "SetCreateResultBy=Move", "SetOrientBy=AlignGeometry", "Spacing.Value=2.5", "Preview");
+			Assert.Contains("OrientBy -> AlignGeometry", output);
+			Assert.Contains("disposed (35 properties released)", output);
+		}
+
+		[Fact]
+		public void Dynamic()
+		{
+			string output = Run("XformDynamic", session =>
+			{
+				Assert.Equal(true, session.ManagerField("IsCopy"));
+				Assert.Equal(3, session.ManagerField("CopyCount"));
+				Assert.Equal(1, session.ManagerField("MoveToWorldOriginCount"));
+			}, "IsCopy.Value=true", "CopyCount.Value=3", "MoveToWorldOrigin");
+			Assert.Contains("disposed (26 properties released)", output);
+		}
+
+		[Fact]
+		public void Mirror()
+		{
+			string output = Run("XformMirror", session =>
+			{
+				Assert.Equal(3, session.ManagerField("DefineAxisBy"));
+				Assert.Equal(45.0, session.ManagerField("Angle"));
+				Assert.Equal(1, session.ManagerField("PreviewCount"));
+			}, "SetDefineAxisBy=Angle", "Angle.Value=45", "Preview");
+			Assert.Contains("DefineAxisBy -> Angle", output);
+			Assert.Contains("disposed (29 properties released)", output);
+		}
+
+		[Fact]
+		public void OffsetChains()
+		{
+			string output = Run("XformOffsetChains", session =>
+			{
+				Assert.Equal(3, session.ManagerField("CreateResultBy"));
+				Assert.Equal(1, session.ManagerField("CornersToFillet"));
+				Assert.Equal(1.5, session.ManagerField("Depth"));
+				Assert.Equal(1, session.ManagerField("OKCount"));
+			}, "SetCreateResultBy=Slot", "SetCornersToFillet=All", "Depth.Value=1.5", "OK");
+			Assert.Contains("CreateResultBy -> Slot", output);
+			Assert.Contains("disposed (30 properties released)", output);
+		}
+
+		[Fact]
+		public void OffsetEntity()
+		{
+			string output = Run("XformOffsetEntity", session =>
+			{
+				Assert.Equal(2, session.ManagerField("Direction"));
+				Assert.Equal(0.25, session.ManagerField("Distance"));
+				Assert.Equal(1, session.ManagerField("PreviewCount"));
+			}, "SetDirection=BothSides", "Distance.Value=0.25", "Preview");
+			Assert.Contains("Direction -> BothSides", output);
+			Assert.Contains("disposed (19 properties released)", output);
+		}
+
+		[Fact]
+		public void Project()
+		{
+			string output = Run("XformProject", session =>
+			{
+				Assert.Equal(2, session.ManagerField("ProjectBy"));
+				Assert.Equal(1, session.ManagerField("PreviewCount"));
+			}, "SetProjectBy=Surfaces", "Preview");
+			Assert.Contains("SurfaceProjectionAdvancedExpanderIsExpanded -> True", output);
+			Assert.Contains("disposed (43 properties released)", output);
+		}
+
+		[Fact]
+		public unsafe void EditableDistributionMethodAssignsAndListsValuesByName()
+		{
+			using DialogSession session = DialogSession.Open("XformDistribute", TextWriter.Null);
+			var editor = ((XformDistributeManagerViewModel)session.ViewModel).DistributeUsing;
+			editor.AssignValueCommand.Execute("Chain");
+			Assert.Equal(XformDistributeManagerViewModel.DistributionMethod.Chain, editor.Value);
+			Assert.Throws<ArgumentException>(() => editor.AssignValueCommand.Execute("Curve"));
+
+			int value = 1;
+			var record = new NativeInterop.NativeRecord94 { Target = &value };
+			var values = new ObservableCollection<XformDistributeManagerViewModel.DistributionMethod>();
+			object[] arguments = { values, Pointer.Box(&record, typeof(NativeInterop.NativeRecord94*)) };
+			MethodInfo add = editor.GetType().GetMethod("AddCollectionValue", BindingFlags.Instance | BindingFlags.NonPublic);
+			MethodInfo remove = editor.GetType().GetMethod("RemoveCollectionValue", BindingFlags.Instance | BindingFlags.NonPublic);
+			add.Invoke(editor, arguments);
+			Assert.Equal(new[] { XformDistributeManagerViewModel.DistributionMethod.Chain }, values);
+			remove.Invoke(editor, arguments);
+			Assert.Empty(values);
+		}
+
+		[Fact]
+		public void DisposeReleasesTheEditableMethodsAndASecondCallIsHarmless()
+		{
+			using DialogSession session = DialogSession.Open("XformDistribute", TextWriter.Null);
+			var viewModel = (XformDistributeManagerViewModel)session.ViewModel;
+			var editor = viewModel.ChainByUsing;
+			viewModel.Dispose();
+			viewModel.Dispose();
+			Assert.Null(viewModel.DistributeUsing);
+			Assert.Null(viewModel.ChainByUsing);
+			Assert.Null(editor.AssignValueCommand);
+			Assert.Null(editor.EnterKeyCommand);
+		}
+	}
+}

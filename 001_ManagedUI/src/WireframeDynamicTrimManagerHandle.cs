@@ -13,6 +13,10 @@ public sealed unsafe partial class WireframeDynamicTrimManagerHandle : System.ID
     /// The first eight bytes of this storage hold the address of the native dynamic trim manager.
     /// </summary>
     private unsafe NativeInterop.NativeRecord104* pPtr;
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
     #endregion
 
     #region Properties and operators

@@ -13,6 +13,10 @@ public sealed unsafe partial class WireframeDynamicTrimObserverHandle : System.I
     /// Native observer storage with no accessor; only reset and dispose touch it.
     /// </summary>
     private unsafe NativeInterop.Blob16N70* pPtr;
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
     #endregion
 
     #region Properties and operators

@@ -13,6 +13,10 @@ public sealed unsafe partial class WireframeEditableTrimMethodHandle : System.ID
     /// The first eight bytes of this storage hold the address of the native editable trim method.
     /// </summary>
     private unsafe NativeInterop.NativeRecord103* pPtr;
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
     #endregion
 
     #region Properties and operators

@@ -13,6 +13,10 @@ public sealed unsafe partial class WireframeEditableTrimMethodObserverHandle : S
     /// Observer storage with no accessor; it is reachable only through reset and dispose.
     /// </summary>
     private unsafe NativeInterop.Blob16N69* pPtr;
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
     #endregion
 
     #region Properties and operators

@@ -6,6 +6,15 @@ public sealed partial class NativeModelHandle2 : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_66* pPtr;
 
+	public unsafe NativeModelHandle2(IWireframeBreakManyPiecesManager* nativeModel)
+	{
+		this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_66>(nativeModel);
+	}
+
+	private unsafe void slx() => global::NativeBlock.Free(ref this.pPtr);
+
+	private unsafe void slw() => global::NativeBlock.Free(ref this.pPtr);
+
 	public unsafe IWireframeBreakManyPiecesManager* GetModel()
 	{
 		// The first eight bytes of the native block hold the model pointer; the read assumes a

@@ -7,6 +7,16 @@ public sealed partial class NativeModelObserverOwner : IDisposable
 {
   private unsafe NativeLayouts.OpaqueBlock16A* pPtr;
 
+  /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+  public unsafe NativeModelObserverOwner()
+  {
+    this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16A>(null);
+  }
+
+  private unsafe void DestroyNativePointer() => global::NativeBlock.Free(ref this.pPtr);
+
+  private unsafe void FinalizeNativePointer() => global::NativeBlock.Free(ref this.pPtr);
+
   ~NativeModelObserverOwner()
   {
     Dispose(false);

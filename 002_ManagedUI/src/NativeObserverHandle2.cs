@@ -5,6 +5,17 @@ using System.Runtime.ExceptionServices;
 public sealed partial class NativeObserverHandle2 : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_134* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeObserverHandle2()
+	{
+		this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_134>(null);
+	}
+
+	private unsafe void slz() => global::NativeBlock.Free(ref this.pPtr);
+
+	private unsafe void sly() => global::NativeBlock.Free(ref this.pPtr);
+
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver2* ptr)
 	{
 		Module1.nqs(pPtr, ptr);

@@ -11,6 +11,15 @@ public sealed partial class NativeTrimMethodOwner : IDisposable
   /// </summary>
   private unsafe NativeLayouts.NativeBlock16_68* pPtr;
 
+  public unsafe NativeTrimMethodOwner(IWireframeDynamicTrimManager.IEditableTrimMethod* trimMethod)
+  {
+    this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_68>(trimMethod);
+  }
+
+  private unsafe void DestroyNativePointer() => global::NativeBlock.Free(ref this.pPtr);
+
+  private unsafe void FinalizeNativePointer() => global::NativeBlock.Free(ref this.pPtr);
+
   ~NativeTrimMethodOwner()
   {
     Dispose(false);

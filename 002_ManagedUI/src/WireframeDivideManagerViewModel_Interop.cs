@@ -12,6 +12,16 @@ public sealed partial class WireframeModifyLengthModelHandle : IDisposable
     /// Native block whose first eight bytes hold the length modification manager pointer.
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_71* pPtr;
+
+    public unsafe WireframeModifyLengthModelHandle(global::IWireframeModifyLengthManager* nativeModel)
+    {
+        this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_71>(nativeModel);
+    }
+
+    private unsafe void sqo() => global::NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void sqn() => global::NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// このスマートポインタが保持する実体に対するポインタを取得します。
     /// </summary>
@@ -69,6 +79,17 @@ public sealed partial class WireframeModifyLengthObserverHandle : IDisposable
     /// Native block for the length modification observer smart pointer.
     /// </summary>
     private unsafe global::NativeLayouts.OpaqueBlock16D* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe WireframeModifyLengthObserverHandle()
+    {
+        this.pPtr = global::NativeBlock.New<global::NativeLayouts.OpaqueBlock16D>(null);
+    }
+
+    private unsafe void sqq() => global::NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void sqp() => global::NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。
     /// </summary>

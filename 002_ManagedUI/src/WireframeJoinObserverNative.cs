@@ -6,6 +6,16 @@ public sealed partial class WireframeJoinObserverNative : System.IDisposable
     /// </summary>
     private unsafe NativeLayouts.OpaqueBlock16C* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe WireframeJoinObserverNative()
+    {
+        this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16C>(null);
+    }
+
+    private unsafe void DestroyNative() => global::NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref this.pPtr);
+
     /// <summary>Resets the native observer to the given pointer.</summary>
     public unsafe void reset(ManagedUI.Interop.WireframeJoinObserver* ptr)
     {

@@ -21,6 +21,18 @@ namespace DrabeVex.ViewModels
 		private EditableDoubleViewModel m_ExactDistance;
 		private EditableDoubleViewModel m_RoundedDistance;
 
+		public unsafe SegmentationMethod Method
+		{
+			get => (SegmentationMethod)this.RawNativeModel->Method;
+			set { this.RawNativeModel->Method = (int)value; this.RaisePropertyChanged("Method"); }
+		}
+
+		public unsafe PostBreakAction BreakAction
+		{
+			get => (PostBreakAction)this.RawNativeModel->BreakAction;
+			set { this.RawNativeModel->BreakAction = (int)value; this.RaisePropertyChanged("BreakAction"); }
+		}
+
 		[DisplayName("SetMethodCommand")]
 		public ICommand SetMethodCommand
 		{

@@ -185,6 +185,12 @@ namespace DrabeVex.ViewModels
         private ManagedUI.Interop.EditableBoolViewModel m_IsBreaking;
         private ManagedUI.Interop.EditableDoubleViewModel m_Distance;
 
+        public unsafe ResultMethod CreateResultBy
+        {
+            get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+        }
+
         #region 結果の生成方法
         /// <summary>
         /// The member names must match the strings passed to the result-method command, because

@@ -1,5 +1,6 @@
 using DrabeVex.ViewModels;
 using System;
+using System.Collections.ObjectModel;
 using System.ComponentModel;
 using System.Windows.Input;
 
@@ -10,6 +11,14 @@ namespace ManagedUI.Interop
   {
     bool m_IsDisposed;
     ICommand? m_AssignValueCommand;
+
+    /// <summary>The record holds the native trim method value; it is added as its enum.</summary>
+    protected override unsafe void AddCollectionValue(ObservableCollection<WireframeDynamicTrimManagerViewModel.TrimMethod> collection, NativeInterop.NativeRecord91* spValue)
+      => collection.Add((WireframeDynamicTrimManagerViewModel.TrimMethod)(*spValue->Target));
+
+    /// <summary />
+    protected override unsafe void RemoveCollectionValue(ObservableCollection<WireframeDynamicTrimManagerViewModel.TrimMethod> collection, NativeInterop.NativeRecord91* spValue)
+      => collection.Remove((WireframeDynamicTrimManagerViewModel.TrimMethod)(*spValue->Target));
 
     /// <summary>
     ///  Implements the derived class protected destructor.

@@ -1,4 +1,5 @@
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 using System;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
@@ -21,6 +22,14 @@ namespace DrabeVex.Interop
 		private ICommand m_CancelCommand;
 
 		private ICommand m_HelpCommand;
+
+		public unsafe CommandDialogViewModel(IWireframeModifyLengthManager* nativeModel) : base(nativeModel)
+		{
+			OKCommand = new ActionCommand(() => RawNativeModel->OK());
+			ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+			CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+			HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+		}
 
 		[Browsable(false)]
 		[DisplayName("OK")]

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Windows.Input;
 using System.Runtime.ExceptionServices;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -108,6 +109,14 @@ namespace DrabeVex.Interop
 				}
 				GC.KeepAlive(this);
 			}
+		}
+
+		public unsafe DialogViewModel2(IWireframeBreakManyPiecesManager* nativeModel) : base(nativeModel)
+		{
+			OKCommand = new ActionCommand(() => RawNativeModel->OK());
+			ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+			CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+			HelpCommand = new ActionCommand(() => RawNativeModel->Help());
 		}
 
 		[HandleProcessCorruptedStateExceptions]

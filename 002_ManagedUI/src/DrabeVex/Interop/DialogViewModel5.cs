@@ -7,6 +7,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -157,6 +158,13 @@ namespace DrabeVex.Interop
           GC.KeepAlive(this);
         }
       }
+    }
+    public unsafe DialogViewModel5(IWireframeDynamicTrimManager* nativeModel) : base(nativeModel)
+    {
+      OKCommand = new ActionCommand(() => RawNativeModel->OK());
+      ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+      CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+      HelpCommand = new ActionCommand(() => RawNativeModel->Help());
     }
     /// <summary>
     /// Releases the unmanaged resources allocated by this object and optionally releases the managed resources.

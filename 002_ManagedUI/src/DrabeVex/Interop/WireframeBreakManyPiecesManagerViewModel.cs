@@ -8,6 +8,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -21,6 +22,29 @@ namespace DrabeVex.Interop
         private EditableDoubleViewModel m_Tolerance;
         private EditableDoubleViewModel m_ExactDistance;
         private EditableDoubleViewModel m_RoundedDistance;
+
+        public unsafe WireframeBreakManyPiecesManagerViewModel(IWireframeBreakManyPiecesManager* nativeModel) : base(nativeModel)
+        {
+            this.SetMethodCommand = new RelayParameterizedCommand(this.OnSetMethodCommand);
+            this.SetBreakActionCommand = new RelayParameterizedCommand(this.OnSetBreakActionCommand);
+            this.CreateCurves = new EditableBoolViewModel(&nativeModel->CreateCurves);
+            this.Number = new EditableIntViewModel(&nativeModel->Number);
+            this.Tolerance = new EditableDoubleViewModel(&nativeModel->Tolerance);
+            this.ExactDistance = new EditableDoubleViewModel(&nativeModel->ExactDistance);
+            this.RoundedDistance = new EditableDoubleViewModel(&nativeModel->RoundedDistance);
+        }
+
+        public unsafe SegmentationMethod Method
+        {
+            get { return (SegmentationMethod)this.RawNativeModel->Method; }
+            set { this.RawNativeModel->Method = (int)value; this.RaisePropertyChanged("Method"); }
+        }
+
+        public unsafe PostBreakAction BreakAction
+        {
+            get { return (PostBreakAction)this.RawNativeModel->BreakAction; }
+            set { this.RawNativeModel->BreakAction = (int)value; this.RaisePropertyChanged("BreakAction"); }
+        }
 
         /// <summary>
         /// How the breaking is measured; OnSetMethodCommand parses a command parameter against
@@ -361,6 +385,10 @@ public sealed partial class IFileMergePatternManagerSmartPtr : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_21* pPtr;
 
+    private unsafe void Destroy() => global::NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Reads the native model pointer stored at the start of the block; the result is valid only
     /// while this wrapper is alive and has not been reset.
@@ -426,6 +454,10 @@ public sealed partial class ModelObserverImplSmartPtr : IDisposable
     /// Wraps the native block that holds the model observer pointer.
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_98* pPtr;
+
+    private unsafe void Destroy() => global::NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref this.pPtr);
 
     /// <summary>
     /// Replaces the held observer with the pointer given.

@@ -20,6 +20,14 @@ namespace DrabeVex.Interop
 
         private System.Windows.Input.ICommand m_HelpCommand;
 
+        public unsafe WireframeDialogCommandsBase(global::IWireframeJoinManager* nativeModel) : base(nativeModel)
+        {
+            OKCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->OK());
+            ApplyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Apply());
+            CancelCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Cancel());
+            HelpCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Help());
+        }
+
 
         /// <summary>Gets the OK command.</summary>
         [System.ComponentModel.DisplayName("OK")]

@@ -19,6 +19,13 @@ namespace DrabeVex.Interop
     private ManagedUI.Interop.EditableDoubleViewModel m_Distance;
     private WireframeDynamicTrimManagerViewModel.EditableTrimMethodViewModel m_TrimUsing;
 
+    public unsafe WireframeDynamicTrimManagerViewModel(IWireframeDynamicTrimManager* nativeModel) : base(nativeModel)
+    {
+      Trim = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->Trim);
+      Distance = new ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Distance);
+      TrimUsing = new WireframeDynamicTrimManagerViewModel.EditableTrimMethodViewModel(&nativeModel->TrimUsing);
+    }
+
     public ManagedUI.Interop.EditableBoolViewModel Trim
     {
       get
@@ -130,6 +137,10 @@ namespace DrabeVex.Interop
     public class EditableTrimMethodViewModel : ManagedUI.Interop.AssignableTrimMethodViewModel
     {
       private bool m_IsDisposed;
+
+      public unsafe EditableTrimMethodViewModel(IWireframeDynamicTrimManager.IEditableTrimMethod* nativeModel) : base(nativeModel)
+      {
+      }
       [HandleProcessCorruptedStateExceptionsAttribute()]
       protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {

@@ -60,6 +60,12 @@ namespace DrabeVex.Interop
 
         private System.Windows.Input.ICommand m_ReselectCommand;
 
+        public unsafe WireframeJoinManagerViewModel(global::IWireframeJoinManager* nativeModel) : base(nativeModel)
+        {
+            FillGaps = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->FillGaps);
+            ReselectCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Reselect());
+        }
+
         /// <summary>
         /// Gets the command to reselect the face or faces.
         /// </summary>

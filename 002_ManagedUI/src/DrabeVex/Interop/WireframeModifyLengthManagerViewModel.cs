@@ -26,6 +26,19 @@ namespace DrabeVex.Interop
 
 		private ManagedUI.Interop.EditableDoubleViewModel m_Distance;
 
+		public unsafe WireframeModifyLengthManagerViewModel(IWireframeModifyLengthManager* nativeModel) : base(nativeModel)
+		{
+			EnumCreateResultByCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnEnumCreateResultByCommand);
+			IsBreaking = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->IsBreaking);
+			Distance = new ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Distance);
+		}
+
+		public unsafe ResultMethod CreateResultBy
+		{
+			get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
+			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+		}
+
 		[DisplayName("EnumCreateResultBy")]
 		public ICommand EnumCreateResultByCommand
 		{

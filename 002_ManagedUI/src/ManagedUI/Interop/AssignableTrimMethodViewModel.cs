@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using QuameFen.MVVM;
 using TrimMethod = DrabeVex.Interop.WireframeDynamicTrimManagerViewModel.TrimMethod;
 
 namespace ManagedUI.Interop
@@ -11,6 +12,11 @@ namespace ManagedUI.Interop
   public class AssignableTrimMethodViewModel : EditableTrimViewModelBase
   {
     private ICommand m_AssignValueCommand;
+
+    public unsafe AssignableTrimMethodViewModel(global::IWireframeDynamicTrimManager.IEditableTrimMethod* nativeModel) : base(nativeModel)
+    {
+      AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+    }
 
     [DisplayName("AssignValue")]
     public ICommand AssignValueCommand

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 namespace ManagedUI.Interop
 {
@@ -11,6 +12,11 @@ namespace ManagedUI.Interop
   {
     private ICommand m_EnterKeyCommand;
     private DrabeVex.Interop.WireframeDynamicTrimManagerViewModel.TrimMethod m_Value;
+
+    protected unsafe EditableTrimViewModelBase(global::IWireframeDynamicTrimManager.IEditableTrimMethod* nativeModel) : base(nativeModel)
+    {
+      EnterKeyCommand = new ActionCommand(() => RawNativeModel->EnterKey());
+    }
 
     [DisplayName("EnterKey")]
     public ICommand EnterKeyCommand

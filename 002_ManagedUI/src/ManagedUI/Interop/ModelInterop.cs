@@ -6,6 +6,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 /// <summary>
 /// ワイヤフレーム分割マネージャのインターフェースにアクセスするためのスマートポインタ クラスです。
@@ -17,6 +18,16 @@ public sealed partial class WireframeDivideModelHandle : IDisposable
     /// GetModel.
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_67* pPtr;
+
+    public unsafe WireframeDivideModelHandle(global::IWireframeDivideManager* nativeModel)
+    {
+        this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_67>(nativeModel);
+    }
+
+    private unsafe void spm() => global::NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void spl() => global::NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// このスマートポインタが保持する実体に対するポインタを取得します。
     /// </summary>
@@ -72,6 +83,17 @@ public sealed partial class WireframeDivideObserverHandle : IDisposable
     /// Native block holding the observer smart pointer for divide notifications.
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_135* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe WireframeDivideObserverHandle()
+    {
+        this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_135>(null);
+    }
+
+    private unsafe void spo() => global::NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void spn() => global::NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。
     /// </summary>
@@ -189,6 +211,14 @@ namespace ManagedUI.Interop
         /// Accumulates one null-setter per non-null option assignment; all run at teardown.
         /// </summary>
         private readonly List<Delegate> m_PropertyDestroyers;
+        public unsafe NativeWireframeViewModelBase(global::IWireframeDivideManager* nativeModel)
+        {
+            m_spNativeModel = new global::WireframeDivideModelHandle(nativeModel);
+            m_spModelObserverImpl = new global::WireframeDivideObserverHandle();
+            m_PropertyDestroyers = new List<Delegate>();
+        }
+        public bool HasErrors => false;
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
         public unsafe global::IWireframeDivideManager* RawNativeModel
         {
             get
@@ -391,6 +421,13 @@ namespace DrabeVex.Interop
             }
         }
         #endregion
+        public unsafe WireframeCommandViewModelBase(global::IWireframeDivideManager* nativeModel) : base(nativeModel)
+        {
+            OKCommand = new ActionCommand(() => RawNativeModel->OK());
+            ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+            CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+            HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+        }
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
@@ -446,6 +483,10 @@ namespace DrabeVex.Interop
             }
         }
         #endregion
+        public unsafe WireframeDivideManagerViewModel(global::IWireframeDivideManager* nativeModel) : base(nativeModel)
+        {
+            Trim = new EditableBoolViewModel(&nativeModel->Trim);
+        }
         /// <summary>
         /// Only records disposal locally; release work is done by base.Dispose.
         /// </summary>

@@ -62,6 +62,17 @@ namespace ManagedUI.Interop
 		private Action<ICommand> m_CommandDestroyer;
 		private readonly List<Delegate> m_PropertyDestroyers;
 
+		public unsafe NativeViewModelBase2(global::IWireframeModifyLengthManager* nativeModel)
+		{
+			m_spNativeModel = new WireframeModifyLengthModelHandle(nativeModel);
+			m_spModelObserverImpl = new WireframeModifyLengthObserverHandle();
+			m_PropertyDestroyers = new List<Delegate>();
+		}
+
+		public bool HasErrors => false;
+
+		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
 		/// <summary>
 		/// Order matters: the commands and editable values are cleared first, so their setters can
 		/// still dispose them and raise notifications, and only then is the native model reset.

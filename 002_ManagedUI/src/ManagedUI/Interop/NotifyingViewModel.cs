@@ -20,6 +20,15 @@ namespace ManagedUI.Interop
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;
 
+    public unsafe NotifyingViewModel(global::IWireframeDynamicTrimManager.IEditableTrimMethod* nativeModel)
+    {
+      m_spNativeModel = new global::NativeTrimMethodOwner(nativeModel);
+      m_spModelObserverImpl = new global::NativeModelObserverOwner();
+      m_PropertyDestroyers = new List<Delegate>();
+    }
+
+    public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
     ~NotifyingViewModel()
     {
       Dispose(false);

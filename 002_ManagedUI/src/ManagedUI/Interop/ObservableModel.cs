@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.Collections.Generic;
 using System.ComponentModel;
 using System.Runtime.CompilerServices;
@@ -18,6 +19,17 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 		private Action<ICommand> m_CommandDestroyer;
 		private readonly List<Delegate> m_PropertyDestroyers;
+
+		public unsafe ObservableModel(global::IWireframeBreakManyPiecesManager* nativeModel)
+		{
+			m_spNativeModel = new global::NativeModelHandle2(nativeModel);
+			m_spModelObserverImpl = new global::NativeObserverHandle2();
+			m_PropertyDestroyers = new List<Delegate>();
+		}
+
+		public bool HasErrors => false;
+
+		public IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 
 		private void CleanUp()
 		{

@@ -35,6 +35,16 @@ namespace ManagedUI.Interop
         private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers
             = new System.Collections.Generic.List<System.Delegate>();
 
+        public unsafe ViewModelBase7(global::IWireframeJoinManager* nativeModel)
+        {
+            m_spNativeModel = new global::WireframeJoinManagerNative(nativeModel);
+            m_spModelObserverImpl = new global::WireframeJoinObserverNative();
+        }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
 
         /// <summary>Provides change notifications to observers.</summary>
         private void Cleanup()

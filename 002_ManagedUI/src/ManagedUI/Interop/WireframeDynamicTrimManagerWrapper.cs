@@ -23,6 +23,15 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
       //----------------------------------------------------------
       private unsafe NativeLayouts.NativeBlock16_69* pPtr;
 
+      public unsafe NativeDynamicTrimModelHandle(IWireframeDynamicTrimManager* nativeModel)
+      {
+            this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_69>(nativeModel);
+      }
+
+      private unsafe void swi() => global::NativeBlock.Free(ref this.pPtr);
+
+      private unsafe void swh() => global::NativeBlock.Free(ref this.pPtr);
+
       //----------------------------------------------------------
       /// <summary>
       /// Gets the native model pointer.
@@ -113,6 +122,16 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
       /// </summary>
       //----------------------------------------------------------
       private unsafe NativeLayouts.OpaqueBlock16B* pPtr;
+
+      /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+      public unsafe DynamicModelObserverHandle()
+      {
+            this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16B>(null);
+      }
+
+      private unsafe void swk() => global::NativeBlock.Free(ref this.pPtr);
+
+      private unsafe void swj() => global::NativeBlock.Free(ref this.pPtr);
 
       //----------------------------------------------------------
       /// <summary>
@@ -218,6 +237,17 @@ namespace ManagedUI.Interop
             /// </summary>
             //----------------------------------------------------------
             private readonly List<Delegate> m_PropertyDestroyers;
+
+            public unsafe NativeDynamicBackedViewModel(IWireframeDynamicTrimManager* nativeModel)
+            {
+                  m_spNativeModel = new NativeDynamicTrimModelHandle(nativeModel);
+                  m_spModelObserverImpl = new DynamicModelObserverHandle();
+                  m_PropertyDestroyers = new List<Delegate>();
+            }
+
+            public bool HasErrors => false;
+
+            public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 
             //----------------------------------------------------------
             /// <summary>

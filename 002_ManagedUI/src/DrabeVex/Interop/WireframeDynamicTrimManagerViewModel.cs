@@ -141,6 +141,7 @@ namespace DrabeVex.Interop
       public unsafe EditableTrimMethodViewModel(IWireframeDynamicTrimManager.IEditableTrimMethod* nativeModel) : base(nativeModel)
       {
       }
+
       [HandleProcessCorruptedStateExceptionsAttribute()]
       protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {

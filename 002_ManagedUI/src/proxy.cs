@@ -7,6 +7,15 @@ public sealed partial class NativeWireframeTrimToPointHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_77* pPtr;
 
+	public unsafe NativeWireframeTrimToPointHandle(IWireframeTrimToPointManager* nativeModel)
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_77>(nativeModel);
+	}
+
+	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// pPtr points at a block whose first field holds the native model pointer; the block must not
 	/// have been released.
@@ -64,6 +73,16 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16J* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe ModelObserverHandle3()
+	{
+		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16J>(null);
+	}
+
+	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
 	public unsafe void reset(ManagedUI.Interop.WireframeTrimToPointModelObserver* ptr)
 	{
 		// Swaps the observer in the native block for ptr; a null ptr detaches it.
@@ -95,6 +114,10 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 public sealed partial class XformDistributeManagerHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_80* pPtr;
+
+	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
 
 	public unsafe IXformDistributeManager* GetNativeModel()
 	{
@@ -145,6 +168,10 @@ public sealed partial class XformDistributeManagerHandle : IDisposable
 public sealed partial class XformDistributeObserverHandle : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16M* pPtr;
+
+	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
 
 	public unsafe void reset(ManagedUI.Interop.XformDistributeModelObserver* ptr)
 	{

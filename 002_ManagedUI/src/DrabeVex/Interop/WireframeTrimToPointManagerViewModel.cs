@@ -2,6 +2,7 @@ using System;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -31,6 +32,17 @@ namespace DrabeVex.Interop
         }
 
         #endregion Command Properties
+
+        public unsafe WireframeTrimToPointManagerViewModel(IWireframeTrimToPointManager* nativeModel) : base(nativeModel)
+        {
+            this.EnumCreateResultByCommand = new RelayParameterizedCommand(this.OnEnumCreateResultByCommand);
+        }
+
+        public unsafe ResultMethod CreateResultBy
+        {
+            get => (ResultMethod)this.RawNativeModel->CreateResultBy;
+            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+        }
         #region Command Methods
         /// <summary>
         /// Enum.Parse throws on any string that is not a ResultMethod name or number, such as a

@@ -32,6 +32,17 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private readonly List<Delegate> m_PropertyDestroyers;
 
+		public unsafe ViewModelBase2(global::IWireframeTrimToPointManager* nativeModel)
+		{
+			m_spNativeModel = new global::NativeWireframeTrimToPointHandle(nativeModel);
+			m_spModelObserverImpl = new global::ModelObserverHandle3();
+			m_PropertyDestroyers = new List<Delegate>();
+		}
+
+		public bool HasErrors => false;
+
+		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
 			// Synchronized accessors lock this instance so concurrent subscribe and unsubscribe do

@@ -2,4 +2,7 @@
 // fields and a call counter per command the dialog hands to it. It computes no geometry.
 public struct IXformDistributeManager
 {
+	public struct IEditableDistributionMethod
+	{
+	}
 }

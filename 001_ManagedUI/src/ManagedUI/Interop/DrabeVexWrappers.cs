@@ -3,6 +3,10 @@ using System;
 public sealed partial class WireframeTrimToPointHandle: IDisposable {
 	private unsafe NativeInterop.NativeRecord112* pPtr;
 	
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	
 	public unsafe IWireframeTrimToPointManager* GetNativeModel() {
 		// pPtr points at a native record whose first field is the manager pointer, so one
 		// dereference yields the model. The pointer stays valid only while this handle has not
@@ -54,6 +58,10 @@ public sealed partial class WireframeTrimToPointHandle: IDisposable {
 
 public sealed partial class WireframeTrimToPointObserverHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N78* pPtr;
+	
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeWireframeTrimToPointManager__reset(pPtr);
@@ -164,6 +172,16 @@ namespace ManagedUI.Interop {
 		
 		private bool m_IsDisposed = false;
 		private Action m_PropertyDestroyer;
+		
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void OnDispose() {
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed) {
+				m_IsDisposed = true;
+			}
+		}
 		
 		private void OnNativeModelDestroyed() {
 		}
@@ -379,6 +397,11 @@ namespace DrabeVex.ViewModels {
 		private bool m_IsDisposed = false;
 		private ICommand m_EnumCreateResultByCommand;
 		
+		public unsafe ResultMethod CreateResultBy {
+			get => (ResultMethod)RawNativeModel->CreateResultBy;
+			set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+		}
+		
 		/// <summary>
 		///  The EnumCreateResultByCommand property gets the value of the
 		///  'EnumCreateResultByCommand' ICommand field.
@@ -440,6 +463,10 @@ namespace DrabeVex.ViewModels {
 public sealed partial class XformDistributeHandle: IDisposable {
 	private unsafe NativeInterop.NativeRecord115* pPtr;
 	
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	
 	public unsafe IXformDistributeManager* GetXformDistributeManager() {
 		// The first field of the native record holds the distribute manager pointer. It is read
 		// without ownership transfer.
@@ -483,6 +510,10 @@ public sealed partial class XformDistributeHandle: IDisposable {
 
 public sealed partial class XformDistributeObserverHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N81* pPtr;
+	
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeXformDistributeManager__reset(pPtr);
@@ -587,6 +618,16 @@ namespace ManagedUI.Interop {
 		
 		private bool m_IsDisposed = false;
 		private Action m_PropertyDestroyer;
+		
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void OnDispose() {
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed) {
+				m_IsDisposed = true;
+			}
+		}
 		
 		private void OnNativeModelDestroyed() {
 		}
@@ -772,6 +813,10 @@ namespace DrabeVex.ViewModels {
 public sealed partial class EditableDistributionHandle: IDisposable {
 	private unsafe NativeInterop.NativeRecord114* pPtr;
 	
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	
 	public unsafe IXformDistributeManager.IEditableDistributionMethod* GetEditableDistributionMethod() {
 		// The first field of the native record holds the editable distribution method pointer. It
 		// is valid only until reset or dispose.
@@ -815,6 +860,10 @@ public sealed partial class EditableDistributionHandle: IDisposable {
 public sealed partial class EditableDistributionObserverHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N80* pPtr;
 	
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeEditableDistributionMethod__reset(pPtr);
 		GC.KeepAlive(this);
@@ -841,6 +890,10 @@ public sealed partial class EditableDistributionObserverHandle: IDisposable {
 
 public sealed partial class InteropModelHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N22* pPtr;
+	
+	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	
+	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
 	
 	public unsafe ManagedUI.Interop.XformBridgeRef* op_MemberSelection() {
 		// The first field of the record holds the bridge pointer. KeepAlive below keeps the handle
@@ -964,6 +1017,16 @@ namespace ManagedUI.Interop {
 		
 		private bool m_IsDisposed = false;
 		private Action m_PropertyDestroyer;
+		
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void OnDispose() {
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed) {
+				m_IsDisposed = true;
+			}
+		}
 		
 		private void OnNativeModelDestroyed() {
 		}

@@ -7,6 +7,16 @@ public sealed partial class NativeTrimEntitiesObserverOwner : IDisposable
 {
   private unsafe NativeLayouts.OpaqueBlock16I* pPtr;
 
+  /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+  public unsafe NativeTrimEntitiesObserverOwner()
+  {
+    pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16I>(null);
+  }
+
+  private unsafe void DestroyNativePointer() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void FinalizeNativePointer() => NativeBlock.Free(ref pPtr);
+
   ~NativeTrimEntitiesObserverOwner()
   {
     Dispose(false);

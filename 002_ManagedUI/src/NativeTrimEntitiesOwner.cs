@@ -11,6 +11,15 @@ public sealed partial class NativeTrimEntitiesOwner : IDisposable
   /// </summary>
   private unsafe NativeLayouts.NativeBlock16_76* pPtr;
 
+  public unsafe NativeTrimEntitiesOwner(IWireframeTrimToEntitiesManager* nativeModel)
+  {
+    pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_76>(nativeModel);
+  }
+
+  private unsafe void DestroyNativePointer() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void FinalizeNativePointer() => NativeBlock.Free(ref pPtr);
+
   ~NativeTrimEntitiesOwner()
   {
     Dispose(false);

@@ -27,6 +27,13 @@ namespace DrabeVex.ViewModels
     EditableBoolViewModel? m_Trim;
 
     /// <summary />
+    public unsafe TrimMethod Method
+    {
+      get => (TrimMethod)this.RawNativeModel->Method;
+      set { this.RawNativeModel->Method = (int)value; this.RaisePropertyChanged("Method"); }
+    }
+
+    /// <summary />
     [DisplayName("SetMethodCommand")]
     public ICommand? SetMethodCommand => m_SetMethodCommand;
 

@@ -35,6 +35,16 @@ namespace ManagedUI.Interop
 
     Action? m_PropertyDestroyer;
 
+    /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+    void DestroyBaseProperties()
+    {
+      Action? destroyer = m_PropertyDestroyer;
+      m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+      if (!m_IsDisposed)
+        m_IsDisposed = true;
+    }
+
     /// <summary />
     public virtual event PropertyChangedEventHandler? PropertyChanged;
 

@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -106,6 +107,14 @@ namespace DrabeVex.Interop
         }
 
         #endregion Command Properties
+
+        public unsafe DialogCommandsBase(IWireframeTrimToEntitiesManager* nativeModel) : base(nativeModel)
+        {
+            this.OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            this.ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            this.CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            this.HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+        }
 
         #region Destructor
         /// <summary>

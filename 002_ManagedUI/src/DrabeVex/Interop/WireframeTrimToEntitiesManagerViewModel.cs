@@ -3,6 +3,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -82,6 +83,18 @@ namespace DrabeVex.Interop
         private bool m_IsDisposed;
 
         private EditableBoolViewModel m_Trim;
+
+        public unsafe WireframeTrimToEntitiesManagerViewModel(IWireframeTrimToEntitiesManager* nativeModel) : base(nativeModel)
+        {
+            this.SetMethodCommand = new RelayParameterizedCommand(this.OnSetMethodCommand);
+            this.Trim = new EditableBoolViewModel(&nativeModel->Trim);
+        }
+
+        public unsafe TrimMethod Method
+        {
+            get => (TrimMethod)this.RawNativeModel->Method;
+            set { this.RawNativeModel->Method = (int)value; this.RaisePropertyChanged("Method"); }
+        }
 
         #endregion Properties Fields
         #region Destructor

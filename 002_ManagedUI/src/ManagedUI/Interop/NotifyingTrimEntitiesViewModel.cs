@@ -20,6 +20,17 @@ namespace ManagedUI.Interop
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;
 
+    public unsafe NotifyingTrimEntitiesViewModel(global::IWireframeTrimToEntitiesManager* nativeModel)
+    {
+      m_spNativeModel = new global::NativeTrimEntitiesOwner(nativeModel);
+      m_spModelObserverImpl = new global::NativeTrimEntitiesObserverOwner();
+      m_PropertyDestroyers = new List<Delegate>();
+    }
+
+    public bool HasErrors => false;
+
+    public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
     ~NotifyingTrimEntitiesViewModel()
     {
       Dispose(false);

@@ -142,6 +142,16 @@ namespace ManagedUI.Interop
         m_PropertyDestroyer += destroyer;
       GC.KeepAlive(this);
     }
+
+    /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+    private void DestroyModel()
+    {
+      Action destroyer = m_PropertyDestroyer;
+      m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+      if (!m_IsDisposed)
+        m_IsDisposed = true;
+    }
     #endregion
 
     #region IDisposable members

@@ -6,6 +6,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 #pragma warning disable 1591
 
@@ -22,6 +23,15 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
       /// </summary>
       //----------------------------------------------------------
       private unsafe NativeLayouts.NativeBlock16_75* pPtr;
+
+      public unsafe NativeTrimManyModelHandle(IWireframeTrimManyManager* nativeModel)
+      {
+            pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_75>(nativeModel);
+      }
+
+      private unsafe void svg() => NativeBlock.Free(ref pPtr);
+
+      private unsafe void svf() => NativeBlock.Free(ref pPtr);
 
       //----------------------------------------------------------
       /// <summary>
@@ -121,6 +131,16 @@ public sealed partial class ModelObserverHandle2 : IDisposable
       /// </summary>
       //----------------------------------------------------------
       private unsafe NativeLayouts.OpaqueBlock16H* pPtr;
+
+      /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+      public unsafe ModelObserverHandle2()
+      {
+            pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16H>(null);
+      }
+
+      private unsafe void svi() => NativeBlock.Free(ref pPtr);
+
+      private unsafe void svh() => NativeBlock.Free(ref pPtr);
 
       //----------------------------------------------------------
       /// <summary>
@@ -230,6 +250,17 @@ namespace ManagedUI.Interop
             /// </summary>
             //----------------------------------------------------------
             private readonly List<Delegate> m_PropertyDestroyers;
+
+            public unsafe NativeBackedViewModel2(IWireframeTrimManyManager* nativeModel)
+            {
+                  m_spNativeModel = new NativeTrimManyModelHandle(nativeModel);
+                  m_spModelObserverImpl = new ModelObserverHandle2();
+                  m_PropertyDestroyers = new List<Delegate>();
+            }
+
+            public bool HasErrors => false;
+
+            public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 
             //----------------------------------------------------------
             /// <summary>
@@ -690,6 +721,14 @@ namespace DrabeVex.Interop
             /// </summary>
             //----------------------------------------------------------
             private ICommand m_HelpCommand;
+
+            public unsafe DialogViewModel4(IWireframeTrimManyManager* nativeModel) : base(nativeModel)
+            {
+                  OKCommand = new ActionCommand(() => RawNativeModel->OK());
+                  ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+                  CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+                  HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+            }
       }
 
       //----------------------------------------------------------
@@ -788,6 +827,11 @@ namespace DrabeVex.Interop
             /// </summary>
             //----------------------------------------------------------
             private EditableBoolViewModel m_Trim;
+
+            public unsafe WireframeTrimManyManagerViewModel(IWireframeTrimManyManager* nativeModel) : base(nativeModel)
+            {
+                  Trim = new EditableBoolViewModel(&nativeModel->Trim);
+            }
       }
 }
 

@@ -7,6 +7,15 @@ public unsafe sealed partial class NativeModelPointer2 : IDisposable
 {
     private NativeLayouts.NativeBlock16_74* pPtr;
 
+    public unsafe NativeModelPointer2(IWireframeSplineRefitManager* nativeModel)
+    {
+        pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_74>(nativeModel);
+    }
+
+    private void DisposeInternal() => NativeBlock.Free(ref pPtr);
+
+    private void DisposeInternalNonDisposing() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Reads the first 8 bytes of the native block as the raw manager pointer. It returns whatever
     /// that block holds, including null after reset.

@@ -6,6 +6,16 @@ public unsafe sealed partial class NativeObserverPointer : IDisposable
 {
     private NativeLayouts.OpaqueBlock16G* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeObserverPointer()
+    {
+        pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16G>(null);
+    }
+
+    private void DisposeInternal() => NativeBlock.Free(ref pPtr);
+
+    private void DisposeInternalNonDisposing() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Passes the new pointer, together with the native block, to native code through Module1.off.
     /// </summary>

@@ -43,6 +43,18 @@ namespace DrabeVex.ViewModels
     private EditableBoolViewModel m_AllowAdditionalControls;
     #endregion
 
+    public unsafe OriginalSplineOption OriginalSplineAction
+    {
+      get { return (OriginalSplineOption)this.RawNativeModel->OriginalSplineAction; }
+      set { this.RawNativeModel->OriginalSplineAction = (int)value; this.RaisePropertyChanged("OriginalSplineAction"); }
+    }
+
+    public unsafe SharpNodeHandlingOption SharpNodeHandlingAction
+    {
+      get { return (SharpNodeHandlingOption)this.RawNativeModel->SharpNodeHandlingAction; }
+      set { this.RawNativeModel->SharpNodeHandlingAction = (int)value; this.RaisePropertyChanged("SharpNodeHandlingAction"); }
+    }
+
     #region Properties
     [DisplayName("ReselectChainsCommand")]
     public ICommand ReselectChainsCommand { get { return m_ReselectChainsCommand; } }

@@ -38,6 +38,18 @@ namespace ManagedUI.Interop
 
 		private Action m_PropertyDestroyer;
 
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void ReleaseNativeResources()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
 		/// <summary>
 		/// KeepAlive keeps m_spNativeModel and its native block alive until the pointer has been
 		/// read.

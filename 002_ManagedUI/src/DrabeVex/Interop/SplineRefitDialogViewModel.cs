@@ -9,6 +9,7 @@ namespace DrabeVex.Interop
     using System.Windows;
     using System.Windows.Input;
     using global::ManagedUI.Interop;
+    using global::QuameFen.MVVM;
 
     /// <summary>
     /// View-model for the spline refit dialog. It exposes the OK, Apply, Cancel and Help commands,
@@ -20,6 +21,14 @@ namespace DrabeVex.Interop
         private ICommand m_ApplyCommand;
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
+
+        public SplineRefitDialogViewModel(IWireframeSplineRefitManager* nativeModel) : base(nativeModel)
+        {
+            OKCommand = new ActionCommand(() => RawNativeModel->OK());
+            ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+            CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+            HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+        }
 
         [Browsable(false)]
         [DisplayName("OK")]

@@ -4,6 +4,7 @@ using System.Windows.Input;
 using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -362,6 +363,29 @@ namespace DrabeVex.Interop
             /// </summary>
             //----------------------------------------------------------
             private EditableBoolViewModel m_AllowAdditionalControls;
+
+            public unsafe WireframeSplineRefitManagerViewModel(IWireframeSplineRefitManager* nativeModel) : base(nativeModel)
+            {
+                  ReselectChainsCommand = new ActionCommand(() => RawNativeModel->ReselectChains());
+                  SetOriginalSplineActionCommand = new RelayParameterizedCommand(OnSetOriginalSplineActionCommand);
+                  SetSharpNodeHandlingActionCommand = new RelayParameterizedCommand(OnSetSharpNodeHandlingActionCommand);
+                  CurveChordalDeviation = new EditableDoubleViewModel(&nativeModel->CurveChordalDeviation);
+                  SharpCornerDetectionAngle = new EditableDoubleViewModel(&nativeModel->SharpCornerDetectionAngle);
+                  BlendDistance = new EditableDoubleViewModel(&nativeModel->BlendDistance);
+                  AllowAdditionalControls = new EditableBoolViewModel(&nativeModel->AllowAdditionalControls);
+            }
+
+            public unsafe OriginalSplineOption OriginalSplineAction
+            {
+                  get { return (OriginalSplineOption)RawNativeModel->OriginalSplineAction; }
+                  set { RawNativeModel->OriginalSplineAction = (int)value; RaisePropertyChanged("OriginalSplineAction"); }
+            }
+
+            public unsafe SharpNodeHandlingOption SharpNodeHandlingAction
+            {
+                  get { return (SharpNodeHandlingOption)RawNativeModel->SharpNodeHandlingAction; }
+                  set { RawNativeModel->SharpNodeHandlingAction = (int)value; RaisePropertyChanged("SharpNodeHandlingAction"); }
+            }
 
             //----------------------------------------------------------
             /// <summary>

@@ -19,6 +19,17 @@ namespace ManagedUI.Interop
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
 
+        public unsafe NativeSplineViewModelBase(global::IWireframeSplineRefitManager* nativeModel)
+        {
+            m_spNativeModel = new global::NativeModelPointer2(nativeModel);
+            m_spModelObserverImpl = new global::NativeObserverPointer();
+            m_PropertyDestroyers = new List<Delegate>();
+        }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
         /// <summary>
         /// Clears command setters first, then each bool or double property setter, then resets the
         /// native model pointer. Child view-models are therefore disposed while the native model

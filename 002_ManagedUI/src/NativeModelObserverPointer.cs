@@ -6,6 +6,16 @@ public sealed partial class NativeModelObserverPointer : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16F* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeModelObserverPointer()
+	{
+		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16F>(null);
+	}
+
+	private unsafe void srv() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void sru() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Passes the new observer state to the native block, which replaces the pointer it held
 	/// before.

@@ -6,6 +6,16 @@ public sealed partial class NativeVectorModelObserverPointer : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16E* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeVectorModelObserverPointer()
+	{
+		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16E>(null);
+	}
+
+	private unsafe void ssh() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void ssg() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Gives the observer state to the native block, which replaces the pointer it held before.
 	/// </summary>

@@ -7,6 +7,15 @@ public sealed partial class NativeVectorModelPointer : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_72* pPtr;
 
+	public unsafe NativeVectorModelPointer(global::IWireframeModifyVectorManager.IEditableLineDirectionMethod* nativeModel)
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_72>(nativeModel);
+	}
+
+	private unsafe void ssf() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void sse() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Treats the first 8 bytes of the block as a 64-bit address of the line-direction interface.
 	/// </summary>

@@ -70,18 +70,30 @@ namespace RunDialog
 			int split = argument.IndexOf('=');
 			string name = split < 0 ? argument : argument.Substring(0, split);
 			string value = split < 0 ? null : argument.Substring(split + 1);
-			PropertyInfo command = ViewModel.GetType().GetProperty(name + "Command");
-			if (command != null && typeof(ICommand).IsAssignableFrom(command.PropertyType))
-			{
-				m_Out.WriteLine(value == null ? $"{name}Command" : $"{name}Command({value})");
-				((ICommand)command.GetValue(ViewModel)).Execute(value);
-				return;
-			}
 			object target = ViewModel;
 			string[] path = name.Split('.');
 			foreach (string part in path.Take(path.Length - 1))
 			{
 				target = Property(target, part).GetValue(target);
+			}
+			PropertyInfo command = target?.GetType().GetProperty(path[path.Length - 1] + "Command");
+			if (command != null && typeof(ICommand).IsAssignableFrom(command.PropertyType))
+			{
+				m_Out.WriteLine(value == null ? $"{name}Command" : $"{name}Command({value})");
+				// A child's own changes (LineDirection.AssignValue) print under its path.
+				string prefix = name.Substring(0, name.Length - path[path.Length - 1].Length);
+				PropertyChangedEventHandler onChild = (sender, e) => PrintChange(sender, e, prefix);
+				INotifyPropertyChanged child = target == ViewModel ? null : target as INotifyPropertyChanged;
+				if (child != null) child.PropertyChanged += onChild;
+				try
+				{
+					((ICommand)command.GetValue(target)).Execute(value);
+				}
+				finally
+				{
+					if (child != null) child.PropertyChanged -= onChild;
+				}
+				return;
 			}
 			PropertyInfo property = Property(target, path[path.Length - 1]);
 			if (value != null)
@@ -99,11 +111,22 @@ namespace RunDialog
 
 		public void PrintManager()
 		{
-			object manager = Manager();
 			m_Out.WriteLine($"{ManagerType.Name}:");
-			foreach (FieldInfo field in ManagerType.GetFields())
+			PrintFields(ManagerType, Manager(), "");
+		}
+
+		/// <summary>A nested editable (a struct field such as LineDirection) prints its own fields under its name.</summary>
+		private void PrintFields(Type type, object value, string prefix)
+		{
+			foreach (FieldInfo field in type.GetFields())
 			{
-				m_Out.WriteLine($"  {field.Name} = {Format(FieldValue(field, manager))}");
+				object fieldValue = FieldValue(field, value);
+				if (field.FieldType.IsValueType && !field.FieldType.IsPrimitive && !field.FieldType.IsEnum && field.GetCustomAttribute<FixedBufferAttribute>() == null)
+				{
+					PrintFields(field.FieldType, fieldValue, prefix + field.Name + ".");
+					continue;
+				}
+				m_Out.WriteLine($"  {prefix}{field.Name} = {Format(fieldValue)}");
 			}
 		}
 
@@ -147,9 +170,11 @@ namespace RunDialog
 			}
 		}
 
-		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
+		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e) => PrintChange(sender, e, "");
+
+		private void PrintChange(object sender, PropertyChangedEventArgs e, string prefix)
 		{
-			m_Out.WriteLine($"  {e.PropertyName} -> {Format(sender.GetType().GetProperty(e.PropertyName)?.GetValue(sender))}");
+			m_Out.WriteLine($"  {prefix}{e.PropertyName} -> {Format(sender.GetType().GetProperty(e.PropertyName)?.GetValue(sender))}");
 		}
 
 		private static PropertyInfo Property(object target, string name)

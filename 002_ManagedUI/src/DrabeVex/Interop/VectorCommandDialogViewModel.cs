@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -21,6 +22,14 @@ namespace DrabeVex.Interop
 		private ICommand m_CancelCommand;
 
 		private ICommand m_HelpCommand;
+
+		public unsafe VectorCommandDialogViewModel(IWireframeModifyVectorManager* nativeModel) : base(nativeModel)
+		{
+			OKCommand = new ActionCommand(() => RawNativeModel->OK());
+			ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+			CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+			HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+		}
 
 		[DisplayName("OK")]
 		[Browsable(false)]

@@ -17,6 +17,11 @@ namespace DrabeVex.Interop
         bool m_IsDisposed;
         EditableLineDirectionMethodViewModel m_LineDirection;
 
+        public WireframeModifyVectorManagerViewModel(IWireframeModifyVectorManager* nativeModel) : base(nativeModel)
+        {
+            LineDirection = new EditableLineDirectionMethodViewModel(&nativeModel->LineDirection);
+        }
+
         public EditableLineDirectionMethodViewModel LineDirection
         {
             get
@@ -81,6 +86,10 @@ namespace DrabeVex.Interop
         public class EditableLineDirectionMethodViewModel : global::ManagedUI.Interop.AssignValueViewModel
         {
             bool m_IsDisposed;
+
+            public EditableLineDirectionMethodViewModel(IWireframeModifyVectorManager.IEditableLineDirectionMethod* nativeModel) : base(nativeModel)
+            {
+            }
 
             [HandleProcessCorruptedStateExceptions]
             protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -16,6 +16,11 @@ namespace ManagedUI.Interop
     {
         private ICommand m_AssignValueCommand;
 
+        public AssignValueViewModel(global::IWireframeModifyVectorManager.IEditableLineDirectionMethod* nativeModel) : base(nativeModel)
+        {
+            AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+        }
+
         [DisplayName("AssignValue")]
         public ICommand AssignValueCommand
         {
@@ -61,10 +66,15 @@ namespace ManagedUI.Interop
         }
 
         /// <summary>
-        /// This override keeps its own backing value, separate from the base class field. Code that
-        /// reads the base getter through base.Value will not see assignments made here.
+        /// This override reads and writes the value in the native editable, not the base class
+        /// field. Code that reads the base getter through base.Value will not see assignments made
+        /// here.
         /// </summary>
-        public override DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod Value { get; set; }
+        public override DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod Value
+        {
+            get { return (DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod)RawNativeModel->Value; }
+            set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+        }
 
         void OnAssignValueCommand(string value)
         {

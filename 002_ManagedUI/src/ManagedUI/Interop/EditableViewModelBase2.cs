@@ -19,6 +19,11 @@ namespace ManagedUI.Interop
 
         private DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod _Value;
 
+        protected EditableViewModelBase2(global::IWireframeModifyVectorManager.IEditableLineDirectionMethod* nativeModel) : base(nativeModel)
+        {
+            EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+        }
+
         [DisplayName("EnterKey")]
         public ICommand EnterKeyCommand
         {

@@ -56,6 +56,17 @@ namespace ManagedUI.Interop
 		private Action<ICommand> m_CommandDestroyer;
 		private readonly List<Delegate> m_PropertyDestroyers;
 
+		public unsafe NativeVectorViewModelBase(global::IWireframeModifyVectorManager* nativeModel)
+		{
+			m_spNativeModel = new global::NativeModelPointer(nativeModel);
+			m_spModelObserverImpl = new global::NativeModelObserverPointer();
+			m_PropertyDestroyers = new List<Delegate>();
+		}
+
+		public bool HasErrors => false;
+
+		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
 		/// <summary>
 		/// Same order as the length base: commands and editable values are cleared first, then the
 		/// native model is reset.

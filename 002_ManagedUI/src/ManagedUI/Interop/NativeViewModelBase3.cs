@@ -19,6 +19,15 @@ namespace ManagedUI.Interop
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
 
+        public NativeViewModelBase3(global::IWireframeModifyVectorManager.IEditableLineDirectionMethod* nativeModel)
+        {
+            m_spNativeModel = new global::NativeVectorModelPointer(nativeModel);
+            m_spModelObserverImpl = new global::NativeVectorModelObserverPointer();
+            m_PropertyDestroyers = new List<Delegate>();
+        }
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
         /// <summary>
         /// Clears every registered command and property setter by passing null, then resets the
         /// native model pointer. Called only from Dispose(true), so managed bindings are gone

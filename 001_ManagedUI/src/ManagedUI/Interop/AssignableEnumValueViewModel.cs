@@ -17,6 +17,17 @@ namespace ManagedUI.Interop
 
 		private ICommand m_AssignValueCommand;
 
+		/// <summary>The native value record holds the line direction as int.</summary>
+		protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<WireframeModifyVectorManagerViewModel.LineDirectionMethod> collection, NativeInterop.NativeRecord92* spValue)
+		{
+			collection.Add((WireframeModifyVectorManagerViewModel.LineDirectionMethod)spValue->Value);
+		}
+
+		protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<WireframeModifyVectorManagerViewModel.LineDirectionMethod> collection, NativeInterop.NativeRecord92* spValue)
+		{
+			collection.Remove((WireframeModifyVectorManagerViewModel.LineDirectionMethod)spValue->Value);
+		}
+
 		[DisplayName("AssignValueCommand")]
 		[Browsable(false)]
 		public ICommand AssignValueCommand

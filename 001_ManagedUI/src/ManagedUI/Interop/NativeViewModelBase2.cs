@@ -53,6 +53,18 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private Action m_PropertyDestroyer;
 
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void ReleaseNativeResources()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
 		public virtual bool HasErrors
 		{
 			[return: MarshalAs(UnmanagedType.U1)]

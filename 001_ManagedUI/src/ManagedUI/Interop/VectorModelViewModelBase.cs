@@ -122,6 +122,18 @@ namespace ManagedUI.Interop
         #region IDisposable
         private bool m_IsDisposed;
 
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void ReleaseManagedResources()
+        {
+            global::System.Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!this.m_IsDisposed)
+            {
+                this.m_IsDisposed = true;
+            }
+        }
+
         /// <summary>
         /// Release order is managed resources, then the vector observer, then the native model.
         /// Nested finally blocks make each later step run even if an earlier one throws. The

@@ -7,6 +7,11 @@ public sealed partial class NativeWireframeTrimToPointHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_77* pPtr;
 
+	public unsafe NativeWireframeTrimToPointHandle(IWireframeTrimToPointManager* nativeModel)
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_77>(nativeModel);
+	}
+
 	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
 
 	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
@@ -67,6 +72,12 @@ public sealed partial class NativeWireframeTrimToPointHandle : IDisposable
 public sealed partial class ModelObserverHandle3 : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16J* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe ModelObserverHandle3()
+	{
+		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16J>(null);
+	}
 
 	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
 

@@ -99,11 +99,22 @@ namespace RunDialog
 
 		public void PrintManager()
 		{
-			object manager = Manager();
 			m_Out.WriteLine($"{ManagerType.Name}:");
-			foreach (FieldInfo field in ManagerType.GetFields())
+			PrintFields(ManagerType, Manager(), "");
+		}
+
+		/// <summary>A nested editable (a struct field such as LineDirection) prints its own fields under its name.</summary>
+		private void PrintFields(Type type, object value, string prefix)
+		{
+			foreach (FieldInfo field in type.GetFields())
 			{
-				m_Out.WriteLine($"  {field.Name} = {Format(FieldValue(field, manager))}");
+				object fieldValue = FieldValue(field, value);
+				if (field.FieldType.IsValueType && !field.FieldType.IsPrimitive && !field.FieldType.IsEnum && field.GetCustomAttribute<FixedBufferAttribute>() == null)
+				{
+					PrintFields(field.FieldType, fieldValue, prefix + field.Name + ".");
+					continue;
+				}
+				m_Out.WriteLine($"  {prefix}{field.Name} = {Format(fieldValue)}");
 			}
 		}
 

@@ -1,9 +1,9 @@
 namespace NativeInterop
 {
-	/// <summary>The smart pointer to the Wireframe trim-to-point manager.</summary>
+	/// <summary>The smart pointer to the Wireframe trim to point manager.</summary>
 	public unsafe struct NativeRecord112 { public global::IWireframeTrimToPointManager* Target; public void* Count; }
 
-	/// <summary>The smart pointer to the trim-to-point dialog's model observer.</summary>
+	/// <summary>The smart pointer to the trim to point dialog's model observer.</summary>
 	public unsafe struct Blob16N78 { public void* Target; public void* Count; }
 }
 

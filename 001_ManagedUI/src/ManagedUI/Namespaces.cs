@@ -1,0 +1,6 @@
+// The part's own namespaces that DrabeVexWrappers.cs imports and whose types no file uses yet.
+namespace ManagedUI.Collections { }
+namespace ManagedUI.Common { }
+namespace ManagedUI.Converters { }
+namespace ManagedUI.Data { }
+namespace ManagedUI.ViewModels { }

@@ -7,15 +7,15 @@ namespace DrabeVex.Tests
 	public class WireframeDialogs2Tests
 	{
 		[Fact]
-		public void ModifyVectorAssignsTheLineDirectionInTheManager()
+		public void ModifyVectorAssignsTheLineDirectionAndHandsOnOK()
 		{
 			var output = new StringWriter();
 			using (DialogSession session = DialogSession.Open("WireframeModifyVector", output))
 			{
 				session.Apply("LineDirection.AssignValue=Opposite");
 				session.Apply("OK");
-				var lineDirection = (IWireframeModifyVectorManager.IEditableLineDirectionMethod)session.ManagerField("LineDirection");
-				Assert.Equal(1, lineDirection.Value);
+				var viewModel = (DrabeVex.Interop.WireframeModifyVectorManagerViewModel)session.ViewModel;
+				Assert.Equal(DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod.Opposite, viewModel.LineDirection.Value);
 				Assert.Equal(1, session.ManagerField("OKCount"));
 			}
 		}

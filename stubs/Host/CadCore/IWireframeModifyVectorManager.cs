@@ -10,10 +10,9 @@ public struct IWireframeModifyVectorManager
 	public void Cancel() => CancelCount++;
 	public void Help() => HelpCount++;
 
-	/// <summary>The editable line direction: its value (an enum as int) and its one command.</summary>
+	/// <summary>The editable line direction and its one command.</summary>
 	public struct IEditableLineDirectionMethod
 	{
-		public int Value;
 		public int EnterKeyCount;
 
 		public void EnterKey() => EnterKeyCount++;

@@ -66,15 +66,10 @@ namespace ManagedUI.Interop
         }
 
         /// <summary>
-        /// This override reads and writes the value in the native editable, not the base class
-        /// field. Code that reads the base getter through base.Value will not see assignments made
-        /// here.
+        /// This override keeps its own backing value, separate from the base class field. Code that
+        /// reads the base getter through base.Value will not see assignments made here.
         /// </summary>
-        public override DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod Value
-        {
-            get { return (DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod)RawNativeModel->Value; }
-            set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
-        }
+        public override DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod Value { get; set; }
 
         void OnAssignValueCommand(string value)
         {

@@ -13,6 +13,16 @@ public sealed unsafe partial class ModeCollectionHandle : IDisposable
     /// </summary>
     private NativeInterop.Blob16N18* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public ModeCollectionHandle()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N18>(null);
+    }
+
+    private void aeqr() => NativeBlock.Free(ref pPtr);
+
+    private void aeqq() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Returns the stored item pointer; valid only until reset or disposal.
 	/// </summary>

@@ -14,6 +14,16 @@ public sealed unsafe partial class ModelObserverHandle5 : IDisposable
     /// </summary>
     private NativeInterop.Blob16N64* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public ModelObserverHandle5()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N64>(null);
+    }
+
+    private void aepu() => NativeBlock.Free(ref pPtr);
+
+    private void aept() => NativeBlock.Free(ref pPtr);
+
 	public void reset()
 	{
 		Module1.xuq(pPtr);

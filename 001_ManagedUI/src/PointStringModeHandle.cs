@@ -13,6 +13,15 @@ public sealed unsafe partial class PointStringModeHandle : IDisposable
     /// </summary>
     private NativeInterop.NativeRecord99* pPtr;
 
+    public PointStringModeHandle(ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointStringMode* pointStringMode)
+    {
+        pPtr = NativeBlock.New<NativeInterop.NativeRecord99>(pointStringMode);
+    }
+
+    private void aeqj() => NativeBlock.Free(ref pPtr);
+
+    private void aeqi() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Returns the stored model pointer; valid only while this handle is alive and not reset.
 	/// </summary>

@@ -6,6 +6,15 @@ public sealed partial class SurfaceDeviationAnalysisHandle : IDisposable
 {
 	private unsafe NativeInterop.NativeRecord100* pPtr;
 
+	public unsafe SurfaceDeviationAnalysisHandle(ISurfaceToSurfaceDeviationAnalysisManager* analysisManager)
+	{
+		pPtr = NativeBlock.New<NativeInterop.NativeRecord100>(analysisManager);
+	}
+
+	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// This reads the manager pointer stored at the start of the native record, so pPtr must still
 	/// be valid, which means the handle has not yet been disposed.

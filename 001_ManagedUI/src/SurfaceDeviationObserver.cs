@@ -6,6 +6,16 @@ public sealed partial class SurfaceDeviationObserver : IDisposable
 {
 	private unsafe NativeInterop.Blob16N66* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe SurfaceDeviationObserver()
+	{
+		pPtr = NativeBlock.New<NativeInterop.Blob16N66>(null);
+	}
+
+	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	public unsafe void reset()
 	{
 		NativeModule.ResetSurfaceDeviationObserver(pPtr);

@@ -13,6 +13,16 @@ public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
     /// </summary>
     private NativeInterop.Blob16N17* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public ValueCollectionObserverHandle()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N17>(null);
+    }
+
+    private void aeqa() => NativeBlock.Free(ref pPtr);
+
+    private void aepz() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Returns the collection pointer stored in the holder; valid only until reset or disposal.
 	/// </summary>

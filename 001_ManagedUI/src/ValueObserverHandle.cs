@@ -13,6 +13,16 @@ public sealed unsafe partial class ValueObserverHandle : IDisposable
     /// </summary>
     private NativeInterop.Blob16N65* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public ValueObserverHandle()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N65>(null);
+    }
+
+    private void aeql() => NativeBlock.Free(ref pPtr);
+
+    private void aeqk() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Releases the observer through the native helper and keeps this handle alive until that call
 	/// returns.

@@ -8,6 +8,16 @@ public sealed partial class ModelObserverHandle5 : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_93* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe ModelObserverHandle5()
+    {
+        pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_93>(null);
+    }
+
+    private unsafe void DestroyNative() => global::NativeBlock.Free(ref pPtr);
+
+    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose(bool disposing)
     {

@@ -6,6 +6,10 @@ public sealed partial class NativeModelHandle2 : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_66* pPtr;
 
+	private unsafe void slx() => global::NativeBlock.Free(ref pPtr);
+
+	private unsafe void slw() => global::NativeBlock.Free(ref pPtr);
+
 	public unsafe IWireframeBreakManyPiecesManager* GetModel()
 	{
 		// The first eight bytes of the native block hold the model pointer; the read assumes a

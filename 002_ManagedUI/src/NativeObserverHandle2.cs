@@ -5,6 +5,10 @@ using System.Runtime.ExceptionServices;
 public sealed partial class NativeObserverHandle2 : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_134* pPtr;
+
+	private unsafe void slz() => global::NativeBlock.Free(ref pPtr);
+
+	private unsafe void sly() => global::NativeBlock.Free(ref pPtr);
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver2* ptr)
 	{
 		Module1.nqs(pPtr, ptr);

@@ -6,6 +6,15 @@ using System.Runtime.InteropServices;
 public sealed unsafe partial class NativeSurfaceNormalSetHandle : IDisposable {
     private NativeLayouts.NativeBlock16_64* pPtr;
 
+    public NativeSurfaceNormalSetHandle(ISurfaceNormalSetManager* nativeModel)
+    {
+        pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_64>(nativeModel);
+    }
+
+    private void DisposeManaged() => global::NativeBlock.Free(ref pPtr);
+
+    private void DisposeNative() => global::NativeBlock.Free(ref pPtr);
+
     public ISurfaceNormalSetManager* GetNativeModel() {
         // The native block begins with the manager pointer, read here without any null check.
         ISurfaceNormalSetManager* model = *(ISurfaceNormalSetManager**)pPtr;

@@ -5,6 +5,16 @@ using System.Runtime.InteropServices;
 public sealed unsafe partial class SurfaceNormalSetObserverHandle : IDisposable {
     private NativeLayouts.NativeBlock16_132* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public SurfaceNormalSetObserverHandle()
+    {
+        pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_132>(null);
+    }
+
+    private void DisposeManaged() => global::NativeBlock.Free(ref pPtr);
+
+    private void DisposeNative() => global::NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Replaces the observer the native block holds with the given pointer.
     /// </summary>

@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 
 namespace DrabeVex.ViewModels
@@ -18,6 +19,18 @@ namespace DrabeVex.ViewModels
         private ICommand m_ApplyCommand;
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
+
+        public unsafe DialogViewModelBase(ISurfaceNormalOrientManager* nativeModel) : base(nativeModel)
+        {
+            this.m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            this.RegisterPropertyDestroyer(this.DestroyOKCommandProperty);
+            this.m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            this.RegisterPropertyDestroyer(this.DestroyApplyCommandProperty);
+            this.m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            this.RegisterPropertyDestroyer(this.DestroyCancelCommandProperty);
+            this.m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+            this.RegisterPropertyDestroyer(this.DestroyHelpCommandProperty);
+        }
 
         [Browsable(false)]
         [DisplayName("OKCommand")]

@@ -24,6 +24,12 @@ namespace DrabeVex.ViewModels
 
         private ICommand m_EnumDefineMergeLevelsByCommand = null;
 
+        public unsafe MergeLevels DefineMergeLevelsBy
+        {
+            get => (MergeLevels)this.RawNativeModel->DefineMergeLevelsBy;
+            set { this.RawNativeModel->DefineMergeLevelsBy = (int)value; this.RaisePropertyChanged("DefineMergeLevelsBy"); }
+        }
+
         /// <summary>
         /// The numeric values are fixed explicitly, so the order of the members can change without
         /// changing stored or parsed numbers.

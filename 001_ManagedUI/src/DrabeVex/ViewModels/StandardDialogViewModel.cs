@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.ComponentModel;
 using System.Windows;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 
 namespace DrabeVex.ViewModels
@@ -69,6 +70,18 @@ namespace DrabeVex.ViewModels
         private ICommand m_HelpCommand;
         private ICommand m_ApplyCommand;
         #endregion - Variables -
+
+        public unsafe StandardDialogViewModel(ISurfaceToSurfaceDeviationAnalysisManager* nativeModel) : base(nativeModel)
+        {
+            m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+            m_CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            m_HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
     
         [Browsable(false)]
         [DisplayName("OKCommand")]

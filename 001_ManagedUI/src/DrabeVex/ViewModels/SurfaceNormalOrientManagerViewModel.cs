@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 using DrabeVex.ViewModels;
 
 
@@ -16,6 +17,16 @@ namespace DrabeVex.ViewModels
     {
         private System.Windows.Input.ICommand m_ReselectAllCommand;
         private EditableBoolViewModel m_ShowNormals;
+
+        public unsafe SurfaceNormalOrientManagerViewModel(ISurfaceNormalOrientManager* nativeModel) : base(nativeModel)
+        {
+            m_ReselectAllCommand = new ActionCommand(() => this.RawNativeModel->ReselectAll());
+            this.RegisterPropertyDestroyer(this.DestroyReselectAllCommandProperty);
+            m_ShowNormals = new EditableBoolViewModel(&nativeModel->ShowNormals);
+            this.RegisterPropertyDestroyer(this.DestroyShowNormalsProperty);
+        }
+
+        public EditableBoolViewModel ShowNormals => m_ShowNormals;
 
         [DisplayName("ReselectAllCommand")]
         public System.Windows.Input.ICommand ReselectAllCommand

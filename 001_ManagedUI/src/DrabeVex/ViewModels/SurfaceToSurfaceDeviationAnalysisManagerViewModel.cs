@@ -18,6 +18,240 @@ namespace DrabeVex.ViewModels
     {
         private bool m_IsDisposed;
 
+        public unsafe SurfaceToSurfaceDeviationAnalysisManagerViewModel(ISurfaceToSurfaceDeviationAnalysisManager* nativeModel) : base(nativeModel)
+        {
+            m_AddReferencePointsCommand = new ActionCommand(() => this.RawNativeModel->AddReferencePoints());
+            RegisterPropertyDestroyer(DestroyAddReferencePointsCommandProperty);
+            m_RemoveReferencePointsCommand = new ActionCommand(() => this.RawNativeModel->RemoveReferencePoints());
+            RegisterPropertyDestroyer(DestroyRemoveReferencePointsCommandProperty);
+            m_ReselectAllReferencePointsCommand = new ActionCommand(() => this.RawNativeModel->ReselectAllReferencePoints());
+            RegisterPropertyDestroyer(DestroyReselectAllReferencePointsCommandProperty);
+            m_ReferencePointsListGotFocusCommand = new ActionCommand(() => this.RawNativeModel->ReferencePointsListGotFocus());
+            RegisterPropertyDestroyer(DestroyReferencePointsListGotFocusCommandProperty);
+            m_ReferencePointsListLostFocusCommand = new ActionCommand(() => this.RawNativeModel->ReferencePointsListLostFocus());
+            RegisterPropertyDestroyer(DestroyReferencePointsListLostFocusCommandProperty);
+            m_AddReferenceCurvesCommand = new ActionCommand(() => this.RawNativeModel->AddReferenceCurves());
+            RegisterPropertyDestroyer(DestroyAddReferenceCurvesCommandProperty);
+            m_RemoveReferenceCurvesCommand = new ActionCommand(() => this.RawNativeModel->RemoveReferenceCurves());
+            RegisterPropertyDestroyer(DestroyRemoveReferenceCurvesCommandProperty);
+            m_ReselectAllReferenceCurvesCommand = new ActionCommand(() => this.RawNativeModel->ReselectAllReferenceCurves());
+            RegisterPropertyDestroyer(DestroyReselectAllReferenceCurvesCommandProperty);
+            m_ReferenceCurvesListGotFocusCommand = new ActionCommand(() => this.RawNativeModel->ReferenceCurvesListGotFocus());
+            RegisterPropertyDestroyer(DestroyReferenceCurvesListGotFocusCommandProperty);
+            m_ReferenceCurvesListLostFocusCommand = new ActionCommand(() => this.RawNativeModel->ReferenceCurvesListLostFocus());
+            RegisterPropertyDestroyer(DestroyReferenceCurvesListLostFocusCommandProperty);
+            m_AddReferenceSurfacesCommand = new ActionCommand(() => this.RawNativeModel->AddReferenceSurfaces());
+            RegisterPropertyDestroyer(DestroyAddReferenceSurfacesCommandProperty);
+            m_RemoveReferenceSurfacesCommand = new ActionCommand(() => this.RawNativeModel->RemoveReferenceSurfaces());
+            RegisterPropertyDestroyer(DestroyRemoveReferenceSurfacesCommandProperty);
+            m_ReselectAllReferenceSurfacesCommand = new ActionCommand(() => this.RawNativeModel->ReselectAllReferenceSurfaces());
+            RegisterPropertyDestroyer(DestroyReselectAllReferenceSurfacesCommandProperty);
+            m_ReferenceSurfacesListGotFocusCommand = new ActionCommand(() => this.RawNativeModel->ReferenceSurfacesListGotFocus());
+            RegisterPropertyDestroyer(DestroyReferenceSurfacesListGotFocusCommandProperty);
+            m_ReferenceSurfacesListLostFocusCommand = new ActionCommand(() => this.RawNativeModel->ReferenceSurfacesListLostFocus());
+            RegisterPropertyDestroyer(DestroyReferenceSurfacesListLostFocusCommandProperty);
+            m_AddTargetCurvesCommand = new ActionCommand(() => this.RawNativeModel->AddTargetCurves());
+            RegisterPropertyDestroyer(DestroyAddTargetCurvesCommandProperty);
+            m_RemoveTargetCurvesCommand = new ActionCommand(() => this.RawNativeModel->RemoveTargetCurves());
+            RegisterPropertyDestroyer(DestroyRemoveTargetCurvesCommandProperty);
+            m_ReselectAllTargetCurvesCommand = new ActionCommand(() => this.RawNativeModel->ReselectAllTargetCurves());
+            RegisterPropertyDestroyer(DestroyReselectAllTargetCurvesCommandProperty);
+            m_TargetCurvesListGotFocusCommand = new ActionCommand(() => this.RawNativeModel->TargetCurvesListGotFocus());
+            RegisterPropertyDestroyer(DestroyTargetCurvesListGotFocusCommandProperty);
+            m_TargetCurvesListLostFocusCommand = new ActionCommand(() => this.RawNativeModel->TargetCurvesListLostFocus());
+            RegisterPropertyDestroyer(DestroyTargetCurvesListLostFocusCommandProperty);
+            m_AddTargetSurfacesCommand = new ActionCommand(() => this.RawNativeModel->AddTargetSurfaces());
+            RegisterPropertyDestroyer(DestroyAddTargetSurfacesCommandProperty);
+            m_RemoveTargetSurfacesCommand = new ActionCommand(() => this.RawNativeModel->RemoveTargetSurfaces());
+            RegisterPropertyDestroyer(DestroyRemoveTargetSurfacesCommandProperty);
+            m_ReselectAllTargetSurfacesCommand = new ActionCommand(() => this.RawNativeModel->ReselectAllTargetSurfaces());
+            RegisterPropertyDestroyer(DestroyReselectAllTargetSurfacesCommandProperty);
+            m_TargetSurfacesListGotFocusCommand = new ActionCommand(() => this.RawNativeModel->TargetSurfacesListGotFocus());
+            RegisterPropertyDestroyer(DestroyTargetSurfacesListGotFocusCommandProperty);
+            m_TargetSurfacesListLostFocusCommand = new ActionCommand(() => this.RawNativeModel->TargetSurfacesListLostFocus());
+            RegisterPropertyDestroyer(DestroyTargetSurfacesListLostFocusCommandProperty);
+            m_FlipColorsCommand = new ActionCommand(() => this.RawNativeModel->FlipColors());
+            RegisterPropertyDestroyer(DestroyFlipColorsCommandProperty);
+            m_ChordHeightTolerance = new EditableDoubleViewModel(&nativeModel->ChordHeightTolerance);
+            RegisterPropertyDestroyer(DestroyChordHeightToleranceProperty);
+            m_PointStringNumT = new EditableIntViewModel(&nativeModel->PointStringNumT);
+            RegisterPropertyDestroyer(DestroyPointStringNumTProperty);
+            m_PointGridNumU = new EditableIntViewModel(&nativeModel->PointGridNumU);
+            RegisterPropertyDestroyer(DestroyPointGridNumUProperty);
+            m_PointGridNumV = new EditableIntViewModel(&nativeModel->PointGridNumV);
+            RegisterPropertyDestroyer(DestroyPointGridNumVProperty);
+            m_MaxDistCheckBox = new EditableBoolViewModel(&nativeModel->MaxDistCheckBox);
+            RegisterPropertyDestroyer(DestroyMaxDistCheckBoxProperty);
+            m_DontDisplayLessThan = new EditableBoolViewModel(&nativeModel->DontDisplayLessThan);
+            RegisterPropertyDestroyer(DestroyDontDisplayLessThanProperty);
+            m_ShowAllDeviations = new EditableBoolViewModel(&nativeModel->ShowAllDeviations);
+            RegisterPropertyDestroyer(DestroyShowAllDeviationsProperty);
+            m_DisplayRed = new EditableBoolViewModel(&nativeModel->DisplayRed);
+            RegisterPropertyDestroyer(DestroyDisplayRedProperty);
+            m_DisplayOrange = new EditableBoolViewModel(&nativeModel->DisplayOrange);
+            RegisterPropertyDestroyer(DestroyDisplayOrangeProperty);
+            m_DisplayYellow = new EditableBoolViewModel(&nativeModel->DisplayYellow);
+            RegisterPropertyDestroyer(DestroyDisplayYellowProperty);
+            m_DisplayLightGreen = new EditableBoolViewModel(&nativeModel->DisplayLightGreen);
+            RegisterPropertyDestroyer(DestroyDisplayLightGreenProperty);
+            m_DisplayGreen = new EditableBoolViewModel(&nativeModel->DisplayGreen);
+            RegisterPropertyDestroyer(DestroyDisplayGreenProperty);
+            m_DisplayLightCyan = new EditableBoolViewModel(&nativeModel->DisplayLightCyan);
+            RegisterPropertyDestroyer(DestroyDisplayLightCyanProperty);
+            m_DisplayCyan = new EditableBoolViewModel(&nativeModel->DisplayCyan);
+            RegisterPropertyDestroyer(DestroyDisplayCyanProperty);
+            m_DisplayLightBlue = new EditableBoolViewModel(&nativeModel->DisplayLightBlue);
+            RegisterPropertyDestroyer(DestroyDisplayLightBlueProperty);
+            m_DisplayBlue = new EditableBoolViewModel(&nativeModel->DisplayBlue);
+            RegisterPropertyDestroyer(DestroyDisplayBlueProperty);
+            m_MaximumDistance = new EditableDoubleViewModel(&nativeModel->MaximumDistance);
+            RegisterPropertyDestroyer(DestroyMaximumDistanceProperty);
+            m_DeviationTolerance = new EditableDoubleViewModel(&nativeModel->DeviationTolerance);
+            RegisterPropertyDestroyer(DestroyDeviationToleranceProperty);
+            m_MaximumNegativeDeviation = new EditableStringViewModel(nativeModel->MaximumNegativeDeviation, 64);
+            RegisterPropertyDestroyer(DestroyMaximumNegativeDeviationProperty);
+            m_MaximumPositiveDeviation = new EditableStringViewModel(nativeModel->MaximumPositiveDeviation, 64);
+            RegisterPropertyDestroyer(DestroyMaximumPositiveDeviationProperty);
+            m_AverageDeviation = new EditableStringViewModel(nativeModel->AverageDeviation, 64);
+            RegisterPropertyDestroyer(DestroyAverageDeviationProperty);
+            m_RedRange = new EditableStringViewModel(nativeModel->RedRange, 64);
+            RegisterPropertyDestroyer(DestroyRedRangeProperty);
+            m_OrangeRange = new EditableStringViewModel(nativeModel->OrangeRange, 64);
+            RegisterPropertyDestroyer(DestroyOrangeRangeProperty);
+            m_YellowRange = new EditableStringViewModel(nativeModel->YellowRange, 64);
+            RegisterPropertyDestroyer(DestroyYellowRangeProperty);
+            m_LightGreenRange = new EditableStringViewModel(nativeModel->LightGreenRange, 64);
+            RegisterPropertyDestroyer(DestroyLightGreenRangeProperty);
+            m_GreenRange = new EditableStringViewModel(nativeModel->GreenRange, 64);
+            RegisterPropertyDestroyer(DestroyGreenRangeProperty);
+            m_LightCyanRange = new EditableStringViewModel(nativeModel->LightCyanRange, 64);
+            RegisterPropertyDestroyer(DestroyLightCyanRangeProperty);
+            m_CyanRange = new EditableStringViewModel(nativeModel->CyanRange, 64);
+            RegisterPropertyDestroyer(DestroyCyanRangeProperty);
+            m_LightBlueRange = new EditableStringViewModel(nativeModel->LightBlueRange, 64);
+            RegisterPropertyDestroyer(DestroyLightBlueRangeProperty);
+            m_BlueRange = new EditableStringViewModel(nativeModel->BlueRange, 64);
+            RegisterPropertyDestroyer(DestroyBlueRangeProperty);
+            m_PointString = new EditablePointStringModeViewModel(&nativeModel->PointString);
+            RegisterPropertyDestroyer(DestroyPointStringProperty);
+            m_PointGrid = new EditablePointGridModeViewModel(&nativeModel->PointGrid);
+            RegisterPropertyDestroyer(DestroyPointGridProperty);
+            m_DeviationMode = new EditableDeviationModesViewModel(&nativeModel->DeviationMode);
+            RegisterPropertyDestroyer(DestroyDeviationModeProperty);
+            m_ReferencePoints = new EntityReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyReferencePointsProperty);
+            m_ReferenceCurves = new EntityReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyReferenceCurvesProperty);
+            m_TargetCurves = new EntityReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyTargetCurvesProperty);
+            m_ReferenceSurfaces = new EntityReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyReferenceSurfacesProperty);
+            m_TargetSurfaces = new EntityReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyTargetSurfacesProperty);
+            m_RedColor = new EditableColorViewModel(&nativeModel->RedColor);
+            RegisterPropertyDestroyer(DestroyRedColorProperty);
+            m_OrangeColor = new EditableColorViewModel(&nativeModel->OrangeColor);
+            RegisterPropertyDestroyer(DestroyOrangeColorProperty);
+            m_YellowColor = new EditableColorViewModel(&nativeModel->YellowColor);
+            RegisterPropertyDestroyer(DestroyYellowColorProperty);
+            m_LightGreenColor = new EditableColorViewModel(&nativeModel->LightGreenColor);
+            RegisterPropertyDestroyer(DestroyLightGreenColorProperty);
+            m_GreenColor = new EditableColorViewModel(&nativeModel->GreenColor);
+            RegisterPropertyDestroyer(DestroyGreenColorProperty);
+            m_LightCyanColor = new EditableColorViewModel(&nativeModel->LightCyanColor);
+            RegisterPropertyDestroyer(DestroyLightCyanColorProperty);
+            m_CyanColor = new EditableColorViewModel(&nativeModel->CyanColor);
+            RegisterPropertyDestroyer(DestroyCyanColorProperty);
+            m_LightBlueColor = new EditableColorViewModel(&nativeModel->LightBlueColor);
+            RegisterPropertyDestroyer(DestroyLightBlueColorProperty);
+            m_BlueColor = new EditableColorViewModel(&nativeModel->BlueColor);
+            RegisterPropertyDestroyer(DestroyBlueColorProperty);
+        }
+
+        public EditableDoubleViewModel ChordHeightTolerance => m_ChordHeightTolerance;
+
+        public EditableIntViewModel PointStringNumT => m_PointStringNumT;
+
+        public EditableIntViewModel PointGridNumU => m_PointGridNumU;
+
+        public EditableIntViewModel PointGridNumV => m_PointGridNumV;
+
+        public EditableBoolViewModel MaxDistCheckBox => m_MaxDistCheckBox;
+
+        public EditableBoolViewModel DontDisplayLessThan => m_DontDisplayLessThan;
+
+        public EditableBoolViewModel ShowAllDeviations => m_ShowAllDeviations;
+
+        public EditableBoolViewModel DisplayRed => m_DisplayRed;
+
+        public EditableBoolViewModel DisplayOrange => m_DisplayOrange;
+
+        public EditableBoolViewModel DisplayYellow => m_DisplayYellow;
+
+        public EditableBoolViewModel DisplayLightGreen => m_DisplayLightGreen;
+
+        public EditableBoolViewModel DisplayGreen => m_DisplayGreen;
+
+        public EditableBoolViewModel DisplayLightCyan => m_DisplayLightCyan;
+
+        public EditableBoolViewModel DisplayCyan => m_DisplayCyan;
+
+        public EditableBoolViewModel DisplayLightBlue => m_DisplayLightBlue;
+
+        public EditableBoolViewModel DisplayBlue => m_DisplayBlue;
+
+        public EditableDoubleViewModel MaximumDistance => m_MaximumDistance;
+
+        public EditableDoubleViewModel DeviationTolerance => m_DeviationTolerance;
+
+        public EditableStringViewModel MaximumNegativeDeviation => m_MaximumNegativeDeviation;
+
+        public EditableStringViewModel MaximumPositiveDeviation => m_MaximumPositiveDeviation;
+
+        public EditableStringViewModel AverageDeviation => m_AverageDeviation;
+
+        public EditableStringViewModel RedRange => m_RedRange;
+
+        public EditableStringViewModel OrangeRange => m_OrangeRange;
+
+        public EditableStringViewModel YellowRange => m_YellowRange;
+
+        public EditableStringViewModel LightGreenRange => m_LightGreenRange;
+
+        public EditableStringViewModel GreenRange => m_GreenRange;
+
+        public EditableStringViewModel LightCyanRange => m_LightCyanRange;
+
+        public EditableStringViewModel CyanRange => m_CyanRange;
+
+        public EditableStringViewModel LightBlueRange => m_LightBlueRange;
+
+        public EditableStringViewModel BlueRange => m_BlueRange;
+
+        public EditablePointStringModeViewModel PointString => m_PointString;
+
+        public EditablePointGridModeViewModel PointGrid => m_PointGrid;
+
+        public EditableDeviationModesViewModel DeviationMode => m_DeviationMode;
+
+        public EditableColorViewModel RedColor => m_RedColor;
+
+        public EditableColorViewModel OrangeColor => m_OrangeColor;
+
+        public EditableColorViewModel YellowColor => m_YellowColor;
+
+        public EditableColorViewModel LightGreenColor => m_LightGreenColor;
+
+        public EditableColorViewModel GreenColor => m_GreenColor;
+
+        public EditableColorViewModel LightCyanColor => m_LightCyanColor;
+
+        public EditableColorViewModel CyanColor => m_CyanColor;
+
+        public EditableColorViewModel LightBlueColor => m_LightBlueColor;
+
+        public EditableColorViewModel BlueColor => m_BlueColor;
+
         /// <summary>
         /// Runs the base disposal in a finally block on both paths, so the base class is released
         /// even if the body throws. The managed branch returns early so the base is never disposed
@@ -63,6 +297,10 @@ namespace DrabeVex.ViewModels
         {
             private bool m_IsDisposed;
 
+            public unsafe EditablePointGridModeViewModel(ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointGridMode* nativeModel) : base(nativeModel)
+            {
+            }
+
             /// <summary>
             /// The base disposal runs in a finally block on both paths. The managed path returns
             /// early so the base is called exactly once.
@@ -104,6 +342,10 @@ namespace DrabeVex.ViewModels
         {
             private bool m_IsDisposed;
 
+            public unsafe EditablePointStringModeViewModel(ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointStringMode* nativeModel) : base(nativeModel)
+            {
+            }
+
             /// <summary>
             /// The base disposal runs in a finally block on both paths. The managed path returns
             /// early so the base is called exactly once.
@@ -144,6 +386,10 @@ namespace DrabeVex.ViewModels
         public class EditableDeviationModesViewModel : DeviationModesEditor
         {
             private bool m_IsDisposed;
+
+            public unsafe EditableDeviationModesViewModel(ISurfaceToSurfaceDeviationAnalysisManager.IEditableDeviationModes* nativeModel) : base(nativeModel)
+            {
+            }
 
             /// <summary>
             /// The base disposal runs in a finally block on both paths. The managed path returns

@@ -11,6 +11,10 @@ public sealed partial class NativeModelHandle7 : global::System.IDisposable
     /// <summary>Holds a reference to the unmanaged object referenced on the heap.</summary>
     private unsafe global::NativeInterop.NativeRecord64* pPtr;
 
+    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Reads the manager pointer held in the first slot of the native record. The returned raw
     /// pointer is not kept alive by this handle once the handle is disposed or reset.
@@ -72,6 +76,10 @@ public sealed partial class ModelObserverHandle6 : global::System.IDisposable
     /// <summary>Holds a reference to the unmanaged object referenced on the heap.</summary>
     private unsafe global::NativeInterop.Blob16N60* pPtr;
 
+    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
     public unsafe void reset()
     {
         Module1.ResetObserverPointer(pPtr);
@@ -128,6 +136,18 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         private Action m_PropertyDestroyer;
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void OnDispose()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
@@ -502,6 +522,10 @@ public sealed partial class WireframeNativeModelHandle : global::System.IDisposa
     /// <summary>Holds a reference to the unmanaged object referenced on the heap.</summary>
     private unsafe global::NativeInterop.NativeRecord102* pPtr;
 
+    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Same layout as NativeModelHandle7: the manager pointer is the first slot of the native
     /// record.
@@ -559,6 +583,10 @@ public sealed partial class WireframeObserverHandle : global::System.IDisposable
     /// <summary>Holds a reference to the unmanaged object referenced on the heap.</summary>
     private unsafe global::NativeInterop.Blob16N68* pPtr;
 
+    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+
     public unsafe void reset()
     {
         Module1.ResetWireframeObserverPointer(pPtr);
@@ -615,6 +643,18 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         private Action m_PropertyDestroyer;
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void OnDispose()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {

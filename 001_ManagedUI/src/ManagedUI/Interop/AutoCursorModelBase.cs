@@ -47,6 +47,18 @@ namespace ManagedUI.Interop
     private bool m_IsDisposed;
     private Action m_PropertyDestroyer;
 
+    /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+    private void Dispose_cpp_AutoCursorModelBase()
+    {
+      Action destroyer = m_PropertyDestroyer;
+      m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+      if (!m_IsDisposed)
+      {
+        m_IsDisposed = true;
+      }
+    }
+
     #endregion
 
     #region Implementation of INotifyPropertyChanged

@@ -6,6 +6,7 @@ using System.ComponentModel;
 using System.Collections.ObjectModel;
 using System.Diagnostics;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 using DrabeVex.ViewModels;
 
@@ -106,6 +107,17 @@ namespace ManagedUI.Interop
         private readonly ValueCollectionObserverHandle m_spStandardValuesObserver;
     
         private readonly ValueCollectionObserverHandle m_spRecentValuesObserver;
+
+        protected unsafe EditableValueViewModel2(ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointGridMode* nativeModel) : base(nativeModel)
+        {
+            m_spStandardValuesObserver = new ValueCollectionObserverHandle();
+            m_spRecentValuesObserver = new ValueCollectionObserverHandle();
+            m_StandardValues = new ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode>();
+            m_RecentValues = new ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode>();
+            m_EnterKeyCommand = new ActionCommand(() => this.RawNativeModel->EnterKey());
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+            m_DeleteCommand = new ActionCommand(() => this.RawNativeModel->Delete());
+        }
     
         #endregion - Variables -
     

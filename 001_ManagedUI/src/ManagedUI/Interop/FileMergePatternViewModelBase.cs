@@ -33,6 +33,18 @@ namespace ManagedUI.Interop
         /// </summary>
         private Action m_PropertyDestroyer;
 
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void ReleaseModel()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         /// <summary>
         /// Raise when a property on this object has a new value.
         /// </summary>

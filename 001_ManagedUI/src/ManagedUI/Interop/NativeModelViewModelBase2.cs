@@ -133,6 +133,12 @@ namespace ManagedUI.Interop
         protected unsafe global::IObservableModelProxy* m_pModelProxy;
         protected bool m_InPropertyDestroyer;
         private readonly ModelObserverHandle5 m_spModelObserver;
+
+        public unsafe NativeModelViewModelBase2(ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointGridMode* nativeModel)
+        {
+            m_spNativeModel = new PointGridModeHandle(nativeModel);
+            m_spModelObserver = new ModelObserverHandle5();
+        }
         #endregion - Instance Variables -
     
         #region - Implementation of IDisposable -
@@ -187,6 +193,18 @@ namespace ManagedUI.Interop
         #endregion - Implementation of IDisposable -
     
         private System.Action m_PropertyDestroyer;
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void aepx()
+        {
+            System.Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
     
         #region - Property Destroyer methods
         protected void RegisterPropertyDestroyer(System.Action destroyer)

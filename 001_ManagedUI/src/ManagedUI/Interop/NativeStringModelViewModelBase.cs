@@ -133,6 +133,12 @@ namespace ManagedUI.Interop
         protected unsafe global::IObservableModelProxy* m_pModelProxy;
         protected bool m_InPropertyDestroyer;
         private readonly ValueObserverHandle m_spModelObserver;
+
+        public unsafe NativeStringModelViewModelBase(ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointStringMode* nativeModel)
+        {
+            m_spNativeModel = new PointStringModeHandle(nativeModel);
+            m_spModelObserver = new ValueObserverHandle();
+        }
         #endregion - Instance Variables -
     
         #region - Implementation of IDisposable -
@@ -187,6 +193,18 @@ namespace ManagedUI.Interop
         #endregion - Implementation of IDisposable -
     
         private System.Action m_PropertyDestroyer;
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void aeqo()
+        {
+            System.Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
     
         #region - Property Destroyer methods
         protected void RegisterPropertyDestroyer(System.Action destroyer)

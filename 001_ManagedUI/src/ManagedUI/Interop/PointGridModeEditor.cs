@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Windows;
 
 using DrabeVex.ViewModels;
+using QuameFen.MVVM;
 
 namespace ManagedUI.Interop
 {
@@ -57,6 +58,12 @@ namespace ManagedUI.Interop
 
         private bool m_IsDisposed = false;
         private System.Windows.Input.ICommand m_AssignValueCommand;
+
+        public unsafe PointGridModeEditor(ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointGridMode* nativeModel) : base(nativeModel)
+        {
+            m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
     
         #endregion - Variables -
     
@@ -88,6 +95,11 @@ namespace ManagedUI.Interop
         /// this type.
         /// </summary>
         public override SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode Value { get; set; }
+
+        /// <summary>The native value record holds the mode as its enum value.</summary>
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode> collection, NativeInterop.NativeRecord89* spValue) => collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode)(*spValue->Target));
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode> collection, NativeInterop.NativeRecord89* spValue) => collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode)(*spValue->Target));
 
         /// <summary>
         /// Parses an enum member name, for example "ChordHeight". Case-sensitive; an unknown name

@@ -32,6 +32,24 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 		private Action m_PropertyDestroyer;
 
+		public unsafe SurfaceDeviationViewModelBase(global::ISurfaceToSurfaceDeviationAnalysisManager* nativeModel)
+		{
+			m_spNativeModel = new SurfaceDeviationAnalysisHandle(nativeModel);
+			m_spModelObserver = new SurfaceDeviationObserver();
+		}
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void ReleaseResources()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{
 			[MethodImpl(MethodImplOptions.Synchronized)]

@@ -7,8 +7,9 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
-using ISurfaceToSurfaceDeviationAnalysisManager;
+using static ISurfaceToSurfaceDeviationAnalysisManager;
 using NativeInterop;
 
 using DrabeVex.ViewModels;
@@ -20,6 +21,15 @@ public sealed partial class NativeDeviationModel : IDisposable
 	/// pointer.
 	/// </summary>
 	private unsafe NativeRecord97* pPtr;
+
+	public unsafe NativeDeviationModel(IEditableDeviationModes* deviationModes)
+	{
+		pPtr = NativeBlock.New<NativeRecord97>(deviationModes);
+	}
+
+	private unsafe void aera() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void aeqz() => NativeBlock.Free(ref pPtr);
 
 	public unsafe IEditableDeviationModes* GetModes()
 	{
@@ -98,6 +108,17 @@ namespace ManagedUI.Interop
 		private readonly ModeCollectionHandle m_spStandardValuesObserver;
 
 		private readonly ModeCollectionHandle m_spRecentValuesObserver;
+
+		protected unsafe PointStringModeEditorBase(IEditablePointStringMode* nativeModel) : base(nativeModel)
+		{
+			m_spStandardValuesObserver = new ModeCollectionHandle();
+			m_spRecentValuesObserver = new ModeCollectionHandle();
+			m_StandardValues = new ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode>();
+			m_RecentValues = new ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode>();
+			m_EnterKeyCommand = new ActionCommand(() => RawNativeModel->EnterKey());
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+			m_DeleteCommand = new ActionCommand(() => RawNativeModel->Delete());
+		}
 
 		protected virtual string DebuggerDisplay
 		{
@@ -349,6 +370,12 @@ namespace ManagedUI.Interop
 
 		private ICommand m_AssignValueCommand;
 
+		public unsafe PointStringModeEditor(IEditablePointStringMode* nativeModel) : base(nativeModel)
+		{
+			m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
 		[System.ComponentModel.Browsable(false)]
 		[DisplayName("AssignValueCommand")]
 		public ICommand AssignValueCommand
@@ -368,6 +395,11 @@ namespace ManagedUI.Interop
 			get;
 			set;
 		}
+
+		/// <summary>The native value record holds the mode as its enum value.</summary>
+		protected override unsafe void AddCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue) => collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode)(*spValue->Target));
+
+		protected override unsafe void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue) => collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode)(*spValue->Target));
 
 		private void DestroyAssignValueCommandProperty()
 		{

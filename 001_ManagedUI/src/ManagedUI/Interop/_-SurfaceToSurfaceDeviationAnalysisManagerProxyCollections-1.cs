@@ -6,7 +6,7 @@ using System.Runtime.InteropServices;
 using System.Security;
 
 using ManagedUI.Interop;
-using ISurfaceToSurfaceDeviationAnalysisManager;
+using static ISurfaceToSurfaceDeviationAnalysisManager;
 using NativeInterop;
 
 using DrabeVex.ViewModels;
@@ -17,6 +17,16 @@ public sealed partial class NativeModelObserver2 : IDisposable
 	/// Native observer record released through Module1.xvk on reset.
 	/// </summary>
 	private unsafe Blob16N63* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeModelObserver2()
+	{
+		pPtr = NativeBlock.New<Blob16N63>(null);
+	}
+
+	private unsafe void aerc() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void aerb() => NativeBlock.Free(ref pPtr);
 
 	public unsafe void reset()
 	{
@@ -80,6 +90,24 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed;
 
 		private Action m_PropertyDestroyer;
+
+		public unsafe NativeModelViewModel3(IEditableDeviationModes* nativeModel)
+		{
+			m_spNativeModel = new NativeDeviationModel(nativeModel);
+			m_spModelObserver = new NativeModelObserver2();
+		}
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void aerf()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
 
 		public virtual bool HasErrors
 		{

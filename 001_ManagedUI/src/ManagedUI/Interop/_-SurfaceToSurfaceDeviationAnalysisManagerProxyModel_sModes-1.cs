@@ -7,8 +7,9 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Security;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
-using ISurfaceToSurfaceDeviationAnalysisManager;
+using static ISurfaceToSurfaceDeviationAnalysisManager;
 using NativeInterop;
 
 using DrabeVex.ViewModels;
@@ -20,6 +21,16 @@ public sealed partial class DeviationModesObserver : IDisposable
 	/// Native observer record; the first slot is read as the handle that Module1.xto works on.
 	/// </summary>
 	private unsafe Blob16N16* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe DeviationModesObserver()
+	{
+		pPtr = NativeBlock.New<Blob16N16>(null);
+	}
+
+	private unsafe void aeri() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void aerh() => NativeBlock.Free(ref pPtr);
 
 	[SpecialName]
 	public unsafe DeviationModesNativeHandle* op_MemberSelection()
@@ -82,6 +93,17 @@ namespace ManagedUI.Interop
 		private readonly DeviationModesObserver m_spStandardValuesObserver;
 
 		private readonly DeviationModesObserver m_spRecentValuesObserver;
+
+		protected unsafe DeviationModesEditorBase(IEditableDeviationModes* nativeModel) : base(nativeModel)
+		{
+			m_spStandardValuesObserver = new DeviationModesObserver();
+			m_spRecentValuesObserver = new DeviationModesObserver();
+			m_StandardValues = new ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes>();
+			m_RecentValues = new ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes>();
+			m_EnterKeyCommand = new ActionCommand(() => RawNativeModel->EnterKey());
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+			m_DeleteCommand = new ActionCommand(() => RawNativeModel->Delete());
+		}
 
 		/// <summary>
 		/// Shows Value in braces, for example "{SurfaceToSurface}".
@@ -331,6 +353,12 @@ namespace ManagedUI.Interop
 
 		private ICommand m_AssignValueCommand;
 
+		public unsafe DeviationModesEditor(IEditableDeviationModes* nativeModel) : base(nativeModel)
+		{
+			m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
 		[System.ComponentModel.Browsable(false)]
 		[DisplayName("AssignValueCommand")]
 		public ICommand AssignValueCommand
@@ -362,6 +390,11 @@ namespace ManagedUI.Interop
 			get;
 			set;
 		}
+
+		/// <summary>The native value record holds the mode as its enum value.</summary>
+		protected override unsafe void AddCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue) => collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes)(*spValue->Target));
+
+		protected override unsafe void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue) => collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes)(*spValue->Target));
 
 		/// <summary>
 		/// Enum.Parse throws ArgumentException for an unknown name and ArgumentNullException for

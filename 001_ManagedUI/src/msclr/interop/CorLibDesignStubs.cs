@@ -8,7 +8,6 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ConstrainedExecution;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
-using System.Runtime.InteropServices.Expando;
 using System.Runtime.Versioning;
 using System.Security;
 using System.Threading;
@@ -477,6 +476,10 @@ public sealed partial class NativeModelHandle11 : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord15* pPtr;
 
+	private unsafe void abgo() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void abgn() => NativeBlock.Free(ref pPtr);
+
 	public unsafe global::IAnalyzeToolpathManager* GetManager()
 	{
 		// Reads the first pointer-sized field of the native record as the manager pointer.
@@ -521,6 +524,10 @@ public sealed partial class NativeModelHandle11 : IDisposable
 public sealed partial class ModelObserverHandle10 : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N23* pPtr;
+
+	private unsafe void abgq() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void abgp() => NativeBlock.Free(ref pPtr);
 
 	public unsafe void reset()
 	{
@@ -574,6 +581,18 @@ namespace ManagedUI.Interop
 		private bool m_IsDisposed = false;
 
 		private Action m_PropertyDestroyer = null;
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void abgt()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
 
 		private void DisposeNative()
 		{
@@ -861,6 +880,12 @@ namespace DrabeVex.ViewModels
 
 		private ManagedUI.Interop.EditableDoubleViewModel m_Opacity = null;
 
+		public unsafe DisplayMode DisplayAs
+		{
+			get { return (DisplayMode)RawNativeModel->DisplayAs; }
+			set { RawNativeModel->DisplayAs = (int)value; RaisePropertyChanged("DisplayAs"); }
+		}
+
 		private void DisposeManaged()
 		{
 			if (!m_IsDisposed)
@@ -970,6 +995,10 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord16* pPtr;
 
+	private unsafe void abhc() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void abhb() => NativeBlock.Free(ref pPtr);
+
 	public unsafe IAutoCursorAlongRelativePositionManager* GetAutoCursorManager()
 	{
 		// Reads the first pointer-sized field of the native record as the auto-cursor manager
@@ -1014,6 +1043,10 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 public sealed partial class RelativeNativeHandle : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N24* pPtr;
+
+	private unsafe void abhe() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void abhd() => NativeBlock.Free(ref pPtr);
 
 	public unsafe void reset()
 	{

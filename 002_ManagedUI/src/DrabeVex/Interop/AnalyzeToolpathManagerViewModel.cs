@@ -3,6 +3,7 @@ using System.ComponentModel.Design;
 using System.Windows;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 // ReSharper disable InconsistentNaming
 // ReSharper disable CheckNamespace
@@ -63,6 +64,21 @@ namespace DrabeVex.Interop
 
         #region Properties
         private ICommand m_EnumDisplayAsCommand;
+
+        public unsafe AnalyzeToolpathManagerViewModel(IAnalyzeToolpathManager* nativeModel) : base(nativeModel)
+        {
+            this.EnumDisplayAsCommand = new RelayParameterizedCommand(this.OnEnumDisplayAsCommand);
+            this.DisplayTool = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->DisplayTool);
+            this.DisplayHolder = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->DisplayHolder);
+            this.Opacity = new ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Opacity);
+        }
+
+        public unsafe DisplayMode DisplayAs
+        {
+            get { return (DisplayMode)this.RawNativeModel->DisplayAs; }
+            set { this.RawNativeModel->DisplayAs = (int)value; this.RaisePropertyChanged("DisplayAs"); }
+        }
+
         [System.ComponentModel.DisplayName("EnumDisplayAs")]
         public ICommand EnumDisplayAsCommand
         {
@@ -206,6 +222,14 @@ namespace DrabeVex.Interop
     public class CommandBarViewModelBase : NativeModelViewModelBase4, System.IDisposable
     {
         #region Constructors/Destructor
+        public unsafe CommandBarViewModelBase(IAnalyzeToolpathManager* nativeModel) : base(nativeModel)
+        {
+            OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+        }
+
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override void Dispose(bool isDisposing)
         {
@@ -482,6 +506,17 @@ namespace ManagedUI.Interop
 
         #region Dispose Methods
         private readonly global::ModelObserverHandle5 m_spModelObserverImpl;
+
+        public unsafe NativeModelViewModelBase4(global::IAnalyzeToolpathManager* nativeModel)
+        {
+            this.m_spNativeModel = new global::AnalyzeToolpathManagerHandle(nativeModel);
+            this.m_spModelObserverImpl = new global::ModelObserverHandle5();
+            this.m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
+        }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
         private bool m_IsDisposed;
         private System.Action<System.Windows.Input.ICommand> m_CommandDestroyer;
         /// <summary>

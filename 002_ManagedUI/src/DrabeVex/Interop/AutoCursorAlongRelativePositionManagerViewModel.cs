@@ -18,6 +18,12 @@ namespace DrabeVex.Interop
 
         private ManagedUI.Interop.EditableDoubleViewModel m_Length;
 
+        public unsafe AutoCursorAlongRelativePositionManagerViewModel(IAutoCursorAlongRelativePositionManager* nativeModel) : base(nativeModel)
+        {
+            ReselectPositionCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->ReselectPosition());
+            Length = new ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Length);
+        }
+
         /// <summary>
         /// Gets the command to reselect the position.
         /// </summary>

@@ -16,6 +16,14 @@ namespace DrabeVex.Interop
 
         private System.Windows.Input.ICommand m_HelpCommand;
 
+        public unsafe DialogCommandsBase2(IAutoCursorAlongRelativePositionManager* nativeModel) : base(nativeModel)
+        {
+            OKCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->OK());
+            ApplyCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Apply());
+            CancelCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Cancel());
+            HelpCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Help());
+        }
+
 
         /// <summary>Gets the OK command.</summary>
         [System.ComponentModel.DisplayName("OK")]

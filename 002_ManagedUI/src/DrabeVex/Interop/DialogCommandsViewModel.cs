@@ -4,6 +4,7 @@ using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 namespace DrabeVex.Interop {
     /// <summary>
     /// Adds OK, Apply, Cancel and Help commands; none of them is shown in property browsers.
@@ -13,6 +14,13 @@ namespace DrabeVex.Interop {
         ICommand m_ApplyCommand;
         ICommand m_CancelCommand;
         ICommand m_HelpCommand;
+
+        public unsafe DialogCommandsViewModel(ISurfaceNormalSetManager* nativeModel) : base(nativeModel) {
+            OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+        }
 
         /// <summary>
         /// Shared replacement logic: register a destroyer for a non-null value, then swap the

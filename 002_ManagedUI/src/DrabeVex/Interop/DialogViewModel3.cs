@@ -1,6 +1,7 @@
 using System.ComponentModel;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 using MCCoreBase.Interop;
 using System;
 using System.Runtime.ExceptionServices;
@@ -17,6 +18,14 @@ namespace DrabeVex.Interop
         private ICommand m_ApplyCommand;
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
+
+        public unsafe DialogViewModel3(IFileMergePatternManager* nativeModel) : base(nativeModel)
+        {
+            OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+        }
 
         /// <summary>
         /// Hidden from property browsers; it follows the same register, notify, then dispose

@@ -27,6 +27,29 @@ namespace DrabeVex.Interop
         private EditableBoolViewModel m_MergeSheets;
         private EditableIntViewModel m_OffsetBy;
 
+        public unsafe FileMergePatternManagerViewModel(IFileMergePatternManager* nativeModel) : base(nativeModel)
+        {
+            this.SelectCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Select());
+            this.AlignCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Align());
+            this.DynamicCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Dynamic());
+            this.MirrorCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Mirror());
+            this.ScaleCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Scale());
+            this.EnumDefineMergeLevelsByCommand = new QuameFen.MVVM.RelayParameterizedCommand(this.OnEnumDefineMergeLevelsByCommand);
+            this.SetToMainColor = new EditableBoolViewModel(&nativeModel->SetToMainColor);
+            this.SetToMainLineStyle = new EditableBoolViewModel(&nativeModel->SetToMainLineStyle);
+            this.SetToMainPointStyle = new EditableBoolViewModel(&nativeModel->SetToMainPointStyle);
+            this.SetToMainLineWidth = new EditableBoolViewModel(&nativeModel->SetToMainLineWidth);
+            this.SetToCPlane = new EditableBoolViewModel(&nativeModel->SetToCPlane);
+            this.MergeSheets = new EditableBoolViewModel(&nativeModel->MergeSheets);
+            this.OffsetBy = new EditableIntViewModel(&nativeModel->OffsetBy);
+        }
+
+        public unsafe MergeLevels DefineMergeLevelsBy
+        {
+            get { return (MergeLevels)this.RawNativeModel->DefineMergeLevelsBy; }
+            set { this.RawNativeModel->DefineMergeLevelsBy = (int)value; this.RaisePropertyChanged("DefineMergeLevelsBy"); }
+        }
+
         /// <summary>
         /// The names must match the strings passed to OnEnumDefineMergeLevelsByCommand.
         /// </summary>

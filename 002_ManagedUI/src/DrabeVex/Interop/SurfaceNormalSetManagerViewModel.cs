@@ -6,6 +6,7 @@ using System.Security.Permissions;
 using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 namespace DrabeVex.Interop {
     /// <summary>
     /// Same reselect and show-normals members as the orient manager, but this class also inherits
@@ -15,6 +16,11 @@ namespace DrabeVex.Interop {
         bool m_IsDisposed;
         ICommand m_ReselectAllCommand;
         EditableBoolViewModel m_ShowNormals;
+
+        public unsafe SurfaceNormalSetManagerViewModel(ISurfaceNormalSetManager* nativeModel) : base(nativeModel) {
+            this.ReselectAllCommand = new ActionCommand(() => this.RawNativeModel->ReselectAll());
+            this.ShowNormals = new EditableBoolViewModel(&nativeModel->ShowNormals);
+        }
         [DisplayName("ReselectAll")]
         public ICommand ReselectAllCommand {
             get => this.m_ReselectAllCommand;

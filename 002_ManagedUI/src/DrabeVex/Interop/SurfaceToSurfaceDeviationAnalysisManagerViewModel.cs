@@ -15,6 +15,12 @@ namespace DrabeVex.Interop
 		{
 			ChordHeight, UVGrid
 		}
+
+		public unsafe PointGridMode PointGridBy
+		{
+			get { return (PointGridMode)RawNativeModel->PointGridBy; }
+			set { RawNativeModel->PointGridBy = (int)value; RaisePropertyChanged("PointGridBy"); }
+		}
 		public ManagedUI.Interop.EditableStringViewModel ReferenceSurfaceName
 		{
 			get

@@ -22,6 +22,18 @@ namespace DrabeVex.Interop
         private EditableDoubleViewModel m_ExactDistance;
         private EditableDoubleViewModel m_RoundedDistance;
 
+        public unsafe SegmentationMethod Method
+        {
+            get { return (SegmentationMethod)this.RawNativeModel->Method; }
+            set { this.RawNativeModel->Method = (int)value; this.RaisePropertyChanged("Method"); }
+        }
+
+        public unsafe PostBreakAction BreakAction
+        {
+            get { return (PostBreakAction)this.RawNativeModel->BreakAction; }
+            set { this.RawNativeModel->BreakAction = (int)value; this.RaisePropertyChanged("BreakAction"); }
+        }
+
         /// <summary>
         /// How the breaking is measured; OnSetMethodCommand parses a command parameter against
         /// these member names, so renaming a member breaks any caller that passes the old name.
@@ -361,6 +373,15 @@ public sealed partial class IFileMergePatternManagerSmartPtr : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_21* pPtr;
 
+    public unsafe IFileMergePatternManagerSmartPtr(IFileMergePatternManager* nativeModel)
+    {
+        pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_21>(nativeModel);
+    }
+
+    private unsafe void Destroy() => global::NativeBlock.Free(ref pPtr);
+
+    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Reads the native model pointer stored at the start of the block; the result is valid only
     /// while this wrapper is alive and has not been reset.
@@ -426,6 +447,16 @@ public sealed partial class ModelObserverImplSmartPtr : IDisposable
     /// Wraps the native block that holds the model observer pointer.
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_98* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe ModelObserverImplSmartPtr()
+    {
+        pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_98>(null);
+    }
+
+    private unsafe void Destroy() => global::NativeBlock.Free(ref pPtr);
+
+    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
 
     /// <summary>
     /// Replaces the held observer with the pointer given.

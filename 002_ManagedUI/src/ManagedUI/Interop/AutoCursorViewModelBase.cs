@@ -108,6 +108,17 @@ namespace ManagedUI.Interop
 
         #region Dispose Methods
         private readonly global::AutoCursorObserverHandle m_spModelObserverImpl;
+
+        public unsafe AutoCursorViewModelBase(global::IAutoCursorAlongRelativePositionManager* nativeModel)
+        {
+            this.m_spNativeModel = new global::AutoCursorManagerHandle(nativeModel);
+            this.m_spModelObserverImpl = new global::AutoCursorObserverHandle();
+            this.m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
+        }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
         private bool m_IsDisposed;
         private System.Action<System.Windows.Input.ICommand> m_CommandDestroyer;
         /// <summary>

@@ -16,6 +16,10 @@ namespace ManagedUI.Interop {
         Action<ICommand> m_CommandDestroyer;
         readonly List<Delegate> m_PropertyDestroyers;
 
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         /// <summary>
         /// Order matters: properties are cleared while the native model is still valid, and the
         /// model is reset last.

@@ -13,6 +13,17 @@ namespace ManagedUI.Interop {
         Action<ICommand> m_CommandDestroyer;
         readonly List<Delegate> m_PropertyDestroyers;
 
+        public unsafe NativeBackedViewModel(global::ISurfaceNormalSetManager* nativeModel)
+        {
+            this.m_spNativeModel = new global::NativeSurfaceNormalSetHandle(nativeModel);
+            this.m_spModelObserverImpl = new global::SurfaceNormalSetObserverHandle();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         /// <summary>
         /// Releases commands first, then properties, then the native model; the setters invoked
         /// here may still raise change events while the model is alive.

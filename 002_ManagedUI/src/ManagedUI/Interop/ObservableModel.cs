@@ -19,6 +19,10 @@ namespace ManagedUI.Interop
 		private Action<ICommand> m_CommandDestroyer;
 		private readonly List<Delegate> m_PropertyDestroyers;
 
+		public bool HasErrors => false;
+
+		public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
 		private void CleanUp()
 		{
 			// Commands are cleared before properties so command setters that fire PropertyChanged

@@ -18,6 +18,15 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     /// reads it but the memory is allocated and freed on the native side.
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_57* pPtr;
+
+    public unsafe PasteModifyModelHandle(global::IPasteModifyManager* nativeModel)
+    {
+        pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_57>(nativeModel);
+    }
+
+    private unsafe void sok() => global::NativeBlock.Free(ref pPtr);
+
+    private unsafe void soj() => global::NativeBlock.Free(ref pPtr);
     /// <summary>
     /// このスマートポインタが保持する実体に対するポインタを取得します。
     /// </summary>
@@ -88,6 +97,16 @@ public sealed partial class ModelObserverHandle : IDisposable
     /// through reset.
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_130* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe ModelObserverHandle()
+    {
+        pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_130>(null);
+    }
+
+    private unsafe void som() => global::NativeBlock.Free(ref pPtr);
+
+    private unsafe void sol() => global::NativeBlock.Free(ref pPtr);
     /// <summary>
     /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。
     /// </summary>
@@ -218,6 +237,17 @@ namespace ManagedUI.Interop
         /// removed, so reassigning adds duplicates that each run once at teardown.
         /// </summary>
         private readonly List<Delegate> m_PropertyDestroyers;
+
+        public unsafe NativeModelViewModelBase2(global::IPasteModifyManager* nativeModel)
+        {
+            this.m_spNativeModel = new global::PasteModifyModelHandle(nativeModel);
+            this.m_spModelObserverImpl = new global::ModelObserverHandle();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
         public unsafe global::IPasteModifyManager* RawNativeModel
         {
             get
@@ -337,8 +367,12 @@ namespace DrabeVex.Interop
     ///  </summary>
     public class CommandViewModelBase : NativeModelViewModelBase2, IDisposable
     {
-        public CommandViewModelBase() : base ()
+        public unsafe CommandViewModelBase(global::IPasteModifyManager* nativeModel) : base(nativeModel)
         {
+            OKCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->OK());
+            ApplyCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Apply());
+            CancelCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Cancel());
+            HelpCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Help());
         }
 
         #region OKCommand プロパティ
@@ -472,6 +506,15 @@ namespace DrabeVex.Interop
     /// </summary>
     public class PasteModifyManagerViewModel : CommandViewModelBase
     {
+        public unsafe PasteModifyManagerViewModel(global::IPasteModifyManager* nativeModel) : base(nativeModel)
+        {
+            SetToMainColor = new EditableBoolViewModel(&nativeModel->SetToMainColor);
+            SetToMainLineStyle = new EditableBoolViewModel(&nativeModel->SetToMainLineStyle);
+            SetToMainPointStyle = new EditableBoolViewModel(&nativeModel->SetToMainPointStyle);
+            SetToMainLineWidth = new EditableBoolViewModel(&nativeModel->SetToMainLineWidth);
+            SetToMainLevel = new EditableBoolViewModel(&nativeModel->SetToMainLevel);
+        }
+
         #region SetToMainColor プロパティ
         private EditableBoolViewModel m_SetToMainColor;
         public EditableBoolViewModel SetToMainColor

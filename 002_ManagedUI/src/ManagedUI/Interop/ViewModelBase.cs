@@ -106,6 +106,22 @@ namespace ManagedUI.Interop
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
 
+        /// <summary>The 002 copy of the surface normal orient dialog derives from this base and is not the joined copy: it holds no manager.</summary>
+        protected ViewModelBase()
+        {
+        }
+
+        public unsafe ViewModelBase(global::IFileMergePatternManager* nativeModel)
+        {
+            this.m_spNativeModel = new global::IFileMergePatternManagerSmartPtr(nativeModel);
+            this.m_spModelObserverImpl = new global::ModelObserverImplSmartPtr();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         /// <summary>
         /// Order matters: commands and properties are nulled, and so disposed, before the native
         /// model is reset, because their dispose may still need it.

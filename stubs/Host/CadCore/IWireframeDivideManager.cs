@@ -1,0 +1,5 @@
+// Stand-in for the CAD core's native wireframe divide manager: the dialog's settings as plain
+// fields and a call counter per command the dialog hands to it. It computes no geometry.
+public struct IWireframeDivideManager
+{
+}

@@ -9,6 +9,7 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 	private unsafe void slz() => global::NativeBlock.Free(ref pPtr);
 
 	private unsafe void sly() => global::NativeBlock.Free(ref pPtr);
+
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver2* ptr)
 	{
 		Module1.nqs(pPtr, ptr);

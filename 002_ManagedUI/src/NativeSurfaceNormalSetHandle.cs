@@ -6,8 +6,7 @@ using System.Runtime.InteropServices;
 public sealed unsafe partial class NativeSurfaceNormalSetHandle : IDisposable {
     private NativeLayouts.NativeBlock16_64* pPtr;
 
-    public NativeSurfaceNormalSetHandle(ISurfaceNormalSetManager* nativeModel)
-    {
+    public NativeSurfaceNormalSetHandle(ISurfaceNormalSetManager* nativeModel) {
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_64>(nativeModel);
     }
 

@@ -6,8 +6,7 @@ public sealed unsafe partial class SurfaceNormalSetObserverHandle : IDisposable 
     private NativeLayouts.NativeBlock16_132* pPtr;
 
     /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
-    public SurfaceNormalSetObserverHandle()
-    {
+    public SurfaceNormalSetObserverHandle() {
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_132>(null);
     }
 

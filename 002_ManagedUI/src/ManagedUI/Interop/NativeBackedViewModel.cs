@@ -13,8 +13,7 @@ namespace ManagedUI.Interop {
         Action<ICommand> m_CommandDestroyer;
         readonly List<Delegate> m_PropertyDestroyers;
 
-        public unsafe NativeBackedViewModel(global::ISurfaceNormalSetManager* nativeModel)
-        {
+        public unsafe NativeBackedViewModel(global::ISurfaceNormalSetManager* nativeModel) {
             this.m_spNativeModel = new global::NativeSurfaceNormalSetHandle(nativeModel);
             this.m_spModelObserverImpl = new global::SurfaceNormalSetObserverHandle();
             this.m_PropertyDestroyers = new List<Delegate>();

@@ -27,6 +27,7 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     private unsafe void sok() => global::NativeBlock.Free(ref pPtr);
 
     private unsafe void soj() => global::NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// このスマートポインタが保持する実体に対するポインタを取得します。
     /// </summary>
@@ -107,6 +108,7 @@ public sealed partial class ModelObserverHandle : IDisposable
     private unsafe void som() => global::NativeBlock.Free(ref pPtr);
 
     private unsafe void sol() => global::NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。
     /// </summary>

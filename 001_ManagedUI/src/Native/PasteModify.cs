@@ -1,6 +1,6 @@
 namespace NativeInterop
 {
-	/// <summary>The smart pointer to the Paste modify manager.</summary>
+	/// <summary>The smart pointer to the paste modify manager.</summary>
 	public unsafe struct NativeRecord64 { public global::IPasteModifyManager* Target; public void* Count; }
 
 	/// <summary>The smart pointer to the paste modify dialog's model observer.</summary>

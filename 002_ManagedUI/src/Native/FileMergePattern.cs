@@ -1,6 +1,6 @@
 namespace NativeLayouts
 {
-	/// <summary>The smart pointer to the File merge pattern manager.</summary>
+	/// <summary>The smart pointer to the file merge pattern manager.</summary>
 	public unsafe struct NativeBlock16_21 { public global::IFileMergePatternManager* Target; public void* Count; }
 
 	/// <summary>The smart pointer to the file merge pattern dialog's model observer.</summary>
@@ -13,9 +13,9 @@ namespace ManagedUI.Interop
 	public struct ModelObserverImpl { }
 }
 
-internal partial class Module1
+internal unsafe partial class Module1
 {
-	internal static unsafe void ResetFileMergePatternManagerPtr(NativeLayouts.NativeBlock16_21* block) => NativeBlock.Reset(block);
+	internal static void ResetFileMergePatternManagerPtr(NativeLayouts.NativeBlock16_21* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void ResetModelObserverImplPtr(NativeLayouts.NativeBlock16_98* block, ManagedUI.Interop.ModelObserverImpl* observer) => NativeBlock.Reset(block, observer);
+	internal static void ResetModelObserverImplPtr(NativeLayouts.NativeBlock16_98* block, ManagedUI.Interop.ModelObserverImpl* observer) => NativeBlock.Reset(block, observer);
 }

@@ -385,9 +385,14 @@ public sealed partial class IFileMergePatternManagerSmartPtr : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_21* pPtr;
 
-    private unsafe void Destroy() => global::NativeBlock.Free(ref this.pPtr);
+    public unsafe IFileMergePatternManagerSmartPtr(IFileMergePatternManager* nativeModel)
+    {
+        pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_21>(nativeModel);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void Destroy() => global::NativeBlock.Free(ref pPtr);
+
+    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
 
     /// <summary>
     /// Reads the native model pointer stored at the start of the block; the result is valid only
@@ -455,9 +460,15 @@ public sealed partial class ModelObserverImplSmartPtr : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_98* pPtr;
 
-    private unsafe void Destroy() => global::NativeBlock.Free(ref this.pPtr);
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe ModelObserverImplSmartPtr()
+    {
+        pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_98>(null);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void Destroy() => global::NativeBlock.Free(ref pPtr);
+
+    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
 
     /// <summary>
     /// Replaces the held observer with the pointer given.

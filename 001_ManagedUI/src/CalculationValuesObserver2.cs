@@ -9,6 +9,16 @@ public sealed partial class CalculationValuesObserver2 : IDisposable
     private unsafe NativeInterop.Blob16N08* pPtr;
 #pragma warning restore 0169
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe CalculationValuesObserver2()
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.Blob16N08>(null);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Returns the first pointer stored in the native block; it stays valid only while this object
     /// is alive and not reset.

@@ -6,6 +6,15 @@ public sealed unsafe partial class NativeRefineManagerHandle : IDisposable
 {
     private NativeInterop.NativeRecord49* pPtr;
 
+    public NativeRefineManagerHandle(IMeshRefineManager* refineManager)
+    {
+        pPtr = NativeBlock.New<NativeInterop.NativeRecord49>(refineManager);
+    }
+
+    private void Destroy() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
     public IMeshRefineManager* GetRefineManager()
     {
         // Reads the first pointer stored in the native record; it must not be used after reset or
@@ -62,6 +71,16 @@ public sealed unsafe partial class NativeRefineManagerHandle : IDisposable
 public sealed unsafe partial class NativeRefineHandle : IDisposable
 {
     private NativeInterop.Blob16N49* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public NativeRefineHandle()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N49>(null);
+    }
+
+    private void Destroy() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
 
     public void reset()
     {

@@ -15,6 +15,15 @@ public sealed unsafe partial class NativeCalculationHandle : IDisposable
     /// </summary>
     private NativeRecord46* pPtr;
 
+    public NativeCalculationHandle(IMeshRefineManager.IEditableCalculationType* calculationType)
+    {
+        pPtr = NativeBlock.New<NativeRecord46>(calculationType);
+    }
+
+    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+
     #region Auto generated methods
     /// <summary>
     /// Gets a reference to the object owned by this smart pointer.

@@ -14,6 +14,15 @@ public sealed unsafe partial class NativeEntityHandle : IDisposable
     /// </summary>
     private NativeRecord47* pPtr;
 
+    public NativeEntityHandle(IMeshRefineManager.IEditableEntityMethod* entityMethod)
+    {
+        pPtr = NativeBlock.New<NativeRecord47>(entityMethod);
+    }
+
+    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+
     #region Auto generated methods
     /// <summary>
     /// Gets a reference to the object owned by this smart pointer.

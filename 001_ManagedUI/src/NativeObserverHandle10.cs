@@ -14,6 +14,16 @@ public sealed unsafe partial class NativeObserverHandle10 : IDisposable
     /// </summary>
     private Blob16N47* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public NativeObserverHandle10()
+    {
+        pPtr = NativeBlock.New<Blob16N47>(null);
+    }
+
+    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+
     #region Auto generated methods
     public void reset()
     {

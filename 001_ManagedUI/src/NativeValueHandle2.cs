@@ -14,6 +14,16 @@ public sealed unsafe partial class NativeValueHandle2 : IDisposable
     /// </summary>
     private Blob16N46* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public NativeValueHandle2()
+    {
+        pPtr = NativeBlock.New<Blob16N46>(null);
+    }
+
+    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+
     #region Auto generated methods
     public void reset()
     {

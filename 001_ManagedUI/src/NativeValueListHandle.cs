@@ -15,6 +15,16 @@ public sealed unsafe partial class NativeValueListHandle : IDisposable
     /// </summary>
     private Blob16N09* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public NativeValueListHandle()
+    {
+        pPtr = NativeBlock.New<Blob16N09>(null);
+    }
+
+    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+
     #region Auto generated methods
     /// <summary>
     /// Let's the C# copmiler know about the -> member selection operator.

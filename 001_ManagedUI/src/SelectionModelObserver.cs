@@ -9,6 +9,16 @@ public sealed partial class SelectionModelObserver : IDisposable
     private unsafe NativeInterop.Blob16N48* pPtr;
 #pragma warning restore 0169
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe SelectionModelObserver()
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.Blob16N48>(null);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     public unsafe void reset()
     {
         // Clears the native observer state; the keep-alive stops collection during the native

@@ -9,6 +9,15 @@ public sealed partial class SelectionNativeModel : IDisposable
     private unsafe NativeInterop.NativeRecord48* pPtr;
 #pragma warning restore 0169
 
+    public unsafe SelectionNativeModel(IMeshRefineManager.IEditableSelectionType* selectionType)
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.NativeRecord48>(selectionType);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Same result as op_MemberSelection; both read the first pointer stored in the native block.
     /// </summary>

@@ -9,6 +9,16 @@ public sealed partial class SelectionValuesObserver : IDisposable
     private unsafe NativeInterop.Blob16N10* pPtr;
 #pragma warning restore 0169
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe SelectionValuesObserver()
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.Blob16N10>(null);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Returns the native selection collection held in the block; valid only while this object is
     /// alive and not reset.

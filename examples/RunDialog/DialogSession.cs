@@ -64,24 +64,44 @@ namespace RunDialog
 			return new DialogSession(constructor, output);
 		}
 
-		/// <summary>Runs Name as the command NameCommand, or else sets (Name=value) or reads the property path Name.</summary>
+		/// <summary>
+		/// Runs Name as the command NameCommand, or else sets (Name=value) or reads the property path
+		/// Name. A dotted Name reaches a child: its command, and the changes the child reports.
+		/// </summary>
 		public void Apply(string argument)
 		{
 			int split = argument.IndexOf('=');
 			string name = split < 0 ? argument : argument.Substring(0, split);
 			string value = split < 0 ? null : argument.Substring(split + 1);
-			PropertyInfo command = ViewModel.GetType().GetProperty(name + "Command");
-			if (command != null && typeof(ICommand).IsAssignableFrom(command.PropertyType))
-			{
-				m_Out.WriteLine(value == null ? $"{name}Command" : $"{name}Command({value})");
-				((ICommand)command.GetValue(ViewModel)).Execute(value);
-				return;
-			}
 			object target = ViewModel;
 			string[] path = name.Split('.');
 			foreach (string part in path.Take(path.Length - 1))
 			{
 				target = Property(target, part).GetValue(target);
+			}
+			PropertyInfo command = target?.GetType().GetProperty(path[path.Length - 1] + "Command");
+			if (command != null && typeof(ICommand).IsAssignableFrom(command.PropertyType))
+			{
+				m_Out.WriteLine(value == null ? $"{name}Command" : $"{name}Command({value})");
+				string prefix = name.Substring(0, name.Length - path[path.Length - 1].Length);
+				PropertyChangedEventHandler childChanged = (sender, e) => Print(prefix, sender, e);
+				INotifyPropertyChanged child = target == ViewModel ? null : target as INotifyPropertyChanged;
+				if (child != null)
+				{
+					child.PropertyChanged += childChanged;
+				}
+				try
+				{
+					((ICommand)command.GetValue(target)).Execute(value);
+				}
+				finally
+				{
+					if (child != null)
+					{
+						child.PropertyChanged -= childChanged;
+					}
+				}
+				return;
 			}
 			PropertyInfo property = Property(target, path[path.Length - 1]);
 			if (value != null)
@@ -149,7 +169,12 @@ namespace RunDialog
 
 		private void OnPropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
-			m_Out.WriteLine($"  {e.PropertyName} -> {Format(sender.GetType().GetProperty(e.PropertyName)?.GetValue(sender))}");
+			Print("", sender, e);
+		}
+
+		private void Print(string prefix, object sender, PropertyChangedEventArgs e)
+		{
+			m_Out.WriteLine($"  {prefix}{e.PropertyName} -> {Format(sender.GetType().GetProperty(e.PropertyName)?.GetValue(sender))}");
 		}
 
 		private static PropertyInfo Property(object target, string name)

@@ -3,6 +3,7 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -17,6 +18,18 @@ namespace DrabeVex.ViewModels
         ICommand m_ApplyCommand;
         ICommand m_CancelCommand;
         ICommand m_HelpCommand;
+
+        public unsafe DialogViewModel16(IMeshRefineManager* nativeModel) : base(nativeModel)
+        {
+            m_OKCommand = new ActionCommand(() => RawNativeModel->OK());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+            RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+            m_CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            m_HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
 
         [DisplayName("OKCommand")]
         [Browsable(false)]

@@ -9,6 +9,7 @@ using NativeInterop;
 using ManagedUI.Interop;
 using CNCSoftware.MVVM;
 using DrabeVex.ViewModels;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -40,6 +41,17 @@ namespace DrabeVex.ViewModels
 			/// true, если объект удален.
 			/// </summary>
 			private bool m_IsDisposed;
+
+			public EditableEntityMethodViewModel(IMeshRefineManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+			{
+			}
+
+			/// <summary>The value that OnAssignValueCommand assigns is the manager's.</summary>
+			public override EntityMethod Value
+			{
+				get => (EntityMethod)RawNativeModel->Value;
+				set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+			}
 
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
@@ -78,6 +90,17 @@ namespace DrabeVex.ViewModels
 			/// </summary>
 			private bool m_IsDisposed;
 
+			public EditableCalculationTypeViewModel(IMeshRefineManager.IEditableCalculationType* nativeModel) : base(nativeModel)
+			{
+			}
+
+			/// <summary>The value that OnAssignValueCommand assigns is the manager's.</summary>
+			public override CalculationType Value
+			{
+				get => (CalculationType)RawNativeModel->Value;
+				set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+			}
+
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 			{
@@ -114,6 +137,17 @@ namespace DrabeVex.ViewModels
 			/// true, если объект удален.
 			/// </summary>
 			private bool m_IsDisposed;
+
+			public EditableSelectionTypeViewModel(IMeshRefineManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+			{
+			}
+
+			/// <summary>The value that OnAssignValueCommand assigns is the manager's.</summary>
+			public override SelectionType Value
+			{
+				get => (SelectionType)RawNativeModel->Value;
+				set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+			}
 
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
@@ -154,6 +188,76 @@ namespace DrabeVex.ViewModels
 		private ICommand m_SelectColorCommand;
 		private ICommand m_SelectLevelCommand;
 		private ICommand m_PreviewCommand;
+
+		public MeshRefineManagerViewModel(IMeshRefineManager* nativeModel) : base(nativeModel)
+		{
+			m_SelectionTypeAs = new EditableSelectionTypeViewModel(&nativeModel->SelectionTypeAs);
+			RegisterPropertyDestroyer(DestroySelectionTypeAsProperty);
+			m_SelectionTarget = new EditableStringViewModel(nativeModel->SelectionTarget, 64);
+			RegisterPropertyDestroyer(DestroySelectionTargetProperty);
+			m_ModalContentStack = new ModalContentBaseViewModelStack();
+			RegisterPropertyDestroyer(DestroyModalContentStackProperty);
+			m_EntityMethodAs = new EditableEntityMethodViewModel(&nativeModel->EntityMethodAs);
+			RegisterPropertyDestroyer(DestroyEntityMethodAsProperty);
+			m_CalculationTypeAs = new EditableCalculationTypeViewModel(&nativeModel->CalculationTypeAs);
+			RegisterPropertyDestroyer(DestroyCalculationTypeAsProperty);
+			m_CurvatureTolerance = new EditableDoubleViewModel(&nativeModel->CurvatureTolerance);
+			RegisterPropertyDestroyer(DestroyCurvatureToleranceProperty);
+			m_Gamma = new EditableDoubleViewModel(&nativeModel->Gamma);
+			RegisterPropertyDestroyer(DestroyGammaProperty);
+			m_PreservationAngle = new EditableDoubleViewModel(&nativeModel->PreservationAngle);
+			RegisterPropertyDestroyer(DestroyPreservationAngleProperty);
+			m_EdgeLength = new EditableDoubleViewModel(&nativeModel->EdgeLength);
+			RegisterPropertyDestroyer(DestroyEdgeLengthProperty);
+			m_MaximumIterations = new EditableIntViewModel(&nativeModel->MaximumIterations);
+			RegisterPropertyDestroyer(DestroyMaximumIterationsProperty);
+			m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+			m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+			m_Level = new EditableIntViewModel(&nativeModel->Level);
+			RegisterPropertyDestroyer(DestroyLevelProperty);
+			m_AutoPreview = new EditableBoolViewModel(&nativeModel->AutoPreview);
+			RegisterPropertyDestroyer(DestroyAutoPreviewProperty);
+			m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+			RegisterPropertyDestroyer(DestroyResultColorProperty);
+			m_SelectTargetCommand = new ActionCommand(() => RawNativeModel->SelectTarget());
+			RegisterPropertyDestroyer(DestroySelectTargetCommandProperty);
+			m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+			RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+			m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+			RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+			m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+			RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+		}
+
+		public EditableSelectionTypeViewModel SelectionTypeAs => m_SelectionTypeAs;
+
+		public EditableStringViewModel SelectionTarget => m_SelectionTarget;
+
+		public EditableEntityMethodViewModel EntityMethodAs => m_EntityMethodAs;
+
+		public EditableCalculationTypeViewModel CalculationTypeAs => m_CalculationTypeAs;
+
+		public EditableDoubleViewModel CurvatureTolerance => m_CurvatureTolerance;
+
+		public EditableDoubleViewModel Gamma => m_Gamma;
+
+		public EditableDoubleViewModel PreservationAngle => m_PreservationAngle;
+
+		public EditableDoubleViewModel EdgeLength => m_EdgeLength;
+
+		public EditableIntViewModel MaximumIterations => m_MaximumIterations;
+
+		public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+		public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+		public EditableIntViewModel Level => m_Level;
+
+		public EditableBoolViewModel AutoPreview => m_AutoPreview;
+
+		public EditableColorViewModel ResultColor => m_ResultColor;
 
 		/// <summary>
 		/// Every destroyer below follows one order: set the teardown flag, detach the field, raise

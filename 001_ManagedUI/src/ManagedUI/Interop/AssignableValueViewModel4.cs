@@ -6,6 +6,8 @@ using System.Runtime.InteropServices;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
+using QuameFen.MVVM;
+using System.Collections.ObjectModel;
 
 namespace ManagedUI.Interop
 {
@@ -14,6 +16,23 @@ namespace ManagedUI.Interop
     {
         bool m_IsDisposed;
         ICommand m_AssignValueCommand;
+
+        public unsafe AssignableValueViewModel4(IMeshRefineManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+        {
+            m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
+        /// <summary>The record holds the native value, the enum's number.</summary>
+        protected override unsafe void AddCollectionValue(ObservableCollection<MeshRefineManagerViewModel.EntityMethod> collection, NativeInterop.NativeRecord81* spValue)
+        {
+            collection.Add((MeshRefineManagerViewModel.EntityMethod)(*spValue->Value));
+        }
+
+        protected override unsafe void RemoveCollectionValue(ObservableCollection<MeshRefineManagerViewModel.EntityMethod> collection, NativeInterop.NativeRecord81* spValue)
+        {
+            collection.Remove((MeshRefineManagerViewModel.EntityMethod)(*spValue->Value));
+        }
 
         [Browsable(false)]
         [DisplayName("AssignValueCommand")]

@@ -8,6 +8,8 @@ namespace ManagedUI.Interop
     using System.Runtime.InteropServices;
     using System.Windows;
     using System.Windows.Input;
+    using QuameFen.MVVM;
+    using System.Collections.ObjectModel;
 
     public partial class CalculationTypeEditor : CalculationTypeViewModel
     {
@@ -19,6 +21,23 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private ICommand m_AssignValueCommand;
 #pragma warning restore 0169
+
+        public unsafe CalculationTypeEditor(IMeshRefineManager.IEditableCalculationType* nativeModel) : base(nativeModel)
+        {
+            this.m_AssignValueCommand = new RelayParameterizedCommand(this.OnAssignValueCommand);
+            this.RegisterPropertyDestroyer(this.DestroyAssignValueCommandProperty);
+        }
+
+        /// <summary>The record holds the native value, the enum's number.</summary>
+        protected override unsafe void AddCollectionValue(ObservableCollection<MeshRefineManagerViewModel.CalculationType> collection, NativeInterop.NativeRecord80* spValue)
+        {
+            collection.Add((MeshRefineManagerViewModel.CalculationType)(*spValue->Value));
+        }
+
+        protected override unsafe void RemoveCollectionValue(ObservableCollection<MeshRefineManagerViewModel.CalculationType> collection, NativeInterop.NativeRecord80* spValue)
+        {
+            collection.Remove((MeshRefineManagerViewModel.CalculationType)(*spValue->Value));
+        }
 
         [Browsable(false), DisplayName("AssignValueCommand")]
         public ICommand AssignValueCommand

@@ -8,6 +8,8 @@ using CNCSoftware.MVVM;
 using ManagedUI.Interop;
 using DrabeVex.ViewModels;
 using NativeInterop;
+using QuameFen.MVVM;
+using System.Collections.ObjectModel;
 
 namespace ManagedUI.Interop
 {
@@ -22,6 +24,23 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private bool m_IsDisposed;
 		private ICommand m_AssignValueCommand;
+
+		public EditableEnumViewModel4(IMeshRefineManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+		{
+			m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
+		/// <summary>The record holds the native value, the enum's number.</summary>
+		protected override void AddCollectionValue(ObservableCollection<MeshRefineManagerViewModel.SelectionType> collection, NativeRecord82* spValue)
+		{
+			collection.Add((MeshRefineManagerViewModel.SelectionType)(*spValue->Value));
+		}
+
+		protected override void RemoveCollectionValue(ObservableCollection<MeshRefineManagerViewModel.SelectionType> collection, NativeRecord82* spValue)
+		{
+			collection.Remove((MeshRefineManagerViewModel.SelectionType)(*spValue->Value));
+		}
 
 		[DisplayName("AssignValueCommand")]
 		[Browsable(false)]

@@ -7,6 +7,7 @@ using System.Runtime.InteropServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
 using NativeInterop;
+using QuameFen.MVVM;
 
 namespace ManagedUI.Interop
 {
@@ -25,6 +26,17 @@ namespace ManagedUI.Interop
         private ObservableCollection<MeshRefineManagerViewModel.EntityMethod> m_RecentValues;
         private readonly NativeValueListHandle m_spStandardValuesObserver;
         private readonly NativeValueListHandle m_spRecentValuesObserver;
+
+        protected unsafe EditableValueViewModel6(IMeshRefineManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+        {
+            m_spStandardValuesObserver = new NativeValueListHandle();
+            m_spRecentValuesObserver = new NativeValueListHandle();
+            m_EnterKeyCommand = new ActionCommand(() => RawNativeModel->EnterKey());
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+            m_DeleteCommand = new ActionCommand(() => RawNativeModel->Delete());
+            m_StandardValues = new ObservableCollection<MeshRefineManagerViewModel.EntityMethod>();
+            m_RecentValues = new ObservableCollection<MeshRefineManagerViewModel.EntityMethod>();
+        }
 
         /// <summary>
         /// Subclasses map a native value record into the collection. The collection is passed in so

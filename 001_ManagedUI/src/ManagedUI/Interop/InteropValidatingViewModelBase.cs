@@ -147,6 +147,20 @@ namespace ManagedUI.Interop
 
         Action m_PropertyDestroyer;
 
+        public unsafe InteropValidatingViewModelBase(IMeshRefineManager.IEditableEntityMethod* nativeModel)
+        {
+            m_spNativeModel = new NativeEntityHandle(nativeModel);
+            m_spModelObserver = new NativeObserverHandle10();
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DisposeManaged()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+        }
+
         /// <summary>
         /// Release order is managed state, then the observer, then the native model; nested finally
         /// blocks keep a failing step from skipping the later releases.

@@ -140,6 +140,24 @@ namespace ManagedUI.Interop
         bool m_IsDisposed;
         Action m_PropertyDestroyer;
 
+        public unsafe InteropViewModelBase3(IMeshRefineManager* nativeModel)
+        {
+            m_spNativeModel = new NativeRefineManagerHandle(nativeModel);
+            m_spModelObserver = new NativeRefineHandle();
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DisposeManaged()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         /// <summary>
         /// Release runs in a fixed order: managed state, then the observer, then the native model.
         /// Nested finally blocks make sure a throw in an earlier step still releases the later

@@ -18,6 +18,24 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 #pragma warning restore 0169
+
+        public unsafe SelectionModelBase(IMeshRefineManager.IEditableSelectionType* nativeModel)
+        {
+            this.m_spNativeModel = new SelectionNativeModel(nativeModel);
+            this.m_spModelObserver = new SelectionModelObserver();
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DisposeNative()
+        {
+            Action destroyer = this.m_PropertyDestroyer;
+            this.m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!this.m_IsDisposed)
+            {
+                this.m_IsDisposed = true;
+            }
+        }
         public static string IsInvalidPropertyName;
         public static string ErrorSeverity;
         public static string WarningSeverity;

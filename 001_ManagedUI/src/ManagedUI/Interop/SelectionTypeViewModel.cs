@@ -10,6 +10,7 @@ namespace ManagedUI.Interop
     using System.Windows;
     using System.Windows.Input;
     using DrabeVex.ViewModels;
+    using QuameFen.MVVM;
 
     /// <summary>
     /// Base for editors of a selection type with standard and recent value lists, each fed by its
@@ -28,6 +29,17 @@ namespace ManagedUI.Interop
         private readonly SelectionValuesObserver m_spStandardValuesObserver;
         private readonly SelectionValuesObserver m_spRecentValuesObserver;
 #pragma warning restore 0169
+
+        protected unsafe SelectionTypeViewModel(IMeshRefineManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+        {
+            this.m_spStandardValuesObserver = new SelectionValuesObserver();
+            this.m_spRecentValuesObserver = new SelectionValuesObserver();
+            this.m_EnterKeyCommand = new ActionCommand(() => this.RawNativeModel->EnterKey());
+            this.RegisterPropertyDestroyer(this.DestroyEnterKeyCommandProperty);
+            this.m_DeleteCommand = new ActionCommand(() => this.RawNativeModel->Delete());
+            this.m_StandardValues = new ObservableCollection<MeshRefineManagerViewModel.SelectionType>();
+            this.m_RecentValues = new ObservableCollection<MeshRefineManagerViewModel.SelectionType>();
+        }
 
         /// <summary>
         /// Subclasses translate a native value record into an entry of the given collection.

@@ -13,6 +13,11 @@ public sealed unsafe partial class CalculationTypeObserverHandle2
 		global::System.GC.KeepAlive(this);
 	}
 	private global::NativeLayouts.NativeBlock16_116* pPtr;
+
+	private void Cleanup() => NativeBlock.Free(ref pPtr);
+
+	private void Cleanup_impl() => NativeBlock.Free(ref pPtr);
+
 	#region Construction and Destruction
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

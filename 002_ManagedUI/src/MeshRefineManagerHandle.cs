@@ -12,6 +12,10 @@ public sealed partial class MeshRefineManagerHandle : IDisposable
 	/// </summary>
 	private unsafe NativeLayouts.NativeBlock16_42* pPtr;
 
+	private unsafe void DestroyNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	public unsafe IMeshRefineManager* GetNativeModel()
 	{
 		// Dereferences the block, so it fails if the block has been destroyed.

@@ -31,6 +31,11 @@ namespace ManagedUI.Interop
 			global::System.GC.KeepAlive(this);
 		}
 		private global::NativeLayouts.NativeBlock16_39* pPtr;
+
+		private void Cleanup() => global::NativeBlock.Free(ref pPtr);
+
+		private void Cleanup_impl() => global::NativeBlock.Free(ref pPtr);
+
 		#region Construction and Destruction
 		[HandleProcessCorruptedStateExceptions]
 		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)

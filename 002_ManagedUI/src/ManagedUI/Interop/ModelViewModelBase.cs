@@ -42,6 +42,7 @@ namespace ManagedUI.Interop
 		/// class overrides it.
 		/// </summary>
 		public virtual bool HasErrors { get; }
+		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 		public void RaiseErrorsChanged(string propertyName)
 		{
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));

@@ -33,6 +33,7 @@ namespace ManagedUI.Interop
 			ErrorsChanged?.Invoke(sender, e);
 		}
 		public virtual bool HasErrors { get; }
+		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 		public void RaiseErrorsChanged(string propertyName)
 		{
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));

@@ -73,6 +73,10 @@ public partial class ViewModelBase9 : INotifyPropertyChanged, INotifyDataErrorIn
 			handler(this, new DataErrorsChangedEventArgs(propertyName));
 	}
 
+	public bool HasErrors => false;
+
+	public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
 	/// <summary>
 	/// The pointer returned here is only valid while this object and its handle are alive.
 	/// </summary>

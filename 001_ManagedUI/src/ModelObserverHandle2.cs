@@ -18,6 +18,16 @@ public sealed partial class ModelObserverHandle2 : IDisposable
   /// </summary>
   private unsafe NativeInterop.Blob16N53* pPtr;
 
+  /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+  public unsafe ModelObserverHandle2()
+  {
+    pPtr = NativeBlock.New<NativeInterop.Blob16N53>(null);
+  }
+
+  private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+
   /// <summary>
   /// Releases the native observer; this wrapper stays alive until the call returns.
   /// </summary>

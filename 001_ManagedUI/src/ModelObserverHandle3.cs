@@ -6,6 +6,16 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 {
 	private unsafe Blob16N52* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe ModelObserverHandle3()
+	{
+		pPtr = NativeBlock.New<Blob16N52>(null);
+	}
+
+	private unsafe void adeb() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void adea() => NativeBlock.Free(ref pPtr);
+
 	public unsafe void reset()
 	{
 		Module1.vcb(pPtr);

@@ -17,6 +17,15 @@ public sealed partial class NativeModelHandle : IDisposable
 {
   private unsafe NativeInterop.NativeRecord53* pPtr;
 
+  public unsafe NativeModelHandle(IMeshSmoothAreaManager* areaManager)
+  {
+    pPtr = NativeBlock.New<NativeInterop.NativeRecord53>(areaManager);
+  }
+
+  private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+
   /// <summary>
   /// Reads the model pointer stored in the slot and keeps this wrapper alive until the read is
   /// complete.

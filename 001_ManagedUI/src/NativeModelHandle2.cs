@@ -6,6 +6,15 @@ public sealed partial class NativeModelHandle2 : IDisposable
 {
 	private unsafe NativeRecord52* pPtr;
 
+	public unsafe NativeModelHandle2(global::IMeshSmoothAreaManager.IEditableSmoothingMethod* smoothingMethod)
+	{
+		pPtr = NativeBlock.New<NativeRecord52>(smoothingMethod);
+	}
+
+	private unsafe void addz() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void addy() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// pPtr is dereferenced without a null check, so calling this after the handle is released is
 	/// not guarded here.

@@ -7,6 +7,16 @@ public sealed partial class SmoothingValuesObserverHandle : IDisposable
 {
 	private unsafe Blob16N13* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe SmoothingValuesObserverHandle()
+	{
+		pPtr = NativeBlock.New<Blob16N13>(null);
+	}
+
+	private unsafe void adeh() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void adeg() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Dereferences pPtr with no null check; valid only while the handle is live.
 	/// </summary>

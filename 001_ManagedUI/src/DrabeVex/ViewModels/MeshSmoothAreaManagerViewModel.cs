@@ -3,7 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using CNCSoftware.MVVM;
 using ManagedUI.Interop;
-using ManagedUI.Interop.Input;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -21,6 +21,15 @@ namespace DrabeVex.ViewModels
             #region Fields
             private bool m_IsDisposed;
             #endregion
+            public unsafe EditableEntityMethodViewModel(IMeshSmoothAreaManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+            {
+            }
+            /// <summary>The value that OnAssignValueCommand assigns is the manager's.</summary>
+            public override unsafe EntityMethod Value
+            {
+                get => (EntityMethod)RawNativeModel->Value;
+                set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+            }
             #region Finalization
             /// <summary>
             /// Dispose runs base cleanup in a finally block so the base always releases its
@@ -49,6 +58,15 @@ namespace DrabeVex.ViewModels
             #region Fields
             private bool m_IsDisposed;
             #endregion
+            public unsafe EditableSelectionTypeViewModel(IMeshSmoothAreaManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+            {
+            }
+            /// <summary>The value that OnAssignValueCommand assigns is the manager's.</summary>
+            public override unsafe SelectionType Value
+            {
+                get => (SelectionType)RawNativeModel->Value;
+                set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+            }
             #region Finalization
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool disposing)
@@ -73,6 +91,15 @@ namespace DrabeVex.ViewModels
             #region Fields
             private bool m_IsDisposed;
             #endregion
+            public unsafe EditableSmoothingMethodViewModel(IMeshSmoothAreaManager.IEditableSmoothingMethod* nativeModel) : base(nativeModel)
+            {
+            }
+            /// <summary>The value that OnAssignValueCommand assigns is the manager's.</summary>
+            public override unsafe SmoothingMethod Value
+            {
+                get => (SmoothingMethod)RawNativeModel->Value;
+                set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+            }
             #region Finalization
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool disposing)
@@ -122,6 +149,54 @@ namespace DrabeVex.ViewModels
 #region Dispose
         #region Fields
         private bool m_IsDisposed;
+        #endregion
+        #region Construction
+        public unsafe MeshSmoothAreaManagerViewModel(IMeshSmoothAreaManager* nativeModel) : base(nativeModel)
+        {
+            m_EntityMethodAs = new EditableEntityMethodViewModel(&nativeModel->EntityMethodAs);
+            RegisterPropertyDestroyer(DestroyEntityMethodAsProperty);
+            m_SelectionTypeAs = new EditableSelectionTypeViewModel(&nativeModel->SelectionTypeAs);
+            RegisterPropertyDestroyer(DestroySelectionTypeAsProperty);
+            m_SelectionTarget = new EditableStringViewModel(nativeModel->SelectionTarget, 64);
+            RegisterPropertyDestroyer(DestroySelectionTargetProperty);
+            m_SmoothingMethodAs = new EditableSmoothingMethodViewModel(&nativeModel->SmoothingMethodAs);
+            RegisterPropertyDestroyer(DestroySmoothingMethodAsProperty);
+            m_MaximumIterations = new EditableIntViewModel(&nativeModel->MaximumIterations);
+            RegisterPropertyDestroyer(DestroyMaximumIterationsProperty);
+            m_AutomaticallyPreviewResults = new EditableBoolViewModel(&nativeModel->AutomaticallyPreviewResults);
+            RegisterPropertyDestroyer(DestroyAutomaticallyPreviewResultsProperty);
+            m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+            m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+            m_Level = new EditableIntViewModel(&nativeModel->Level);
+            RegisterPropertyDestroyer(DestroyLevelProperty);
+            m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+            RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+            m_ModalContentStack = new ModalContentBaseViewModelStack();
+            RegisterPropertyDestroyer(DestroyModalContentStackProperty);
+            m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+            RegisterPropertyDestroyer(DestroyResultColorProperty);
+            m_SelectMeshCommand = new ActionCommand(() => RawNativeModel->SelectMesh());
+            RegisterPropertyDestroyer(DestroySelectMeshCommandProperty);
+            m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+            RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+            m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+            RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+            m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+            RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+        }
+        public EditableEntityMethodViewModel EntityMethodAs => m_EntityMethodAs;
+        public EditableSelectionTypeViewModel SelectionTypeAs => m_SelectionTypeAs;
+        public EditableStringViewModel SelectionTarget => m_SelectionTarget;
+        public EditableSmoothingMethodViewModel SmoothingMethodAs => m_SmoothingMethodAs;
+        public EditableIntViewModel MaximumIterations => m_MaximumIterations;
+        public EditableBoolViewModel AutomaticallyPreviewResults => m_AutomaticallyPreviewResults;
+        public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+        public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+        public EditableIntViewModel Level => m_Level;
+        public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+        public EditableColorViewModel ResultColor => m_ResultColor;
         #endregion
     #region Properties
         #region EntityMethodAs

@@ -10,6 +10,7 @@ using System.Windows;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -20,6 +21,17 @@ namespace DrabeVex.ViewModels
         private ICommand m_ApplyCommand;
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
+        public unsafe DialogViewModel2(IMeshSmoothAreaManager* nativeModel) : base(nativeModel)
+        {
+            m_OKCommand = new ActionCommand(() => RawNativeModel->OK());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+            RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+            m_CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            m_HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
         [DisplayName("OKCommand")]
         [Browsable(false)]
         public ICommand OKCommand { 
@@ -119,6 +131,15 @@ public sealed partial class NativeEntityMethodHandle : IDisposable
 {
     private unsafe NativeInterop.NativeRecord50* pPtr;
 
+    public unsafe NativeEntityMethodHandle(IMeshSmoothAreaManager.IEditableEntityMethod* entityMethod)
+    {
+        pPtr = NativeBlock.New<NativeInterop.NativeRecord50>(entityMethod);
+    }
+
+    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+
     public unsafe IMeshSmoothAreaManager.IEditableEntityMethod* ReadEntityMethod()
     {
         IMeshSmoothAreaManager.IEditableEntityMethod* entityMethod = *(IMeshSmoothAreaManager.IEditableEntityMethod**)pPtr;
@@ -165,6 +186,16 @@ public sealed partial class NativeObserverHandle : IDisposable
 {
     private unsafe NativeInterop.Blob16N50* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeObserverHandle()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N50>(null);
+    }
+
+    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+
     public unsafe void reset()
     {
         NativeModule.ResetObserverRecord(pPtr);
@@ -195,6 +226,16 @@ public sealed partial class NativeObserverHandle : IDisposable
 public sealed partial class NativeValueObserver : IDisposable
 {
     private unsafe NativeInterop.Blob16N11* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeValueObserver()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N11>(null);
+    }
+
+    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
 
     [SpecialName]
     public unsafe AreaEntityHandle* op_MemberSelection()
@@ -234,6 +275,15 @@ public sealed partial class NativeValueObserver : IDisposable
 public sealed partial class NativeSelectionTypeHandle : IDisposable
 {
     private unsafe NativeInterop.NativeRecord51* pPtr;
+
+    public unsafe NativeSelectionTypeHandle(IMeshSmoothAreaManager.IEditableSelectionType* selectionType)
+    {
+        pPtr = NativeBlock.New<NativeInterop.NativeRecord51>(selectionType);
+    }
+
+    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
 
     public unsafe IMeshSmoothAreaManager.IEditableSelectionType* ReadSelectionType()
     {
@@ -281,6 +331,16 @@ public sealed partial class NativeSelectionObserver : IDisposable
 {
     private unsafe NativeInterop.Blob16N51* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeSelectionObserver()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N51>(null);
+    }
+
+    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+
     public unsafe void reset()
     {
         NativeModule.ResetSelectionObserverRecord(pPtr);
@@ -311,6 +371,16 @@ public sealed partial class NativeSelectionObserver : IDisposable
 public sealed partial class NativeSelectionValueObserver : IDisposable
 {
     private unsafe NativeInterop.Blob16N12* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeSelectionValueObserver()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N12>(null);
+    }
+
+    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
 
     [SpecialName]
     public unsafe AreaSmoothingOptionsHandle* op_MemberSelection()
@@ -361,9 +431,25 @@ namespace ManagedUI.Interop
         protected readonly NativeEntityMethodHandle m_spNativeModel;
         protected unsafe IObservableModelProxy* m_pModelProxy;
         protected bool m_InPropertyDestroyer = false;
-        private readonly NativeObserverHandle m_spModelObserver;
+        private readonly global::NativeObserverHandle m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+        public unsafe NativeViewModelBase(IMeshSmoothAreaManager.IEditableEntityMethod* nativeModel)
+        {
+            m_spNativeModel = new NativeEntityMethodHandle(nativeModel);
+            m_spModelObserver = new global::NativeObserverHandle();
+        }
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void OnDisposing()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]
@@ -581,6 +667,16 @@ namespace ManagedUI.Interop
         }
         private readonly NativeValueObserver m_spStandardValuesObserver;
         private readonly NativeValueObserver m_spRecentValuesObserver;
+        protected unsafe EditableValueViewModel(IMeshSmoothAreaManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+        {
+            m_spStandardValuesObserver = new NativeValueObserver();
+            m_spRecentValuesObserver = new NativeValueObserver();
+            m_EnterKeyCommand = new ActionCommand(() => RawNativeModel->EnterKey());
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+            m_DeleteCommand = new ActionCommand(() => RawNativeModel->Delete());
+            m_StandardValues = new ObservableCollection<MeshSmoothAreaManagerViewModel.EntityMethod>();
+            m_RecentValues = new ObservableCollection<MeshSmoothAreaManagerViewModel.EntityMethod>();
+        }
 
         [HandleProcessCorruptedStateExceptions]
         protected override unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -633,6 +729,20 @@ namespace ManagedUI.Interop
     {
         private bool m_IsDisposed;
         private ICommand m_AssignValueCommand;
+        public unsafe AssignableValueViewModel(IMeshSmoothAreaManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+        {
+            m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+        /// <summary>The record holds the native value, the enum's number.</summary>
+        protected override unsafe void AddCollectionValue(ObservableCollection<MeshSmoothAreaManagerViewModel.EntityMethod> collection, NativeInterop.NativeRecord83* spValue)
+        {
+            collection.Add((MeshSmoothAreaManagerViewModel.EntityMethod)(*spValue->Value));
+        }
+        protected override unsafe void RemoveCollectionValue(ObservableCollection<MeshSmoothAreaManagerViewModel.EntityMethod> collection, NativeInterop.NativeRecord83* spValue)
+        {
+            collection.Remove((MeshSmoothAreaManagerViewModel.EntityMethod)(*spValue->Value));
+        }
         [DisplayName("AssignValueCommand")]
         [Browsable(false)]
         public ICommand AssignValueCommand { 
@@ -708,6 +818,22 @@ namespace ManagedUI.Interop
         private readonly NativeSelectionObserver m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+        public unsafe SelectionViewModelBase(IMeshSmoothAreaManager.IEditableSelectionType* nativeModel)
+        {
+            m_spNativeModel = new NativeSelectionTypeHandle(nativeModel);
+            m_spModelObserver = new NativeSelectionObserver();
+        }
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void OnDisposing()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             [MethodImpl(MethodImplOptions.Synchronized)]

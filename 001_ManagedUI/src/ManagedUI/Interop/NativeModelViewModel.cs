@@ -33,6 +33,24 @@ public partial class NativeModelViewModel : IViewModelBase, IDisposable
 
 	private Action m_PropertyDestroyer;
 
+	public unsafe NativeModelViewModel(global::IMeshSmoothAreaManager.IEditableSmoothingMethod* nativeModel)
+	{
+		m_spNativeModel = new NativeModelHandle2(nativeModel);
+		m_spModelObserver = new ModelObserverHandle3();
+	}
+
+	/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+	private void adee()
+	{
+		Action destroyer = m_PropertyDestroyer;
+		m_PropertyDestroyer = null;
+		destroyer?.Invoke();
+		if (!m_IsDisposed)
+		{
+			m_IsDisposed = true;
+		}
+	}
+
 	public virtual event PropertyChangedEventHandler PropertyChanged
 	{
 		// Synchronized accessors lock the instance, so concurrent subscribe and unsubscribe cannot

@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
+using QuameFen.MVVM;
+using System.Collections.ObjectModel;
 
 namespace ManagedUI.Interop;
 
@@ -11,6 +13,23 @@ public partial class SelectionEditor : SelectionEditorBase
 	private bool m_IsDisposed;
 
 	private global::System.Windows.Input.ICommand m_AssignValueCommand;
+
+	public unsafe SelectionEditor(IMeshSmoothAreaManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+	{
+		m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+		RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+	}
+
+	/// <summary>The record holds the native value, the enum's number.</summary>
+	protected override unsafe void AddCollectionValue(ObservableCollection<MeshSmoothAreaManagerViewModel.SelectionType> collection, NativeInterop.NativeRecord84* spValue)
+	{
+		collection.Add((MeshSmoothAreaManagerViewModel.SelectionType)(*spValue->Value));
+	}
+
+	protected override unsafe void RemoveCollectionValue(ObservableCollection<MeshSmoothAreaManagerViewModel.SelectionType> collection, NativeInterop.NativeRecord84* spValue)
+	{
+		collection.Remove((MeshSmoothAreaManagerViewModel.SelectionType)(*spValue->Value));
+	}
 
 	[Browsable(false)]
 	[DisplayName("AssignValueCommand")]

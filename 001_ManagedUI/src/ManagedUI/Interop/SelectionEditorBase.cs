@@ -6,6 +6,7 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
 using NativeInterop;
+using QuameFen.MVVM;
 
 namespace ManagedUI.Interop;
 
@@ -31,6 +32,17 @@ public abstract class SelectionEditorBase : SelectionViewModelBase, IDisposable
 	private readonly NativeSelectionValueObserver m_spStandardValuesObserver;
 
 	private readonly NativeSelectionValueObserver m_spRecentValuesObserver;
+
+	protected unsafe SelectionEditorBase(IMeshSmoothAreaManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+	{
+		m_spStandardValuesObserver = new NativeSelectionValueObserver();
+		m_spRecentValuesObserver = new NativeSelectionValueObserver();
+		m_EnterKeyCommand = new ActionCommand(() => RawNativeModel->EnterKey());
+		RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+		m_DeleteCommand = new ActionCommand(() => RawNativeModel->Delete());
+		_StandardValues = new ObservableCollection<MeshSmoothAreaManagerViewModel.SelectionType>();
+		_RecentValues = new ObservableCollection<MeshSmoothAreaManagerViewModel.SelectionType>();
+	}
 
 	[DisplayName("EnterKeyCommand")]
 	[Category("EditableValue")]

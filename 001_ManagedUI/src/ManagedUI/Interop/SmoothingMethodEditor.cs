@@ -3,6 +3,8 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
+using QuameFen.MVVM;
+using System.Collections.ObjectModel;
 
 namespace ManagedUI.Interop;
 
@@ -11,6 +13,23 @@ public partial class SmoothingMethodEditor : SmoothingMethodEditorBase
 	private bool m_IsDisposed;
 
 	private global::System.Windows.Input.ICommand m_AssignValueCommand;
+
+	public unsafe SmoothingMethodEditor(global::IMeshSmoothAreaManager.IEditableSmoothingMethod* nativeModel) : base(nativeModel)
+	{
+		m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
+		RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+	}
+
+	/// <summary>The record holds the native value, the enum's number.</summary>
+	protected override unsafe void AddCollectionValue(ObservableCollection<MeshSmoothAreaManagerViewModel.SmoothingMethod> collection, NativeInterop.NativeRecord85* spValue)
+	{
+		collection.Add((MeshSmoothAreaManagerViewModel.SmoothingMethod)(*spValue->Value));
+	}
+
+	protected override unsafe void RemoveCollectionValue(ObservableCollection<MeshSmoothAreaManagerViewModel.SmoothingMethod> collection, NativeInterop.NativeRecord85* spValue)
+	{
+		collection.Remove((MeshSmoothAreaManagerViewModel.SmoothingMethod)(*spValue->Value));
+	}
 
 	[Browsable(false)]
 	[DisplayName("AssignValueCommand")]

@@ -6,6 +6,7 @@ using System.Runtime.ExceptionServices;
 using System.Windows.Input;
 using DrabeVex.ViewModels;
 using NativeInterop;
+using QuameFen.MVVM;
 
 namespace ManagedUI.Interop;
 
@@ -30,6 +31,17 @@ public abstract class SmoothingMethodEditorBase : NativeModelViewModel, IDisposa
 	private readonly SmoothingValuesObserverHandle m_spStandardValuesObserver;
 
 	private readonly SmoothingValuesObserverHandle m_spRecentValuesObserver;
+
+	protected unsafe SmoothingMethodEditorBase(global::IMeshSmoothAreaManager.IEditableSmoothingMethod* nativeModel) : base(nativeModel)
+	{
+		m_spStandardValuesObserver = new SmoothingValuesObserverHandle();
+		m_spRecentValuesObserver = new SmoothingValuesObserverHandle();
+		m_EnterKeyCommand = new ActionCommand(() => RawNativeModel->EnterKey());
+		RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+		m_DeleteCommand = new ActionCommand(() => RawNativeModel->Delete());
+		_StandardValues = new ObservableCollection<MeshSmoothAreaManagerViewModel.SmoothingMethod>();
+		_RecentValues = new ObservableCollection<MeshSmoothAreaManagerViewModel.SmoothingMethod>();
+	}
 
 	[DisplayName("EnterKeyCommand")]
 	[Category("EditableValue")]

@@ -33,7 +33,7 @@ namespace ManagedUI.Interop
 
     private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChanged;
 
-    protected readonly NativeModelHandle m_spNativeModel;
+    protected readonly global::NativeModelHandle m_spNativeModel;
 
     protected unsafe IObservableModelProxy* m_pModelProxy;
 
@@ -44,6 +44,22 @@ namespace ManagedUI.Interop
     private bool m_IsDisposed;
 
     private Action m_PropertyDestroyer;
+
+    public unsafe ViewModelBase2(IMeshSmoothAreaManager* nativeModel)
+    {
+      m_spNativeModel = new global::NativeModelHandle(nativeModel);
+      m_spModelObserver = new ModelObserverHandle2();
+    }
+
+    /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+    private void DestroyModel()
+    {
+      Action destroyer = m_PropertyDestroyer;
+      m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+      if (!m_IsDisposed)
+        m_IsDisposed = true;
+    }
 
     public virtual event PropertyChangedEventHandler PropertyChanged
     {

@@ -11,6 +11,10 @@ public sealed partial class EntityMethodHandle : IDisposable
 {
   private unsafe NativeBlock16_43* pPtr;
 
+  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+
   public unsafe IMeshSmoothAreaManager.IEditableEntityMethod* NativeEntityMethod()
   {
     // The first pointer-sized slot of the native block holds the object pointer; it is read
@@ -73,6 +77,10 @@ public sealed partial class EntityMethodHandle : IDisposable
 public sealed partial class ModelObserverHandle7 : IDisposable
 {
   private unsafe NativeBlock16_120* pPtr;
+
+  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
 
   public unsafe void reset( ManagedUI.Interop.IEntityMethodObserver* ptr )
   {

@@ -11,6 +11,10 @@ public sealed partial class SelectionTypeHandle : IDisposable
 {
   private unsafe NativeBlock16_44* pPtr;
 
+  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+
   public unsafe IMeshSmoothAreaManager.IEditableSelectionType* NativeSelectionType()
   {
     // Reads the object pointer from the first slot of the native block without adding a reference.
@@ -72,6 +76,10 @@ public sealed partial class SelectionTypeHandle : IDisposable
 public sealed partial class SelectionTypeObserverHandle2 : IDisposable
 {
   private unsafe NativeBlock16_121* pPtr;
+
+  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
 
   public unsafe void reset( ManagedUI.Interop.ISelectionTypeObserver* ptr )
   {

@@ -11,6 +11,10 @@ public sealed partial class SmoothingMethodHandle : IDisposable
 {
   private unsafe NativeBlock16_45* pPtr;
 
+  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+
   public unsafe IMeshSmoothAreaManager.IEditableSmoothingMethod* NativeSmoothingMethod()
   {
     // Takes the object pointer from the first slot of the native block without adding a reference.
@@ -72,6 +76,10 @@ public sealed partial class SmoothingMethodHandle : IDisposable
 public sealed partial class SmoothingMethodObserverHandle2 : IDisposable
 {
   private unsafe NativeBlock16_122* pPtr;
+
+  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
 
   public unsafe void reset( ManagedUI.Interop.ISmoothingMethodObserver* ptr )
   {

@@ -78,6 +78,10 @@ namespace ManagedUI.Interop
             this.OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+
         protected void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter)
         {
             this.m_PropertyDestroyers.Add(setter);

@@ -8,6 +8,16 @@ public sealed partial class NativeEditableHandle : IDisposable
 {
     private unsafe NativeInterop.Blob16N14* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeEditableHandle()
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.Blob16N14>(null);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Reads the result handle pointer stored first in the native storage; it is valid only until
     /// reset.

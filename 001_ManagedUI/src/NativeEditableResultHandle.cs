@@ -10,6 +10,15 @@ public sealed partial class NativeEditableResultHandle : IDisposable
     /// </summary>
     private unsafe NativeInterop.NativeRecord54* pPtr;
 
+    public unsafe NativeEditableResultHandle(IMeshSmoothHoleEdgesManager.IEditableResultMethod* resultMethod)
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.NativeRecord54>(resultMethod);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// The returned pointer is borrowed; it stays valid only until reset or Dispose.
     /// </summary>

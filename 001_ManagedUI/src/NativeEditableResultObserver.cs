@@ -9,6 +9,16 @@ public sealed partial class NativeEditableResultObserver : IDisposable
     /// </summary>
     private unsafe NativeInterop.Blob16N54* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeEditableResultObserver()
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.Blob16N54>(null);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     public unsafe void reset()
     {
         // Drops the observer registration held in pPtr.

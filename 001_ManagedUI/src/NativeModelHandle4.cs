@@ -10,6 +10,15 @@ public sealed partial class NativeModelHandle4 : IDisposable
     /// </summary>
     private unsafe NativeInterop.NativeRecord55* pPtr;
 
+    public unsafe NativeModelHandle4(IMeshSmoothHoleEdgesManager* holeEdgesManager)
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.NativeRecord55>(holeEdgesManager);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Reads the interface pointer through pPtr; the returned pointer is valid only while this
     /// handle has not been reset or disposed.

@@ -9,6 +9,16 @@ public sealed partial class NativeModelObserver : IDisposable
     /// </summary>
     private unsafe NativeInterop.Blob16N55* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe NativeModelObserver()
+    {
+        this.pPtr = NativeBlock.New<NativeInterop.Blob16N55>(null);
+    }
+
+    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     public unsafe void reset()
     {
         // Drops the observer registration held in pPtr.

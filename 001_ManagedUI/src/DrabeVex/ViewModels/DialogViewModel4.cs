@@ -5,6 +5,7 @@ using System.Runtime.InteropServices;
 using System.ComponentModel;
 using System.Windows.Input;
 using System;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -15,6 +16,18 @@ namespace DrabeVex.ViewModels
     public class DialogViewModel4 : NativeModelViewModel2, IDisposable
     {
         private bool m_IsDisposed;
+
+        public unsafe DialogViewModel4(IMeshSmoothHoleEdgesManager* nativeModel) : base(nativeModel)
+        {
+            m_OKCommand = new ActionCommand(() => RawNativeModel->OK());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+            RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+            m_CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            m_HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
 
         private ICommand m_OKCommand;
         [DisplayName("OKCommand")]

@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using ManagedUI.Interop;
 using MCCoreBase.ViewModels.Entity;
+using QuameFen.MVVM;
 namespace DrabeVex.ViewModels
 {
 	/// <summary>
@@ -24,6 +25,17 @@ namespace DrabeVex.ViewModels
 
 		public class EditableResultMethodViewModel : EditableEnumViewModel2
 		{
+			public unsafe EditableResultMethodViewModel(IMeshSmoothHoleEdgesManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+			{
+			}
+
+			/// <summary>The value that OnAssignValueCommand assigns is the manager's.</summary>
+			public override unsafe ResultMethod Value
+			{
+				get => (ResultMethod)RawNativeModel->Value;
+				set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+			}
+
 			#region "IDisposable"
 
 			[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Critical Code Smell", "S3218:Inner class members should not shadow outer class \"static\" or type members", Justification = "Sonar Issue #4190")]
@@ -447,5 +459,64 @@ namespace DrabeVex.ViewModels
 			}
 		}
 
+		public unsafe MeshSmoothHoleEdgesManagerViewModel(IMeshSmoothHoleEdgesManager* nativeModel) : base(nativeModel)
+		{
+			m_ResultUsing = new EditableResultMethodViewModel(&nativeModel->ResultUsing);
+			RegisterPropertyDestroyer(DestroyResultUsingProperty);
+			m_LimitAngle = new EditableDoubleViewModel(&nativeModel->LimitAngle);
+			RegisterPropertyDestroyer(DestroyLimitAngleProperty);
+			m_SelectionTarget = new EditableStringViewModel(nativeModel->SelectionTarget, 64);
+			RegisterPropertyDestroyer(DestroySelectionTargetProperty);
+			m_EntityReferences = new EntityReferenceViewModelCollection();
+			RegisterPropertyDestroyer(DestroyEntityReferencesProperty);
+			m_AutomaticallyPreviewResults = new EditableBoolViewModel(&nativeModel->AutomaticallyPreviewResults);
+			RegisterPropertyDestroyer(DestroyAutomaticallyPreviewResultsProperty);
+			m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+			m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+			m_Level = new EditableIntViewModel(&nativeModel->Level);
+			RegisterPropertyDestroyer(DestroyLevelProperty);
+			m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+			RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+			m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+			RegisterPropertyDestroyer(DestroyResultColorProperty);
+			m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+			RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+			m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+			RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+			m_SelectMeshCommand = new ActionCommand(() => RawNativeModel->SelectMesh());
+			RegisterPropertyDestroyer(DestroySelectMeshCommandProperty);
+			m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+			RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+			m_RemoveEdgesCommand = new ActionCommand(() => RawNativeModel->RemoveEdges());
+			RegisterPropertyDestroyer(DestroyRemoveEdgesCommandProperty);
+			m_SelectEdgesCommand = new ActionCommand(() => RawNativeModel->SelectEdges());
+			RegisterPropertyDestroyer(DestroySelectEdgesCommandProperty);
+			m_ReselectEdgesCommand = new ActionCommand(() => RawNativeModel->ReselectEdges());
+			RegisterPropertyDestroyer(DestroyReselectEdgesCommandProperty);
+			m_ListGotFocusCommand = new ActionCommand(() => RawNativeModel->ListGotFocus());
+			RegisterPropertyDestroyer(DestroyListGotFocusCommandProperty);
+			m_ListLostFocusCommand = new ActionCommand(() => RawNativeModel->ListLostFocus());
+			RegisterPropertyDestroyer(DestroyListLostFocusCommandProperty);
+		}
+
+		public EditableResultMethodViewModel ResultUsing => m_ResultUsing;
+
+		public EditableDoubleViewModel LimitAngle => m_LimitAngle;
+
+		public EditableStringViewModel SelectionTarget => m_SelectionTarget;
+
+		public EditableBoolViewModel AutomaticallyPreviewResults => m_AutomaticallyPreviewResults;
+
+		public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+		public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+		public EditableIntViewModel Level => m_Level;
+
+		public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+		public EditableColorViewModel ResultColor => m_ResultColor;
 	}
 }

@@ -23,6 +23,23 @@ namespace ManagedUI.Interop
 		}
 
 		private global::System.Windows.Input.ICommand m_AssignValueCommand = null;
+
+		public unsafe EditableEnumViewModel2(global::IMeshSmoothHoleEdgesManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+		{
+			m_AssignValueCommand = new global::QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+			RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+		}
+
+		/// <summary>The record holds the native value, the enum's number.</summary>
+		protected override unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::DrabeVex.ViewModels.MeshSmoothHoleEdgesManagerViewModel.ResultMethod> collection, global::NativeInterop.NativeRecord86* spValue)
+		{
+			collection.Add((global::DrabeVex.ViewModels.MeshSmoothHoleEdgesManagerViewModel.ResultMethod)(*spValue->Value));
+		}
+
+		protected override unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<global::DrabeVex.ViewModels.MeshSmoothHoleEdgesManagerViewModel.ResultMethod> collection, global::NativeInterop.NativeRecord86* spValue)
+		{
+			collection.Remove((global::DrabeVex.ViewModels.MeshSmoothHoleEdgesManagerViewModel.ResultMethod)(*spValue->Value));
+		}
 		/// <summary>
 		/// This auto-property hides the base m_Value, so code reading EditableValueBase2.m_Value
 		/// never sees values set here.

@@ -26,6 +26,24 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        public unsafe EditableResultViewModel(global::IMeshSmoothHoleEdgesManager.IEditableResultMethod* nativeModel)
+        {
+            m_spNativeModel = new global::NativeEditableResultHandle(nativeModel);
+            m_spModelObserver = new global::NativeEditableResultObserver();
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void ReleaseOnDispose()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             // Instance lock keeps concurrent subscribe and unsubscribe from losing handlers.

@@ -110,6 +110,17 @@ namespace ManagedUI.Interop
 
 		private readonly global::NativeEditableHandle m_spRecentValuesObserver = default(global::NativeEditableHandle);
 
+		protected unsafe EditableValueBase2(global::IMeshSmoothHoleEdgesManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+		{
+			m_spStandardValuesObserver = new global::NativeEditableHandle();
+			m_spRecentValuesObserver = new global::NativeEditableHandle();
+			m_EnterKeyCommand = new global::QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+			RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+			m_DeleteCommand = new global::QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+			m_StandardValues = new global::System.Collections.ObjectModel.ObservableCollection<global::DrabeVex.ViewModels.MeshSmoothHoleEdgesManagerViewModel.ResultMethod>();
+			m_RecentValues = new global::System.Collections.ObjectModel.ObservableCollection<global::DrabeVex.ViewModels.MeshSmoothHoleEdgesManagerViewModel.ResultMethod>();
+		}
+
 		/// <summary>
 		/// HandleProcessCorruptedStateExceptions lets native access violations during teardown
 		/// reach the finally blocks, so the remaining handles are still released.

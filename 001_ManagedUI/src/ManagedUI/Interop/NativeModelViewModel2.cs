@@ -34,6 +34,24 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        public unsafe NativeModelViewModel2(global::IMeshSmoothHoleEdgesManager* nativeModel)
+        {
+            m_spNativeModel = new global::NativeModelHandle4(nativeModel);
+            m_spModelObserver = new global::NativeModelObserver();
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void ReleaseOnDispose()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
             // Synchronized add and remove lock the instance, so concurrent subscribers cannot lose

@@ -7,6 +7,15 @@ public sealed partial class NativeModelHolder : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_49* pPtr;
 
+	public unsafe NativeModelHolder(IMeshTrimToChainsManager* trimToChainsManager)
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_49>(trimToChainsManager);
+	}
+
+	private unsafe void rof() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void roe() => NativeBlock.Free(ref pPtr);
+
 	public unsafe IMeshTrimToChainsManager* GetModel()
 	{
 		// pPtr must point to valid native storage; its first field is read as the model pointer,

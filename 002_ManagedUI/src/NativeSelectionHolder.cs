@@ -6,6 +6,16 @@ public sealed partial class NativeSelectionHolder : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_126* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeSelectionHolder()
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_126>(null);
+	}
+
+	private unsafe void roh() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void rog() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Replaces the held native handle with ptr through the native module.
 	/// </summary>

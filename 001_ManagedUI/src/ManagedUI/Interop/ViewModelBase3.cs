@@ -31,6 +31,18 @@ namespace ManagedUI.Interop
         private readonly NativeObserverHandle2 m_spModelObserver;
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void ReleaseManagedResources()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
         #endregion
 
         #region PropertyChanged

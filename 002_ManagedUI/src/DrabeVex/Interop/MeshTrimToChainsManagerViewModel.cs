@@ -3,6 +3,7 @@ using System.ComponentModel;
 using System.Windows.Input;
 using ManagedUI.Interop;
 using MCCoreBase.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop {
     /// <summary>
@@ -25,6 +26,23 @@ namespace DrabeVex.Interop {
         private ICommand m_TargetMeshesListLostFocusCommand;
         private ICommand m_TargetChainGotFocusCommand;
         private ICommand m_TargetChainLostFocusCommand;
+
+        public unsafe MeshTrimToChainsManagerViewModel(IMeshTrimToChainsManager* nativeModel) : base(nativeModel) {
+            TargetMeshes = new EntityReferenceViewModelCollection();
+            SplitMesh = new EditableBoolViewModel(&nativeModel->SplitMesh);
+            CreateCap = new EditableBoolViewModel(&nativeModel->CreateCap);
+            TargetChain = new EditableStringViewModel(nativeModel->TargetChain, 64);
+            AddTargetMeshesCommand = new ActionCommand(() => RawNativeModel->AddTargetMeshes());
+            ReselectTargetMeshesCommand = new ActionCommand(() => RawNativeModel->ReselectTargetMeshes());
+            RemoveTargetMeshCommand = new ActionCommand(() => RawNativeModel->RemoveTargetMesh());
+            ReverseTargetMeshCommand = new ActionCommand(() => RawNativeModel->ReverseTargetMesh());
+            ReverseAllTargetMeshesCommand = new ActionCommand(() => RawNativeModel->ReverseAllTargetMeshes());
+            SelectTargetChainCommand = new ActionCommand(() => RawNativeModel->SelectTargetChain());
+            TargetMeshesListGotFocusCommand = new ActionCommand(() => RawNativeModel->TargetMeshesListGotFocus());
+            TargetMeshesListLostFocusCommand = new ActionCommand(() => RawNativeModel->TargetMeshesListLostFocus());
+            TargetChainGotFocusCommand = new ActionCommand(() => RawNativeModel->TargetChainGotFocus());
+            TargetChainLostFocusCommand = new ActionCommand(() => RawNativeModel->TargetChainLostFocus());
+        }
 
         public EntityReferenceViewModelCollection TargetMeshes {
             get {

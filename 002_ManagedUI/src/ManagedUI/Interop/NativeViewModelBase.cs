@@ -12,6 +12,12 @@ namespace ManagedUI.Interop {
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
 
+        public unsafe NativeViewModelBase(IMeshTrimToChainsManager* nativeModel) {
+            m_spNativeModel = new NativeModelHolder(nativeModel);
+            m_spModelObserverImpl = new NativeSelectionHolder();
+            m_PropertyDestroyers = new List<Delegate>();
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged;
 
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged;
@@ -51,6 +57,10 @@ namespace ManagedUI.Interop {
                 handler(this, new DataErrorsChangedEventArgs(propertyName));
             }
         }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 
         public unsafe IMeshTrimToChainsManager* RawNativeModel {
             get {

@@ -14,6 +14,11 @@ public sealed partial class NativeModelHandle5 : global::System.IDisposable
    /// Points at a native record whose first field is the native model interface pointer.
    /// </summary>
    private unsafe global::NativeInterop.NativeRecord57* pPtr;
+
+   private unsafe void ReleaseUnmanaged() => global::NativeBlock.Free(ref pPtr);
+
+   private unsafe void ReleaseManaged() => global::NativeBlock.Free(ref pPtr);
+
    #endregion
    #region Constructors and destructor
 

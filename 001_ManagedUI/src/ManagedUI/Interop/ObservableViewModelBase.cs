@@ -212,6 +212,18 @@ namespace ManagedUI.Interop {
    /// </summary>
       private Action m_PropertyDestroyer;
 
+      /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+      private void ReleaseModel()
+      {
+         Action destroyer = m_PropertyDestroyer;
+         m_PropertyDestroyer = null;
+         destroyer?.Invoke();
+         if (!m_IsDisposed)
+         {
+            m_IsDisposed = true;
+         }
+      }
+
 // Native model
       protected readonly global::NativeModelHandle5 m_spNativeModel;
 

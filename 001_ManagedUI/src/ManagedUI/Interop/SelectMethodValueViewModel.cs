@@ -17,6 +17,17 @@ namespace ManagedUI.Interop {
 
               private ICommand m_AssignValueCommand;
       #endregion
+
+      /// <summary>The record holds the native value, the enum's number.</summary>
+      protected override unsafe void AddCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<MeshTrimToPlaneManagerViewModel.SelectMethod> collection, global::NativeInterop.NativeRecord87* spValue)
+      {
+         collection.Add((MeshTrimToPlaneManagerViewModel.SelectMethod)(*spValue->Value));
+      }
+
+      protected override unsafe void RemoveCollectionValue(global::System.Collections.ObjectModel.ObservableCollection<MeshTrimToPlaneManagerViewModel.SelectMethod> collection, global::NativeInterop.NativeRecord87* spValue)
+      {
+         collection.Remove((MeshTrimToPlaneManagerViewModel.SelectMethod)(*spValue->Value));
+      }
       #region Constructors and destructor
 
       #region Finalizer

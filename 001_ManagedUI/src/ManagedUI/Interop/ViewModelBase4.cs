@@ -102,6 +102,18 @@ namespace ManagedUI.Interop
 
 		private global::System.Action m_PropertyDestroyer;
 
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void OnPropertyDestroyer()
+		{
+			global::System.Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
+
 		/// <summary>
 		/// A destroyer already in the list is not added again, so it runs once even when it is
 		/// registered on every property rebuild. The check compares delegates by target and method.

@@ -7,6 +7,15 @@ public sealed partial class NativeEditableSelectMethodHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_50* pPtr;
 
+	public unsafe NativeEditableSelectMethodHandle(IMeshTrimToPlaneManager.IEditableSelectMethod* selectMethod)
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_50>(selectMethod);
+	}
+
+	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// The first 8 bytes of the native block hold the select-method pointer. This handle must stay
 	/// alive while the caller uses the result.

@@ -6,6 +6,16 @@ public sealed partial class NativeModelObserverHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_128* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeModelObserverHandle()
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_128>(null);
+	}
+
+	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Hands the observer pointer to the native holder, which then holds on to it.
 	/// </summary>

@@ -6,6 +6,16 @@ public sealed partial class NativeSelectObserverHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_127* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public unsafe NativeSelectObserverHandle()
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_127>(null);
+	}
+
+	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Passes the observer pointer to the native holder, which keeps it until the holder is reset
 	/// or disposed.

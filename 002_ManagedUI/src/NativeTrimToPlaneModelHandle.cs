@@ -7,6 +7,15 @@ public sealed partial class NativeTrimToPlaneModelHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_51* pPtr;
 
+	public unsafe NativeTrimToPlaneModelHandle(IMeshTrimToPlaneManager* trimToPlaneManager)
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_51>(trimToPlaneManager);
+	}
+
+	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// pPtr points at a native block whose first 8 bytes hold the manager pointer. The value
 	/// returned is a raw pointer and is not kept alive by this handle.

@@ -4,6 +4,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -20,6 +21,14 @@ namespace DrabeVex.Interop
 		private ICommand m_CancelCommand;
 
 		private ICommand m_HelpCommand;
+
+		public unsafe DialogViewModel(IMeshTrimToPlaneManager* nativeModel) : base(nativeModel)
+		{
+			OKCommand = new ActionCommand(() => RawNativeModel->OK());
+			ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+			CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+			HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+		}
 
 		[Browsable(false)]
 		[DisplayName("OK")]

@@ -10,6 +10,7 @@ using System.Windows;
 using System.Windows.Input;
 using ManagedUI.Interop;
 using MCCoreBase.Interop;
+using QuameFen.MVVM;
 
 public class MeshTrimToPlaneManagerViewModel : DialogViewModel {
     /// <summary>
@@ -18,6 +19,13 @@ public class MeshTrimToPlaneManagerViewModel : DialogViewModel {
     /// </summary>
     public class EditableSelectMethodViewModel : EditableEnumViewModel {
         private bool m_IsDisposed;
+        public unsafe EditableSelectMethodViewModel(IMeshTrimToPlaneManager.IEditableSelectMethod* nativeModel) : base(nativeModel) {
+        }
+        /// <summary>The value that OnAssignValueCommand assigns is the manager's.</summary>
+        public override unsafe SelectMethod Value {
+            get { return (SelectMethod)RawNativeModel->Value; }
+            set { RawNativeModel->Value = (int)value; RaisePropertyChanged("Value"); }
+        }
         [HandleProcessCorruptedStateExceptions]
         protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
             if ( A_0 ) {
@@ -59,6 +67,26 @@ public class MeshTrimToPlaneManagerViewModel : DialogViewModel {
     private EditableStringViewModel m_PlaneName;
     private EntityReferenceViewModelCollection m_MeshEntityReferences;
     #endregion
+    public unsafe MeshTrimToPlaneManagerViewModel(IMeshTrimToPlaneManager* nativeModel) : base(nativeModel) {
+        SelectMethodAs = new EditableSelectMethodViewModel(&nativeModel->SelectMethodAs);
+        CreateCap = new EditableBoolViewModel(&nativeModel->CreateCap);
+        SplitMesh = new EditableBoolViewModel(&nativeModel->SplitMesh);
+        PlaneName = new EditableStringViewModel(nativeModel->PlaneName, 64);
+        MeshEntityReferences = new EntityReferenceViewModelCollection();
+        RemoveTargetMeshCommand = new ActionCommand(() => RawNativeModel->RemoveTargetMesh());
+        ReverseTargetMeshCommand = new ActionCommand(() => RawNativeModel->ReverseTargetMesh());
+        ReverseAllCommand = new ActionCommand(() => RawNativeModel->ReverseAll());
+        AddSelectionCommand = new ActionCommand(() => RawNativeModel->AddSelection());
+        ReselectAllCommand = new ActionCommand(() => RawNativeModel->ReselectAll());
+        PlaneByLineCommand = new ActionCommand(() => RawNativeModel->PlaneByLine());
+        PlaneByEntitiesCommand = new ActionCommand(() => RawNativeModel->PlaneByEntities());
+        NamedPlaneCommand = new ActionCommand(() => RawNativeModel->NamedPlane());
+        DynamicPlaneCommand = new ActionCommand(() => RawNativeModel->DynamicPlane());
+        PlaneNameGotFocusCommand = new ActionCommand(() => RawNativeModel->PlaneNameGotFocus());
+        PlaneNameLostFocusCommand = new ActionCommand(() => RawNativeModel->PlaneNameLostFocus());
+        ListGotFocusCommand = new ActionCommand(() => RawNativeModel->ListGotFocus());
+        ListLostFocusCommand = new ActionCommand(() => RawNativeModel->ListLostFocus());
+    }
     #region Properties
     public MeshTrimToPlaneManagerViewModel.EditableSelectMethodViewModel SelectMethodAs {
         get {

@@ -15,6 +15,9 @@ using DrabeVex.Interop;
 /// </summary>
 public class EditableEnumViewModel : EditableValueViewModel {
     private ICommand m_AssignValueCommand;
+    public unsafe EditableEnumViewModel(IMeshTrimToPlaneManager.IEditableSelectMethod* nativeModel) : base(nativeModel) {
+        AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+    }
     #region Properties
     [DisplayName("AssignValue")] public ICommand AssignValueCommand {
         get {

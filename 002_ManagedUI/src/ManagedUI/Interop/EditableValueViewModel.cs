@@ -16,6 +16,9 @@ using DrabeVex.Interop;
 public abstract class EditableValueViewModel : ObservableViewModel, IDisposable {
     private ICommand m_EnterKeyCommand;
     private MeshTrimToPlaneManagerViewModel.SelectMethod m_Value;
+    protected unsafe EditableValueViewModel(IMeshTrimToPlaneManager.IEditableSelectMethod* nativeModel) : base(nativeModel) {
+        EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+    }
     #region Properties
     [DisplayName("EnterKey")] public ICommand EnterKeyCommand {
         get {

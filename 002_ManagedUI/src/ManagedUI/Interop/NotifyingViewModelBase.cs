@@ -26,6 +26,13 @@ namespace ManagedUI.Interop
 
 		private readonly List<Delegate> m_PropertyDestroyers;
 
+		public unsafe NotifyingViewModelBase(IMeshTrimToPlaneManager* nativeModel)
+		{
+			m_spNativeModel = new NativeTrimToPlaneModelHandle(nativeModel);
+			m_spModelObserverImpl = new NativeModelObserverHandle();
+			m_PropertyDestroyers = new List<Delegate>();
+		}
+
 		/// <summary>
 		/// The accessors are synchronized so that concurrent subscribe and unsubscribe calls cannot
 		/// lose a handler while delegates are being combined.
@@ -85,6 +92,10 @@ namespace ManagedUI.Interop
 		{
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
+
+		public bool HasErrors => false;
+
+		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 
 		public unsafe IMeshTrimToPlaneManager* RawNativeModel
 		{

@@ -27,6 +27,11 @@ using System.Windows.Input;
     /// </summary>
     private Action<ICommand> m_CommandDestroyer;
     private readonly List<Delegate> m_PropertyDestroyers;
+    public unsafe ObservableViewModel(IMeshTrimToPlaneManager.IEditableSelectMethod* nativeModel) {
+        m_spNativeModel = new NativeEditableSelectMethodHandle(nativeModel);
+        m_spModelObserverImpl = new NativeSelectObserverHandle();
+        m_PropertyDestroyers = new List<Delegate>();
+    }
     /// <summary>
     /// Releases commands and child view models before the native model is reset, so each old
     /// command or child is disposed while the native object it may use still exists.
@@ -79,6 +84,7 @@ using System.Windows.Input;
     public void RaiseErrorsChanged(string propertyName) {
         raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
     }
+    public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
     #endregion
     #region Properties
     /// <summary>

@@ -15,6 +15,16 @@ public sealed unsafe partial class ModelHandleWrapper : IDisposable {
     /// Native smart-pointer storage for NativeModelData, replaced through reset.
     /// </summary>
     private NativeLayouts.NativeBlock16_129* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public ModelHandleWrapper() {
+        pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_129>(null);
+    }
+
+    private void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+    private void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+
     #region Methods
     /// <summary>
     ///     Resets the value of this smart pointer to ptr.

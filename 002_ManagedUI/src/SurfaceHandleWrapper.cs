@@ -15,6 +15,15 @@ public sealed unsafe partial class SurfaceHandleWrapper : IDisposable {
     /// read it from there.
     /// </summary>
     private NativeLayouts.NativeBlock16_52* pPtr;
+
+    public SurfaceHandleWrapper(IMeshTrimToSurfaceManager* trimToSurfaceManager) {
+        pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_52>(trimToSurfaceManager);
+    }
+
+    private void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+
+    private void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+
     #region Properties
     /// <summary>
     ///     Retrieves the raw 'IMeshTrimToSurfaceManager*'.

@@ -55,12 +55,11 @@ namespace ManagedUI.Interop
 	public struct AreaManagerOptionsHandle { }
 }
 
-/// <summary>ReleaseModelPointer and ReleaseObserverPointer are what the handles' reset calls: they let go of the held pointer.</summary>
 internal static unsafe partial class NativeMethods
 {
-	internal static void ReleaseModelPointer(void* block) => NativeBlock.Reset(block);
+	internal static void ReleaseModelPointer(void* block) => System.Runtime.InteropServices.NativeMemory.Free(block);
 
-	internal static void ReleaseObserverPointer(void* block) => NativeBlock.Reset(block);
+	internal static void ReleaseObserverPointer(void* block) => System.Runtime.InteropServices.NativeMemory.Free(block);
 }
 
 /// <summary>An observer's Unregister: the stand-in core keeps no observer list, so there is nothing to unregister.</summary>

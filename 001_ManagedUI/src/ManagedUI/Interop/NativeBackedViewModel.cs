@@ -42,6 +42,18 @@ namespace ManagedUI.Interop
 
         private Action m_PropertyDestroyer;
 
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void ReleaseManaged()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         private void ReleaseUnmanaged()
         {
         }

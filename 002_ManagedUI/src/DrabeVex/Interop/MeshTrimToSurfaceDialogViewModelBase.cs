@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -15,6 +16,14 @@ namespace DrabeVex.Interop
         private ICommand m_ApplyCommand;
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
+
+        public unsafe MeshTrimToSurfaceDialogViewModelBase(IMeshTrimToSurfaceManager* nativeModel) : base(nativeModel)
+        {
+            OKCommand = new ActionCommand(() => RawNativeModel->OK());
+            ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+            CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+            HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+        }
 
         [Browsable(false)]
         [DisplayName("OK")]

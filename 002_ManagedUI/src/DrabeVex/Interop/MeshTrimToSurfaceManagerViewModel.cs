@@ -2,6 +2,7 @@ using System;
 using System.ComponentModel;
 using System.Windows.Input;
 using ManagedUI.Interop;
+using QuameFen.MVVM;
 
 namespace DrabeVex.Interop
 {
@@ -26,6 +27,24 @@ namespace DrabeVex.Interop
         private ICommand m_TrimToolLostFocusCommand;
         private ICommand m_ListGotFocusCommand;
         private ICommand m_ListLostFocusCommand;
+
+        public unsafe MeshTrimToSurfaceManagerViewModel(IMeshTrimToSurfaceManager* nativeModel) : base(nativeModel)
+        {
+            CreateCap = new EditableBoolViewModel(&nativeModel->CreateCap);
+            SplitMesh = new EditableBoolViewModel(&nativeModel->SplitMesh);
+            TrimToolName = new EditableStringViewModel(nativeModel->TrimToolName, 64);
+            MeshEntityReferences = new EntityReferenceViewModelCollection();
+            RemoveTargetMeshCommand = new ActionCommand(() => RawNativeModel->RemoveTargetMesh());
+            ReverseTargetMeshCommand = new ActionCommand(() => RawNativeModel->ReverseTargetMesh());
+            ReverseAllCommand = new ActionCommand(() => RawNativeModel->ReverseAll());
+            AddSelectionCommand = new ActionCommand(() => RawNativeModel->AddSelection());
+            ReselectAllCommand = new ActionCommand(() => RawNativeModel->ReselectAll());
+            TrimToolCommand = new ActionCommand(() => RawNativeModel->TrimTool());
+            TrimToolGotFocusCommand = new ActionCommand(() => RawNativeModel->TrimToolGotFocus());
+            TrimToolLostFocusCommand = new ActionCommand(() => RawNativeModel->TrimToolLostFocus());
+            ListGotFocusCommand = new ActionCommand(() => RawNativeModel->ListGotFocus());
+            ListLostFocusCommand = new ActionCommand(() => RawNativeModel->ListLostFocus());
+        }
 
         /// <summary>
         /// Only sets the flag; the actual clearing of values and commands is done by the base

@@ -19,6 +19,13 @@ namespace ManagedUI.Interop
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
 
+        public unsafe NativeModelViewModelBase(global::IMeshTrimToSurfaceManager* nativeModel)
+        {
+            m_spNativeModel = new global::SurfaceHandleWrapper(nativeModel);
+            m_spModelObserverImpl = new global::ModelHandleWrapper();
+            m_PropertyDestroyers = new List<Delegate>();
+        }
+
         /// <summary>
         /// Order matters: commands are cleared first, then the editable values, and the native
         /// model is reset only after that, so no cleared value sees a released model.
@@ -78,6 +85,10 @@ namespace ManagedUI.Interop
         {
             OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 
         public unsafe global::IMeshTrimToSurfaceManager* RawNativeModel
         {

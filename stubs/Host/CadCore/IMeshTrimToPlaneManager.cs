@@ -6,11 +6,10 @@ public unsafe struct IMeshTrimToPlaneManager
 	public struct IEditableSelectMethod
 	{
 		public int Value;
-		public int EnterKeyCount, DeleteCount;
+		public int EnterKeyCount;
 
 		public void EnterKey() => EnterKeyCount++;
-		public void Delete() => DeleteCount++;
-		public override string ToString() => $"Value {Value}, EnterKey {EnterKeyCount}, Delete {DeleteCount}";
+		public override string ToString() => $"Value {Value}, EnterKey {EnterKeyCount}";
 	}
 
 	public IEditableSelectMethod SelectMethodAs;

@@ -9,6 +9,15 @@ public sealed partial class MeshCheckHandle : IDisposable
   /// </summary>
   private unsafe NativeInterop.NativeRecord29* m_ptr;
 
+  public unsafe MeshCheckHandle(IMeshCheckManager* meshCheckManager)
+  {
+    m_ptr = NativeBlock.New<NativeInterop.NativeRecord29>(meshCheckManager);
+  }
+
+  private unsafe void Dispose_cpp_MeshCheckHandle() => NativeBlock.Free(ref m_ptr);
+
+  private unsafe void Dispose_cpp_MeshCheckHandle_static() => NativeBlock.Free(ref m_ptr);
+
   public unsafe IMeshCheckManager* GetNativeModel()
   {
     // Reads that first field; it is null when the holder is empty or reset.

@@ -9,6 +9,16 @@ public sealed partial class MeshCheckObserverHandle : IDisposable
   /// </summary>
   private unsafe NativeInterop.Blob16N29* m_ptr;
 
+  /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+  public unsafe MeshCheckObserverHandle()
+  {
+    m_ptr = NativeBlock.New<NativeInterop.Blob16N29>(null);
+  }
+
+  private unsafe void Dispose_cpp_MeshCheckObserverHandle() => NativeBlock.Free(ref m_ptr);
+
+  private unsafe void Dispose_cpp_MeshCheckObserverHandle_static() => NativeBlock.Free(ref m_ptr);
+
   public unsafe void reset()
   {
     // Drops the observer reference stored natively.

@@ -8,6 +8,7 @@ namespace DrabeVex.ViewModels
    using CNCSoftware.Mvvm;
    using ManagedUI.Interop;
    using System.Runtime.ExceptionServices;
+   using QuameFen.MVVM;
 
    /// <summary>
    /// Supplies the four standard dialog commands as read-only properties; each is torn down by its
@@ -100,6 +101,18 @@ namespace DrabeVex.ViewModels
          GC.KeepAlive(this);
       }
    #endregion
+      public unsafe DialogCommandsViewModel3(IMeshCheckManager* nativeModel) : base(nativeModel)
+      {
+         m_OKCommand = new ActionCommand(() => RawNativeModel->OK());
+         RegisterPropertyDestroyer(DestroyOKCommandProperty);
+         m_ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+         RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+         m_CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+         RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+         m_HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+         RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+      }
+
       [HandleProcessCorruptedStateExceptions]
       protected override void Dispose( [MarshalAs(UnmanagedType.U1)] Boolean disposing)
       {

@@ -7,6 +7,7 @@ namespace DrabeVex.ViewModels
    using System;
    using System.Runtime.ExceptionServices;
    using System.Runtime.InteropServices;
+   using QuameFen.MVVM;
 
    /// <summary>
    /// View model for the mesh check manager.
@@ -135,6 +136,39 @@ namespace DrabeVex.ViewModels
       /// disposal.
       /// </summary>
       private Boolean m_IsDisposed;
+
+      public unsafe MeshCheckManagerViewModel(IMeshCheckManager* nativeModel) : base(nativeModel)
+      {
+         m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+         RegisterPropertyDestroyer(DestroyResultColorProperty);
+         m_DeleteProblemFacets = new EditableBoolViewModel(&nativeModel->DeleteProblemFacets);
+         RegisterPropertyDestroyer(DestroyDeleteProblemFacetsProperty);
+         m_SaveGeometry = new EditableBoolViewModel(&nativeModel->SaveGeometry);
+         RegisterPropertyDestroyer(DestroySaveGeometryProperty);
+         m_UseColor = new EditableBoolViewModel(&nativeModel->UseColor);
+         RegisterPropertyDestroyer(DestroyUseColorProperty);
+         m_UseLevel = new EditableBoolViewModel(&nativeModel->UseLevel);
+         RegisterPropertyDestroyer(DestroyUseLevelProperty);
+         m_Level = new EditableIntViewModel(&nativeModel->Level);
+         RegisterPropertyDestroyer(DestroyLevelProperty);
+         m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+         RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+         m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+         RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+      }
+
+      public EditableColorViewModel ResultColor => m_ResultColor;
+
+      public EditableBoolViewModel DeleteProblemFacets => m_DeleteProblemFacets;
+
+      public EditableBoolViewModel SaveGeometry => m_SaveGeometry;
+
+      public EditableBoolViewModel UseColor => m_UseColor;
+
+      public EditableBoolViewModel UseLevel => m_UseLevel;
+
+      public EditableIntViewModel Level => m_Level;
+
       [HandleProcessCorruptedStateExceptions]
       protected override void Dispose( [MarshalAs(UnmanagedType.U1)] Boolean disposing)
       {

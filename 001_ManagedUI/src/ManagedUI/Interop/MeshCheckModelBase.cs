@@ -47,6 +47,12 @@ namespace ManagedUI.Interop
 
     #endregion
 
+    public unsafe MeshCheckModelBase(IMeshCheckManager* nativeModel)
+    {
+      m_spNativeModel = new MeshCheckHandle(nativeModel);
+      m_spModelObserver = new MeshCheckObserverHandle();
+    }
+
     #region Implementation of INotifyPropertyChanged
     /// <summary>
     /// Backing delegate, replaced under a lock by add and remove.
@@ -121,6 +127,18 @@ namespace ManagedUI.Interop
     #endregion
 
     #region Dispose
+
+    /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+    private void Dispose_cpp_MeshCheckModelBase()
+    {
+      Action destroyer = m_PropertyDestroyer;
+      m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+      if (!m_IsDisposed)
+      {
+        m_IsDisposed = true;
+      }
+    }
 
     /// <summary>
     /// Lets corrupted-state exceptions from native code still run the finally releases.

@@ -170,6 +170,10 @@ namespace ManagedUI.Interop
             }
         }
 
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         /// <summary>Registers the setter.</summary>
         /// <param name="setter">The setter.</param>
         protected void RegisterBoolPropertyDestroyer(

@@ -5,6 +5,16 @@ unsafe public sealed partial class EditableResultHandle : global::System.IDispos
 	/// </summary>
 	private NativeInterop.Blob16N30* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public EditableResultHandle()
+	{
+		pPtr = NativeBlock.New<NativeInterop.Blob16N30>(null);
+	}
+
+	private void DestroyHandle() => NativeBlock.Free(ref pPtr);
+
+	private void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+
 	public void reset()
 	{
 		NativeMethods.ResetEditableResult(pPtr);

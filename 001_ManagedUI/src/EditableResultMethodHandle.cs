@@ -5,6 +5,15 @@ unsafe public sealed partial class EditableResultMethodHandle : global::System.I
 	/// </summary>
 	private NativeInterop.NativeRecord30* pPtr;
 
+	public EditableResultMethodHandle(IMeshDecimationManager.IEditableResultMethod* resultMethod)
+	{
+		pPtr = NativeBlock.New<NativeInterop.NativeRecord30>(resultMethod);
+	}
+
+	private void DestroyHandle() => NativeBlock.Free(ref pPtr);
+
+	private void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Dereferences the first slot of the record to get the result-method interface; this is valid
 	/// only while the handle is not reset or destroyed.

@@ -5,6 +5,15 @@ unsafe public sealed partial class MeshDecimationManagerHandle : global::System.
 	/// </summary>
 	private NativeInterop.NativeRecord32* pPtr;
 
+	public MeshDecimationManagerHandle(IMeshDecimationManager* decimationManager)
+	{
+		pPtr = NativeBlock.New<NativeInterop.NativeRecord32>(decimationManager);
+	}
+
+	private void DestroyHandle() => NativeBlock.Free(ref pPtr);
+
+	private void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+
 	/// <summary>
 	/// Reads the native model pointer stored in the first pointer-sized slot of the record; the
 	/// record must be live or the read is invalid.

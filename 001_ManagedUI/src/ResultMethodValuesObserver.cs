@@ -9,6 +9,16 @@ public sealed partial class ResultMethodValuesObserver : IDisposable
 {
     private unsafe NativeRecord130* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe ResultMethodValuesObserver()
+    {
+        this.pPtr = NativeBlock.New<NativeRecord130>(null);
+    }
+
+    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Reads the first pointer stored at the start of the native record. KeepAlive keeps this
     /// wrapper from being collected while pPtr is still being read.

@@ -8,6 +8,16 @@ public sealed partial class SelectionTypeModelObserver : IDisposable
 {
     private unsafe Blob16N31* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe SelectionTypeModelObserver()
+    {
+        this.pPtr = NativeBlock.New<Blob16N31>(null);
+    }
+
+    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Releases the native observer; KeepAlive keeps pPtr's owner alive until the release returns.
     /// </summary>

@@ -9,6 +9,16 @@ public sealed partial class SelectionTypeValuesObserver : IDisposable
 {
     private unsafe NativeRecord131* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe SelectionTypeValuesObserver()
+    {
+        this.pPtr = NativeBlock.New<NativeRecord131>(null);
+    }
+
+    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Reads the first pointer stored in the native record. KeepAlive prevents collection of the
     /// wrapper during the read.

@@ -64,24 +64,32 @@ namespace RunDialog
 			return new DialogSession(constructor, output);
 		}
 
-		/// <summary>Runs Name as the command NameCommand, or else sets (Name=value) or reads the property path Name.</summary>
+		/// <summary>
+		/// Runs Name as the command NameCommand, or else sets (Name=value) or reads the property path
+		/// Name. A dotted path reaches a child's command too (SelectionTypeAs.AssignValue=Facets); the
+		/// child's Value is then read back.
+		/// </summary>
 		public void Apply(string argument)
 		{
 			int split = argument.IndexOf('=');
 			string name = split < 0 ? argument : argument.Substring(0, split);
 			string value = split < 0 ? null : argument.Substring(split + 1);
-			PropertyInfo command = ViewModel.GetType().GetProperty(name + "Command");
-			if (command != null && typeof(ICommand).IsAssignableFrom(command.PropertyType))
-			{
-				m_Out.WriteLine(value == null ? $"{name}Command" : $"{name}Command({value})");
-				((ICommand)command.GetValue(ViewModel)).Execute(value);
-				return;
-			}
 			object target = ViewModel;
 			string[] path = name.Split('.');
 			foreach (string part in path.Take(path.Length - 1))
 			{
 				target = Property(target, part).GetValue(target);
+			}
+			PropertyInfo command = target?.GetType().GetProperty(path[path.Length - 1] + "Command");
+			if (command != null && typeof(ICommand).IsAssignableFrom(command.PropertyType))
+			{
+				m_Out.WriteLine(value == null ? $"{name}Command" : $"{name}Command({value})");
+				((ICommand)command.GetValue(target)).Execute(value);
+				if (target != ViewModel && target.GetType().GetProperty("Value") is PropertyInfo childValue)
+				{
+					m_Out.WriteLine($"{name.Substring(0, name.LastIndexOf('.'))}.Value = {Format(childValue.GetValue(target))}");
+				}
+				return;
 			}
 			PropertyInfo property = Property(target, path[path.Length - 1]);
 			if (value != null)

@@ -10,6 +10,7 @@ using ManagedUI.Interop;
 using CNCSoftware.MVVM;
 using DrabeVex.ViewModels;
 using MCCoreBase.ViewModels;
+using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels
 {
@@ -27,6 +28,18 @@ namespace DrabeVex.ViewModels
 		private ICommand m_ApplyCommand;
 		private ICommand m_CancelCommand;
 		private ICommand m_HelpCommand;
+
+		public DialogViewModel(IMeshDecimationManager* nativeModel) : base(nativeModel)
+		{
+			m_OKCommand = new ActionCommand(() => RawNativeModel->OK());
+			RegisterPropertyDestroyer(DestroyOKCommandProperty);
+			m_ApplyCommand = new ActionCommand(() => RawNativeModel->Apply());
+			RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+			m_CancelCommand = new ActionCommand(() => RawNativeModel->Cancel());
+			RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+			m_HelpCommand = new ActionCommand(() => RawNativeModel->Help());
+			RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+		}
 
 		[Browsable(false)]
 		[DisplayName("OKCommand")]

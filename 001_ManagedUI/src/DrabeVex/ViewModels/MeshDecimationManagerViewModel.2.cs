@@ -19,6 +19,10 @@ namespace DrabeVex.ViewModels
             /// </summary>
             private Boolean m_IsDisposed;
 
+            public unsafe EditableSelectionTypeViewModel(global::IMeshDecimationManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+            {
+            }
+
             /// <summary>
             /// Called to cleanup unmanaged resources
             /// </summary>

@@ -59,6 +59,30 @@ namespace DrabeVex.ViewModels
         /// </summary>
         private global::ManagedUI.Interop.EditableColorViewModel m_ResultColor;    // ResultColor
 
+        public MeshDecimationManagerViewModel.EditableSelectionTypeViewModel SelectionTypeAs => m_SelectionTypeAs;
+
+        public global::ManagedUI.Interop.EditableStringViewModel SelectionTarget => m_SelectionTarget;
+
+        public MeshDecimationManagerViewModel.EditableResultMethodViewModel ResultUsing => m_ResultUsing;
+
+        public global::ManagedUI.Interop.EditableDoubleViewModel PreservationAngle => m_PreservationAngle;
+
+        public global::ManagedUI.Interop.EditableDoubleViewModel ReductionGoal => m_ReductionGoal;
+
+        public global::ManagedUI.Interop.EditableDoubleViewModel ApproximateFacetShift => m_ApproximateFacetShift;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel Preview => m_Preview;
+
+        public global::ManagedUI.Interop.EditableIntViewModel Level => m_Level;
+
+        public global::ManagedUI.Interop.EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+        public global::ManagedUI.Interop.EditableColorViewModel ResultColor => m_ResultColor;
+
         #endregion // Properties
     }
 }

@@ -61,6 +61,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private System.Windows.Input.ICommand m_AssignValueCommand;
 
+        public unsafe EditableEnumViewModel(global::IMeshDecimationManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+        {
+            m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
         /// <summary>
         /// AssignValueCommand
         /// </summary>
@@ -106,6 +112,16 @@ namespace ManagedUI.Interop
             // case-sensitive, so the value must be exactly "Mesh" or "Facets".
             this.Value = (MeshDecimationManagerViewModel.SelectionType)Enum.Parse(typeof(MeshDecimationManagerViewModel.SelectionType), value);
             global::System.GC.KeepAlive(this);
+        }
+
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<MeshDecimationManagerViewModel.SelectionType> collection, NativeInterop.NativeRecord71* spValue)
+        {
+            collection.Add((MeshDecimationManagerViewModel.SelectionType)(*spValue->Target));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<MeshDecimationManagerViewModel.SelectionType> collection, NativeInterop.NativeRecord71* spValue)
+        {
+            collection.Remove((MeshDecimationManagerViewModel.SelectionType)(*spValue->Target));
         }
 
         #endregion // Value Implementation

@@ -13,6 +13,12 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private ICommand m_AssignValueCommand;
 
+        public unsafe ResultMethodAssignableValue(global::IMeshDecimationManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+        {
+            m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
         /// <summary>
         /// This override has its own storage, so the base field m_Value is never read or written
         /// through this type.
@@ -27,6 +33,16 @@ namespace ManagedUI.Interop
         {
             Value = ((DrabeVex.ViewModels.MeshDecimationManagerViewModel.ResultMethod)Enum.Parse(typeof(DrabeVex.ViewModels.MeshDecimationManagerViewModel.ResultMethod), value));
             GC.KeepAlive(this);
+        }
+
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<DrabeVex.ViewModels.MeshDecimationManagerViewModel.ResultMethod> collection, NativeRecord70* spValue)
+        {
+            collection.Add((DrabeVex.ViewModels.MeshDecimationManagerViewModel.ResultMethod)(*spValue->Target));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<DrabeVex.ViewModels.MeshDecimationManagerViewModel.ResultMethod> collection, NativeRecord70* spValue)
+        {
+            collection.Remove((DrabeVex.ViewModels.MeshDecimationManagerViewModel.ResultMethod)(*spValue->Target));
         }
 
         [Browsable(false)]

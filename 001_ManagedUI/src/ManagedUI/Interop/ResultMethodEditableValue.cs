@@ -151,6 +151,17 @@ namespace ManagedUI.Interop
         private unsafe readonly ResultMethodValuesObserver m_spStandardValuesObserver;
         private unsafe readonly ResultMethodValuesObserver m_spRecentValuesObserver;
 
+        protected unsafe ResultMethodEditableValue(global::IMeshDecimationManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+        {
+            m_spStandardValuesObserver = new ResultMethodValuesObserver();
+            m_spRecentValuesObserver = new ResultMethodValuesObserver();
+            m_StandardValues = new ObservableCollection<DrabeVex.ViewModels.MeshDecimationManagerViewModel.ResultMethod>();
+            m_RecentValues = new ObservableCollection<DrabeVex.ViewModels.MeshDecimationManagerViewModel.ResultMethod>();
+            m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+            m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+        }
+
         /// <summary>
         /// Derived classes turn one native value record into an entry in the given collection; the
         /// observers here call this for both the standard and the recent lists.

@@ -150,6 +150,17 @@ namespace ManagedUI.Interop
         private unsafe readonly SelectionTypeValuesObserver m_spStandardValuesObserver;
         private unsafe readonly SelectionTypeValuesObserver m_spRecentValuesObserver;
 
+        protected unsafe SelectionTypeEditableValue(global::IMeshDecimationManager.IEditableSelectionType* nativeModel) : base(nativeModel)
+        {
+            m_spStandardValuesObserver = new SelectionTypeValuesObserver();
+            m_spRecentValuesObserver = new SelectionTypeValuesObserver();
+            m_StandardValues = new ObservableCollection<DrabeVex.ViewModels.MeshDecimationManagerViewModel.SelectionType>();
+            m_RecentValues = new ObservableCollection<DrabeVex.ViewModels.MeshDecimationManagerViewModel.SelectionType>();
+            m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+            m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+        }
+
         /// <summary>
         /// Derived classes map one native value record into an entry in the given collection; the
         /// observers use this for both the standard and the recent lists.

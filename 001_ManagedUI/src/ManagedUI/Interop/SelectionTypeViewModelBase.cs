@@ -23,6 +23,12 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action m_PropertyDestroyer;
 
+        public unsafe SelectionTypeViewModelBase(global::IMeshDecimationManager.IEditableSelectionType* nativeModel)
+        {
+            m_spNativeModel = new SelectionTypeNativeModel(nativeModel);
+            m_spModelObserver = new SelectionTypeModelObserver();
+        }
+
         public virtual event PropertyChangedEventHandler PropertyChanged;
 
         [SpecialName]
@@ -90,6 +96,18 @@ namespace ManagedUI.Interop
             if ((m_PropertyDestroyer == null || Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1))
             {
                 m_PropertyDestroyer += destroyer;
+            }
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DestroyModel()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
             }
         }
 

@@ -55,6 +55,12 @@ namespace ManagedUI.Interop
 
 		private Action m_PropertyDestroyer;
 
+		public ViewModelBase(IMeshDecimationManager* nativeModel)
+		{
+			m_spNativeModel = new MeshDecimationManagerHandle(nativeModel);
+			m_spModelObserver = new ModelObserverHandle();
+		}
+
 		/// <summary>
 		/// Add and remove are synchronized on the instance, so subscription changes from several
 		/// threads do not lose handlers.
@@ -125,6 +131,18 @@ namespace ManagedUI.Interop
 			if (m_PropertyDestroyer == null || global::System.Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 			{
 				m_PropertyDestroyer = (Action)global::System.Delegate.Combine((global::System.Delegate)m_PropertyDestroyer, (global::System.Delegate)destroyer);
+			}
+		}
+
+		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+		private void DisposeManagedState()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
 			}
 		}
 

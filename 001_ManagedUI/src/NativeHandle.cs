@@ -20,6 +20,16 @@ public sealed partial class NativeHandle : IDisposable
   /// </summary>
   private unsafe NativeInterop.NativeRecord132* pPtr;
 
+  /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+  public unsafe NativeHandle()
+  {
+    pPtr = NativeBlock.New<NativeInterop.NativeRecord132>(null);
+  }
+
+  private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+
+  private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+
   [SpecialName]
   public unsafe NativeTarget* op_MemberSelection()
   {

@@ -9,6 +9,15 @@ public sealed unsafe partial class NativeMeshManagerHandle : IDisposable
 {
 	private NativeInterop.NativeRecord34* pPtr;
 
+	public NativeMeshManagerHandle(IMeshExplodeMeshManager* target)
+	{
+		pPtr = NativeBlock.New<NativeInterop.NativeRecord34>(target);
+	}
+
+	private void DestroyNative() => NativeBlock.Free(ref pPtr);
+
+	private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	public IMeshExplodeMeshManager* GetNativeModelPointer()
 	{
 		// pPtr points at a slot holding the interface pointer, hence the double dereference.
@@ -70,6 +79,16 @@ public sealed unsafe partial class NativeModelObserverHandle : IDisposable
 {
 	private NativeInterop.Blob16N34* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public NativeModelObserverHandle()
+	{
+		pPtr = NativeBlock.New<NativeInterop.Blob16N34>(null);
+	}
+
+	private void DestroyNative() => NativeBlock.Free(ref pPtr);
+
+	private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
 	public void reset()
 	{
 		// Releases the observed object; the handle stays alive.
@@ -112,6 +131,15 @@ public sealed unsafe partial class NativeModelObserverHandle : IDisposable
 public sealed unsafe partial class NativeEditableResultMethodHandle : IDisposable
 {
 	private NativeInterop.NativeRecord33* pPtr;
+
+	public NativeEditableResultMethodHandle(IMeshExplodeMeshManager.IEditableResultMethod* target)
+	{
+		pPtr = NativeBlock.New<NativeInterop.NativeRecord33>(target);
+	}
+
+	private void DestroyNative() => NativeBlock.Free(ref pPtr);
+
+	private void FinalizeNative() => NativeBlock.Free(ref pPtr);
 
 	public IMeshExplodeMeshManager.IEditableResultMethod* GetNativeResultMethodPointer()
 	{
@@ -171,6 +199,16 @@ public sealed unsafe partial class NativeEditableResultMethodHandle : IDisposabl
 public sealed unsafe partial class NativeResultMethodObserverHandle : IDisposable
 {
 	private NativeInterop.Blob16N33* pPtr;
+
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public NativeResultMethodObserverHandle()
+	{
+		pPtr = NativeBlock.New<NativeInterop.Blob16N33>(null);
+	}
+
+	private void DestroyNative() => NativeBlock.Free(ref pPtr);
+
+	private void FinalizeNative() => NativeBlock.Free(ref pPtr);
 
 	public void reset()
 	{

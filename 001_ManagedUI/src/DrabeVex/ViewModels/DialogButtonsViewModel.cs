@@ -38,6 +38,19 @@ namespace DrabeVex.ViewModels
 
         #endregion
 
+        public unsafe DialogButtonsViewModel(IMeshExplodeMeshManager* nativeModel) : base(nativeModel)
+        {
+            m_OKCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->OK());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_ApplyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Apply());
+            RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+            m_CancelCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Cancel());
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            m_HelpCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Help());
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
+
+
         #region Command Properties
 
         /// <summary>

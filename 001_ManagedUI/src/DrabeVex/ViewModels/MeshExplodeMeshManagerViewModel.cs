@@ -67,6 +67,74 @@ namespace DrabeVex.ViewModels
 
     private ICommand m_MergePercentageSliderDragStartedCommand;
 
+    public unsafe MeshExplodeMeshManagerViewModel(IMeshExplodeMeshManager* nativeModel) : base(nativeModel)
+    {
+      m_SplitDisjointedMesh = new EditableBoolViewModel(&nativeModel->SplitDisjointedMesh);
+      RegisterPropertyDestroyer(DestroySplitDisjointedMeshProperty);
+      m_ResultUsing = new MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel(&nativeModel->ResultUsing);
+      RegisterPropertyDestroyer(DestroyResultUsingProperty);
+      m_Flatness = new EditableDoubleViewModel(&nativeModel->Flatness);
+      RegisterPropertyDestroyer(DestroyFlatnessProperty);
+      m_EdgeAngleTolerance = new EditableDoubleViewModel(&nativeModel->EdgeAngleTolerance);
+      RegisterPropertyDestroyer(DestroyEdgeAngleToleranceProperty);
+      m_MergePercentage = new EditableDoubleViewModel(&nativeModel->MergePercentage);
+      RegisterPropertyDestroyer(DestroyMergePercentageProperty);
+      m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+      RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+      m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+      RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+      m_Preview = new EditableBoolViewModel(&nativeModel->PreviewOn);
+      RegisterPropertyDestroyer(DestroyPreviewProperty);
+      m_Level = new EditableIntViewModel(&nativeModel->Level);
+      RegisterPropertyDestroyer(DestroyLevelProperty);
+      m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+      RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+      m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+      RegisterPropertyDestroyer(DestroyResultColorProperty);
+      m_SelectColorCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectColor());
+      RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+      m_SelectLevelCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectLevel());
+      RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+      m_SelectMeshCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectMesh());
+      RegisterPropertyDestroyer(DestroySelectMeshCommandProperty);
+      m_PreviewCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Preview());
+      RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+      m_FlatnessSliderDragCompletedCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->FlatnessSliderDragCompleted());
+      RegisterPropertyDestroyer(DestroyFlatnessSliderDragCompletedCommandProperty);
+      m_FlatnessSliderDragStartedCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->FlatnessSliderDragStarted());
+      RegisterPropertyDestroyer(DestroyFlatnessSliderDragStartedCommandProperty);
+      m_EdgeAngleToleranceSliderDragCompletedCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EdgeAngleToleranceSliderDragCompleted());
+      RegisterPropertyDestroyer(DestroyEdgeAngleToleranceSliderDragCompletedCommandProperty);
+      m_EdgeAngleToleranceSliderDragStartedCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EdgeAngleToleranceSliderDragStarted());
+      RegisterPropertyDestroyer(DestroyEdgeAngleToleranceSliderDragStartedCommandProperty);
+      m_MergePercentageSliderDragCompletedCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->MergePercentageSliderDragCompleted());
+      RegisterPropertyDestroyer(DestroyMergePercentageSliderDragCompletedCommandProperty);
+      m_MergePercentageSliderDragStartedCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->MergePercentageSliderDragStarted());
+      RegisterPropertyDestroyer(DestroyMergePercentageSliderDragStartedCommandProperty);
+    }
+
+    public EditableBoolViewModel SplitDisjointedMesh => m_SplitDisjointedMesh;
+
+    public MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel ResultUsing => m_ResultUsing;
+
+    public EditableDoubleViewModel Flatness => m_Flatness;
+
+    public EditableDoubleViewModel EdgeAngleTolerance => m_EdgeAngleTolerance;
+
+    public EditableDoubleViewModel MergePercentage => m_MergePercentage;
+
+    public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+    public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+    public EditableBoolViewModel Preview => m_Preview;
+
+    public EditableIntViewModel Level => m_Level;
+
+    public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+    public EditableColorViewModel ResultColor => m_ResultColor;
+
     /// <summary>
     /// Every Destroy method below follows the same order: mark teardown, null the field, raise the
     /// change, then dispose the old child. Bindings therefore release the child before it is
@@ -472,6 +540,10 @@ namespace DrabeVex.ViewModels
     public class EditableResultMethodViewModel : ManagedUI.Interop.AssignableEditableValue
     {
       private bool m_IsDisposed;
+
+      public unsafe EditableResultMethodViewModel(IMeshExplodeMeshManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+      {
+      }
 
       [HandleProcessCorruptedStateExceptions]
       protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

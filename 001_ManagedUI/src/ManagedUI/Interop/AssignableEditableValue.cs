@@ -26,6 +26,12 @@ namespace ManagedUI.Interop
 
     private ICommand m_AssignValueCommand;
 
+    public unsafe AssignableEditableValue(IMeshExplodeMeshManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+    {
+      m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+      RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+    }
+
     [Browsable(false)]
     [DisplayName("AssignValueCommand")]
     public ICommand AssignValueCommand
@@ -67,6 +73,16 @@ namespace ManagedUI.Interop
       // The type comes from an enum constant so that parsing always targets ResultMethod.
       Value = (MeshExplodeMeshManagerViewModel.ResultMethod) Enum.Parse(((object) MeshExplodeMeshManagerViewModel.ResultMethod.Copy).GetType(), value);
       GC.KeepAlive((object) this);
+    }
+
+    protected override unsafe void AddCollectionValue(ObservableCollection<MeshExplodeMeshManagerViewModel.ResultMethod> collection, NativeInterop.NativeRecord72* spValue)
+    {
+      collection.Add((MeshExplodeMeshManagerViewModel.ResultMethod) (*spValue->Target));
+    }
+
+    protected override unsafe void RemoveCollectionValue(ObservableCollection<MeshExplodeMeshManagerViewModel.ResultMethod> collection, NativeInterop.NativeRecord72* spValue)
+    {
+      collection.Remove((MeshExplodeMeshManagerViewModel.ResultMethod) (*spValue->Target));
     }
 
     /// <summary>

@@ -40,6 +40,17 @@ namespace ManagedUI.Interop
 
     private readonly NativeHandle m_spRecentValuesObserver;
 
+    protected unsafe EditableValueBase(IMeshExplodeMeshManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+    {
+      m_spStandardValuesObserver = new NativeHandle();
+      m_spRecentValuesObserver = new NativeHandle();
+      m_StandardValues = new ObservableCollection<MeshExplodeMeshManagerViewModel.ResultMethod>();
+      m_RecentValues = new ObservableCollection<MeshExplodeMeshManagerViewModel.ResultMethod>();
+      m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+      RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+      m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+    }
+
     protected abstract unsafe void AddCollectionValue(ObservableCollection<MeshExplodeMeshManagerViewModel.ResultMethod> collection, NativeInterop.NativeRecord72* spValue);
 
     protected abstract unsafe void RemoveCollectionValue(ObservableCollection<MeshExplodeMeshManagerViewModel.ResultMethod> collection, NativeInterop.NativeRecord72* spValue);

@@ -43,6 +43,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private Action m_PropertyDestroyer;
 
+        public ResultMethodModelViewModelBase(global::IMeshExplodeMeshManager.IEditableResultMethod* nativeModel)
+        {
+            m_spNativeModel = new global::NativeEditableResultMethodHandle(nativeModel);
+            m_spModelObserver = new global::NativeResultMethodObserverHandle();
+        }
+
         #endregion // Fields
 
         #region Events
@@ -170,6 +176,18 @@ namespace ManagedUI.Interop
                 m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
             }
             GC.KeepAlive(this);
+        }
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DisposeCore()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
         }
 
         /// <summary>

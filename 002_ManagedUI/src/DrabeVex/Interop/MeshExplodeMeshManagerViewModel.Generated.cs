@@ -737,6 +737,12 @@ namespace DrabeVex.Interop
             
             // fields
             private bool m_IsDisposed;
+
+
+            /// <summary>Its base is 001's editable result method, which takes the one it edits.</summary>
+            public unsafe EditableResultMethodViewModel(global::IMeshDecimationManager.IEditableResultMethod* nativeModel) : base(nativeModel)
+            {
+            }
             
             /// <summary>
             /// Performs destruction of the view model.

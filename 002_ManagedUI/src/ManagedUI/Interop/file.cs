@@ -41,6 +41,10 @@ namespace ManagedUI.Interop
                 eh(value0, value1);
             }
         }
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
@@ -317,6 +321,10 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_23* pPtr;
 
+    private void rdw() => NativeBlock.Free(ref pPtr);
+
+    private void rdv() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Reads a copy of the ptr
     /// </summary>
@@ -377,6 +385,10 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
 public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_100* pPtr;
+
+    private void rdy() => NativeBlock.Free(ref pPtr);
+
+    private void rdx() => NativeBlock.Free(ref pPtr);
 
     /// <summary>
     /// Hands ownership of the observer pointer to the native block. Whatever that block held before
@@ -450,6 +462,8 @@ namespace ManagedUI.Interop
                 eh(value0, value1);
             }
         }
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new global::System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
@@ -647,6 +661,10 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_24* pPtr;
 
+    private void rej() => NativeBlock.Free(ref pPtr);
+
+    private void rei() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Reads a copy of the ptr
     /// </summary>
@@ -700,6 +718,10 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
 public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
 {
     private NativeLayouts.NativeBlock16_101* pPtr;
+
+    private void rel() => NativeBlock.Free(ref pPtr);
+
+    private void rek() => NativeBlock.Free(ref pPtr);
 
     /// <summary>
     /// Replaces the observer held in the native block with ptr.
@@ -771,6 +793,8 @@ namespace ManagedUI.Interop
                 eh(value0, value1);
             }
         }
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new global::System.ComponentModel.DataErrorsChangedEventArgs(propertyName));

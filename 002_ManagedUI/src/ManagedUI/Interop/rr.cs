@@ -11,6 +11,10 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeBlock16_27* pPtr;
 
+        private unsafe void rgw() => NativeBlock.Free(ref pPtr);
+
+        private unsafe void rgv() => NativeBlock.Free(ref pPtr);
+
         /// <summary>
         /// Reads the interface pointer that is stored at the start of the native block. Both
         /// accessors return the same value.
@@ -77,6 +81,10 @@ namespace ManagedUI.Interop
         /// Points to native storage that holds the observer.
         /// </summary>
         private unsafe NativeBlock16_104* pPtr;
+
+        private unsafe void rgy() => NativeBlock.Free(ref pPtr);
+
+        private unsafe void rgx() => NativeBlock.Free(ref pPtr);
 
 
         /// <summary>

@@ -116,6 +116,10 @@ namespace ManagedUI.Interop
             }
         }
 
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
@@ -253,6 +257,20 @@ namespace DrabeVex.Interop
         private ICommand m_SelectTargetCommand;
 
         private ICommand m_PreviewCommand;
+
+        private void rdi(Action<MeshDecimationManagerViewModel.EditableSelectionTypeViewModel> setter) => RegisterSelectionTypePropertyDestroyer(setter);
+
+        private void rdj(Action<EditableStringViewModel> setter) => RegisterStringPropertyDestroyer(setter);
+
+        private void rdk(Action<ModalContentBaseViewModelStack> setter) => RegisterModalStackPropertyDestroyer(setter);
+
+        private void rdl(Action<MeshDecimationManagerViewModel.EditableResultMethodViewModel> setter) => RegisterResultMethodPropertyDestroyer(setter);
+
+        private void rdh(Action<EditableDoubleViewModel> setter) => RegisterDoublePropertyDestroyer(setter);
+
+        private void rdg(Action<EditableBoolViewModel> setter) => RegisterBoolPropertyDestroyer(setter);
+
+        private void rdm(Action<EditableIntViewModel> setter) => RegisterIntPropertyDestroyer(setter);
 
         public MeshDecimationManagerViewModel.EditableSelectionTypeViewModel SelectionTypeAs
         {

@@ -5,6 +5,10 @@ public sealed unsafe partial class NativeEntityObserverHandle : IDisposable
 {
     private Blob16N36* pPtr;
 
+    private void Destroy() => NativeBlock.Free(ref pPtr);
+
+    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+
     public void reset()
     {
         Module1.ResetEntityObserver(pPtr);

@@ -5,6 +5,10 @@ public sealed unsafe partial class NativeModelObserverHandle4 : IDisposable
 {
     private Blob16N39* pPtr;
 
+    private void Destroy() => NativeBlock.Free(ref pPtr);
+
+    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+
     public void reset()
     {
         Module1.ResetModelObserver(pPtr);

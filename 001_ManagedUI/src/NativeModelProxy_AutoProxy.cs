@@ -10,6 +10,10 @@ public sealed partial class EditableSmoothingMethodHandle : IDisposable
     /// </summary>
     private unsafe NativeRecord38* pPtr;
 
+    private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void DisposeOnFinalizer() => NativeBlock.Free(ref pPtr);
+
     public unsafe IMeshFillHolesManager.IEditableSmoothingMethod* GetEditableSmoothingMethod()
     {
         // Reads the pointer fresh on each call, so after reset the caller gets whatever the native
@@ -69,6 +73,10 @@ public sealed partial class ModelObserverHandle12 : IDisposable
     /// is disposed.
     /// </summary>
     private unsafe Blob16N38* pPtr;
+
+    private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+
+    private unsafe void DisposeOnFinalizer() => NativeBlock.Free(ref pPtr);
 
     public unsafe void reset()
     {

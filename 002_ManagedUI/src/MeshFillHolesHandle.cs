@@ -5,6 +5,15 @@ public sealed partial class MeshFillHolesHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_32* pPtr;
 
+	public unsafe MeshFillHolesHandle(IMeshFillHolesManager* target)
+	{
+		this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_32>(target);
+	}
+
+	private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+
+	private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+
 	public unsafe IMeshFillHolesManager* GetManager()
 	{
 		// The first pointer-sized slot of the native block holds the manager pointer.

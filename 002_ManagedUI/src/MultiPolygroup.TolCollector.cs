@@ -13,6 +13,15 @@ public sealed partial class CalculationTypeNativeHandle: IDisposable
     /// </summary>
     private unsafe NativeBlock16_28* pPtr;
 
+    public unsafe CalculationTypeNativeHandle(IMeshFillHolesManager.IEditableCalculationType* target)
+    {
+        this.pPtr = NativeBlock.New<NativeBlock16_28>(target);
+    }
+
+    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+
     public unsafe IMeshFillHolesManager.IEditableCalculationType* @get()
     {
         IMeshFillHolesManager.IEditableCalculationType* @return = *(IMeshFillHolesManager.IEditableCalculationType**) this.pPtr;
@@ -64,6 +73,16 @@ public sealed partial class CalculationTypeNativeHandle: IDisposable
 public sealed partial class CalculationTypeObserverHandle: IDisposable
 {
     private unsafe NativeBlock16_105* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe CalculationTypeObserverHandle()
+    {
+        this.pPtr = NativeBlock.New<NativeBlock16_105>(null);
+    }
+
+    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
 
     public unsafe void reset(CalculationTypeObserverNative* ptr)
     {

@@ -12,6 +12,15 @@ public sealed partial class EntityMethodNativeHandle: System.IDisposable
     /// </summary>
     private unsafe NativeBlock16_29* pPtr;
 
+    public unsafe EntityMethodNativeHandle(IMeshFillHolesManager.IEditableEntityMethod* target)
+    {
+        this.pPtr = NativeBlock.New<NativeBlock16_29>(target);
+    }
+
+    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+
     public unsafe IMeshFillHolesManager.IEditableEntityMethod* @get()
     {
         IMeshFillHolesManager.IEditableEntityMethod* @return = *(IMeshFillHolesManager.IEditableEntityMethod**) this.pPtr;
@@ -69,6 +78,16 @@ public sealed partial class EntityMethodObserverHandle: System.IDisposable
     /// call.
     /// </summary>
     private unsafe NativeBlock16_106* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public unsafe EntityMethodObserverHandle()
+    {
+        this.pPtr = NativeBlock.New<NativeBlock16_106>(null);
+    }
+
+    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
 
     public unsafe void reset(EntityMethodObserverNative* ptr)
     {

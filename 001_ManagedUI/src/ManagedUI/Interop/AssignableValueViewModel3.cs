@@ -61,6 +61,16 @@ namespace ManagedUI.Interop
             // MeshFillHolesManagerViewModel.EntityMethod.
             Value = (MeshFillHolesManagerViewModel.EntityMethod)Enum.Parse(MeshFillHolesManagerViewModel.EntityMethod.Modify.GetType(), value);
         }
+
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<MeshFillHolesManagerViewModel.EntityMethod> collection, NativeRecord74* spValue)
+        {
+            collection.Add((MeshFillHolesManagerViewModel.EntityMethod)(*spValue->Target));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<MeshFillHolesManagerViewModel.EntityMethod> collection, NativeRecord74* spValue)
+        {
+            collection.Remove((MeshFillHolesManagerViewModel.EntityMethod)(*spValue->Target));
+        }
         
         /// <summary>
         /// Sets only this level's flag; the value observers and the entity handle are released by

@@ -59,6 +59,16 @@ namespace ManagedUI.Interop
             GC.KeepAlive(this);
         }
 
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<MeshFillHolesManagerViewModel.SmoothingMethod> collection, NativeInterop.NativeRecord76* spValue)
+        {
+            collection.Add((MeshFillHolesManagerViewModel.SmoothingMethod)(*spValue->Target));
+        }
+
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<MeshFillHolesManagerViewModel.SmoothingMethod> collection, NativeInterop.NativeRecord76* spValue)
+        {
+            collection.Remove((MeshFillHolesManagerViewModel.SmoothingMethod)(*spValue->Target));
+        }
+
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
         protected override unsafe void Dispose([System.Runtime.InteropServices.MarshalAs(System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {

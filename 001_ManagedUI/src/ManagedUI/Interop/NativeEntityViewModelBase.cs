@@ -81,6 +81,18 @@ namespace ManagedUI.Interop
             }
         }
 
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void Destroy()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         /// <summary>
         /// Only the explicit path releases: Destroy first, then the entity observer, and last the
         /// native entity handle, each protected by a finally so one failure does not skip the rest.

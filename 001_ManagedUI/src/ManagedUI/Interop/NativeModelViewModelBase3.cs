@@ -87,6 +87,18 @@ namespace ManagedUI.Interop
             }
         }
 
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void Destroy()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         /// <summary>
         /// Only the explicit path does work: Destroy runs first, then the model observer and last
         /// the native model handle, each in its own finally so a throw in one step still releases

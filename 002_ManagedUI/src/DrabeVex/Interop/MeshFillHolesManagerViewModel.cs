@@ -89,6 +89,33 @@ namespace DrabeVex.Interop
 
 		private ICommand m_PreviewCommand;
 
+		public unsafe MeshFillHolesManagerViewModel(IMeshFillHolesManager* nativeModel) : base(nativeModel)
+		{
+			this.EntityMethodAs = new EditableEntityMethodViewModel(&nativeModel->EntityMethodAs);
+			this.CalculationTypeAs = new EditableCalculationTypeViewModel(&nativeModel->CalculationTypeAs);
+			this.ProjectionTypeAs = new EditableProjectionTypeViewModel(&nativeModel->ProjectionTypeAs);
+			this.SmoothingMethodAs = new EditableSmoothingMethodViewModel(&nativeModel->SmoothingMethodAs);
+			this.Height = new EditableDoubleViewModel(&nativeModel->Height);
+			this.Angle = new EditableDoubleViewModel(&nativeModel->Angle);
+			this.Points = new EditableIntViewModel(&nativeModel->Points);
+			this.MaximumIterations = new EditableIntViewModel(&nativeModel->MaximumIterations);
+			this.Smoothing = new EditableBoolViewModel(&nativeModel->Smoothing);
+			this.UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			this.UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			this.Level = new EditableIntViewModel(&nativeModel->Level);
+			this.AutomaticallyPreviewResults = new EditableBoolViewModel(&nativeModel->AutomaticallyPreviewResults);
+			this.EntityReferences = new EntityReferenceViewModelCollection();
+			this.SelectCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Select());
+			this.SelectColorCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->SelectColor());
+			this.SelectLevelCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->SelectLevel());
+			this.RemoveHolesCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->RemoveHoles());
+			this.SelectHolesCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->SelectHoles());
+			this.ReselectHolesCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->ReselectHoles());
+			this.ListGotFocusCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->ListGotFocus());
+			this.ListLostFocusCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->ListLostFocus());
+			this.PreviewCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Preview());
+		}
+
 		[CategoryAttribute("Entity")]
 		public EditableEntityMethodViewModel EntityMethodAs
 		{
@@ -818,6 +845,10 @@ namespace DrabeVex.Interop
 		{
 			private bool m_IsDisposed;
 
+			public unsafe EditableEntityMethodViewModel(IMeshFillHolesManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+			{
+			}
+
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
@@ -845,6 +876,10 @@ namespace DrabeVex.Interop
 		public class EditableCalculationTypeViewModel : CalculationTypeSetting
 		{
 			private bool m_IsDisposed;
+
+			public unsafe EditableCalculationTypeViewModel(IMeshFillHolesManager.IEditableCalculationType* nativeModel) : base(nativeModel)
+			{
+			}
 
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
@@ -874,6 +909,10 @@ namespace DrabeVex.Interop
 		{
 			private bool m_IsDisposed;
 
+			public unsafe EditableProjectionTypeViewModel(IMeshFillHolesManager.IEditableProjectionType* nativeModel) : base(nativeModel)
+			{
+			}
+
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
@@ -901,6 +940,10 @@ namespace DrabeVex.Interop
 		public class EditableSmoothingMethodViewModel : SmoothingMethodSetting
 		{
 			private bool m_IsDisposed;
+
+			public unsafe EditableSmoothingMethodViewModel(IMeshFillHolesManager.IEditableSmoothingMethod* nativeModel) : base(nativeModel)
+			{
+			}
 
 			[HandleProcessCorruptedStateExceptions]
 			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -18,6 +18,14 @@ namespace DrabeVex.Interop
         private ICommand m_CancelCommand;
         private ICommand m_HelpCommand;
 
+        public unsafe DialogViewModel7(IMeshFillHolesManager* nativeModel) : base(nativeModel)
+        {
+            this.OKCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->OK());
+            this.ApplyCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Apply());
+            this.CancelCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Cancel());
+            this.HelpCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Help());
+        }
+
         private void InitCommands()
         {
         }

@@ -8,6 +8,15 @@ public sealed unsafe partial class NativeProjectionHandle :
 {
     private NativeLayouts.NativeBlock16_30* pPtr;
 
+    public NativeProjectionHandle(IMeshFillHolesManager.IEditableProjectionType* target)
+    {
+        this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_30>(target);
+    }
+
+    private void DestroyNative() => NativeBlock.Free(ref this.pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Dereferences the native block to read the stored interface pointer. The result is only
     /// usable while this handle has not been reset or disposed.
@@ -62,6 +71,16 @@ public sealed unsafe partial class ProjectionObserverHandle :
     IDisposable
 {
     private NativeLayouts.NativeBlock16_107* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public ProjectionObserverHandle()
+    {
+        this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_107>(null);
+    }
+
+    private void DestroyNative() => NativeBlock.Free(ref this.pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref this.pPtr);
 
     public void reset(ManagedUI.Interop.ProjectionObserverNative* ptr)
     {
@@ -119,6 +138,13 @@ namespace ManagedUI.Interop
         /// DynamicInvoke with one null.
         /// </summary>
         private readonly List<Delegate> m_PropertyDestroyers;
+
+        public unsafe ProjectionViewModelBase(IMeshFillHolesManager.IEditableProjectionType* nativeModel)
+        {
+            this.m_spNativeModel = new NativeProjectionHandle(nativeModel);
+            this.m_spModelObserverImpl = new ProjectionObserverHandle();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
 
         private void ReleaseModel()
         {
@@ -216,6 +242,8 @@ namespace ManagedUI.Interop
             }
         }
 
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             this.raise_ErrorsChanged(value0: this,
@@ -288,6 +316,11 @@ namespace ManagedUI.Interop
         private ICommand m_EnterKeyCommand;
         private MeshFillHolesManagerViewModel.ProjectionType m_Value;
 
+        protected unsafe ProjectionTypeSettingBase(IMeshFillHolesManager.IEditableProjectionType* nativeModel) : base(nativeModel)
+        {
+            this.EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->EnterKey());
+        }
+
         [DisplayName("EnterKey")]
         public ICommand EnterKeyCommand
         {
@@ -351,6 +384,11 @@ namespace ManagedUI.Interop
     {
         private ICommand m_AssignValueCommand;
 
+        public unsafe ProjectionTypeSetting(IMeshFillHolesManager.IEditableProjectionType* nativeModel) : base(nativeModel)
+        {
+            this.AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(this.OnAssignValueCommand);
+        }
+
         [DisplayName("AssignValue")]
         public ICommand AssignValueCommand
         {
@@ -413,6 +451,15 @@ public sealed unsafe partial class NativeSmoothingMethodHandle :
 {
     private NativeLayouts.NativeBlock16_31* pPtr;
 
+    public NativeSmoothingMethodHandle(IMeshFillHolesManager.IEditableSmoothingMethod* target)
+    {
+        this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_31>(target);
+    }
+
+    private void DestroyNative() => NativeBlock.Free(ref this.pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Same lifetime rule as for the projection handle: the pointer is valid only until reset or
     /// disposal.
@@ -465,6 +512,16 @@ public sealed unsafe partial class SmoothingMethodObserverHandle :
 {
     private NativeLayouts.NativeBlock16_108* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public SmoothingMethodObserverHandle()
+    {
+        this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_108>(null);
+    }
+
+    private void DestroyNative() => NativeBlock.Free(ref this.pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref this.pPtr);
+
     public void reset(ManagedUI.Interop.SmoothingObserverNative* ptr)
     {
         // Replaces the observed smoothing pointer kept by the native block.
@@ -513,6 +570,13 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
+
+        public unsafe SmoothingMethodViewModelBase(IMeshFillHolesManager.IEditableSmoothingMethod* nativeModel)
+        {
+            this.m_spNativeModel = new NativeSmoothingMethodHandle(nativeModel);
+            this.m_spModelObserverImpl = new SmoothingMethodObserverHandle();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
 
         /// <summary>
         /// Same order as the projection view model: commands, then property destroyers, then the
@@ -602,6 +666,8 @@ namespace ManagedUI.Interop
             }
         }
 
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             this.raise_ErrorsChanged(value0: this,
@@ -668,6 +734,11 @@ namespace ManagedUI.Interop
         private ICommand m_EnterKeyCommand;
         private MeshFillHolesManagerViewModel.SmoothingMethod m_Value;
 
+        protected unsafe SmoothingMethodSettingBase(IMeshFillHolesManager.IEditableSmoothingMethod* nativeModel) : base(nativeModel)
+        {
+            this.EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->EnterKey());
+        }
+
         [DisplayName("EnterKey")]
         public ICommand EnterKeyCommand
         {
@@ -732,6 +803,11 @@ namespace ManagedUI.Interop
         SmoothingMethodSettingBase
     {
         private ICommand m_AssignValueCommand;
+
+        public unsafe SmoothingMethodSetting(IMeshFillHolesManager.IEditableSmoothingMethod* nativeModel) : base(nativeModel)
+        {
+            this.AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(this.OnAssignValueCommand);
+        }
 
         [DisplayName("AssignValue")]
         public ICommand AssignValueCommand

@@ -16,6 +16,11 @@ namespace ManagedUI.Interop
         #region EnterKeyCommand
         private ICommand m_EnterKeyCommand;
 
+        protected unsafe CalculationTypeSettingBase(IMeshFillHolesManager.IEditableCalculationType* nativeModel) : base(nativeModel)
+        {
+            this.EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->EnterKey());
+        }
+
         [DisplayName("EnterKey")]
         public ICommand EnterKeyCommand
         {
@@ -77,6 +82,11 @@ namespace ManagedUI.Interop
     {
         #region AssignValueCommand
         private ICommand m_AssignValueCommand;
+
+        public unsafe CalculationTypeSetting(IMeshFillHolesManager.IEditableCalculationType* nativeModel) : base(nativeModel)
+        {
+            this.AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(this.OnAssignValueCommand);
+        }
 
         [DisplayName("AssignValue")]
         public ICommand AssignValueCommand

@@ -112,6 +112,11 @@ namespace ManagedUI.Interop
 
         private DrabeVex.Interop.MeshFillHolesManagerViewModel.EntityMethod mValue;
 
+        protected unsafe EditableEntityMethodViewModelBase(IMeshFillHolesManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+        {
+            this.EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->EnterKey());
+        }
+
         private void InitCommands()
         {
         }

@@ -56,6 +56,11 @@ namespace ManagedUI.Interop
 
         private ICommand m_AssignValueCommand;
 
+        public unsafe AssignableEntityMethodViewModel(IMeshFillHolesManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
+        {
+            this.AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(this.OnAssignValueCommand);
+        }
+
         private void InitCommands()
         {
         }

@@ -82,6 +82,8 @@ namespace ManagedUI.Interop
             errorsChanged?.Invoke(value0, value1);
         }
 
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
@@ -110,6 +112,13 @@ namespace ManagedUI.Interop
         private Action<System.Windows.Input.ICommand> m_CommandDestroyer;
 
         private readonly List<Delegate> m_PropertyDestroyers;
+
+        public unsafe NativeCalculationViewModelBase(IMeshFillHolesManager.IEditableCalculationType* nativeModel)
+        {
+            this.m_spNativeModel = new CalculationTypeNativeHandle(nativeModel);
+            this.m_spModelObserverImpl = new CalculationTypeObserverHandle();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
 
         /// <summary>
         /// Clears commands, then properties, then resets the native model, so nothing holds the

@@ -76,6 +76,10 @@ namespace ManagedUI.Interop
             errorsChanged?.Invoke(value0, value1);
         }
 
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
@@ -156,6 +160,13 @@ namespace ManagedUI.Interop
         private Action<System.Windows.Input.ICommand> m_CommandDestroyer;
 
         private readonly List<Delegate> m_PropertyDestroyers;
+
+        public unsafe NativeModelViewModelBase5(IMeshFillHolesManager* nativeModel)
+        {
+            this.m_spNativeModel = new MeshFillHolesHandle(nativeModel);
+            this.m_spModelObserverImpl = new NativeModelHandle6();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
 
         /// <summary>
         /// Teardown order: commands first, then properties, then the native model, so no command or

@@ -78,6 +78,8 @@ namespace ManagedUI.Interop
             errorsChanged?.Invoke(value0, value1);
         }
 
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
@@ -106,6 +108,13 @@ namespace ManagedUI.Interop
         private Action<System.Windows.Input.ICommand> m_CommandDestroyer;
 
         private readonly List<Delegate> m_PropertyDestroyers;
+
+        public unsafe NativeValidatedViewModelBase(IMeshFillHolesManager.IEditableEntityMethod* nativeModel)
+        {
+            this.m_spNativeModel = new EntityMethodNativeHandle(nativeModel);
+            this.m_spModelObserverImpl = new EntityMethodObserverHandle();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
 
         /// <summary>
         /// Same teardown order as the other bases: commands, then properties, then the native

@@ -11,6 +11,15 @@ public sealed partial class MeshFacetColorManagerHandle : IDisposable
   /// </summary>
   private unsafe NativeRecord41* pPtr;
 
+  public unsafe MeshFacetColorManagerHandle(IMeshModifyFacetColorManager* target)
+  {
+    this.pPtr = NativeBlock.New<NativeRecord41>(target);
+  }
+
+  private unsafe void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+  private unsafe void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+
   /// <summary>
   /// Reads the model pointer out of the native record. GC.KeepAlive stops the handle being
   /// finalized while the pointer is still being read.

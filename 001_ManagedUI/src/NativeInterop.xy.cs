@@ -10,6 +10,16 @@ public sealed partial class ModelObserverHandle13 : IDisposable
   /// </summary>
   private unsafe Blob16N41* pPtr;
 
+  /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+  public unsafe ModelObserverHandle13()
+  {
+    this.pPtr = NativeBlock.New<Blob16N41>(null);
+  }
+
+  private unsafe void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+  private unsafe void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+
   public unsafe void reset()
   {
     Module1.ResetModelObserver(this.pPtr);

@@ -11,6 +11,15 @@ public sealed partial class EditableOperationTypeHandle : IDisposable
   /// </summary>
   private unsafe NativeRecord40* pPtr;
 
+  public unsafe EditableOperationTypeHandle(IMeshModifyFacetColorManager.IEditableOperationType* target)
+  {
+    this.pPtr = NativeBlock.New<NativeRecord40>(target);
+  }
+
+  private unsafe void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+  private unsafe void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+
   /// <summary>
   /// Returns the pointer stored at the start of the native record. It is valid only until reset or
   /// Dispose releases that record.

@@ -10,6 +10,16 @@ public sealed partial class NativeResourceHandle : IDisposable
   /// </summary>
   private unsafe Blob16N40* pPtr;
 
+  /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+  public unsafe NativeResourceHandle()
+  {
+    this.pPtr = NativeBlock.New<Blob16N40>(null);
+  }
+
+  private unsafe void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+  private unsafe void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+
   public unsafe void reset()
   {
     Module1.ResetNativeResource(this.pPtr);

@@ -7,6 +7,10 @@ public sealed partial class MeshModifyFacetColorManagerHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_34* pPtr;
 
+	private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+	private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
 	public unsafe IMeshModifyFacetColorManager* GetManagerPointer()
 	{
 		// The first pointer-sized field of the native block is read as the manager pointer; the

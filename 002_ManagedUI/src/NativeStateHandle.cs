@@ -7,6 +7,10 @@ public sealed partial class NativeStateHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_111* pPtr;
 
+	private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+
+	private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+
 	public unsafe void reset(NativeEntityState* ptr)
 	{
 		// Replaces the shared pointer in the block with ptr. The old state is released only if

@@ -19,6 +19,18 @@ namespace DrabeVex.ViewModels
     private ICommand m_CancelCommand;
     private ICommand m_HelpCommand;
 
+    public unsafe DialogViewModel15(IMeshModifyFacetColorManager* nativeModel) : base(nativeModel)
+    {
+      m_OKCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->OK());
+      RegisterPropertyDestroyer(DestroyOKCommandProperty);
+      m_ApplyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Apply());
+      RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+      m_CancelCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Cancel());
+      RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+      m_HelpCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Help());
+      RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+    }
+
     [Browsable(false)]
     [DisplayName("OKCommand")]
     public ICommand OKCommand

@@ -29,6 +29,28 @@ namespace DrabeVex.ViewModels
         private System.Windows.Input.ICommand m_SelectMeshCommand;
 
         private System.Windows.Input.ICommand m_SelectColorCommand;
+
+        public unsafe MeshModifyFacetColorManagerViewModel(IMeshModifyFacetColorManager* nativeModel) : base(nativeModel)
+        {
+            m_OperationTypeAs = new EditableOperationTypeViewModel(&nativeModel->OperationTypeAs);
+            RegisterPropertyDestroyer(DestroyOperationTypeAsProperty);
+            m_SelectionTarget = new EditableStringViewModel(nativeModel->SelectionTarget, 64);
+            RegisterPropertyDestroyer(DestroySelectionTargetProperty);
+            m_ModalContentStack = new ModalContentBaseViewModelStack();
+            RegisterPropertyDestroyer(DestroyModalContentStackProperty);
+            m_FaceColor = new EditableColorViewModel(&nativeModel->FaceColor);
+            RegisterPropertyDestroyer(DestroyFaceColorProperty);
+            m_SelectMeshCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectMesh());
+            RegisterPropertyDestroyer(DestroySelectMeshCommandProperty);
+            m_SelectColorCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectColor());
+            RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+        }
+
+        public DrabeVex.ViewModels.MeshModifyFacetColorManagerViewModel.EditableOperationTypeViewModel OperationTypeAs => m_OperationTypeAs;
+
+        public ManagedUI.Interop.EditableStringViewModel SelectionTarget => m_SelectionTarget;
+
+        public ManagedUI.Interop.EditableColorViewModel FaceColor => m_FaceColor;
         #endregion
 
         private void Dispose() {
@@ -213,6 +235,20 @@ namespace DrabeVex.ViewModels
         {
 
             private bool m_IsDisposed;
+
+            public unsafe EditableOperationTypeViewModel(IMeshModifyFacetColorManager.IEditableOperationType* nativeModel) : base(nativeModel)
+            {
+            }
+
+            protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<OperationType> collection, NativeInterop.NativeRecord77* spValue)
+            {
+                collection.Add((OperationType)(*spValue->Target));
+            }
+
+            protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<OperationType> collection, NativeInterop.NativeRecord77* spValue)
+            {
+                collection.Remove((OperationType)(*spValue->Target));
+            }
 
             private void Dispose()
             {

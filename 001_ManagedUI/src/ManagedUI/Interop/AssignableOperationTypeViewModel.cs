@@ -22,6 +22,12 @@ namespace ManagedUI.Interop
 
         private System.Windows.Input.ICommand m_AssignValueCommand;
 
+        protected unsafe AssignableOperationTypeViewModel(IMeshModifyFacetColorManager.IEditableOperationType* nativeModel) : base(nativeModel)
+        {
+            m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
         private void Dispose()
         {
             if (!m_IsDisposed) {

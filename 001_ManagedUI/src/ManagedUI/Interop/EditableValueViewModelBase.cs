@@ -43,6 +43,17 @@ namespace ManagedUI.Interop
 
         private readonly NativeValuesObserver m_spRecentValuesObserver;
 
+        protected unsafe EditableValueViewModelBase(IMeshModifyFacetColorManager.IEditableOperationType* nativeModel) : base(nativeModel)
+        {
+            m_spStandardValuesObserver = new NativeValuesObserver();
+            m_spRecentValuesObserver = new NativeValuesObserver();
+            m_StandardValues = new System.Collections.ObjectModel.ObservableCollection<DrabeVex.ViewModels.MeshModifyFacetColorManagerViewModel.OperationType>();
+            m_RecentValues = new System.Collections.ObjectModel.ObservableCollection<DrabeVex.ViewModels.MeshModifyFacetColorManagerViewModel.OperationType>();
+            m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+            m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+        }
+
         /// <summary>
         /// Each observer is detached before its handle is reset. Reversing the two would reset a
         /// handle that is still attached.

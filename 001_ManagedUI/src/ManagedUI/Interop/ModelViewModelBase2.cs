@@ -22,6 +22,12 @@ namespace ManagedUI.Interop
     private bool m_IsDisposed;
     private Action m_PropertyDestroyer;
 
+    public unsafe ModelViewModelBase2(IMeshModifyFacetColorManager* nativeModel)
+    {
+      m_spNativeModel = new MeshFacetColorManagerHandle(nativeModel);
+      m_spModelObserver = new ModelObserverHandle13();
+    }
+
     public virtual event PropertyChangedEventHandler PropertyChanged
     {
       // Synchronized accessors lock on this instance, so subscribing from several threads cannot
@@ -108,6 +114,18 @@ namespace ManagedUI.Interop
       if (this.m_PropertyDestroyer == null || Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
         this.m_PropertyDestroyer += destroyer;
       GC.KeepAlive(this);
+    }
+
+    /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+    private void OnDispose()
+    {
+      Action destroyer = m_PropertyDestroyer;
+      m_PropertyDestroyer = null;
+      destroyer?.Invoke();
+      if (!m_IsDisposed)
+      {
+        m_IsDisposed = true;
+      }
     }
 
     /// <summary>

@@ -43,6 +43,12 @@ namespace ManagedUI.Interop
 
         #region Constructor/Destructor
 
+        public unsafe NativeModelViewModelBase4(IMeshModifyFacetColorManager.IEditableOperationType* nativeModel)
+        {
+            m_spNativeModel = new EditableOperationTypeHandle(nativeModel);
+            m_spModelObserver = new NativeResourceHandle();
+        }
+
         private System.ComponentModel.PropertyChangedEventHandler m_PropertyChanged;
 
         private System.EventHandler<System.ComponentModel.DataErrorsChangedEventArgs> m_ErrorsChanged;
@@ -160,6 +166,18 @@ namespace ManagedUI.Interop
         #endregion
 
         #region Disposing
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DestroyProperties()
+        {
+            System.Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
 
         /// <summary>
         /// The attribute lets the finally blocks below still run when native code raises a

@@ -75,6 +75,10 @@ namespace ManagedUI.Interop
    local1(value0, value1);
   }
 
+  public bool HasErrors => false;
+
+  public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
   public void RaiseErrorsChanged(string propertyName)
   {
    raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));

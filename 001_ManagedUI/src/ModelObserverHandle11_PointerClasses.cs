@@ -18,6 +18,16 @@ public sealed partial class ModelObserverHandle11: IDisposable
    /// Native observer record. reset hands it to NativeModule.DeleteModelObserver.
    /// </summary>
    unsafe NativeInterop.Blob16N25* pPtr;
+
+   /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+   public unsafe ModelObserverHandle11()
+   {
+      pPtr = NativeBlock.New<NativeInterop.Blob16N25>(null);
+   }
+
+   private unsafe void DestroyWrapper() => NativeBlock.Free(ref pPtr);
+
+   private unsafe void FinalizeWrapper() => NativeBlock.Free(ref pPtr);
 #endregion // Fields
 
    #region mutator

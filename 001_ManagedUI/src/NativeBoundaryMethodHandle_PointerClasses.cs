@@ -19,6 +19,15 @@ public sealed partial class NativeBoundaryMethodHandle: IDisposable
    /// read that field.
    /// </summary>
    unsafe NativeInterop.NativeRecord25* pPtr;
+
+   public unsafe NativeBoundaryMethodHandle(IFacetSelection.IEditableBrushBoundaryMethod* target)
+   {
+      pPtr = NativeBlock.New<NativeInterop.NativeRecord25>(target);
+   }
+
+   private unsafe void DestroyWrapper() => NativeBlock.Free(ref pPtr);
+
+   private unsafe void FinalizeWrapper() => NativeBlock.Free(ref pPtr);
 #endregion // Fields
 
    #region accessor

@@ -19,6 +19,16 @@ public sealed partial class ValueObserverHandle3: IDisposable
    /// returns that pointer.
    /// </summary>
    unsafe NativeInterop.NativeRecord128* pPtr;
+
+   /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+   public unsafe ValueObserverHandle3()
+   {
+      pPtr = NativeBlock.New<NativeInterop.NativeRecord128>(null);
+   }
+
+   private unsafe void DestroyWrapper() => NativeBlock.Free(ref pPtr);
+
+   private unsafe void FinalizeWrapper() => NativeBlock.Free(ref pPtr);
 #endregion // Fields
 
    #region accessor

@@ -7,6 +7,10 @@ public sealed unsafe partial class NativeFacetSelectionModel : IDisposable
 {
     private NativeLayouts.NativeBlock16_20* pPtr;
 
+    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     public IFacetSelection* GetFacetSelection()
     {
         // The interface pointer is read from the start of the native block on every call, so a
@@ -65,6 +69,10 @@ public sealed unsafe partial class NativeModelObserver2 : IDisposable
 {
     private NativeLayouts.NativeBlock16_97* pPtr;
 
+    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Replaces the observer interface pointer that is held in the native block with the given one.
     /// </summary>
@@ -98,6 +106,10 @@ public sealed unsafe partial class NativeModelObserver2 : IDisposable
 public sealed unsafe partial class NativeEditableBrushTypeModel : IDisposable
 {
     private NativeLayouts.NativeBlock16_19* pPtr;
+
+    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
 
     public IFacetSelection.IEditableBrushType* GetEditableBrushType()
     {
@@ -147,6 +159,10 @@ public sealed unsafe partial class NativeEditableBrushTypeObserver : IDisposable
 {
     private NativeLayouts.NativeBlock16_96* pPtr;
 
+    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+
     /// <summary>
     /// Replaces the brush-type observer interface pointer that is held in the native block.
     /// </summary>
@@ -180,6 +196,10 @@ public sealed unsafe partial class NativeEditableBrushTypeObserver : IDisposable
 public sealed unsafe partial class NativeBoundaryMethodModel : IDisposable
 {
     private NativeLayouts.NativeBlock16_18* pPtr;
+
+    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
 
     public IFacetSelection.IEditableBrushBoundaryMethod* GetEditableBoundaryMethod()
     {
@@ -228,6 +248,10 @@ public sealed unsafe partial class NativeBoundaryMethodModel : IDisposable
 public sealed unsafe partial class NativeBoundaryMethodObserver : IDisposable
 {
     private NativeLayouts.NativeBlock16_95* pPtr;
+
+    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+
+    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
 
     /// <summary>
     /// Replaces the boundary-method observer interface pointer that is held in the native block.

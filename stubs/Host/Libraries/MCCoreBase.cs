@@ -1,7 +1,9 @@
 // Stand-in for the host's MCCoreBase libraries: the plane selection and references and the color
 // references that the Xform project, Xform translate-to-plane and facet selection dialogs hold.
-// The parts create and dispose them and call nothing else.
+// The parts create and dispose them; the facet selection also reads and sets the color
+// references' check marks.
 using System;
+using System.Collections.ObjectModel;
 
 namespace MCCoreBase.Interop.Planes
 {
@@ -22,11 +24,18 @@ namespace MCCoreBase.Interop.Planes
 
 namespace MCCoreBase.Interop.Color
 {
-	public class ColorReferenceViewModelCollection : IDisposable
+	/// <summary>The facet selection's color masks: each reference is checked or not.</summary>
+	public class ColorReferenceViewModelCollection : ObservableCollection<ColorReferenceViewModel>, IDisposable
 	{
 		public void Dispose()
 		{
+			Clear();
 		}
+	}
+
+	public class ColorReferenceViewModel
+	{
+		public bool IsChecked { get; set; }
 	}
 }
 
@@ -49,10 +58,17 @@ namespace MCCoreBase.ViewModels.Planes
 
 namespace MCCoreBase.ViewModels.Color
 {
-	public class ColorReferenceViewModelCollection : IDisposable
+	/// <summary>The facet selection's color masks: each reference is checked or not.</summary>
+	public class ColorReferenceViewModelCollection : ObservableCollection<ColorReferenceViewModel>, IDisposable
 	{
 		public void Dispose()
 		{
+			Clear();
 		}
+	}
+
+	public class ColorReferenceViewModel
+	{
+		public bool IsChecked { get; set; }
 	}
 }

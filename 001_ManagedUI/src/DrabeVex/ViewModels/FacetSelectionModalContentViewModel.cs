@@ -8,6 +8,11 @@ namespace DrabeVex.ViewModels
     {
         private FacetSelectionViewModel m_TypedContent;
 
+        public FacetSelectionModalContentViewModel(FacetSelectionViewModel typedContent)
+        {
+            m_TypedContent = typedContent;
+        }
+
         public override FacetSelectionViewModel TypedContent => m_TypedContent;
 
         /// <summary>

@@ -359,6 +359,44 @@ namespace DrabeVex.ViewModels
             GC.KeepAlive(this);
         }
         #endregion // SampleFacetColorCommandProperty
+        public unsafe FacetSelectionViewModel(IFacetSelection* nativeModel) : base(nativeModel)
+        {
+            m_BrushTypeAs = new EditableBrushTypeViewModel(&nativeModel->BrushTypeAs);
+            RegisterPropertyDestroyer(DestroyBrushTypeAsProperty);
+            m_BrushBoundaryMethodAs = new EditableBrushBoundaryMethodViewModel(&nativeModel->BrushBoundaryMethodAs);
+            RegisterPropertyDestroyer(DestroyBrushBoundaryMethodAsProperty);
+            m_DisplayBrushBoundary = new EditableBoolViewModel(&nativeModel->DisplayBrushBoundary);
+            RegisterPropertyDestroyer(DestroyDisplayBrushBoundaryProperty);
+            m_WrapBrushBoundaryAroundMesh = new EditableBoolViewModel(&nativeModel->WrapBrushBoundaryAroundMesh);
+            RegisterPropertyDestroyer(DestroyWrapBrushBoundaryAroundMeshProperty);
+            m_BrushRadius = new EditableDoubleViewModel(&nativeModel->BrushRadius);
+            RegisterPropertyDestroyer(DestroyBrushRadiusProperty);
+            m_ColorReferences = new MCCoreBase.ViewModels.Color.ColorReferenceViewModelCollection();
+            RegisterPropertyDestroyer(DestroyColorReferencesProperty);
+            m_ResetSelectionCommand = new ActionCommand(() => RawNativeModel->ResetSelection());
+            RegisterPropertyDestroyer(DestroyResetSelectionCommandProperty);
+            m_MaskCommand = new ActionCommand(() => RawNativeModel->Mask());
+            RegisterPropertyDestroyer(DestroyMaskCommandProperty);
+            m_UnmaskCommand = new ActionCommand(() => RawNativeModel->Unmask());
+            RegisterPropertyDestroyer(DestroyUnmaskCommandProperty);
+            m_UnselectMaskedColorsCommand = new ActionCommand(() => RawNativeModel->UnselectMaskedColors());
+            RegisterPropertyDestroyer(DestroyUnselectMaskedColorsCommandProperty);
+            m_SelectMaskedColorsCommand = new ActionCommand(() => RawNativeModel->SelectMaskedColors());
+            RegisterPropertyDestroyer(DestroySelectMaskedColorsCommandProperty);
+            m_SampleFacetColorCommand = new ActionCommand(() => RawNativeModel->SampleFacetColor());
+            RegisterPropertyDestroyer(DestroySampleFacetColorCommandProperty);
+        }
+
+        public EditableBrushTypeViewModel BrushTypeAs => m_BrushTypeAs;
+
+        public EditableBrushBoundaryMethodViewModel BrushBoundaryMethodAs => m_BrushBoundaryMethodAs;
+
+        public EditableBoolViewModel DisplayBrushBoundary => m_DisplayBrushBoundary;
+
+        public EditableBoolViewModel WrapBrushBoundaryAroundMesh => m_WrapBrushBoundaryAroundMesh;
+
+        public EditableDoubleViewModel BrushRadius => m_BrushRadius;
+
         #region OnSampleFacetColorGeneration
         #endregion // OnSampleFacetColorGeneration
         #region OnSampleFacetColorCommand_CanExecuteGeneration
@@ -426,6 +464,10 @@ namespace DrabeVex.ViewModels
         {
             #region IsDisposedGeneration
             private bool m_IsDisposed;
+
+            public unsafe EditableBrushTypeViewModel(IFacetSelection.IEditableBrushType* nativeModel) : base(nativeModel)
+            {
+            }
             
             private void cppObject_IsDisposedGeneration()
             {
@@ -482,6 +524,10 @@ namespace DrabeVex.ViewModels
         {
             #region IsDisposedGeneration
             private bool m_IsDisposed;
+
+            public unsafe EditableBrushBoundaryMethodViewModel(IFacetSelection.IEditableBrushBoundaryMethod* nativeModel) : base(nativeModel)
+            {
+            }
             
             private void cppObject_IsDisposedGeneration()
             {

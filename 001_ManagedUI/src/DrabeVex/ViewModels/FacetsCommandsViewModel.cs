@@ -26,6 +26,19 @@ namespace DrabeVex.ViewModels
         private System.Windows.Input.ICommand m_HelpCommand;
         #endregion
 
+        public unsafe FacetsCommandsViewModel(IMeshModifyFacetsManager* nativeModel) : base(nativeModel)
+        {
+            m_OKCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->OK());
+            RegisterPropertyDestroyer(DestroyOKCommandProperty);
+            m_ApplyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Apply());
+            RegisterPropertyDestroyer(DestroyApplyCommandProperty);
+            m_CancelCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Cancel());
+            RegisterPropertyDestroyer(DestroyCancelCommandProperty);
+            m_HelpCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Help());
+            RegisterPropertyDestroyer(DestroyHelpCommandProperty);
+        }
+
+
         private void Dispose() {
             if (!m_IsDisposed) {
                 m_IsDisposed = true;

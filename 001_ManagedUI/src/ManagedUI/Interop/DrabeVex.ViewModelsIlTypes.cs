@@ -18,6 +18,15 @@ public sealed partial class NativeFacetSelectionHandle : IDisposable
    /// below read that word.
    /// </summary>
    unsafe NativeInterop.NativeRecord27* pPtr;
+
+   public unsafe NativeFacetSelectionHandle(global::IFacetSelection* target)
+   {
+      pPtr = NativeBlock.New<NativeInterop.NativeRecord27>(target);
+   }
+
+   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+
+   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
    public unsafe global::IFacetSelection* GetFacetSelection()
    {
       global::IFacetSelection* retVal;
@@ -87,6 +96,16 @@ public sealed partial class NativeModelObserverHandle3 : IDisposable
    /// Holds only the observer registration; it has no accessor, just reset and Dispose.
    /// </summary>
    unsafe NativeInterop.Blob16N27* pPtr;
+
+   /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+   public unsafe NativeModelObserverHandle3()
+   {
+      pPtr = NativeBlock.New<NativeInterop.Blob16N27>(null);
+   }
+
+   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+
+   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
    public unsafe void reset()
    {
       NativeModule.shared_native_shared_ptr_to_native_shared_ptr_destroyer(pPtr);
@@ -230,6 +249,13 @@ namespace ManagedUI.Interop
       /// Multicast list of per-property teardown methods, each added at most once.
       /// </summary>
       private Action m_PropertyDestroyer;
+
+      public unsafe NativeModelViewModel6(global::IFacetSelection* nativeModel)
+      {
+         m_spNativeModel = new NativeFacetSelectionHandle(nativeModel);
+         m_spModelObserver = new NativeModelObserverHandle3();
+      }
+
       protected void RegisterPropertyDestroyer(Action destroyer)
       {
          {
@@ -240,6 +266,18 @@ namespace ManagedUI.Interop
                m_PropertyDestroyer = (Action)Delegate.Combine((Delegate)m_PropertyDestroyer, (Delegate)destroyer);
             }
             GC.KeepAlive(this);
+         }
+      }
+
+      /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+      private void finalizeNativeObject_()
+      {
+         Action destroyer = m_PropertyDestroyer;
+         m_PropertyDestroyer = null;
+         destroyer?.Invoke();
+         if (!m_IsDisposed)
+         {
+            m_IsDisposed = true;
          }
       }
 
@@ -297,6 +335,15 @@ public sealed partial class NativeBrushSelectionHandle : IDisposable
    /// pointer.
    /// </summary>
    unsafe NativeInterop.NativeRecord26* pPtr;
+
+   public unsafe NativeBrushSelectionHandle(global::IFacetSelection.IEditableBrushType* target)
+   {
+      pPtr = NativeBlock.New<NativeInterop.NativeRecord26>(target);
+   }
+
+   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+
+   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
    public unsafe global::IFacetSelection.IEditableBrushType* GetBrushSelection()
    {
       global::IFacetSelection.IEditableBrushType* retVal;
@@ -352,6 +399,16 @@ public sealed partial class NativeBrushSelectionHandle : IDisposable
 public sealed partial class NativeBrushObserverHandle : IDisposable
 {
    unsafe NativeInterop.Blob16N26* pPtr;
+
+   /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+   public unsafe NativeBrushObserverHandle()
+   {
+      pPtr = NativeBlock.New<NativeInterop.Blob16N26>(null);
+   }
+
+   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+
+   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
    public unsafe void reset()
    {
       NativeModule.shared_native_shared_ptr_to_native_shared_ptr_destroyer(pPtr);
@@ -504,6 +561,13 @@ namespace ManagedUI.Interop
       protected bool m_InPropertyDestroyer;
       private bool m_IsDisposed;
       private Action m_PropertyDestroyer;
+
+      public unsafe NativeBrushViewModel(global::IFacetSelection.IEditableBrushType* nativeModel)
+      {
+         m_spNativeModel = new NativeBrushSelectionHandle(nativeModel);
+         m_spModelObserver = new NativeBrushObserverHandle();
+      }
+
       protected void RegisterPropertyDestroyer(Action destroyer)
       {
          {
@@ -513,6 +577,18 @@ namespace ManagedUI.Interop
                m_PropertyDestroyer = (Action)Delegate.Combine((Delegate)m_PropertyDestroyer, (Delegate)destroyer);
             }
             GC.KeepAlive(this);
+         }
+      }
+
+      /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+      private void finalizeNativeObject_()
+      {
+         Action destroyer = m_PropertyDestroyer;
+         m_PropertyDestroyer = null;
+         destroyer?.Invoke();
+         if (!m_IsDisposed)
+         {
+            m_IsDisposed = true;
          }
       }
 
@@ -567,6 +643,16 @@ public sealed partial class NativeValuesObserverHandle2 : IDisposable
    /// op_MemberSelection.
    /// </summary>
    unsafe NativeInterop.NativeRecord129* pPtr;
+
+   /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+   public unsafe NativeValuesObserverHandle2()
+   {
+      pPtr = NativeBlock.New<NativeInterop.NativeRecord129>(null);
+   }
+
+   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+
+   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
    [SpecialName]
    public unsafe ManagedUI.Interop.NativeValuesCollection* op_MemberSelection()
    {
@@ -711,6 +797,17 @@ namespace ManagedUI.Interop
       }
       private readonly NativeValuesObserverHandle2 m_spStandardValuesObserver;
       private readonly NativeValuesObserverHandle2 m_spRecentValuesObserver;
+
+      protected unsafe EditableValueViewModel4(global::IFacetSelection.IEditableBrushType* nativeModel) : base(nativeModel)
+      {
+         m_spStandardValuesObserver = new NativeValuesObserverHandle2();
+         m_spRecentValuesObserver = new NativeValuesObserverHandle2();
+         m_StandardValues = new ObservableCollection<FacetSelectionViewModel.BrushType>();
+         m_RecentValues = new ObservableCollection<FacetSelectionViewModel.BrushType>();
+         m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+         RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+         m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+      }
       [HandleProcessCorruptedStateExceptions]
       protected override unsafe void Dispose( [MarshalAs(UnmanagedType.U1)] Boolean disposing)
       {

@@ -24,6 +24,12 @@ namespace ManagedUI.Interop
       #endregion // IsDisposedGeneration
       #region AssignValueCommandProperty
       private ICommand m_AssignValueCommand;
+
+      public unsafe EditableBrushBoundaryMethodBase(IFacetSelection.IEditableBrushBoundaryMethod* nativeModel) : base(nativeModel)
+      {
+         m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+         RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+      }
       [DisplayName("AssignValueCommand")]
       [Browsable(false)]
       public ICommand AssignValueCommand
@@ -71,6 +77,16 @@ namespace ManagedUI.Interop
          Value = (FacetSelectionViewModel.BrushBoundaryMethod)Enum.Parse(FacetSelectionViewModel.BrushBoundaryMethod.Inside.GetType(), value);
          
          GC.KeepAlive(this);
+      }
+
+      protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<FacetSelectionViewModel.BrushBoundaryMethod> collection, NativeInterop.NativeRecord68* spValue)
+      {
+         collection.Add((FacetSelectionViewModel.BrushBoundaryMethod)(*spValue->Target));
+      }
+
+      protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<FacetSelectionViewModel.BrushBoundaryMethod> collection, NativeInterop.NativeRecord68* spValue)
+      {
+         collection.Remove((FacetSelectionViewModel.BrushBoundaryMethod)(*spValue->Target));
       }
       #endregion // OnAssignValueGeneration
       #region Dispose

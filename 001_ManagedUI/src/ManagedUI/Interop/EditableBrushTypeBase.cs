@@ -21,6 +21,12 @@ namespace ManagedUI.Interop
       #endregion // IsDisposedGeneration
       #region AssignValueCommandProperty
       private ICommand m_AssignValueCommand;
+
+      public unsafe EditableBrushTypeBase(IFacetSelection.IEditableBrushType* nativeModel) : base(nativeModel)
+      {
+         m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+         RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+      }
       [DisplayName("AssignValueCommand")]
       [Browsable(false)]
       public ICommand AssignValueCommand
@@ -69,6 +75,16 @@ namespace ManagedUI.Interop
          Value = (DrabeVex.ViewModels.FacetSelectionViewModel.BrushType)Enum.Parse(DrabeVex.ViewModels.FacetSelectionViewModel.BrushType.Brush.GetType(), value);
          
          GC.KeepAlive(this);
+      }
+
+      protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<DrabeVex.ViewModels.FacetSelectionViewModel.BrushType> collection, NativeInterop.NativeRecord69* spValue)
+      {
+         collection.Add((DrabeVex.ViewModels.FacetSelectionViewModel.BrushType)(*spValue->Target));
+      }
+
+      protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<DrabeVex.ViewModels.FacetSelectionViewModel.BrushType> collection, NativeInterop.NativeRecord69* spValue)
+      {
+         collection.Remove((DrabeVex.ViewModels.FacetSelectionViewModel.BrushType)(*spValue->Target));
       }
       #endregion // OnAssignValueGeneration
       #region Dispose

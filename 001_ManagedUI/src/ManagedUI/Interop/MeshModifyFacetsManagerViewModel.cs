@@ -12,6 +12,15 @@ public sealed unsafe partial class NativeModelHandle12 : IDisposable
 {
     private NativeInterop.NativeRecord42* pPtr;
 
+    public NativeModelHandle12(IMeshModifyFacetsManager.IEditableOperationType* target)
+    {
+        pPtr = NativeBlock.New<NativeInterop.NativeRecord42>(target);
+    }
+
+    private void Destroy() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
     public IMeshModifyFacetsManager.IEditableOperationType* GetNativeModel()
     {
         // Reads the first pointer stored in the native record, so the handle must not have been
@@ -80,6 +89,16 @@ public sealed unsafe partial class NativeObserverHandle9 : IDisposable
 {
     private NativeInterop.Blob16N42* pPtr;
 
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public NativeObserverHandle9()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N42>(null);
+    }
+
+    private void Destroy() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+
     public void reset()
     {
         // Callers detach the observer from its native source before calling this, as
@@ -120,6 +139,16 @@ public sealed unsafe partial class NativeObserverHandle9 : IDisposable
 public sealed unsafe partial class NativeValueHandle : IDisposable
 {
     private NativeInterop.Blob16N06* pPtr;
+
+    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    public NativeValueHandle()
+    {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N06>(null);
+    }
+
+    private void Destroy() => NativeBlock.Free(ref pPtr);
+
+    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
 
     [SpecialName]
     public ManagedUI.Interop.NativeCollectionObserver* op_MemberSelection()
@@ -194,6 +223,12 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         private Action m_PropertyDestroyer;
+
+        public unsafe NativeViewModelBase7(IMeshModifyFacetsManager.IEditableOperationType* nativeModel)
+        {
+            m_spNativeModel = new NativeModelHandle12(nativeModel);
+            m_spModelObserver = new NativeObserverHandle9();
+        }
 
         public virtual event PropertyChangedEventHandler PropertyChanged
         {
@@ -302,6 +337,18 @@ namespace ManagedUI.Interop
             GC.KeepAlive( this );
         }
 
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DestroyViewModel()
+        {
+            Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
+
         /// <summary>
         /// Order matters: view-model state is destroyed first, then the observer, then the native
         /// model it watches. The nested finally blocks make sure each later step still runs when an
@@ -362,6 +409,17 @@ namespace ManagedUI.Interop
         private readonly NativeValueHandle m_spStandardValuesObserver;
 
         private readonly NativeValueHandle m_spRecentValuesObserver;
+
+        protected unsafe EditableViewModelBase(IMeshModifyFacetsManager.IEditableOperationType* nativeModel) : base(nativeModel)
+        {
+            m_spStandardValuesObserver = new NativeValueHandle();
+            m_spRecentValuesObserver = new NativeValueHandle();
+            m_StandardValues = new ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType>();
+            m_RecentValues = new ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType>();
+            m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+            m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+        }
 
         protected abstract unsafe void AddCollectionValue( ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType> collection,
             NativeInterop.NativeRecord78* spValue );
@@ -601,6 +659,12 @@ namespace ManagedUI.Interop
 
         private ICommand m_AssignValueCommand;
 
+        public unsafe EditableEnumViewModel3(IMeshModifyFacetsManager.IEditableOperationType* nativeModel) : base(nativeModel)
+        {
+            m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
+            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+        }
+
         [DisplayName( "AssignValueCommand" )]
         [Browsable( false )]
         public ICommand AssignValueCommand
@@ -645,6 +709,16 @@ namespace ManagedUI.Interop
             // ((OperationType)0).GetType() is simply typeof(OperationType).
             Value = (MeshModifyFacetsManagerViewModel.OperationType)Enum.Parse( ((MeshModifyFacetsManagerViewModel.OperationType)0).GetType(), value );
             GC.KeepAlive( this );
+        }
+
+        protected override unsafe void AddCollectionValue( ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType> collection, NativeInterop.NativeRecord78* spValue )
+        {
+            collection.Add( (MeshModifyFacetsManagerViewModel.OperationType)(*spValue->Target) );
+        }
+
+        protected override unsafe void RemoveCollectionValue( ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType> collection, NativeInterop.NativeRecord78* spValue )
+        {
+            collection.Remove( (MeshModifyFacetsManagerViewModel.OperationType)(*spValue->Target) );
         }
 
         [HandleProcessCorruptedStateExceptions]
@@ -707,6 +781,53 @@ namespace DrabeVex.ViewModels
         private ICommand m_SelectColorCommand;
 
         private ICommand m_SelectLevelCommand;
+
+        public unsafe MeshModifyFacetsManagerViewModel(IMeshModifyFacetsManager* nativeModel) : base(nativeModel)
+        {
+            m_OperationTypeAs = new EditableOperationTypeViewModel(&nativeModel->OperationTypeAs);
+            RegisterPropertyDestroyer(DestroyOperationTypeAsProperty);
+            m_SelectionTarget = new ManagedUI.Interop.EditableStringViewModel(nativeModel->SelectionTarget, 64);
+            RegisterPropertyDestroyer(DestroySelectionTargetProperty);
+            m_AutomaticallyPreviewResults = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->AutomaticallyPreviewResults);
+            RegisterPropertyDestroyer(DestroyAutomaticallyPreviewResultsProperty);
+            m_UseNewAttributeColor = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+            m_UseNewAttributeLevel = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+            RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+            m_Level = new ManagedUI.Interop.EditableIntViewModel(&nativeModel->Level);
+            RegisterPropertyDestroyer(DestroyLevelProperty);
+            m_SeparateByLevel = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->SeparateByLevel);
+            RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+            m_ModalContentStack = new ManagedUI.Interop.ModalContentBaseViewModelStack();
+            RegisterPropertyDestroyer(DestroyModalContentStackProperty);
+            m_ModalContentStack.Add(new FacetSelectionModalContentViewModel(new FacetSelectionViewModel(&nativeModel->FacetSelection)));
+            m_ResultColor = new ManagedUI.Interop.EditableColorViewModel(&nativeModel->ResultColor);
+            RegisterPropertyDestroyer(DestroyResultColorProperty);
+            m_SelectMeshCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectMesh());
+            RegisterPropertyDestroyer(DestroySelectMeshCommandProperty);
+            m_PreviewCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Preview());
+            RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+            m_SelectColorCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectColor());
+            RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+            m_SelectLevelCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectLevel());
+            RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+        }
+
+        public MeshModifyFacetsManagerViewModel.EditableOperationTypeViewModel OperationTypeAs => m_OperationTypeAs;
+
+        public ManagedUI.Interop.EditableStringViewModel SelectionTarget => m_SelectionTarget;
+
+        public ManagedUI.Interop.EditableBoolViewModel AutomaticallyPreviewResults => m_AutomaticallyPreviewResults;
+
+        public ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+
+        public ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+
+        public ManagedUI.Interop.EditableIntViewModel Level => m_Level;
+
+        public ManagedUI.Interop.EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+
+        public ManagedUI.Interop.EditableColorViewModel ResultColor => m_ResultColor;
 
         /// <summary>
         /// Clear the field and raise the change before disposing the child, so bound views stop
@@ -974,6 +1095,10 @@ namespace DrabeVex.ViewModels
         public class EditableOperationTypeViewModel : ManagedUI.Interop.EditableEnumViewModel3
         {
             private bool m_IsDisposed;
+
+            public unsafe EditableOperationTypeViewModel(IMeshModifyFacetsManager.IEditableOperationType* nativeModel) : base(nativeModel)
+            {
+            }
 
             [HandleProcessCorruptedStateExceptions]
             protected override void Dispose( bool disposing )

@@ -1,12 +1,13 @@
 using System;
 using System.Collections.ObjectModel;
+using System.ComponentModel;
 
 namespace ManagedUI.Interop
 {
 	/// <summary>Content that a dialog shows modally over itself, such as its facet selection.</summary>
 	public abstract class ModalContentBaseViewModel : IDisposable
 	{
-		public abstract IViewModelBase Content { get; }
+		public abstract INotifyPropertyChanged Content { get; }
 
 		protected virtual void Dispose(bool isExplicitCall)
 		{

@@ -33,6 +33,12 @@ namespace ManagedUI.Interop
 
         private bool m_IsDisposed;
 
+        public unsafe NativeFacetsViewModelBase(IMeshModifyFacetsManager* nativeModel)
+        {
+            m_spNativeModel = new FacetsManagerHandle(nativeModel);
+            m_spModelObserver = new FacetColorObserverHandle();
+        }
+
         #region Events
 
         private System.ComponentModel.PropertyChangedEventHandler m_PropertyChanged;
@@ -137,6 +143,18 @@ namespace ManagedUI.Interop
         #endregion
 
         #region Disposing
+
+        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        private void DestroyProperties()
+        {
+            System.Action destroyer = m_PropertyDestroyer;
+            m_PropertyDestroyer = null;
+            destroyer?.Invoke();
+            if (!m_IsDisposed)
+            {
+                m_IsDisposed = true;
+            }
+        }
 
         /// <summary>
         /// The attribute lets the finally blocks still run when native code raises a

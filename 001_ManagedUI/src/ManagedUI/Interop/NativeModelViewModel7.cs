@@ -179,9 +179,27 @@ namespace ManagedUI.Interop
 
       #region IsDisposed_parameter
       private bool m_IsDisposed;
+
+      public unsafe NativeModelViewModel7(IFacetSelection.IEditableBrushBoundaryMethod* nativeModel)
+      {
+         m_spNativeModel = new NativeBoundaryMethodHandle(nativeModel);
+         m_spModelObserver = new ModelObserverHandle11();
+      }
       #endregion // IsDisposed_parameter
 
       #region Dispose
+      /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+      private void pfinalize()
+      {
+         Action destroyer = m_PropertyDestroyer;
+         m_PropertyDestroyer = null;
+         destroyer?.Invoke();
+         if (!m_IsDisposed)
+         {
+            m_IsDisposed = true;
+         }
+      }
+
       /// <summary>
       /// Nothing is released on the finalizer path. The nested finally blocks make each release run
       /// even if an earlier one throws. The order is pfinalize, then the model observer, then the

@@ -5,6 +5,7 @@ using System.ComponentModel;
 using System.Runtime.ExceptionServices;
 using ManagedUI.Interop;
 using MCCoreBase.Interop;
+using Color = MCCoreBase.Interop.Color;
 using System.Windows.Input;
 
 /// <summary>

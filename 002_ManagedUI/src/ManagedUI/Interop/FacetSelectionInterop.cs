@@ -5,7 +5,7 @@ using System.Runtime.CompilerServices;
 using System.Runtime.ExceptionServices;
 using System.Runtime.InteropServices;
 using System.Windows.Input;
-using DrabeVex.Interop.FacetSelectionViewModel;
+using static DrabeVex.Interop.FacetSelectionViewModel;
 
 namespace ManagedUI.Interop
 {
@@ -108,6 +108,10 @@ namespace ManagedUI.Interop
                 handler(sender, e);
             }
         }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 
         public void RaiseErrorsChanged(string propertyName)
         {
@@ -309,6 +313,8 @@ namespace ManagedUI.Interop
                 handler(sender, e);
             }
         }
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
 
         public void RaiseErrorsChanged(string propertyName)
         {

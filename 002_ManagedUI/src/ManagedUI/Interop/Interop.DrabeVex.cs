@@ -148,6 +148,10 @@ namespace ManagedUI.Interop
                 handler(sender, e);
             }
         }
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
@@ -426,6 +430,10 @@ public sealed partial class NativeOperationHolder:
     System.IDisposable
 {
     private unsafe global::NativeLayouts.NativeBlock16_35* pPtr;
+
+    private unsafe void OnDisposing() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void OnFinalizing() => NativeBlock.Free(ref this.pPtr);
     public unsafe global::IMeshModifyFacetsManager.IEditableOperationType* GetNativeOperation()
     {
         global::IMeshModifyFacetsManager.IEditableOperationType* result;
@@ -474,6 +482,10 @@ public sealed partial class NativeObserverHolder2:
     System.IDisposable
 {
     private unsafe global::NativeLayouts.NativeBlock16_112* pPtr;
+
+    private unsafe void OnDisposing() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void OnFinalizing() => NativeBlock.Free(ref this.pPtr);
     public unsafe void reset(ManagedUI.Interop.NativeObserver* ptr)
     {
         // Replaces the observer held in the native block with ptr.
@@ -635,6 +647,8 @@ namespace ManagedUI.Interop
                 handler(sender, e);
             }
         }
+        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
         public void RaiseErrorsChanged(string propertyName)
         {
             raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));

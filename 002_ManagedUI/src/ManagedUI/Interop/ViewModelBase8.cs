@@ -88,6 +88,8 @@ public partial class ViewModelBase8 : INotifyPropertyChanged, INotifyDataErrorIn
         }
     }
 
+    public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+
     public void RaiseErrorsChanged(string propertyName)
     {
         raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));

@@ -101,6 +101,7 @@ namespace DrabeVex.ViewModels
          GC.KeepAlive(this);
       }
    #endregion
+
       public unsafe DialogCommandsViewModel3(IMeshCheckManager* nativeModel) : base(nativeModel)
       {
          m_OKCommand = new ActionCommand(() => RawNativeModel->OK());

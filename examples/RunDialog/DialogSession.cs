@@ -64,7 +64,11 @@ namespace RunDialog
 			return new DialogSession(constructor, output);
 		}
 
-		/// <summary>Runs Name as the command NameCommand (a dotted path reaches a child's), or else sets (Name=value) or reads the property path Name.</summary>
+		/// <summary>
+		/// Runs Name as the command NameCommand, or else sets (Name=value) or reads the property path
+		/// Name. A dotted path reaches a child's command too (SelectionTypeAs.AssignValue=Facets); the
+		/// child's Value is then read back.
+		/// </summary>
 		public void Apply(string argument)
 		{
 			int split = argument.IndexOf('=');
@@ -81,6 +85,10 @@ namespace RunDialog
 			{
 				m_Out.WriteLine(value == null ? $"{name}Command" : $"{name}Command({value})");
 				((ICommand)command.GetValue(target)).Execute(value);
+				if (target != ViewModel && target.GetType().GetProperty("Value") is PropertyInfo childValue)
+				{
+					m_Out.WriteLine($"{name.Substring(0, name.LastIndexOf('.'))}.Value = {Format(childValue.GetValue(target))}");
+				}
 				return;
 			}
 			PropertyInfo property = Property(target, path[path.Length - 1]);

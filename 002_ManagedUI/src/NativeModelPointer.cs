@@ -1,12 +1,16 @@
 using System;
 
-public sealed partial class NativeModelPointer : IDisposable
+public sealed partial class MeshOffsetModelPointer : IDisposable
 {
     /// <summary>
     /// Points to native storage whose first field is the manager pointer read by get and
     /// op_MemberSelection.
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_38* pPtr;
+
+    private unsafe void rvz() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void rvy() => NativeBlock.Free(ref this.pPtr);
 
     public unsafe IMeshOffsetManager* get()
     {

@@ -1,11 +1,15 @@
 using System;
 
-public sealed partial class NativeObserverHandle : IDisposable
+public sealed partial class MeshOffsetObserverHandle : IDisposable
 {
     /// <summary>
     /// Native storage for the observer handle; reset replaces the observer it holds.
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_115* pPtr;
+
+    private unsafe void rwb() => NativeBlock.Free(ref this.pPtr);
+
+    private unsafe void rwa() => NativeBlock.Free(ref this.pPtr);
 
     public unsafe void reset(ManagedUI.Interop.MeshOffsetNativeObserver* ptr)
     {

@@ -103,6 +103,16 @@ namespace ManagedUI.Interop
 			}
 			GC.KeepAlive(this);
 		}
+		private void Destruct()
+		{
+			Action destroyer = m_PropertyDestroyer;
+			m_PropertyDestroyer = null;
+			destroyer?.Invoke();
+			if (!m_IsDisposed)
+			{
+				m_IsDisposed = true;
+			}
+		}
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 		{

@@ -10,7 +10,7 @@ namespace DrabeVex.Interop
 	/// View model for the mesh smooth-hole-edges tool. Each option and command property takes
 	/// ownership of the object assigned to it and disposes whatever it replaces.
 	/// </summary>
-	public class MeshSmoothHoleEdgesManagerViewModel : ManagedViewModelBase
+	public class MeshSmoothHoleEdgesManagerViewModel : ManagedUI.Interop.MeshSmoothHoleEdgesViewModelBase
 	{
 		private bool m_IsDisposed;
 
@@ -49,6 +49,18 @@ namespace DrabeVex.Interop
 		private ICommand m_ListGotFocusCommand;
 
 		private ICommand m_ListLostFocusCommand;
+
+		private void rps(Action<ManagedUI.Interop.EditableBoolViewModel> setter) => RegisterBoolDestroyer(setter);
+
+		private void rpt(Action<ManagedUI.Interop.EditableDoubleViewModel> setter) => RegisterDoubleDestroyer(setter);
+
+		private void rpu(Action<EditableResultMethodViewModel> setter) => RegisterResultMethodDestroyer(setter);
+
+		private void rpv(Action<ManagedUI.Interop.EditableStringViewModel> setter) => RegisterStringDestroyer(setter);
+
+		private void rpw(Action<ManagedUI.Interop.EntityReferenceViewModelCollection> setter) => RegisterCollectionDestroyer(setter);
+
+		private void rpx(Action<ManagedUI.Interop.EditableIntViewModel> setter) => RegisterIntDestroyer(setter);
 
 		public EditableResultMethodViewModel ResultUsing
 		{

@@ -12,8 +12,8 @@ namespace ManagedUI.Interop
         /// Wraps the native offset manager; RawNativeModel reads through it, so it is only valid
         /// until reset or Dispose.
         /// </summary>
-        protected readonly global::NativeModelPointer m_spNativeModel;
-        private readonly global::NativeObserverHandle m_spModelObserverImpl;
+        protected readonly global::MeshOffsetModelPointer m_spNativeModel;
+        private readonly global::MeshOffsetObserverHandle m_spModelObserverImpl;
         private bool m_IsDisposed;
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
@@ -75,6 +75,10 @@ namespace ManagedUI.Interop
         {
             OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 
         public unsafe global::IMeshOffsetManager* RawNativeModel
         {

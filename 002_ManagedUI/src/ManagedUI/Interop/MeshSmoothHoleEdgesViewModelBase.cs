@@ -6,8 +6,8 @@ using System.Windows.Input;
 namespace ManagedUI.Interop {
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public partial class MeshSmoothHoleEdgesViewModelBase : INotifyPropertyChanged, INotifyDataErrorInfo, IDisposable {
-        protected readonly NativeModelHandle m_spNativeModel;
-        private readonly NativeObserverHandle m_spModelObserverImpl;
+        protected readonly global::NativeModelHandle m_spNativeModel;
+        private readonly global::NativeObserverHandle m_spModelObserverImpl;
         private bool m_IsDisposed;
         private Action<ICommand> m_CommandDestroyer;
         private readonly List<Delegate> m_PropertyDestroyers;
@@ -51,6 +51,10 @@ namespace ManagedUI.Interop {
                 handler(this, new DataErrorsChangedEventArgs(propertyName));
             }
         }
+
+        public bool HasErrors => false;
+
+        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 
         public unsafe IMeshSmoothHoleEdgesManager* RawNativeModel {
             get {

@@ -467,14 +467,14 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapArhPointers(NativeModelObserver2** _Left, NativeModelObserver2** _Right)
+	internal static unsafe void SwapArhPointers(ManagedUI.Interop.NativeModelObserver2** _Left, ManagedUI.Interop.NativeModelObserver2** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.BreakObserverPair* AssignArhPointer(NativeLayouts.BreakObserverPair* s, NativeModelObserver2* _Ptr_)
+	internal static unsafe NativeLayouts.BreakObserverPair* AssignArhPointer(NativeLayouts.BreakObserverPair* s, ManagedUI.Interop.NativeModelObserver2* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
@@ -484,7 +484,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe NativeModelObserver2** PassThroughArhPointerPointer(NativeModelObserver2** _Arg)
+	internal static unsafe ManagedUI.Interop.NativeModelObserver2** PassThroughArhPointerPointer(ManagedUI.Interop.NativeModelObserver2** _Arg)
 	{
 		return _Arg;
 	}

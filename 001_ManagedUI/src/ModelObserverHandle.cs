@@ -5,6 +5,16 @@ unsafe public sealed partial class ModelObserverHandle : global::System.IDisposa
 	/// </summary>
 	private NativeInterop.Blob16N32* pPtr;
 
+	/// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+	public ModelObserverHandle()
+	{
+		pPtr = global::NativeBlock.New<NativeInterop.Blob16N32>(null);
+	}
+
+	private void DestroyHandle() => global::NativeBlock.Free(ref pPtr);
+
+	private void FinalizeHandle() => global::NativeBlock.Free(ref pPtr);
+
 	public void reset()
 	{
 		NativeMethods.ResetModelObserver(pPtr);

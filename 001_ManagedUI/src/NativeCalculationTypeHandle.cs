@@ -5,6 +5,15 @@ public sealed unsafe partial class NativeCalculationTypeHandle : IDisposable
 {
     private NativeRecord35* pPtr;
 
+    public NativeCalculationTypeHandle(IMeshFillHolesManager.IEditableCalculationType* calculationType)
+    {
+        pPtr = NativeBlock.New<NativeRecord35>(calculationType);
+    }
+
+    private void Destroy() => NativeBlock.Free(ref pPtr);
+
+    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+
     /// <summary>
     /// Same dereference as GetTarget; both return the calculation type pointer stored at the start
     /// of the native block.

@@ -1,4 +1,5 @@
 using System;
+using System.Collections;
 using System.ComponentModel;
 using System.Globalization;
 using System.IO;
@@ -67,7 +68,8 @@ namespace RunDialog
 		/// <summary>
 		/// Runs Name as the command NameCommand, or else sets (Name=value) or reads the property path
 		/// Name. A dotted path reaches a child's command too (SelectionTypeAs.AssignValue=Facets); the
-		/// child's Value is then read back.
+		/// child's Value is then read back. A whole number in the path picks an item of a collection
+		/// (ModalContentStack.0.Content.Mask).
 		/// </summary>
 		public void Apply(string argument)
 		{
@@ -78,7 +80,7 @@ namespace RunDialog
 			string[] path = name.Split('.');
 			foreach (string part in path.Take(path.Length - 1))
 			{
-				target = Property(target, part).GetValue(target);
+				target = int.TryParse(part, out int index) ? Item(target, index) : Property(target, part).GetValue(target);
 			}
 			PropertyInfo command = target?.GetType().GetProperty(path[path.Length - 1] + "Command");
 			if (command != null && typeof(ICommand).IsAssignableFrom(command.PropertyType))
@@ -171,9 +173,27 @@ namespace RunDialog
 			m_Out.WriteLine($"  {e.PropertyName} -> {Format(sender.GetType().GetProperty(e.PropertyName)?.GetValue(sender))}");
 		}
 
+		/// <summary>The most derived property of that name: an override with a narrower type (Content) stands twice.</summary>
 		private static PropertyInfo Property(object target, string name)
 		{
-			return target?.GetType().GetProperty(name) ?? throw new ArgumentException($"unknown name '{name}'");
+			for (Type type = target?.GetType(); type != null; type = type.BaseType)
+			{
+				if (type.GetProperty(name, BindingFlags.Public | BindingFlags.Instance | BindingFlags.DeclaredOnly) is PropertyInfo property)
+				{
+					return property;
+				}
+			}
+			throw new ArgumentException($"unknown name '{name}'");
+		}
+
+		/// <summary>A whole number in a path picks that item of the collection before it.</summary>
+		private static object Item(object target, int index)
+		{
+			if (target is not IList list || index < 0 || index >= list.Count)
+			{
+				throw new ArgumentException($"no item {index} in '{target?.GetType().Name}'");
+			}
+			return list[index];
 		}
 
 		private static object Convert(string value, Type type)

@@ -3,6 +3,7 @@ using System.Runtime.CompilerServices;
 using System.Windows.Input;
 using CNCSoftware.MVVM;
 using ManagedUI.Interop;
+using ManagedUI.Interop.Input;
 using QuameFen.MVVM;
 
 namespace DrabeVex.ViewModels

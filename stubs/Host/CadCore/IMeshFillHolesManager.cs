@@ -5,37 +5,33 @@ public struct IMeshFillHolesManager
 	/// <summary>The entity method the dialog edits; its value stays in the view model.</summary>
 	public struct IEditableEntityMethod
 	{
-		public int EnterKeyCount, DeleteCount;
+		public int EnterKeyCount;
 
 		public void EnterKey() => EnterKeyCount++;
-		public void Delete() => DeleteCount++;
 	}
 
 	/// <summary>The calculation type the dialog edits; its value stays in the view model.</summary>
 	public struct IEditableCalculationType
 	{
-		public int EnterKeyCount, DeleteCount;
+		public int EnterKeyCount;
 
 		public void EnterKey() => EnterKeyCount++;
-		public void Delete() => DeleteCount++;
 	}
 
 	/// <summary>The projection type the dialog edits; its value stays in the view model.</summary>
 	public struct IEditableProjectionType
 	{
-		public int EnterKeyCount, DeleteCount;
+		public int EnterKeyCount;
 
 		public void EnterKey() => EnterKeyCount++;
-		public void Delete() => DeleteCount++;
 	}
 
 	/// <summary>The smoothing method the dialog edits; its value stays in the view model.</summary>
 	public struct IEditableSmoothingMethod
 	{
-		public int EnterKeyCount, DeleteCount;
+		public int EnterKeyCount;
 
 		public void EnterKey() => EnterKeyCount++;
-		public void Delete() => DeleteCount++;
 	}
 
 	public IEditableEntityMethod EntityMethodAs;
@@ -51,7 +47,6 @@ public struct IMeshFillHolesManager
 	public bool UseNewAttributeLevel;
 	public int Level;
 	public bool AutomaticallyPreviewResults;
-	public int ResultColor;
 	public int SelectCount, SelectColorCount, SelectLevelCount, RemoveHolesCount, SelectHolesCount, ReselectHolesCount;
 	public int ListGotFocusCount, ListLostFocusCount, PreviewCount, OKCount, ApplyCount, CancelCount, HelpCount;
 

@@ -1,5 +1,6 @@
-// Stand-in for the CAD core's native Mesh offset manager: the dialog's settings as plain
-// fields and a call counter per command the dialog hands to it. It computes no geometry.
+// Stand-in for the CAD core's native Mesh offset manager: only the nested editable method type
+// that the mesh offset view model bases point at. No dialog starts on it, so it holds no settings
+// and counts no calls.
 public struct IMeshOffsetManager
 {
 	/// <summary>An editable enum value of the manager: its method type.</summary>

@@ -1,7 +1,7 @@
 using System.Runtime.InteropServices;
 
 /// <summary>
-/// The native functions of Module1 that the part calls and the first commit does not hold.
+/// The native functions of Module1 that the part calls: FreeNativeMemory frees a native block.
 /// </summary>
 internal partial class Module1
 {

@@ -103,11 +103,6 @@ namespace ManagedUI.Interop
 			GC.KeepAlive(this);
 		}
 
-		/// <summary>
-		/// Teardown order: resources first, then the observer, then the native model last. Each
-		/// step sits in a finally, so a throw in an earlier step does not skip the later releases.
-		/// With false, nothing is released here.
-		/// </summary>
 		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
 		private void ReleaseResources()
 		{
@@ -120,6 +115,11 @@ namespace ManagedUI.Interop
 			}
 		}
 
+		/// <summary>
+		/// Teardown order: resources first, then the observer, then the native model last. Each
+		/// step sits in a finally, so a throw in an earlier step does not skip the later releases.
+		/// With false, nothing is released here.
+		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 		{

@@ -1,8 +1,8 @@
 namespace DrabeVex.Interop
 {
 	/// <summary>
-	/// The Mesh offset dialog's view model. The first commit holds only its base; this gives the
-	/// nested editable method type that the base registers.
+	/// The Mesh offset dialog's view model: it holds the nested editable method type that its base
+	/// registers.
 	/// </summary>
 	public class MeshOffsetManagerViewModel : ManagedUI.Interop.MeshOffsetViewModelBase
 	{

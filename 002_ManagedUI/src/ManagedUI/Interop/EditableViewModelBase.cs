@@ -3,8 +3,8 @@ using System;
 namespace ManagedUI.Interop
 {
 	/// <summary>
-	/// The base of the smooth hole edges result method editor: the first commit does not hold it,
-	/// so only the dispose that the editor calls.
+	/// The base of the smooth hole edges result method editor: it holds only the dispose that the
+	/// editor calls.
 	/// </summary>
 	public abstract class EditableViewModelBase : IDisposable
 	{

@@ -157,13 +157,12 @@ namespace ManagedUI.Interop
             m_CommandDestroyer += setter;
             GC.KeepAlive(this);
         }
+		public bool HasErrors => false;
+		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
 		/// <summary>
 		/// The pointer stays valid only while the holder has not been reset or disposed; after
 		/// Dispose it must not be used.
 		/// </summary>
-		public bool HasErrors => false;
-		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
-
 		public unsafe IXformRectangularArrayManager* RawNativeModel {get {
             var localValue = m_spNativeModel.GetNativeModel();
             GC.KeepAlive(this);

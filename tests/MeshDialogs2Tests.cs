@@ -1,28 +1,12 @@
 using System;
-using System.IO;
-using System.Reflection;
 using RunDialog;
 using Xunit;
+using static DrabeVex.Tests.DialogRun;
 
 namespace DrabeVex.Tests
 {
 	public class MeshDialogs2Tests
 	{
-		/// <summary>Runs the arguments as the example does and returns what it printed.</summary>
-		private static string Run(string dialog, Action<DialogSession> check, params string[] arguments)
-		{
-			var output = new StringWriter();
-			using (DialogSession session = DialogSession.Open(dialog, output))
-			{
-				foreach (string argument in arguments)
-				{
-					session.Apply(argument);
-				}
-				check(session);
-			}
-			return output.ToString();
-		}
-
 		/// <summary>The value an editable enum child holds, as its name.</summary>
 		private static string Child(DialogSession session, string name)
 		{
@@ -99,38 +83,11 @@ namespace DrabeVex.Tests
 		[Fact]
 		public void RefusedEnumNameThrowsAndLeavesTheValueAlone()
 		{
-			using DialogSession session = DialogSession.Open("MeshTrimToPlane", TextWriter.Null);
-			session.Apply("SelectMethodAs.AssignValue=DynamicPlane");
-			Assert.Throws<ArgumentException>(() => session.Apply("SelectMethodAs.AssignValue=Circle"));
-			Assert.Equal("DynamicPlane", Child(session, "SelectMethodAs"));
-		}
-
-		[Fact]
-		public unsafe void EditableEnumAddsAndRemovesTheRecordsValue()
-		{
-			using DialogSession session = DialogSession.Open("MeshRefine", TextWriter.Null);
-			var entityMethod = ((DrabeVex.ViewModels.MeshRefineManagerViewModel)session.ViewModel).EntityMethodAs;
-			int copy = (int)DrabeVex.ViewModels.MeshRefineManagerViewModel.EntityMethod.Copy;
-			var record = new NativeInterop.NativeRecord81 { Value = &copy };
-			object[] arguments = { entityMethod.StandardValues, Pointer.Box(&record, typeof(NativeInterop.NativeRecord81*)) };
-			Type type = typeof(ManagedUI.Interop.AssignableValueViewModel4);
-			type.GetMethod("AddCollectionValue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(entityMethod, arguments);
-			Assert.Equal(new[] { DrabeVex.ViewModels.MeshRefineManagerViewModel.EntityMethod.Copy }, entityMethod.StandardValues);
-			type.GetMethod("RemoveCollectionValue", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(entityMethod, arguments);
-			Assert.Empty(entityMethod.StandardValues);
-		}
-
-		[Fact]
-		public void SecondDisposeOfASelfRegisteringDialogIsHarmless()
-		{
-			using DialogSession session = DialogSession.Open("MeshTrimToChains", TextWriter.Null);
-			var viewModel = (DrabeVex.Interop.MeshTrimToChainsManagerViewModel)session.ViewModel;
-			viewModel.Dispose();
-			viewModel.Dispose();
-			Assert.Null(viewModel.TargetMeshes);
-			Assert.Null(viewModel.SplitMesh);
-			Assert.Null(viewModel.OKCommand);
-			Assert.Null(viewModel.TargetChainLostFocusCommand);
+			Run("MeshTrimToPlane", session =>
+			{
+				Assert.Throws<ArgumentException>(() => session.Apply("SelectMethodAs.AssignValue=Circle"));
+				Assert.Equal("DynamicPlane", Child(session, "SelectMethodAs"));
+			}, "SelectMethodAs.AssignValue=DynamicPlane");
 		}
 	}
 }

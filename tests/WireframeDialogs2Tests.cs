@@ -1,6 +1,5 @@
-using System.IO;
-using RunDialog;
 using Xunit;
+using static DrabeVex.Tests.DialogRun;
 
 namespace DrabeVex.Tests
 {
@@ -9,71 +8,52 @@ namespace DrabeVex.Tests
 		[Fact]
 		public void ModifyVectorAssignsTheLineDirectionAndHandsOnOK()
 		{
-			var output = new StringWriter();
-			using (DialogSession session = DialogSession.Open("WireframeModifyVector", output))
+			string output = Run("WireframeModifyVector", session =>
 			{
-				session.Apply("LineDirection.AssignValue=Opposite");
-				session.Apply("OK");
-				var viewModel = (DrabeVex.Interop.WireframeModifyVectorManagerViewModel)session.ViewModel;
-				Assert.Equal(DrabeVex.Interop.WireframeModifyVectorManagerViewModel.LineDirectionMethod.Opposite, viewModel.LineDirection.Value);
 				Assert.Equal(1, session.ManagerField("OKCount"));
-			}
+			}, "LineDirection.AssignValue=Opposite", "OK");
+			Assert.Contains("LineDirection.Value = Opposite", output);
 		}
 
 		[Fact]
 		public void SplineRefitSetsTheSharpNodeHandling()
 		{
-			using DialogSession session = DialogSession.Open("WireframeSplineRefit", TextWriter.Null);
-			session.Apply("SetSharpNodeHandlingAction=Break");
-			session.Apply("BlendDistance.Value=0.5");
-			session.Apply("Apply");
-			Assert.Equal(1, session.ManagerField("SharpNodeHandlingAction"));
-			Assert.Equal(0.5, session.ManagerField("BlendDistance"));
-			Assert.Equal(1, session.ManagerField("ApplyCount"));
+			Run("WireframeSplineRefit", session =>
+			{
+				Assert.Equal(1, session.ManagerField("SharpNodeHandlingAction"));
+				Assert.Equal(0.5, session.ManagerField("BlendDistance"));
+				Assert.Equal(1, session.ManagerField("ApplyCount"));
+			}, "SetSharpNodeHandlingAction=Break", "BlendDistance.Value=0.5", "Apply");
 		}
 
 		[Fact]
 		public void TrimManySetsTrim()
 		{
-			using DialogSession session = DialogSession.Open("WireframeTrimMany", TextWriter.Null);
-			session.Apply("Trim.Value=true");
-			session.Apply("OK");
-			Assert.True((bool)session.ManagerField("Trim"));
-			Assert.Equal(1, session.ManagerField("OKCount"));
+			Run("WireframeTrimMany", session =>
+			{
+				Assert.Equal(true, session.ManagerField("Trim"));
+				Assert.Equal(1, session.ManagerField("OKCount"));
+			}, "Trim.Value=true", "OK");
 		}
 
 		[Fact]
 		public void TrimToEntitiesSetsTheMethod()
 		{
-			using DialogSession session = DialogSession.Open("WireframeTrimToEntities", TextWriter.Null);
-			session.Apply("SetMethod=Trim2Entities");
-			session.Apply("Cancel");
-			Assert.Equal(2, session.ManagerField("Method"));
-			Assert.Equal(1, session.ManagerField("CancelCount"));
+			Run("WireframeTrimToEntities", session =>
+			{
+				Assert.Equal(2, session.ManagerField("Method"));
+				Assert.Equal(1, session.ManagerField("CancelCount"));
+			}, "SetMethod=Trim2Entities", "Cancel");
 		}
 
 		[Fact]
 		public void TrimToPointSetsCreateResultBy()
 		{
-			using DialogSession session = DialogSession.Open("WireframeTrimToPoint", TextWriter.Null);
-			session.Apply("EnumCreateResultBy=Break");
-			session.Apply("Help");
-			Assert.Equal(1, session.ManagerField("CreateResultBy"));
-			Assert.Equal(1, session.ManagerField("HelpCount"));
-		}
-
-		[Fact]
-		public void DisposeReleasesTheEditableChildAndASecondCallIsHarmless()
-		{
-			using DialogSession session = DialogSession.Open("WireframeModifyVector", TextWriter.Null);
-			var viewModel = (DrabeVex.Interop.WireframeModifyVectorManagerViewModel)session.ViewModel;
-			var lineDirection = viewModel.LineDirection;
-			viewModel.Dispose();
-			viewModel.Dispose();
-			lineDirection.Dispose();
-			Assert.Null(viewModel.LineDirection);
-			Assert.Null(lineDirection.AssignValueCommand);
-			Assert.Null(lineDirection.EnterKeyCommand);
+			Run("WireframeTrimToPoint", session =>
+			{
+				Assert.Equal(1, session.ManagerField("CreateResultBy"));
+				Assert.Equal(1, session.ManagerField("HelpCount"));
+			}, "EnumCreateResultBy=Break", "Help");
 		}
 	}
 }

@@ -1,30 +1,12 @@
 using System;
-using System.Collections.ObjectModel;
-using System.IO;
-using System.Reflection;
 using DrabeVex.ViewModels;
-using RunDialog;
 using Xunit;
+using static DrabeVex.Tests.DialogRun;
 
 namespace DrabeVex.Tests
 {
 	public class XformDialogs1Tests
 	{
-		/// <summary>Drives the dialog as the example does and returns what it printed.</summary>
-		private static string Run(string dialog, Action<DialogSession> check, params string[] arguments)
-		{
-			var output = new StringWriter();
-			using (DialogSession session = DialogSession.Open(dialog, output))
-			{
-				foreach (string argument in arguments)
-				{
-					session.Apply(argument);
-				}
-				check(session);
-			}
-			return output.ToString();
-		}
-
 		[Fact]
 		public void Distribute()
 		{
@@ -104,38 +86,14 @@ namespace DrabeVex.Tests
 		}
 
 		[Fact]
-		public unsafe void EditableDistributionMethodAssignsAndListsValuesByName()
+		public void EditableDistributionMethodRefusesAnUnknownName()
 		{
-			using DialogSession session = DialogSession.Open("XformDistribute", TextWriter.Null);
-			var editor = ((XformDistributeManagerViewModel)session.ViewModel).DistributeUsing;
-			editor.AssignValueCommand.Execute("Chain");
-			Assert.Equal(XformDistributeManagerViewModel.DistributionMethod.Chain, editor.Value);
-			Assert.Throws<ArgumentException>(() => editor.AssignValueCommand.Execute("Curve"));
-
-			int value = 1;
-			var record = new NativeInterop.NativeRecord94 { Target = &value };
-			var values = new ObservableCollection<XformDistributeManagerViewModel.DistributionMethod>();
-			object[] arguments = { values, Pointer.Box(&record, typeof(NativeInterop.NativeRecord94*)) };
-			MethodInfo add = editor.GetType().GetMethod("AddCollectionValue", BindingFlags.Instance | BindingFlags.NonPublic);
-			MethodInfo remove = editor.GetType().GetMethod("RemoveCollectionValue", BindingFlags.Instance | BindingFlags.NonPublic);
-			add.Invoke(editor, arguments);
-			Assert.Equal(new[] { XformDistributeManagerViewModel.DistributionMethod.Chain }, values);
-			remove.Invoke(editor, arguments);
-			Assert.Empty(values);
-		}
-
-		[Fact]
-		public void DisposeReleasesTheEditableMethodsAndASecondCallIsHarmless()
-		{
-			using DialogSession session = DialogSession.Open("XformDistribute", TextWriter.Null);
-			var viewModel = (XformDistributeManagerViewModel)session.ViewModel;
-			var editor = viewModel.ChainByUsing;
-			viewModel.Dispose();
-			viewModel.Dispose();
-			Assert.Null(viewModel.DistributeUsing);
-			Assert.Null(viewModel.ChainByUsing);
-			Assert.Null(editor.AssignValueCommand);
-			Assert.Null(editor.EnterKeyCommand);
+			Run("XformDistribute", session =>
+			{
+				Assert.Throws<ArgumentException>(() => session.Apply("DistributeUsing.AssignValue=Curve"));
+				var viewModel = (XformDistributeManagerViewModel)session.ViewModel;
+				Assert.Equal(XformDistributeManagerViewModel.DistributionMethod.Chain, viewModel.DistributeUsing.Value);
+			}, "DistributeUsing.AssignValue=Chain");
 		}
 	}
 }

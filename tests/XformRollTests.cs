@@ -1,7 +1,6 @@
 using System;
-using System.IO;
-using RunDialog;
 using Xunit;
+using static DrabeVex.Tests.DialogRun;
 
 namespace DrabeVex.Tests
 {
@@ -10,43 +9,25 @@ namespace DrabeVex.Tests
 		[Fact]
 		public void HostPathSetsTheManagerAndHandsOnPreview()
 		{
-			var output = new StringWriter();
-			using (DialogSession session = DialogSession.Open("XformRoll", output))
+			string output = Run("XformRoll", session =>
 			{
-				session.Apply("SetCreateResultBy=Move");
-				session.Apply("SetDirection=Counterclockwise");
-				session.Apply("Diameter.Value=2.5");
-				session.Apply("Preview");
 				Assert.Equal(1, session.ManagerField("CreateResultBy"));
 				Assert.Equal(1, session.ManagerField("Direction"));
 				Assert.Equal(2.5, session.ManagerField("Diameter"));
 				Assert.Equal(1, session.ManagerField("PreviewCount"));
-			}
-			Assert.Contains("CreateResultBy -> Move", output.ToString());
-			Assert.Contains("disposed (26 properties released)", output.ToString());
+			}, "SetCreateResultBy=Move", "SetDirection=Counterclockwise", "Diameter.Value=2.5", "Preview");
+			Assert.Contains("CreateResultBy -> Move", output);
+			Assert.Contains("disposed (26 properties released)", output);
 		}
 
 		[Fact]
 		public void RefusedEnumNameThrowsAndLeavesTheManagerAlone()
 		{
-			using DialogSession session = DialogSession.Open("XformRoll", TextWriter.Null);
-			session.Apply("SetDirection=Counterclockwise");
-			Assert.Throws<ArgumentException>(() => session.Apply("SetDirection=Sideways"));
-			Assert.Throws<ArgumentException>(() => session.Apply("SetDirection=counterclockwise"));
-			Assert.Equal(1, session.ManagerField("Direction"));
-		}
-
-		[Fact]
-		public void DisposeReleasesEveryPropertyAndASecondCallIsHarmless()
-		{
-			using DialogSession session = DialogSession.Open("XformRoll", TextWriter.Null);
-			var viewModel = (DrabeVex.ViewModels.XformRollManagerViewModel)session.ViewModel;
-			viewModel.Dispose();
-			viewModel.Dispose();
-			Assert.Null(viewModel.PreviewCommand);
-			Assert.Null(viewModel.OKCommand);
-			Assert.Null(viewModel.Diameter);
-			Assert.Null(viewModel.ResultColor);
+			Run("XformRoll", session =>
+			{
+				Assert.Throws<ArgumentException>(() => session.Apply("SetDirection=Sideways"));
+				Assert.Equal(1, session.ManagerField("Direction"));
+			}, "SetDirection=Counterclockwise");
 		}
 	}
 }

@@ -29,6 +29,7 @@ namespace DrabeVex.ViewModels
         private System.Windows.Input.ICommand m_SelectMeshCommand;
 
         private System.Windows.Input.ICommand m_SelectColorCommand;
+        #endregion
 
         public unsafe MeshModifyFacetColorManagerViewModel(IMeshModifyFacetColorManager* nativeModel) : base(nativeModel)
         {
@@ -46,19 +47,21 @@ namespace DrabeVex.ViewModels
             RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
         }
 
-        public DrabeVex.ViewModels.MeshModifyFacetColorManagerViewModel.EditableOperationTypeViewModel OperationTypeAs => m_OperationTypeAs;
-
-        public ManagedUI.Interop.EditableStringViewModel SelectionTarget => m_SelectionTarget;
-
-        public ManagedUI.Interop.EditableColorViewModel FaceColor => m_FaceColor;
-        #endregion
-
         private void Dispose() {
             if (!m_IsDisposed) {
                 m_IsDisposed = true;
             }
         }
         #region Properties
+        /// <summary>
+        /// Returns null once DestroyOperationTypeAsProperty has run.
+        /// </summary>
+        public DrabeVex.ViewModels.MeshModifyFacetColorManagerViewModel.EditableOperationTypeViewModel OperationTypeAs {
+            get {
+                return this.m_OperationTypeAs;
+            }
+        }
+
         #region OperationTypeAs
 
         /// <summary>
@@ -80,6 +83,15 @@ namespace DrabeVex.ViewModels
         }
 
         #endregion
+
+        /// <summary>
+        /// Returns null once DestroySelectionTargetProperty has run.
+        /// </summary>
+        public ManagedUI.Interop.EditableStringViewModel SelectionTarget {
+            get {
+                return this.m_SelectionTarget;
+            }
+        }
 
         #region SelectionTarget
 
@@ -127,6 +139,15 @@ namespace DrabeVex.ViewModels
         }
 
         #endregion
+
+        /// <summary>
+        /// Returns null once DestroyFaceColorProperty has run.
+        /// </summary>
+        public ManagedUI.Interop.EditableColorViewModel FaceColor {
+            get {
+                return this.m_FaceColor;
+            }
+        }
 
         #region FaceColor
 

@@ -22,9 +22,11 @@ namespace DrabeVex.ViewModels
             #region Fields
             private bool m_IsDisposed;
             #endregion
+            #region Construction
             public unsafe EditableEntityMethodViewModel(IMeshSmoothAreaManager.IEditableEntityMethod* nativeModel) : base(nativeModel)
             {
             }
+            #endregion
             #region Finalization
             /// <summary>
             /// Dispose runs base cleanup in a finally block so the base always releases its
@@ -53,9 +55,11 @@ namespace DrabeVex.ViewModels
             #region Fields
             private bool m_IsDisposed;
             #endregion
+            #region Construction
             public unsafe EditableSelectionTypeViewModel(IMeshSmoothAreaManager.IEditableSelectionType* nativeModel) : base(nativeModel)
             {
             }
+            #endregion
             #region Finalization
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool disposing)
@@ -80,9 +84,11 @@ namespace DrabeVex.ViewModels
             #region Fields
             private bool m_IsDisposed;
             #endregion
+            #region Construction
             public unsafe EditableSmoothingMethodViewModel(IMeshSmoothAreaManager.IEditableSmoothingMethod* nativeModel) : base(nativeModel)
             {
             }
+            #endregion
             #region Finalization
             [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
             protected override void Dispose(bool disposing)
@@ -129,10 +135,6 @@ namespace DrabeVex.ViewModels
             Average = 3
         }
 
-#region Dispose
-        #region Fields
-        private bool m_IsDisposed;
-        #endregion
         #region Construction
         public unsafe MeshSmoothAreaManagerViewModel(IMeshSmoothAreaManager* nativeModel) : base(nativeModel)
         {
@@ -169,20 +171,23 @@ namespace DrabeVex.ViewModels
             m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
             RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
         }
-        public EditableEntityMethodViewModel EntityMethodAs => m_EntityMethodAs;
-        public EditableSelectionTypeViewModel SelectionTypeAs => m_SelectionTypeAs;
-        public EditableStringViewModel SelectionTarget => m_SelectionTarget;
-        public EditableSmoothingMethodViewModel SmoothingMethodAs => m_SmoothingMethodAs;
-        public EditableIntViewModel MaximumIterations => m_MaximumIterations;
-        public EditableBoolViewModel AutomaticallyPreviewResults => m_AutomaticallyPreviewResults;
-        public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
-        public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
-        public EditableIntViewModel Level => m_Level;
-        public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
-        public EditableColorViewModel ResultColor => m_ResultColor;
+        #endregion
+
+#region Dispose
+        #region Fields
+        private bool m_IsDisposed;
         #endregion
     #region Properties
         #region EntityMethodAs
+        #region Accessor
+        public EditableEntityMethodViewModel EntityMethodAs
+        {
+            get
+            {
+                return m_EntityMethodAs;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableEntityMethodViewModel m_EntityMethodAs;
         #endregion
@@ -211,6 +216,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region SelectionTypeAs
+        #region Accessor
+        public EditableSelectionTypeViewModel SelectionTypeAs
+        {
+            get
+            {
+                return m_SelectionTypeAs;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableSelectionTypeViewModel m_SelectionTypeAs;
         #endregion
@@ -231,6 +245,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region SelectionTarget
+        #region Accessor
+        public EditableStringViewModel SelectionTarget
+        {
+            get
+            {
+                return m_SelectionTarget;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableStringViewModel m_SelectionTarget;
         #endregion
@@ -254,6 +277,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region SmoothingMethodAs
+        #region Accessor
+        public EditableSmoothingMethodViewModel SmoothingMethodAs
+        {
+            get
+            {
+                return m_SmoothingMethodAs;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableSmoothingMethodViewModel m_SmoothingMethodAs;
         #endregion
@@ -274,6 +306,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region MaximumIterations
+        #region Accessor
+        public EditableIntViewModel MaximumIterations
+        {
+            get
+            {
+                return m_MaximumIterations;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableIntViewModel m_MaximumIterations;
         #endregion
@@ -297,6 +338,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region AutomaticallyPreviewResults
+        #region Accessor
+        public EditableBoolViewModel AutomaticallyPreviewResults
+        {
+            get
+            {
+                return m_AutomaticallyPreviewResults;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableBoolViewModel m_AutomaticallyPreviewResults;
         #endregion
@@ -317,6 +367,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region UseNewAttributeColor
+        #region Accessor
+        public EditableBoolViewModel UseNewAttributeColor
+        {
+            get
+            {
+                return m_UseNewAttributeColor;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableBoolViewModel m_UseNewAttributeColor;
         #endregion
@@ -337,6 +396,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region UseNewAttributeLevel
+        #region Accessor
+        public EditableBoolViewModel UseNewAttributeLevel
+        {
+            get
+            {
+                return m_UseNewAttributeLevel;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableBoolViewModel m_UseNewAttributeLevel;
         #endregion
@@ -357,6 +425,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region Level
+        #region Accessor
+        public EditableIntViewModel Level
+        {
+            get
+            {
+                return m_Level;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableIntViewModel m_Level;
         #endregion
@@ -377,6 +454,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region SeparateByLevel
+        #region Accessor
+        public EditableBoolViewModel SeparateByLevel
+        {
+            get
+            {
+                return m_SeparateByLevel;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableBoolViewModel m_SeparateByLevel;
         #endregion
@@ -432,6 +518,15 @@ namespace DrabeVex.ViewModels
         #endregion
         #endregion
         #region ResultColor
+        #region Accessor
+        public EditableColorViewModel ResultColor
+        {
+            get
+            {
+                return m_ResultColor;
+            }
+        }
+        #endregion
         #region Declarations
         private EditableColorViewModel m_ResultColor;
         #endregion

@@ -75,6 +75,48 @@ namespace DrabeVex.ViewModels
 			#endregion
 		}
 
+		public unsafe MeshSmoothHoleEdgesManagerViewModel(IMeshSmoothHoleEdgesManager* nativeModel) : base(nativeModel)
+		{
+			m_ResultUsing = new EditableResultMethodViewModel(&nativeModel->ResultUsing);
+			RegisterPropertyDestroyer(DestroyResultUsingProperty);
+			m_LimitAngle = new EditableDoubleViewModel(&nativeModel->LimitAngle);
+			RegisterPropertyDestroyer(DestroyLimitAngleProperty);
+			m_SelectionTarget = new EditableStringViewModel(nativeModel->SelectionTarget, 64);
+			RegisterPropertyDestroyer(DestroySelectionTargetProperty);
+			m_EntityReferences = new EntityReferenceViewModelCollection();
+			RegisterPropertyDestroyer(DestroyEntityReferencesProperty);
+			m_AutomaticallyPreviewResults = new EditableBoolViewModel(&nativeModel->AutomaticallyPreviewResults);
+			RegisterPropertyDestroyer(DestroyAutomaticallyPreviewResultsProperty);
+			m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
+			RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
+			m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
+			RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
+			m_Level = new EditableIntViewModel(&nativeModel->Level);
+			RegisterPropertyDestroyer(DestroyLevelProperty);
+			m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
+			RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+			m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
+			RegisterPropertyDestroyer(DestroyResultColorProperty);
+			m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
+			RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
+			m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
+			RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+			m_SelectMeshCommand = new ActionCommand(() => RawNativeModel->SelectMesh());
+			RegisterPropertyDestroyer(DestroySelectMeshCommandProperty);
+			m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
+			RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
+			m_RemoveEdgesCommand = new ActionCommand(() => RawNativeModel->RemoveEdges());
+			RegisterPropertyDestroyer(DestroyRemoveEdgesCommandProperty);
+			m_SelectEdgesCommand = new ActionCommand(() => RawNativeModel->SelectEdges());
+			RegisterPropertyDestroyer(DestroySelectEdgesCommandProperty);
+			m_ReselectEdgesCommand = new ActionCommand(() => RawNativeModel->ReselectEdges());
+			RegisterPropertyDestroyer(DestroyReselectEdgesCommandProperty);
+			m_ListGotFocusCommand = new ActionCommand(() => RawNativeModel->ListGotFocus());
+			RegisterPropertyDestroyer(DestroyListGotFocusCommandProperty);
+			m_ListLostFocusCommand = new ActionCommand(() => RawNativeModel->ListLostFocus());
+			RegisterPropertyDestroyer(DestroyListLostFocusCommandProperty);
+		}
+
 		#region "IDisposable"
 
 		[global::System.Diagnostics.CodeAnalysis.SuppressMessage("Critical Code Smell", "S3218:Inner class members should not shadow outer class \"static\" or type members", Justification = "Sonar Issue #4190")]
@@ -121,6 +163,12 @@ namespace DrabeVex.ViewModels
 		#endregion
 
 		MeshSmoothHoleEdgesManagerViewModel.EditableResultMethodViewModel m_ResultUsing = null;
+
+		public EditableResultMethodViewModel ResultUsing
+		{
+			get { return m_ResultUsing; }
+		}
+
 		private void DestroyResultUsingProperty()
 		{
 			// Tells the base class a destroyer is running. The flag is only ever set to true here.
@@ -139,6 +187,12 @@ namespace DrabeVex.ViewModels
 		}
 
 		private EditableDoubleViewModel m_LimitAngle = null;
+
+		public EditableDoubleViewModel LimitAngle
+		{
+			get { return m_LimitAngle; }
+		}
+
 		private void DestroyLimitAngleProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -152,6 +206,12 @@ namespace DrabeVex.ViewModels
 		}
 
 		private EditableStringViewModel m_SelectionTarget = null;
+
+		public EditableStringViewModel SelectionTarget
+		{
+			get { return m_SelectionTarget; }
+		}
+
 		private void DestroySelectionTargetProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -184,6 +244,12 @@ namespace DrabeVex.ViewModels
 		}
 
 		private EditableBoolViewModel m_AutomaticallyPreviewResults = null;
+
+		public EditableBoolViewModel AutomaticallyPreviewResults
+		{
+			get { return m_AutomaticallyPreviewResults; }
+		}
+
 		private void DestroyAutomaticallyPreviewResultsProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -197,6 +263,12 @@ namespace DrabeVex.ViewModels
 		}
 
 		private EditableBoolViewModel m_UseNewAttributeLevel = null;
+
+		public EditableBoolViewModel UseNewAttributeLevel
+		{
+			get { return m_UseNewAttributeLevel; }
+		}
+
 		private void DestroyUseNewAttributeLevelProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -210,6 +282,12 @@ namespace DrabeVex.ViewModels
 		}
 
 		private EditableBoolViewModel m_UseNewAttributeColor = null;
+
+		public EditableBoolViewModel UseNewAttributeColor
+		{
+			get { return m_UseNewAttributeColor; }
+		}
+
 		private void DestroyUseNewAttributeColorProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -223,6 +301,12 @@ namespace DrabeVex.ViewModels
 		}
 
 		private EditableIntViewModel m_Level = null;
+
+		public EditableIntViewModel Level
+		{
+			get { return m_Level; }
+		}
+
 		private void DestroyLevelProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -236,6 +320,12 @@ namespace DrabeVex.ViewModels
 		}
 
 		private EditableBoolViewModel m_SeparateByLevel = null;
+
+		public EditableBoolViewModel SeparateByLevel
+		{
+			get { return m_SeparateByLevel; }
+		}
+
 		private void DestroySeparateByLevelProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -249,6 +339,12 @@ namespace DrabeVex.ViewModels
 		}
 
 		private EditableColorViewModel m_ResultColor = null;
+
+		public EditableColorViewModel ResultColor
+		{
+			get { return m_ResultColor; }
+		}
+
 		private void DestroyResultColorProperty()
 		{
 			m_InPropertyDestroyer = true;
@@ -452,64 +548,5 @@ namespace DrabeVex.ViewModels
 			}
 		}
 
-		public unsafe MeshSmoothHoleEdgesManagerViewModel(IMeshSmoothHoleEdgesManager* nativeModel) : base(nativeModel)
-		{
-			m_ResultUsing = new EditableResultMethodViewModel(&nativeModel->ResultUsing);
-			RegisterPropertyDestroyer(DestroyResultUsingProperty);
-			m_LimitAngle = new EditableDoubleViewModel(&nativeModel->LimitAngle);
-			RegisterPropertyDestroyer(DestroyLimitAngleProperty);
-			m_SelectionTarget = new EditableStringViewModel(nativeModel->SelectionTarget, 64);
-			RegisterPropertyDestroyer(DestroySelectionTargetProperty);
-			m_EntityReferences = new EntityReferenceViewModelCollection();
-			RegisterPropertyDestroyer(DestroyEntityReferencesProperty);
-			m_AutomaticallyPreviewResults = new EditableBoolViewModel(&nativeModel->AutomaticallyPreviewResults);
-			RegisterPropertyDestroyer(DestroyAutomaticallyPreviewResultsProperty);
-			m_UseNewAttributeLevel = new EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
-			RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
-			m_UseNewAttributeColor = new EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
-			RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
-			m_Level = new EditableIntViewModel(&nativeModel->Level);
-			RegisterPropertyDestroyer(DestroyLevelProperty);
-			m_SeparateByLevel = new EditableBoolViewModel(&nativeModel->SeparateByLevel);
-			RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
-			m_ResultColor = new EditableColorViewModel(&nativeModel->ResultColor);
-			RegisterPropertyDestroyer(DestroyResultColorProperty);
-			m_SelectColorCommand = new ActionCommand(() => RawNativeModel->SelectColor());
-			RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
-			m_SelectLevelCommand = new ActionCommand(() => RawNativeModel->SelectLevel());
-			RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
-			m_SelectMeshCommand = new ActionCommand(() => RawNativeModel->SelectMesh());
-			RegisterPropertyDestroyer(DestroySelectMeshCommandProperty);
-			m_PreviewCommand = new ActionCommand(() => RawNativeModel->Preview());
-			RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
-			m_RemoveEdgesCommand = new ActionCommand(() => RawNativeModel->RemoveEdges());
-			RegisterPropertyDestroyer(DestroyRemoveEdgesCommandProperty);
-			m_SelectEdgesCommand = new ActionCommand(() => RawNativeModel->SelectEdges());
-			RegisterPropertyDestroyer(DestroySelectEdgesCommandProperty);
-			m_ReselectEdgesCommand = new ActionCommand(() => RawNativeModel->ReselectEdges());
-			RegisterPropertyDestroyer(DestroyReselectEdgesCommandProperty);
-			m_ListGotFocusCommand = new ActionCommand(() => RawNativeModel->ListGotFocus());
-			RegisterPropertyDestroyer(DestroyListGotFocusCommandProperty);
-			m_ListLostFocusCommand = new ActionCommand(() => RawNativeModel->ListLostFocus());
-			RegisterPropertyDestroyer(DestroyListLostFocusCommandProperty);
-		}
-
-		public EditableResultMethodViewModel ResultUsing => m_ResultUsing;
-
-		public EditableDoubleViewModel LimitAngle => m_LimitAngle;
-
-		public EditableStringViewModel SelectionTarget => m_SelectionTarget;
-
-		public EditableBoolViewModel AutomaticallyPreviewResults => m_AutomaticallyPreviewResults;
-
-		public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
-
-		public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
-
-		public EditableIntViewModel Level => m_Level;
-
-		public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
-
-		public EditableColorViewModel ResultColor => m_ResultColor;
 	}
 }

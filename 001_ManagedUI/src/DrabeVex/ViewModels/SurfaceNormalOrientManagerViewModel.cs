@@ -26,8 +26,6 @@ namespace DrabeVex.ViewModels
             this.RegisterPropertyDestroyer(this.DestroyShowNormalsProperty);
         }
 
-        public EditableBoolViewModel ShowNormals => m_ShowNormals;
-
         [DisplayName("ReselectAllCommand")]
         public System.Windows.Input.ICommand ReselectAllCommand
         {
@@ -51,6 +49,14 @@ namespace DrabeVex.ViewModels
             if (disposable1 != null)
             {
                 disposable1.Dispose();
+            }
+        }
+
+        public EditableBoolViewModel ShowNormals
+        {
+            get
+            {
+                return m_ShowNormals;
             }
         }
 

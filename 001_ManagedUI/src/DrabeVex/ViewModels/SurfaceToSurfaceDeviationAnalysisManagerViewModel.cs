@@ -168,90 +168,6 @@ namespace DrabeVex.ViewModels
             RegisterPropertyDestroyer(DestroyBlueColorProperty);
         }
 
-        public EditableDoubleViewModel ChordHeightTolerance => m_ChordHeightTolerance;
-
-        public EditableIntViewModel PointStringNumT => m_PointStringNumT;
-
-        public EditableIntViewModel PointGridNumU => m_PointGridNumU;
-
-        public EditableIntViewModel PointGridNumV => m_PointGridNumV;
-
-        public EditableBoolViewModel MaxDistCheckBox => m_MaxDistCheckBox;
-
-        public EditableBoolViewModel DontDisplayLessThan => m_DontDisplayLessThan;
-
-        public EditableBoolViewModel ShowAllDeviations => m_ShowAllDeviations;
-
-        public EditableBoolViewModel DisplayRed => m_DisplayRed;
-
-        public EditableBoolViewModel DisplayOrange => m_DisplayOrange;
-
-        public EditableBoolViewModel DisplayYellow => m_DisplayYellow;
-
-        public EditableBoolViewModel DisplayLightGreen => m_DisplayLightGreen;
-
-        public EditableBoolViewModel DisplayGreen => m_DisplayGreen;
-
-        public EditableBoolViewModel DisplayLightCyan => m_DisplayLightCyan;
-
-        public EditableBoolViewModel DisplayCyan => m_DisplayCyan;
-
-        public EditableBoolViewModel DisplayLightBlue => m_DisplayLightBlue;
-
-        public EditableBoolViewModel DisplayBlue => m_DisplayBlue;
-
-        public EditableDoubleViewModel MaximumDistance => m_MaximumDistance;
-
-        public EditableDoubleViewModel DeviationTolerance => m_DeviationTolerance;
-
-        public EditableStringViewModel MaximumNegativeDeviation => m_MaximumNegativeDeviation;
-
-        public EditableStringViewModel MaximumPositiveDeviation => m_MaximumPositiveDeviation;
-
-        public EditableStringViewModel AverageDeviation => m_AverageDeviation;
-
-        public EditableStringViewModel RedRange => m_RedRange;
-
-        public EditableStringViewModel OrangeRange => m_OrangeRange;
-
-        public EditableStringViewModel YellowRange => m_YellowRange;
-
-        public EditableStringViewModel LightGreenRange => m_LightGreenRange;
-
-        public EditableStringViewModel GreenRange => m_GreenRange;
-
-        public EditableStringViewModel LightCyanRange => m_LightCyanRange;
-
-        public EditableStringViewModel CyanRange => m_CyanRange;
-
-        public EditableStringViewModel LightBlueRange => m_LightBlueRange;
-
-        public EditableStringViewModel BlueRange => m_BlueRange;
-
-        public EditablePointStringModeViewModel PointString => m_PointString;
-
-        public EditablePointGridModeViewModel PointGrid => m_PointGrid;
-
-        public EditableDeviationModesViewModel DeviationMode => m_DeviationMode;
-
-        public EditableColorViewModel RedColor => m_RedColor;
-
-        public EditableColorViewModel OrangeColor => m_OrangeColor;
-
-        public EditableColorViewModel YellowColor => m_YellowColor;
-
-        public EditableColorViewModel LightGreenColor => m_LightGreenColor;
-
-        public EditableColorViewModel GreenColor => m_GreenColor;
-
-        public EditableColorViewModel LightCyanColor => m_LightCyanColor;
-
-        public EditableColorViewModel CyanColor => m_CyanColor;
-
-        public EditableColorViewModel LightBlueColor => m_LightBlueColor;
-
-        public EditableColorViewModel BlueColor => m_BlueColor;
-
         /// <summary>
         /// Runs the base disposal in a finally block on both paths, so the base class is released
         /// even if the body throws. The managed branch returns early so the base is never disposed
@@ -1161,6 +1077,11 @@ namespace DrabeVex.ViewModels
         #region ChordHeightTolerance
         private EditableDoubleViewModel m_ChordHeightTolerance;
 
+        public EditableDoubleViewModel ChordHeightTolerance
+        {
+            get { return m_ChordHeightTolerance; }
+        }
+
         /// <summary>
         /// Editable values are disposable by type, so only a null check guards the release. Calling
         /// this a second time finds null and disposes nothing.
@@ -1186,6 +1107,11 @@ namespace DrabeVex.ViewModels
         #region PointStringNumT
         private EditableIntViewModel m_PointStringNumT;
 
+        public EditableIntViewModel PointStringNumT
+        {
+            get { return m_PointStringNumT; }
+        }
+
         private void DestroyPointStringNumTProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1203,6 +1129,11 @@ namespace DrabeVex.ViewModels
 
         #region PointGridNumU
         private EditableIntViewModel m_PointGridNumU;
+
+        public EditableIntViewModel PointGridNumU
+        {
+            get { return m_PointGridNumU; }
+        }
 
         private void DestroyPointGridNumUProperty()
         {
@@ -1222,6 +1153,11 @@ namespace DrabeVex.ViewModels
         #region PointGridNumV
         private EditableIntViewModel m_PointGridNumV;
 
+        public EditableIntViewModel PointGridNumV
+        {
+            get { return m_PointGridNumV; }
+        }
+
         private void DestroyPointGridNumVProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1239,6 +1175,11 @@ namespace DrabeVex.ViewModels
 
         #region MaxDistCheckBox
         private EditableBoolViewModel m_MaxDistCheckBox;
+
+        public EditableBoolViewModel MaxDistCheckBox
+        {
+            get { return m_MaxDistCheckBox; }
+        }
 
         private void DestroyMaxDistCheckBoxProperty()
         {
@@ -1258,6 +1199,11 @@ namespace DrabeVex.ViewModels
         #region DontDisplayLessThan
         private EditableBoolViewModel m_DontDisplayLessThan;
 
+        public EditableBoolViewModel DontDisplayLessThan
+        {
+            get { return m_DontDisplayLessThan; }
+        }
+
         private void DestroyDontDisplayLessThanProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1275,6 +1221,11 @@ namespace DrabeVex.ViewModels
 
         #region ShowAllDeviations
         private EditableBoolViewModel m_ShowAllDeviations;
+
+        public EditableBoolViewModel ShowAllDeviations
+        {
+            get { return m_ShowAllDeviations; }
+        }
 
         private void DestroyShowAllDeviationsProperty()
         {
@@ -1294,6 +1245,11 @@ namespace DrabeVex.ViewModels
         #region DisplayRed
         private EditableBoolViewModel m_DisplayRed;
 
+        public EditableBoolViewModel DisplayRed
+        {
+            get { return m_DisplayRed; }
+        }
+
         private void DestroyDisplayRedProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1311,6 +1267,11 @@ namespace DrabeVex.ViewModels
 
         #region DisplayOrange
         private EditableBoolViewModel m_DisplayOrange;
+
+        public EditableBoolViewModel DisplayOrange
+        {
+            get { return m_DisplayOrange; }
+        }
 
         private void DestroyDisplayOrangeProperty()
         {
@@ -1330,6 +1291,11 @@ namespace DrabeVex.ViewModels
         #region DisplayYellow
         private EditableBoolViewModel m_DisplayYellow;
 
+        public EditableBoolViewModel DisplayYellow
+        {
+            get { return m_DisplayYellow; }
+        }
+
         private void DestroyDisplayYellowProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1347,6 +1313,11 @@ namespace DrabeVex.ViewModels
 
         #region DisplayLightGreen
         private EditableBoolViewModel m_DisplayLightGreen;
+
+        public EditableBoolViewModel DisplayLightGreen
+        {
+            get { return m_DisplayLightGreen; }
+        }
 
         private void DestroyDisplayLightGreenProperty()
         {
@@ -1366,6 +1337,11 @@ namespace DrabeVex.ViewModels
         #region DisplayGreen
         private EditableBoolViewModel m_DisplayGreen;
 
+        public EditableBoolViewModel DisplayGreen
+        {
+            get { return m_DisplayGreen; }
+        }
+
         private void DestroyDisplayGreenProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1383,6 +1359,11 @@ namespace DrabeVex.ViewModels
 
         #region DisplayLightCyan
         private EditableBoolViewModel m_DisplayLightCyan;
+
+        public EditableBoolViewModel DisplayLightCyan
+        {
+            get { return m_DisplayLightCyan; }
+        }
 
         private void DestroyDisplayLightCyanProperty()
         {
@@ -1402,6 +1383,11 @@ namespace DrabeVex.ViewModels
         #region DisplayCyan
         private EditableBoolViewModel m_DisplayCyan;
 
+        public EditableBoolViewModel DisplayCyan
+        {
+            get { return m_DisplayCyan; }
+        }
+
         private void DestroyDisplayCyanProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1419,6 +1405,11 @@ namespace DrabeVex.ViewModels
 
         #region DisplayLightBlue
         private EditableBoolViewModel m_DisplayLightBlue;
+
+        public EditableBoolViewModel DisplayLightBlue
+        {
+            get { return m_DisplayLightBlue; }
+        }
 
         private void DestroyDisplayLightBlueProperty()
         {
@@ -1438,6 +1429,11 @@ namespace DrabeVex.ViewModels
         #region DisplayBlue
         private EditableBoolViewModel m_DisplayBlue;
 
+        public EditableBoolViewModel DisplayBlue
+        {
+            get { return m_DisplayBlue; }
+        }
+
         private void DestroyDisplayBlueProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1455,6 +1451,11 @@ namespace DrabeVex.ViewModels
 
         #region MaximumDistance
         private EditableDoubleViewModel m_MaximumDistance;
+
+        public EditableDoubleViewModel MaximumDistance
+        {
+            get { return m_MaximumDistance; }
+        }
 
         private void DestroyMaximumDistanceProperty()
         {
@@ -1474,6 +1475,11 @@ namespace DrabeVex.ViewModels
         #region DeviationTolerance
         private EditableDoubleViewModel m_DeviationTolerance;
 
+        public EditableDoubleViewModel DeviationTolerance
+        {
+            get { return m_DeviationTolerance; }
+        }
+
         private void DestroyDeviationToleranceProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1491,6 +1497,11 @@ namespace DrabeVex.ViewModels
 
         #region MaximumNegativeDeviation
         private EditableStringViewModel m_MaximumNegativeDeviation;
+
+        public EditableStringViewModel MaximumNegativeDeviation
+        {
+            get { return m_MaximumNegativeDeviation; }
+        }
 
         private void DestroyMaximumNegativeDeviationProperty()
         {
@@ -1510,6 +1521,11 @@ namespace DrabeVex.ViewModels
         #region MaximumPositiveDeviation
         private EditableStringViewModel m_MaximumPositiveDeviation;
 
+        public EditableStringViewModel MaximumPositiveDeviation
+        {
+            get { return m_MaximumPositiveDeviation; }
+        }
+
         private void DestroyMaximumPositiveDeviationProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1527,6 +1543,11 @@ namespace DrabeVex.ViewModels
 
         #region AverageDeviation
         private EditableStringViewModel m_AverageDeviation;
+
+        public EditableStringViewModel AverageDeviation
+        {
+            get { return m_AverageDeviation; }
+        }
 
         private void DestroyAverageDeviationProperty()
         {
@@ -1546,6 +1567,11 @@ namespace DrabeVex.ViewModels
         #region RedRange
         private EditableStringViewModel m_RedRange;
 
+        public EditableStringViewModel RedRange
+        {
+            get { return m_RedRange; }
+        }
+
         private void DestroyRedRangeProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1563,6 +1589,11 @@ namespace DrabeVex.ViewModels
 
         #region OrangeRange
         private EditableStringViewModel m_OrangeRange;
+
+        public EditableStringViewModel OrangeRange
+        {
+            get { return m_OrangeRange; }
+        }
 
         private void DestroyOrangeRangeProperty()
         {
@@ -1582,6 +1613,11 @@ namespace DrabeVex.ViewModels
         #region YellowRange
         private EditableStringViewModel m_YellowRange;
 
+        public EditableStringViewModel YellowRange
+        {
+            get { return m_YellowRange; }
+        }
+
         private void DestroyYellowRangeProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1599,6 +1635,11 @@ namespace DrabeVex.ViewModels
 
         #region LightGreenRange
         private EditableStringViewModel m_LightGreenRange;
+
+        public EditableStringViewModel LightGreenRange
+        {
+            get { return m_LightGreenRange; }
+        }
 
         private void DestroyLightGreenRangeProperty()
         {
@@ -1618,6 +1659,11 @@ namespace DrabeVex.ViewModels
         #region GreenRange
         private EditableStringViewModel m_GreenRange;
 
+        public EditableStringViewModel GreenRange
+        {
+            get { return m_GreenRange; }
+        }
+
         private void DestroyGreenRangeProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1635,6 +1681,11 @@ namespace DrabeVex.ViewModels
 
         #region LightCyanRange
         private EditableStringViewModel m_LightCyanRange;
+
+        public EditableStringViewModel LightCyanRange
+        {
+            get { return m_LightCyanRange; }
+        }
 
         private void DestroyLightCyanRangeProperty()
         {
@@ -1654,6 +1705,11 @@ namespace DrabeVex.ViewModels
         #region CyanRange
         private EditableStringViewModel m_CyanRange;
 
+        public EditableStringViewModel CyanRange
+        {
+            get { return m_CyanRange; }
+        }
+
         private void DestroyCyanRangeProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1671,6 +1727,11 @@ namespace DrabeVex.ViewModels
 
         #region LightBlueRange
         private EditableStringViewModel m_LightBlueRange;
+
+        public EditableStringViewModel LightBlueRange
+        {
+            get { return m_LightBlueRange; }
+        }
 
         private void DestroyLightBlueRangeProperty()
         {
@@ -1690,6 +1751,11 @@ namespace DrabeVex.ViewModels
         #region BlueRange
         private EditableStringViewModel m_BlueRange;
 
+        public EditableStringViewModel BlueRange
+        {
+            get { return m_BlueRange; }
+        }
+
         private void DestroyBlueRangeProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1707,6 +1773,11 @@ namespace DrabeVex.ViewModels
 
         #region PointString
         private EditablePointStringModeViewModel m_PointString;
+
+        public EditablePointStringModeViewModel PointString
+        {
+            get { return m_PointString; }
+        }
 
         private void DestroyPointStringProperty()
         {
@@ -1726,6 +1797,11 @@ namespace DrabeVex.ViewModels
         #region PointGrid
         private EditablePointGridModeViewModel m_PointGrid;
 
+        public EditablePointGridModeViewModel PointGrid
+        {
+            get { return m_PointGrid; }
+        }
+
         private void DestroyPointGridProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1743,6 +1819,11 @@ namespace DrabeVex.ViewModels
 
         #region DeviationMode
         private EditableDeviationModesViewModel m_DeviationMode;
+
+        public EditableDeviationModesViewModel DeviationMode
+        {
+            get { return m_DeviationMode; }
+        }
 
         private void DestroyDeviationModeProperty()
         {
@@ -1890,6 +1971,11 @@ namespace DrabeVex.ViewModels
         #region RedColor
         private EditableColorViewModel m_RedColor;
 
+        public EditableColorViewModel RedColor
+        {
+            get { return m_RedColor; }
+        }
+
         private void DestroyRedColorProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1907,6 +1993,11 @@ namespace DrabeVex.ViewModels
 
         #region OrangeColor
         private EditableColorViewModel m_OrangeColor;
+
+        public EditableColorViewModel OrangeColor
+        {
+            get { return m_OrangeColor; }
+        }
 
         private void DestroyOrangeColorProperty()
         {
@@ -1926,6 +2017,11 @@ namespace DrabeVex.ViewModels
         #region YellowColor
         private EditableColorViewModel m_YellowColor;
 
+        public EditableColorViewModel YellowColor
+        {
+            get { return m_YellowColor; }
+        }
+
         private void DestroyYellowColorProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1943,6 +2039,11 @@ namespace DrabeVex.ViewModels
 
         #region LightGreenColor
         private EditableColorViewModel m_LightGreenColor;
+
+        public EditableColorViewModel LightGreenColor
+        {
+            get { return m_LightGreenColor; }
+        }
 
         private void DestroyLightGreenColorProperty()
         {
@@ -1962,6 +2063,11 @@ namespace DrabeVex.ViewModels
         #region GreenColor
         private EditableColorViewModel m_GreenColor;
 
+        public EditableColorViewModel GreenColor
+        {
+            get { return m_GreenColor; }
+        }
+
         private void DestroyGreenColorProperty()
         {
             m_InPropertyDestroyer = true;
@@ -1979,6 +2085,11 @@ namespace DrabeVex.ViewModels
 
         #region LightCyanColor
         private EditableColorViewModel m_LightCyanColor;
+
+        public EditableColorViewModel LightCyanColor
+        {
+            get { return m_LightCyanColor; }
+        }
 
         private void DestroyLightCyanColorProperty()
         {
@@ -1998,6 +2109,11 @@ namespace DrabeVex.ViewModels
         #region CyanColor
         private EditableColorViewModel m_CyanColor;
 
+        public EditableColorViewModel CyanColor
+        {
+            get { return m_CyanColor; }
+        }
+
         private void DestroyCyanColorProperty()
         {
             m_InPropertyDestroyer = true;
@@ -2016,6 +2132,11 @@ namespace DrabeVex.ViewModels
         #region LightBlueColor
         private EditableColorViewModel m_LightBlueColor;
 
+        public EditableColorViewModel LightBlueColor
+        {
+            get { return m_LightBlueColor; }
+        }
+
         private void DestroyLightBlueColorProperty()
         {
             m_InPropertyDestroyer = true;
@@ -2033,6 +2154,11 @@ namespace DrabeVex.ViewModels
 
         #region BlueColor
         private EditableColorViewModel m_BlueColor;
+
+        public EditableColorViewModel BlueColor
+        {
+            get { return m_BlueColor; }
+        }
 
         private void DestroyBlueColorProperty()
         {

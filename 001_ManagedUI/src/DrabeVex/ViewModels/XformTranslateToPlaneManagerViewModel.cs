@@ -35,7 +35,14 @@ namespace DrabeVex.ViewModels
         private PlaneReferenceViewModelCollection m_DestinationPlaneReferences;
         private ModalContentBaseViewModelStack m_ModalContentStack;
         private EditableColorViewModel m_ResultColor;
+        #endregion Fields
 
+        #region Constructor
+
+        /// <summary>
+        /// Creates the commands and child view models and registers their destroyers
+        /// </summary>
+        /// <param name="nativeModel">The native manager the dialog edits</param>
         public unsafe XformTranslateToPlaneManagerViewModel(IXformTranslateToPlaneManager* nativeModel) : base(nativeModel)
         {
             m_SetCreateResultByCommand = new RelayParameterizedCommand(OnSetCreateResultByCommand);
@@ -82,32 +89,7 @@ namespace DrabeVex.ViewModels
             RegisterPropertyDestroyer(DestroyModalContentStackProperty);
         }
 
-        public unsafe ResultMethod CreateResultBy
-        {
-            get => (ResultMethod)RawNativeModel->CreateResultBy;
-            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
-        }
-
-        public PlaneSelectionViewModel SourcePlaneSelector => m_SourcePlaneSelector;
-
-        public PlaneSelectionViewModel DestinationPlaneSelector => m_DestinationPlaneSelector;
-
-        public EditableIntViewModel Number => m_Number;
-
-        public EditableBoolViewModel UsePlaneOrigins => m_UsePlaneOrigins;
-
-        public EditableBoolViewModel AutoPreview => m_AutoPreview;
-
-        public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
-
-        public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
-
-        public EditableIntViewModel Level => m_Level;
-
-        public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
-
-        public EditableColorViewModel ResultColor => m_ResultColor;
-        #endregion Fields
+        #endregion Constructor
 
         #region Data Members
 
@@ -144,6 +126,132 @@ namespace DrabeVex.ViewModels
             {
                 // Returns null once DestroyModalContentStackProperty has run.
                 return m_ModalContentStack;
+            }
+        }
+
+        /// <summary>
+        /// How the transformed result is created, read from and written to the manager
+        /// </summary>
+        public unsafe ResultMethod CreateResultBy
+        {
+            get
+            {
+                return (ResultMethod)RawNativeModel->CreateResultBy;
+            }
+            set
+            {
+                RawNativeModel->CreateResultBy = (int)value;
+                RaisePropertyChanged("CreateResultBy");
+            }
+        }
+
+        /// <summary>
+        /// Selector for the source plane
+        /// </summary>
+        public PlaneSelectionViewModel SourcePlaneSelector
+        {
+            get
+            {
+                return m_SourcePlaneSelector;
+            }
+        }
+
+        /// <summary>
+        /// Selector for the destination plane
+        /// </summary>
+        public PlaneSelectionViewModel DestinationPlaneSelector
+        {
+            get
+            {
+                return m_DestinationPlaneSelector;
+            }
+        }
+
+        /// <summary>
+        /// Editable number value
+        /// </summary>
+        public EditableIntViewModel Number
+        {
+            get
+            {
+                return m_Number;
+            }
+        }
+
+        /// <summary>
+        /// Whether the plane origins are used
+        /// </summary>
+        public EditableBoolViewModel UsePlaneOrigins
+        {
+            get
+            {
+                return m_UsePlaneOrigins;
+            }
+        }
+
+        /// <summary>
+        /// Whether the preview runs automatically
+        /// </summary>
+        public EditableBoolViewModel AutoPreview
+        {
+            get
+            {
+                return m_AutoPreview;
+            }
+        }
+
+        /// <summary>
+        /// Whether the new level is used for the transformed entities
+        /// </summary>
+        public EditableBoolViewModel UseNewAttributeLevel
+        {
+            get
+            {
+                return m_UseNewAttributeLevel;
+            }
+        }
+
+        /// <summary>
+        /// Whether the new color is used for the transformed entities
+        /// </summary>
+        public EditableBoolViewModel UseNewAttributeColor
+        {
+            get
+            {
+                return m_UseNewAttributeColor;
+            }
+        }
+
+        /// <summary>
+        /// Level of the transformed entities
+        /// </summary>
+        public EditableIntViewModel Level
+        {
+            get
+            {
+                return m_Level;
+            }
+        }
+
+        /// <summary>
+        /// Whether the results are separated by level
+        /// </summary>
+        public EditableBoolViewModel SeparateByLevel
+        {
+            get
+            {
+                return m_SeparateByLevel;
+            }
+        }
+
+        /// <summary>
+        /// Color of the transformed entities
+        /// </summary>
+        public EditableColorViewModel ResultColor
+        {
+            get
+            {
+                return m_ResultColor;
             }
         }
 

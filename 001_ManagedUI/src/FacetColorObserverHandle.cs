@@ -6,15 +6,20 @@ public sealed partial class FacetColorObserverHandle : IDisposable
 {
     private unsafe NativeInterop.Blob16N43* pPtr;
 
-    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
-    public unsafe FacetColorObserverHandle()
-    {
+    /// <summary>
+    /// The CAD core stand-in sends no change notices, so the block holds no observer yet.
+    /// </summary>
+    public unsafe FacetColorObserverHandle() {
         pPtr = NativeBlock.New<NativeInterop.Blob16N43>(null);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnDispose() {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnFinalize() {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset() {
         Module1.ResetFacetColorObserver(pPtr);

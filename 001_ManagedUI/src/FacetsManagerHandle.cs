@@ -7,14 +7,17 @@ public sealed partial class FacetsManagerHandle : IDisposable
 {
     private unsafe NativeInterop.NativeRecord43* pPtr;
 
-    public unsafe FacetsManagerHandle(IMeshModifyFacetsManager* target)
-    {
+    public unsafe FacetsManagerHandle(IMeshModifyFacetsManager* target) {
         pPtr = NativeBlock.New<NativeInterop.NativeRecord43>(target);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnDispose() {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnFinalize() {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Same read as op_MemberSelection. Both return the pointer stored at pPtr.

@@ -10,15 +10,20 @@ public sealed partial class NativeValuesObserver : IDisposable
     /// </summary>
     private unsafe NativeInterop.Blob16N05* pPtr;
 
-    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
-    public unsafe NativeValuesObserver()
-    {
-        this.pPtr = NativeBlock.New<NativeInterop.Blob16N05>(null);
+    /// <summary>
+    /// The CAD core stand-in sends no change notices, so the block holds no observer yet.
+    /// </summary>
+    public unsafe NativeValuesObserver() {
+        pPtr = NativeBlock.New<NativeInterop.Blob16N05>(null);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnDispose() {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnFinalize() {
+        NativeBlock.Free(ref pPtr);
+    }
 
     [SpecialName]
     public unsafe ManagedUI.Interop.ValuesObserverNative* op_MemberSelection() {

@@ -38,6 +38,10 @@ namespace DrabeVex.ViewModels
 
         #endregion
 
+        /// <summary>
+        /// Creates the OK, Apply, Cancel and Help commands over the native model and registers
+        /// their destroyers.
+        /// </summary>
         public unsafe DialogButtonsViewModel(IMeshExplodeMeshManager* nativeModel) : base(nativeModel)
         {
             m_OKCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->OK());
@@ -49,7 +53,6 @@ namespace DrabeVex.ViewModels
             m_HelpCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Help());
             RegisterPropertyDestroyer(DestroyHelpCommandProperty);
         }
-
 
         #region Command Properties
 

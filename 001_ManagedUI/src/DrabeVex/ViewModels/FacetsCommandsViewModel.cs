@@ -38,7 +38,6 @@ namespace DrabeVex.ViewModels
             RegisterPropertyDestroyer(DestroyHelpCommandProperty);
         }
 
-
         private void Dispose() {
             if (!m_IsDisposed) {
                 m_IsDisposed = true;

@@ -19,6 +19,18 @@ namespace ManagedUI.Interop
    [DebuggerDisplay("{DebuggerDisplay,nq}")]
    public abstract class EditableBoundaryValueBase: NativeModelViewModel7, IDisposable
    {
+      #region Constructor
+      protected unsafe EditableBoundaryValueBase(IFacetSelection.IEditableBrushBoundaryMethod* nativeModel) : base(nativeModel)
+      {
+         m_spStandardValuesObserver = new ValueObserverHandle3();
+         m_spRecentValuesObserver = new ValueObserverHandle3();
+         m_StandardValues = new ObservableCollection<DrabeVex.ViewModels.FacetSelectionViewModel.BrushBoundaryMethod>();
+         m_RecentValues = new ObservableCollection<DrabeVex.ViewModels.FacetSelectionViewModel.BrushBoundaryMethod>();
+         m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
+         RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
+         m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+      }
+      #endregion // Constructor
       #region IsDisposedGeneration
       private bool m_IsDisposed;
       /// <summary>
@@ -236,17 +248,6 @@ namespace ManagedUI.Interop
       /// Disposed before the standard-values observer in Dispose(true).
       /// </summary>
       private readonly ValueObserverHandle3 m_spRecentValuesObserver;
-
-      protected unsafe EditableBoundaryValueBase(IFacetSelection.IEditableBrushBoundaryMethod* nativeModel) : base(nativeModel)
-      {
-         m_spStandardValuesObserver = new ValueObserverHandle3();
-         m_spRecentValuesObserver = new ValueObserverHandle3();
-         m_StandardValues = new ObservableCollection<DrabeVex.ViewModels.FacetSelectionViewModel.BrushBoundaryMethod>();
-         m_RecentValues = new ObservableCollection<DrabeVex.ViewModels.FacetSelectionViewModel.BrushBoundaryMethod>();
-         m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
-         RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
-         m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
-      }
       #endregion // AddRecentValueGeneration
       #region DebuggerDisplayGeneration
       /// <summary>

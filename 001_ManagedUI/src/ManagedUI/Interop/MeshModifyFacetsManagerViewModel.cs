@@ -12,14 +12,20 @@ public sealed unsafe partial class NativeModelHandle12 : IDisposable
 {
     private NativeInterop.NativeRecord42* pPtr;
 
-    public NativeModelHandle12(IMeshModifyFacetsManager.IEditableOperationType* target)
+    public NativeModelHandle12( IMeshModifyFacetsManager.IEditableOperationType* target )
     {
-        pPtr = NativeBlock.New<NativeInterop.NativeRecord42>(target);
+        pPtr = NativeBlock.New<NativeInterop.NativeRecord42>( target );
     }
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free( ref pPtr );
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free( ref pPtr );
+    }
 
     public IMeshModifyFacetsManager.IEditableOperationType* GetNativeModel()
     {
@@ -89,15 +95,23 @@ public sealed unsafe partial class NativeObserverHandle9 : IDisposable
 {
     private NativeInterop.Blob16N42* pPtr;
 
-    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    /// <summary>
+    /// The CAD core stand-in sends no change notices, so the block holds no observer yet.
+    /// </summary>
     public NativeObserverHandle9()
     {
-        pPtr = NativeBlock.New<NativeInterop.Blob16N42>(null);
+        pPtr = NativeBlock.New<NativeInterop.Blob16N42>( null );
     }
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free( ref pPtr );
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free( ref pPtr );
+    }
 
     public void reset()
     {
@@ -140,15 +154,23 @@ public sealed unsafe partial class NativeValueHandle : IDisposable
 {
     private NativeInterop.Blob16N06* pPtr;
 
-    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    /// <summary>
+    /// The CAD core stand-in sends no change notices, so the block holds no observer yet.
+    /// </summary>
     public NativeValueHandle()
     {
-        pPtr = NativeBlock.New<NativeInterop.Blob16N06>(null);
+        pPtr = NativeBlock.New<NativeInterop.Blob16N06>( null );
     }
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free( ref pPtr );
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free( ref pPtr );
+    }
 
     [SpecialName]
     public ManagedUI.Interop.NativeCollectionObserver* op_MemberSelection()
@@ -224,9 +246,9 @@ namespace ManagedUI.Interop
 
         private Action m_PropertyDestroyer;
 
-        public unsafe NativeViewModelBase7(IMeshModifyFacetsManager.IEditableOperationType* nativeModel)
+        public unsafe NativeViewModelBase7( IMeshModifyFacetsManager.IEditableOperationType* nativeModel )
         {
-            m_spNativeModel = new NativeModelHandle12(nativeModel);
+            m_spNativeModel = new NativeModelHandle12( nativeModel );
             m_spModelObserver = new NativeObserverHandle9();
         }
 
@@ -337,13 +359,16 @@ namespace ManagedUI.Interop
             GC.KeepAlive( this );
         }
 
-        /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+        /// <summary>
+        /// Runs every registered property destroyer once: each clears its property and disposes the
+        /// old value.
+        /// </summary>
         private void DestroyViewModel()
         {
             Action destroyer = m_PropertyDestroyer;
             m_PropertyDestroyer = null;
             destroyer?.Invoke();
-            if (!m_IsDisposed)
+            if ( !m_IsDisposed )
             {
                 m_IsDisposed = true;
             }
@@ -410,15 +435,15 @@ namespace ManagedUI.Interop
 
         private readonly NativeValueHandle m_spRecentValuesObserver;
 
-        protected unsafe EditableViewModelBase(IMeshModifyFacetsManager.IEditableOperationType* nativeModel) : base(nativeModel)
+        protected unsafe EditableViewModelBase( IMeshModifyFacetsManager.IEditableOperationType* nativeModel ) : base( nativeModel )
         {
             m_spStandardValuesObserver = new NativeValueHandle();
             m_spRecentValuesObserver = new NativeValueHandle();
             m_StandardValues = new ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType>();
             m_RecentValues = new ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType>();
-            m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->EnterKey());
-            RegisterPropertyDestroyer(DestroyEnterKeyCommandProperty);
-            m_DeleteCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Delete());
+            m_EnterKeyCommand = new QuameFen.MVVM.ActionCommand( () => RawNativeModel->EnterKey() );
+            RegisterPropertyDestroyer( DestroyEnterKeyCommandProperty );
+            m_DeleteCommand = new QuameFen.MVVM.ActionCommand( () => RawNativeModel->Delete() );
         }
 
         protected abstract unsafe void AddCollectionValue( ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType> collection,
@@ -659,10 +684,10 @@ namespace ManagedUI.Interop
 
         private ICommand m_AssignValueCommand;
 
-        public unsafe EditableEnumViewModel3(IMeshModifyFacetsManager.IEditableOperationType* nativeModel) : base(nativeModel)
+        public unsafe EditableEnumViewModel3( IMeshModifyFacetsManager.IEditableOperationType* nativeModel ) : base( nativeModel )
         {
-            m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand(OnAssignValueCommand);
-            RegisterPropertyDestroyer(DestroyAssignValueCommandProperty);
+            m_AssignValueCommand = new QuameFen.MVVM.RelayParameterizedCommand( OnAssignValueCommand );
+            RegisterPropertyDestroyer( DestroyAssignValueCommandProperty );
         }
 
         [DisplayName( "AssignValueCommand" )]
@@ -711,12 +736,14 @@ namespace ManagedUI.Interop
             GC.KeepAlive( this );
         }
 
-        protected override unsafe void AddCollectionValue( ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType> collection, NativeInterop.NativeRecord78* spValue )
+        protected override unsafe void AddCollectionValue( ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType> collection,
+            NativeInterop.NativeRecord78* spValue )
         {
             collection.Add( (MeshModifyFacetsManagerViewModel.OperationType)(*spValue->Target) );
         }
 
-        protected override unsafe void RemoveCollectionValue( ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType> collection, NativeInterop.NativeRecord78* spValue )
+        protected override unsafe void RemoveCollectionValue( ObservableCollection<MeshModifyFacetsManagerViewModel.OperationType> collection,
+            NativeInterop.NativeRecord78* spValue )
         {
             collection.Remove( (MeshModifyFacetsManagerViewModel.OperationType)(*spValue->Target) );
         }
@@ -782,52 +809,44 @@ namespace DrabeVex.ViewModels
 
         private ICommand m_SelectLevelCommand;
 
-        public unsafe MeshModifyFacetsManagerViewModel(IMeshModifyFacetsManager* nativeModel) : base(nativeModel)
+        public unsafe MeshModifyFacetsManagerViewModel( IMeshModifyFacetsManager* nativeModel ) : base( nativeModel )
         {
-            m_OperationTypeAs = new EditableOperationTypeViewModel(&nativeModel->OperationTypeAs);
-            RegisterPropertyDestroyer(DestroyOperationTypeAsProperty);
-            m_SelectionTarget = new ManagedUI.Interop.EditableStringViewModel(nativeModel->SelectionTarget, 64);
-            RegisterPropertyDestroyer(DestroySelectionTargetProperty);
-            m_AutomaticallyPreviewResults = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->AutomaticallyPreviewResults);
-            RegisterPropertyDestroyer(DestroyAutomaticallyPreviewResultsProperty);
-            m_UseNewAttributeColor = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->UseNewAttributeColor);
-            RegisterPropertyDestroyer(DestroyUseNewAttributeColorProperty);
-            m_UseNewAttributeLevel = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->UseNewAttributeLevel);
-            RegisterPropertyDestroyer(DestroyUseNewAttributeLevelProperty);
-            m_Level = new ManagedUI.Interop.EditableIntViewModel(&nativeModel->Level);
-            RegisterPropertyDestroyer(DestroyLevelProperty);
-            m_SeparateByLevel = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->SeparateByLevel);
-            RegisterPropertyDestroyer(DestroySeparateByLevelProperty);
+            m_OperationTypeAs = new EditableOperationTypeViewModel( &nativeModel->OperationTypeAs );
+            RegisterPropertyDestroyer( DestroyOperationTypeAsProperty );
+            m_SelectionTarget = new ManagedUI.Interop.EditableStringViewModel( nativeModel->SelectionTarget, 64 );
+            RegisterPropertyDestroyer( DestroySelectionTargetProperty );
+            m_AutomaticallyPreviewResults = new ManagedUI.Interop.EditableBoolViewModel( &nativeModel->AutomaticallyPreviewResults );
+            RegisterPropertyDestroyer( DestroyAutomaticallyPreviewResultsProperty );
+            m_UseNewAttributeColor = new ManagedUI.Interop.EditableBoolViewModel( &nativeModel->UseNewAttributeColor );
+            RegisterPropertyDestroyer( DestroyUseNewAttributeColorProperty );
+            m_UseNewAttributeLevel = new ManagedUI.Interop.EditableBoolViewModel( &nativeModel->UseNewAttributeLevel );
+            RegisterPropertyDestroyer( DestroyUseNewAttributeLevelProperty );
+            m_Level = new ManagedUI.Interop.EditableIntViewModel( &nativeModel->Level );
+            RegisterPropertyDestroyer( DestroyLevelProperty );
+            m_SeparateByLevel = new ManagedUI.Interop.EditableBoolViewModel( &nativeModel->SeparateByLevel );
+            RegisterPropertyDestroyer( DestroySeparateByLevelProperty );
             m_ModalContentStack = new ManagedUI.Interop.ModalContentBaseViewModelStack();
-            RegisterPropertyDestroyer(DestroyModalContentStackProperty);
-            m_ModalContentStack.Add(new FacetSelectionModalContentViewModel(new FacetSelectionViewModel(&nativeModel->FacetSelection)));
-            m_ResultColor = new ManagedUI.Interop.EditableColorViewModel(&nativeModel->ResultColor);
-            RegisterPropertyDestroyer(DestroyResultColorProperty);
-            m_SelectMeshCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectMesh());
-            RegisterPropertyDestroyer(DestroySelectMeshCommandProperty);
-            m_PreviewCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Preview());
-            RegisterPropertyDestroyer(DestroyPreviewCommandProperty);
-            m_SelectColorCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectColor());
-            RegisterPropertyDestroyer(DestroySelectColorCommandProperty);
-            m_SelectLevelCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->SelectLevel());
-            RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
+            RegisterPropertyDestroyer( DestroyModalContentStackProperty );
+            m_ModalContentStack.Add( new FacetSelectionModalContentViewModel( new FacetSelectionViewModel( &nativeModel->FacetSelection ) ) );
+            m_ResultColor = new ManagedUI.Interop.EditableColorViewModel( &nativeModel->ResultColor );
+            RegisterPropertyDestroyer( DestroyResultColorProperty );
+            m_SelectMeshCommand = new QuameFen.MVVM.ActionCommand( () => RawNativeModel->SelectMesh() );
+            RegisterPropertyDestroyer( DestroySelectMeshCommandProperty );
+            m_PreviewCommand = new QuameFen.MVVM.ActionCommand( () => RawNativeModel->Preview() );
+            RegisterPropertyDestroyer( DestroyPreviewCommandProperty );
+            m_SelectColorCommand = new QuameFen.MVVM.ActionCommand( () => RawNativeModel->SelectColor() );
+            RegisterPropertyDestroyer( DestroySelectColorCommandProperty );
+            m_SelectLevelCommand = new QuameFen.MVVM.ActionCommand( () => RawNativeModel->SelectLevel() );
+            RegisterPropertyDestroyer( DestroySelectLevelCommandProperty );
         }
 
-        public MeshModifyFacetsManagerViewModel.EditableOperationTypeViewModel OperationTypeAs => m_OperationTypeAs;
-
-        public ManagedUI.Interop.EditableStringViewModel SelectionTarget => m_SelectionTarget;
-
-        public ManagedUI.Interop.EditableBoolViewModel AutomaticallyPreviewResults => m_AutomaticallyPreviewResults;
-
-        public ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
-
-        public ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
-
-        public ManagedUI.Interop.EditableIntViewModel Level => m_Level;
-
-        public ManagedUI.Interop.EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
-
-        public ManagedUI.Interop.EditableColorViewModel ResultColor => m_ResultColor;
+        public MeshModifyFacetsManagerViewModel.EditableOperationTypeViewModel OperationTypeAs
+        {
+            get
+            {
+                return m_OperationTypeAs;
+            }
+        }
 
         /// <summary>
         /// Clear the field and raise the change before disposing the child, so bound views stop
@@ -849,6 +868,14 @@ namespace DrabeVex.ViewModels
             GC.KeepAlive( this );
         }
 
+        public ManagedUI.Interop.EditableStringViewModel SelectionTarget
+        {
+            get
+            {
+                return m_SelectionTarget;
+            }
+        }
+
         private void DestroySelectionTargetProperty()
         {
             m_InPropertyDestroyer = true;
@@ -861,6 +888,14 @@ namespace DrabeVex.ViewModels
             }
 
             GC.KeepAlive( this );
+        }
+
+        public ManagedUI.Interop.EditableBoolViewModel AutomaticallyPreviewResults
+        {
+            get
+            {
+                return m_AutomaticallyPreviewResults;
+            }
         }
 
         private void DestroyAutomaticallyPreviewResultsProperty()
@@ -877,6 +912,14 @@ namespace DrabeVex.ViewModels
             GC.KeepAlive( this );
         }
 
+        public ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor
+        {
+            get
+            {
+                return m_UseNewAttributeColor;
+            }
+        }
+
         private void DestroyUseNewAttributeColorProperty()
         {
             m_InPropertyDestroyer = true;
@@ -889,6 +932,14 @@ namespace DrabeVex.ViewModels
             }
 
             GC.KeepAlive( this );
+        }
+
+        public ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel
+        {
+            get
+            {
+                return m_UseNewAttributeLevel;
+            }
         }
 
         private void DestroyUseNewAttributeLevelProperty()
@@ -905,6 +956,14 @@ namespace DrabeVex.ViewModels
             GC.KeepAlive( this );
         }
 
+        public ManagedUI.Interop.EditableIntViewModel Level
+        {
+            get
+            {
+                return m_Level;
+            }
+        }
+
         private void DestroyLevelProperty()
         {
             m_InPropertyDestroyer = true;
@@ -917,6 +976,14 @@ namespace DrabeVex.ViewModels
             }
 
             GC.KeepAlive( this );
+        }
+
+        public ManagedUI.Interop.EditableBoolViewModel SeparateByLevel
+        {
+            get
+            {
+                return m_SeparateByLevel;
+            }
         }
 
         private void DestroySeparateByLevelProperty()
@@ -957,6 +1024,14 @@ namespace DrabeVex.ViewModels
             }
 
             GC.KeepAlive( this );
+        }
+
+        public ManagedUI.Interop.EditableColorViewModel ResultColor
+        {
+            get
+            {
+                return m_ResultColor;
+            }
         }
 
         private void DestroyResultColorProperty()
@@ -1096,7 +1171,7 @@ namespace DrabeVex.ViewModels
         {
             private bool m_IsDisposed;
 
-            public unsafe EditableOperationTypeViewModel(IMeshModifyFacetsManager.IEditableOperationType* nativeModel) : base(nativeModel)
+            public unsafe EditableOperationTypeViewModel( IMeshModifyFacetsManager.IEditableOperationType* nativeModel ) : base( nativeModel )
             {
             }
 

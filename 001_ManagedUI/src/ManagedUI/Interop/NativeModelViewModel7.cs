@@ -13,6 +13,14 @@ namespace ManagedUI.Interop
    [TypeConverter(typeof(ExpandableObjectConverter))]
    public partial class NativeModelViewModel7: IViewModelBase, IDisposable
    {
+      #region Constructor
+      public unsafe NativeModelViewModel7(IFacetSelection.IEditableBrushBoundaryMethod* nativeModel)
+      {
+         m_spNativeModel = new NativeBoundaryMethodHandle(nativeModel);
+         m_spModelObserver = new ModelObserverHandle11();
+      }
+      #endregion // Constructor
+
       #region constants
       /// <summary>
       /// Static and never assigned in this class, so these read null until set elsewhere.
@@ -179,22 +187,19 @@ namespace ManagedUI.Interop
 
       #region IsDisposed_parameter
       private bool m_IsDisposed;
-
-      public unsafe NativeModelViewModel7(IFacetSelection.IEditableBrushBoundaryMethod* nativeModel)
-      {
-         m_spNativeModel = new NativeBoundaryMethodHandle(nativeModel);
-         m_spModelObserver = new ModelObserverHandle11();
-      }
       #endregion // IsDisposed_parameter
 
       #region Dispose
-      /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
+      /// <summary>
+      /// Runs every registered property destroyer once: each clears its property and disposes the
+      /// old value.
+      /// </summary>
       private void pfinalize()
       {
          Action destroyer = m_PropertyDestroyer;
          m_PropertyDestroyer = null;
          destroyer?.Invoke();
-         if (!m_IsDisposed)
+         if(!m_IsDisposed)
          {
             m_IsDisposed = true;
          }

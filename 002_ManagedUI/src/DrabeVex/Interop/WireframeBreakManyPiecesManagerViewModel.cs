@@ -34,18 +34,6 @@ namespace DrabeVex.Interop
             this.RoundedDistance = new EditableDoubleViewModel(&nativeModel->RoundedDistance);
         }
 
-        public unsafe SegmentationMethod Method
-        {
-            get { return (SegmentationMethod)this.RawNativeModel->Method; }
-            set { this.RawNativeModel->Method = (int)value; this.RaisePropertyChanged("Method"); }
-        }
-
-        public unsafe PostBreakAction BreakAction
-        {
-            get { return (PostBreakAction)this.RawNativeModel->BreakAction; }
-            set { this.RawNativeModel->BreakAction = (int)value; this.RaisePropertyChanged("BreakAction"); }
-        }
-
         /// <summary>
         /// How the breaking is measured; OnSetMethodCommand parses a command parameter against
         /// these member names, so renaming a member breaks any caller that passes the old name.
@@ -67,6 +55,32 @@ namespace DrabeVex.Interop
             Delete,
             Keep,
             Blank
+        }
+
+        public unsafe SegmentationMethod Method
+        {
+            get
+            {
+                return (SegmentationMethod)this.RawNativeModel->Method;
+            }
+            set
+            {
+                this.RawNativeModel->Method = (int)value;
+                this.RaisePropertyChanged("Method");
+            }
+        }
+
+        public unsafe PostBreakAction BreakAction
+        {
+            get
+            {
+                return (PostBreakAction)this.RawNativeModel->BreakAction;
+            }
+            set
+            {
+                this.RawNativeModel->BreakAction = (int)value;
+                this.RaisePropertyChanged("BreakAction");
+            }
         }
 
         /// <summary>
@@ -385,14 +399,29 @@ public sealed partial class IFileMergePatternManagerSmartPtr : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_21* pPtr;
 
+    /// <summary>
+    /// Allocates the native block that holds the given manager pointer in its first field.
+    /// </summary>
     public unsafe IFileMergePatternManagerSmartPtr(IFileMergePatternManager* nativeModel)
     {
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_21>(nativeModel);
     }
 
-    private unsafe void Destroy() => global::NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native block on the explicit dispose path.
+    /// </summary>
+    private unsafe void Destroy()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native block on the finalizer path.
+    /// </summary>
+    private unsafe void FinalizeNative()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Reads the native model pointer stored at the start of the block; the result is valid only
@@ -460,15 +489,29 @@ public sealed partial class ModelObserverImplSmartPtr : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_98* pPtr;
 
-    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    /// <summary>
+    /// Allocates the native block with no observer in it; reset puts one there.
+    /// </summary>
     public unsafe ModelObserverImplSmartPtr()
     {
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_98>(null);
     }
 
-    private unsafe void Destroy() => global::NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native block on the explicit dispose path.
+    /// </summary>
+    private unsafe void Destroy()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native block on the finalizer path.
+    /// </summary>
+    private unsafe void FinalizeNative()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Replaces the held observer with the pointer given.

@@ -7,6 +7,16 @@ namespace DrabeVex.Interop
     {
 
         /// <summary>
+        /// Initializes a new instance over the native join manager: binds the gap filling mode to
+        /// its FillGaps field and creates the command that calls its Reselect.
+        /// </summary>
+        public unsafe WireframeJoinManagerViewModel(global::IWireframeJoinManager* nativeModel) : base(nativeModel)
+        {
+            FillGaps = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->FillGaps);
+            ReselectCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Reselect());
+        }
+
+        /// <summary>
         /// Set once on the first disposing call and never cleared; the shown code never reads it,
         /// so it does not stop base.Dispose from running again.
         /// </summary>
@@ -59,12 +69,6 @@ namespace DrabeVex.Interop
         }
 
         private System.Windows.Input.ICommand m_ReselectCommand;
-
-        public unsafe WireframeJoinManagerViewModel(global::IWireframeJoinManager* nativeModel) : base(nativeModel)
-        {
-            FillGaps = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->FillGaps);
-            ReselectCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Reselect());
-        }
 
         /// <summary>
         /// Gets the command to reselect the face or faces.

@@ -35,8 +35,15 @@ namespace DrabeVex.Interop
 
 		public unsafe ResultMethod CreateResultBy
 		{
-			get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
-			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+			get
+			{
+				return (ResultMethod)RawNativeModel->CreateResultBy;
+			}
+			set
+			{
+				RawNativeModel->CreateResultBy = (int)value;
+				RaisePropertyChanged("CreateResultBy");
+			}
 		}
 
 		[DisplayName("EnumCreateResultBy")]

@@ -26,6 +26,24 @@ namespace DrabeVex.Interop
 
             //----------------------------------------------------------
             /// <summary>
+            /// Initializes a new instance of the <see cref="WireframeSplineRefitManagerViewModel"/> class:
+            /// creates the commands and binds the editable values to the native model's fields.
+            /// </summary>
+            /// <param name="nativeModel">The native model.</param>
+            //----------------------------------------------------------
+            public unsafe WireframeSplineRefitManagerViewModel(IWireframeSplineRefitManager* nativeModel) : base(nativeModel)
+            {
+                  ReselectChainsCommand = new ActionCommand(() => RawNativeModel->ReselectChains());
+                  SetOriginalSplineActionCommand = new RelayParameterizedCommand(OnSetOriginalSplineActionCommand);
+                  SetSharpNodeHandlingActionCommand = new RelayParameterizedCommand(OnSetSharpNodeHandlingActionCommand);
+                  CurveChordalDeviation = new EditableDoubleViewModel(&nativeModel->CurveChordalDeviation);
+                  SharpCornerDetectionAngle = new EditableDoubleViewModel(&nativeModel->SharpCornerDetectionAngle);
+                  BlendDistance = new EditableDoubleViewModel(&nativeModel->BlendDistance);
+                  AllowAdditionalControls = new EditableBoolViewModel(&nativeModel->AllowAdditionalControls);
+            }
+
+            //----------------------------------------------------------
+            /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
             /// <param name="A_0">if set to <c>true</c> [A 0].</param>
@@ -364,27 +382,42 @@ namespace DrabeVex.Interop
             //----------------------------------------------------------
             private EditableBoolViewModel m_AllowAdditionalControls;
 
-            public unsafe WireframeSplineRefitManagerViewModel(IWireframeSplineRefitManager* nativeModel) : base(nativeModel)
-            {
-                  ReselectChainsCommand = new ActionCommand(() => RawNativeModel->ReselectChains());
-                  SetOriginalSplineActionCommand = new RelayParameterizedCommand(OnSetOriginalSplineActionCommand);
-                  SetSharpNodeHandlingActionCommand = new RelayParameterizedCommand(OnSetSharpNodeHandlingActionCommand);
-                  CurveChordalDeviation = new EditableDoubleViewModel(&nativeModel->CurveChordalDeviation);
-                  SharpCornerDetectionAngle = new EditableDoubleViewModel(&nativeModel->SharpCornerDetectionAngle);
-                  BlendDistance = new EditableDoubleViewModel(&nativeModel->BlendDistance);
-                  AllowAdditionalControls = new EditableBoolViewModel(&nativeModel->AllowAdditionalControls);
-            }
-
+            //----------------------------------------------------------
+            /// <summary>
+            /// Gets or sets the original spline action held by the native model.
+            /// </summary>
+            /// <value>The original spline action.</value>
+            //----------------------------------------------------------
             public unsafe OriginalSplineOption OriginalSplineAction
             {
-                  get { return (OriginalSplineOption)RawNativeModel->OriginalSplineAction; }
-                  set { RawNativeModel->OriginalSplineAction = (int)value; RaisePropertyChanged("OriginalSplineAction"); }
+                  get
+                  {
+                        return (OriginalSplineOption)RawNativeModel->OriginalSplineAction;
+                  }
+                  set
+                  {
+                        RawNativeModel->OriginalSplineAction = (int)value;
+                        RaisePropertyChanged("OriginalSplineAction");
+                  }
             }
 
+            //----------------------------------------------------------
+            /// <summary>
+            /// Gets or sets the sharp node handling action held by the native model.
+            /// </summary>
+            /// <value>The sharp node handling action.</value>
+            //----------------------------------------------------------
             public unsafe SharpNodeHandlingOption SharpNodeHandlingAction
             {
-                  get { return (SharpNodeHandlingOption)RawNativeModel->SharpNodeHandlingAction; }
-                  set { RawNativeModel->SharpNodeHandlingAction = (int)value; RaisePropertyChanged("SharpNodeHandlingAction"); }
+                  get
+                  {
+                        return (SharpNodeHandlingOption)RawNativeModel->SharpNodeHandlingAction;
+                  }
+                  set
+                  {
+                        RawNativeModel->SharpNodeHandlingAction = (int)value;
+                        RaisePropertyChanged("SharpNodeHandlingAction");
+                  }
             }
 
             //----------------------------------------------------------

@@ -9,6 +9,14 @@ namespace DrabeVex.Interop
 {
     public partial class WireframeTrimToEntitiesManagerViewModel : DialogCommandsBase
     {
+        #region Constructor
+        public unsafe WireframeTrimToEntitiesManagerViewModel(IWireframeTrimToEntitiesManager* nativeModel) : base(nativeModel)
+        {
+            this.SetMethodCommand = new RelayParameterizedCommand(this.OnSetMethodCommand);
+            this.Trim = new EditableBoolViewModel(&nativeModel->Trim);
+        }
+        #endregion Constructor
+
         #region Command Properties
 
         private ICommand m_SetMethodCommand;
@@ -52,6 +60,16 @@ namespace DrabeVex.Interop
                 GC.KeepAlive(this);
             }
         }
+
+        public unsafe TrimMethod Method
+        {
+            get => (TrimMethod)this.RawNativeModel->Method;
+            set
+            {
+                this.RawNativeModel->Method = (int)value;
+                this.RaisePropertyChanged("Method");
+            }
+        }
         #endregion Properties
 
         #region Command Methods
@@ -83,18 +101,6 @@ namespace DrabeVex.Interop
         private bool m_IsDisposed;
 
         private EditableBoolViewModel m_Trim;
-
-        public unsafe WireframeTrimToEntitiesManagerViewModel(IWireframeTrimToEntitiesManager* nativeModel) : base(nativeModel)
-        {
-            this.SetMethodCommand = new RelayParameterizedCommand(this.OnSetMethodCommand);
-            this.Trim = new EditableBoolViewModel(&nativeModel->Trim);
-        }
-
-        public unsafe TrimMethod Method
-        {
-            get => (TrimMethod)this.RawNativeModel->Method;
-            set { this.RawNativeModel->Method = (int)value; this.RaisePropertyChanged("Method"); }
-        }
 
         #endregion Properties Fields
         #region Destructor

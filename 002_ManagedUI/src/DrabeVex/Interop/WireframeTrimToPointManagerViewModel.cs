@@ -8,6 +8,13 @@ namespace DrabeVex.Interop
 {
     public partial class WireframeTrimToPointManagerViewModel : DialogCommandsViewModel2
     {
+        #region Constructor
+        public unsafe WireframeTrimToPointManagerViewModel(IWireframeTrimToPointManager* nativeModel) : base(nativeModel)
+        {
+            this.EnumCreateResultByCommand = new RelayParameterizedCommand(this.OnEnumCreateResultByCommand);
+        }
+        #endregion Constructor
+
         #region Command Properties
 
         private ICommand m_EnumCreateResultByCommand;
@@ -33,16 +40,16 @@ namespace DrabeVex.Interop
 
         #endregion Command Properties
 
-        public unsafe WireframeTrimToPointManagerViewModel(IWireframeTrimToPointManager* nativeModel) : base(nativeModel)
-        {
-            this.EnumCreateResultByCommand = new RelayParameterizedCommand(this.OnEnumCreateResultByCommand);
-        }
-
         public unsafe ResultMethod CreateResultBy
         {
             get => (ResultMethod)this.RawNativeModel->CreateResultBy;
-            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+            set
+            {
+                this.RawNativeModel->CreateResultBy = (int)value;
+                this.RaisePropertyChanged("CreateResultBy");
+            }
         }
+
         #region Command Methods
         /// <summary>
         /// Enum.Parse throws on any string that is not a ResultMethod name or number, such as a

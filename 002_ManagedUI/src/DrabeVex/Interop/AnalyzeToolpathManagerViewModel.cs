@@ -13,6 +13,16 @@ namespace DrabeVex.Interop
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Interoperability", "CA1405:ComVisibleTypeBaseTypesShouldBeComVisible")]
     public partial class AnalyzeToolpathManagerViewModel : CommandBarViewModelBase
     {
+        #region Constructors
+        public unsafe AnalyzeToolpathManagerViewModel(IAnalyzeToolpathManager* nativeModel) : base(nativeModel)
+        {
+            this.EnumDisplayAsCommand = new RelayParameterizedCommand(this.OnEnumDisplayAsCommand);
+            this.DisplayTool = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->DisplayTool);
+            this.DisplayHolder = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->DisplayHolder);
+            this.Opacity = new ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Opacity);
+        }
+        #endregion
+
         #region IDisposable
 		/// <summary>
 		/// Set once on the disposing path. The base class always gets disposed through the finally,
@@ -63,22 +73,17 @@ namespace DrabeVex.Interop
         #endregion
 
         #region Properties
-        private ICommand m_EnumDisplayAsCommand;
-
-        public unsafe AnalyzeToolpathManagerViewModel(IAnalyzeToolpathManager* nativeModel) : base(nativeModel)
-        {
-            this.EnumDisplayAsCommand = new RelayParameterizedCommand(this.OnEnumDisplayAsCommand);
-            this.DisplayTool = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->DisplayTool);
-            this.DisplayHolder = new ManagedUI.Interop.EditableBoolViewModel(&nativeModel->DisplayHolder);
-            this.Opacity = new ManagedUI.Interop.EditableDoubleViewModel(&nativeModel->Opacity);
-        }
-
         public unsafe DisplayMode DisplayAs
         {
             get { return (DisplayMode)this.RawNativeModel->DisplayAs; }
-            set { this.RawNativeModel->DisplayAs = (int)value; this.RaisePropertyChanged("DisplayAs"); }
+            set
+            {
+                this.RawNativeModel->DisplayAs = (int)value;
+                this.RaisePropertyChanged("DisplayAs");
+            }
         }
 
+        private ICommand m_EnumDisplayAsCommand;
         [System.ComponentModel.DisplayName("EnumDisplayAs")]
         public ICommand EnumDisplayAsCommand
         {
@@ -224,10 +229,10 @@ namespace DrabeVex.Interop
         #region Constructors/Destructor
         public unsafe CommandBarViewModelBase(IAnalyzeToolpathManager* nativeModel) : base(nativeModel)
         {
-            OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
-            ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
-            CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
-            HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
+            this.OKCommand = new ActionCommand(() => this.RawNativeModel->OK());
+            this.ApplyCommand = new ActionCommand(() => this.RawNativeModel->Apply());
+            this.CancelCommand = new ActionCommand(() => this.RawNativeModel->Cancel());
+            this.HelpCommand = new ActionCommand(() => this.RawNativeModel->Help());
         }
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
@@ -396,6 +401,15 @@ namespace ManagedUI.Interop
     [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public partial class NativeModelViewModelBase4 : System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.INotifyDataErrorInfo, System.IDisposable
     {
+        #region Constructors
+        public unsafe NativeModelViewModelBase4(global::IAnalyzeToolpathManager* nativeModel)
+        {
+            this.m_spNativeModel = new global::AnalyzeToolpathManagerHandle(nativeModel);
+            this.m_spModelObserverImpl = new global::ModelObserverHandle5();
+            this.m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
+        }
+        #endregion
+
         #region INotifyPropertyChanged
         private System.ComponentModel.PropertyChangedEventHandler m_PropertyChangedHandler;
 
@@ -491,6 +505,16 @@ namespace ManagedUI.Interop
         {
             this.raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
         }
+
+        public bool HasErrors
+        {
+            get { return false; }
+        }
+
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
         #endregion
 
         #region IAnalyzeToolpathManager
@@ -506,17 +530,6 @@ namespace ManagedUI.Interop
 
         #region Dispose Methods
         private readonly global::ModelObserverHandle5 m_spModelObserverImpl;
-
-        public unsafe NativeModelViewModelBase4(global::IAnalyzeToolpathManager* nativeModel)
-        {
-            this.m_spNativeModel = new global::AnalyzeToolpathManagerHandle(nativeModel);
-            this.m_spModelObserverImpl = new global::ModelObserverHandle5();
-            this.m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
-        }
-
-        public bool HasErrors => false;
-
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
         private bool m_IsDisposed;
         private System.Action<System.Windows.Input.ICommand> m_CommandDestroyer;
         /// <summary>

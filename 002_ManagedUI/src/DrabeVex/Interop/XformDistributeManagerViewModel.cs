@@ -1114,32 +1114,52 @@ namespace DrabeVex.Interop
 
         public unsafe ResultMethod CreateResultBy
         {
-            get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
-            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+            get { return (ResultMethod)RawNativeModel->CreateResultBy; }
+            set
+            {
+                RawNativeModel->CreateResultBy = (int)value;
+                RaisePropertyChanged("CreateResultBy");
+            }
         }
 
         public unsafe FitVectorPlacement FitVectorPlacementBy
         {
-            get { return (FitVectorPlacement)this.RawNativeModel->FitVectorPlacementBy; }
-            set { this.RawNativeModel->FitVectorPlacementBy = (int)value; this.RaisePropertyChanged("FitVectorPlacementBy"); }
+            get { return (FitVectorPlacement)RawNativeModel->FitVectorPlacementBy; }
+            set
+            {
+                RawNativeModel->FitVectorPlacementBy = (int)value;
+                RaisePropertyChanged("FitVectorPlacementBy");
+            }
         }
 
         public unsafe DistributeDistanceMethod DistributeDistanceBy
         {
-            get { return (DistributeDistanceMethod)this.RawNativeModel->DistributeDistanceBy; }
-            set { this.RawNativeModel->DistributeDistanceBy = (int)value; this.RaisePropertyChanged("DistributeDistanceBy"); }
+            get { return (DistributeDistanceMethod)RawNativeModel->DistributeDistanceBy; }
+            set
+            {
+                RawNativeModel->DistributeDistanceBy = (int)value;
+                RaisePropertyChanged("DistributeDistanceBy");
+            }
         }
 
         public unsafe AlignmentMethod AlignmentBy
         {
-            get { return (AlignmentMethod)this.RawNativeModel->AlignmentBy; }
-            set { this.RawNativeModel->AlignmentBy = (int)value; this.RaisePropertyChanged("AlignmentBy"); }
+            get { return (AlignmentMethod)RawNativeModel->AlignmentBy; }
+            set
+            {
+                RawNativeModel->AlignmentBy = (int)value;
+                RaisePropertyChanged("AlignmentBy");
+            }
         }
 
         public unsafe OrientationMethod OrientBy
         {
-            get { return (OrientationMethod)this.RawNativeModel->OrientBy; }
-            set { this.RawNativeModel->OrientBy = (int)value; this.RaisePropertyChanged("OrientBy"); }
+            get { return (OrientationMethod)RawNativeModel->OrientBy; }
+            set
+            {
+                RawNativeModel->OrientBy = (int)value;
+                RaisePropertyChanged("OrientBy");
+            }
         }
         #endregion
 

@@ -14,6 +14,15 @@ namespace ManagedUI.Interop
     [System.ComponentModel.TypeConverter(typeof(System.ComponentModel.ExpandableObjectConverter))]
     public partial class AutoCursorViewModelBase : System.ComponentModel.INotifyPropertyChanged, System.ComponentModel.INotifyDataErrorInfo, System.IDisposable
     {
+        #region Constructors
+        public unsafe AutoCursorViewModelBase(global::IAutoCursorAlongRelativePositionManager* nativeModel)
+        {
+            this.m_spNativeModel = new global::AutoCursorManagerHandle(nativeModel);
+            this.m_spModelObserverImpl = new global::AutoCursorObserverHandle();
+            this.m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
+        }
+        #endregion
+
         #region INotifyPropertyChanged
         private System.ComponentModel.PropertyChangedEventHandler m_PropertyChangedHandler;
 
@@ -96,6 +105,16 @@ namespace ManagedUI.Interop
         {
             this.raise_ErrorsChanged(this, new System.ComponentModel.DataErrorsChangedEventArgs(propertyName));
         }
+
+        public bool HasErrors
+        {
+            get { return false; }
+        }
+
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
         #endregion
 
         #region IAutoCursorAlongRelativePositionManager
@@ -108,17 +127,6 @@ namespace ManagedUI.Interop
 
         #region Dispose Methods
         private readonly global::AutoCursorObserverHandle m_spModelObserverImpl;
-
-        public unsafe AutoCursorViewModelBase(global::IAutoCursorAlongRelativePositionManager* nativeModel)
-        {
-            this.m_spNativeModel = new global::AutoCursorManagerHandle(nativeModel);
-            this.m_spModelObserverImpl = new global::AutoCursorObserverHandle();
-            this.m_PropertyDestroyers = new System.Collections.Generic.List<System.Delegate>();
-        }
-
-        public bool HasErrors => false;
-
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
         private bool m_IsDisposed;
         private System.Action<System.Windows.Input.ICommand> m_CommandDestroyer;
         /// <summary>

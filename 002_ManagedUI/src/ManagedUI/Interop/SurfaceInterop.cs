@@ -19,14 +19,29 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_57* pPtr;
 
+    /// <summary>
+    /// Allocates the native block that holds the given manager pointer in its first slot.
+    /// </summary>
     public unsafe PasteModifyModelHandle(global::IPasteModifyManager* nativeModel)
     {
         pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_57>(nativeModel);
     }
 
-    private unsafe void sok() => global::NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native block on the explicit dispose path.
+    /// </summary>
+    private unsafe void sok()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void soj() => global::NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native block on the finalizer path.
+    /// </summary>
+    private unsafe void soj()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// このスマートポインタが保持する実体に対するポインタを取得します。
@@ -99,15 +114,29 @@ public sealed partial class ModelObserverHandle : IDisposable
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_130* pPtr;
 
-    /// <summary>The CAD core stand-in sends no change notices, so the block holds no observer yet.</summary>
+    /// <summary>
+    /// Allocates the native block with no observer in it; reset puts one there.
+    /// </summary>
     public unsafe ModelObserverHandle()
     {
         pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_130>(null);
     }
 
-    private unsafe void som() => global::NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native block on the explicit dispose path.
+    /// </summary>
+    private unsafe void som()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void sol() => global::NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native block on the finalizer path.
+    /// </summary>
+    private unsafe void sol()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。
@@ -154,6 +183,13 @@ namespace ManagedUI.Interop
     [TypeConverter(typeof(ExpandableObjectConverter))]
     public class NativeModelViewModelBase2 : INotifyPropertyChanged, INotifyDataErrorInfo, global::System.IDisposable
     {
+        public unsafe NativeModelViewModelBase2(global::IPasteModifyManager* nativeModel)
+        {
+            this.m_spNativeModel = new global::PasteModifyModelHandle(nativeModel);
+            this.m_spModelObserverImpl = new global::ModelObserverHandle();
+            this.m_PropertyDestroyers = new List<Delegate>();
+        }
+
         /// <summary>
         /// Accessors are synchronized on the instance, so subscribe and unsubscribe from different
         /// threads cannot lose each other's handlers.
@@ -226,6 +262,20 @@ namespace ManagedUI.Interop
         {
             this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
+
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
+
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
+
         /// <summary>
         /// Owned by this object: DestroyManagedResources resets it and Dispose then disposes it, so
         /// derived classes must not dispose it themselves.
@@ -239,17 +289,6 @@ namespace ManagedUI.Interop
         /// removed, so reassigning adds duplicates that each run once at teardown.
         /// </summary>
         private readonly List<Delegate> m_PropertyDestroyers;
-
-        public unsafe NativeModelViewModelBase2(global::IPasteModifyManager* nativeModel)
-        {
-            this.m_spNativeModel = new global::PasteModifyModelHandle(nativeModel);
-            this.m_spModelObserverImpl = new global::ModelObserverHandle();
-            this.m_PropertyDestroyers = new List<Delegate>();
-        }
-
-        public bool HasErrors => false;
-
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
         public unsafe global::IPasteModifyManager* RawNativeModel
         {
             get
@@ -371,10 +410,10 @@ namespace DrabeVex.Interop
     {
         public unsafe CommandViewModelBase(global::IPasteModifyManager* nativeModel) : base(nativeModel)
         {
-            OKCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->OK());
-            ApplyCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Apply());
-            CancelCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Cancel());
-            HelpCommand = new QuameFen.MVVM.ActionCommand(() => this.RawNativeModel->Help());
+            OKCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->OK());
+            ApplyCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Apply());
+            CancelCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Cancel());
+            HelpCommand = new QuameFen.MVVM.ActionCommand(() => RawNativeModel->Help());
         }
 
         #region OKCommand プロパティ

@@ -14,9 +14,15 @@ public sealed partial class ArrayManagerHandle : IDisposable
         pPtr = NativeBlock.New<NativeRecord121>(arrayManager);
     }
 
-    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseManaged()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe IXformRectangularArrayManager* GetManager()
     {

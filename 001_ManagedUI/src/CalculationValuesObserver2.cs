@@ -15,9 +15,15 @@ public sealed partial class CalculationValuesObserver2 : IDisposable
         this.pPtr = NativeBlock.New<NativeInterop.Blob16N08>(null);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Returns the first pointer stored in the native block; it stays valid only while this object

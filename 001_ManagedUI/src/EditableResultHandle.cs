@@ -11,9 +11,15 @@ unsafe public sealed partial class EditableResultHandle : global::System.IDispos
 		pPtr = NativeBlock.New<NativeInterop.Blob16N30>(null);
 	}
 
-	private void DestroyHandle() => NativeBlock.Free(ref pPtr);
+	private void DestroyHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public void reset()
 	{

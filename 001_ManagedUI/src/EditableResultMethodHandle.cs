@@ -10,9 +10,15 @@ unsafe public sealed partial class EditableResultMethodHandle : global::System.I
 		pPtr = NativeBlock.New<NativeInterop.NativeRecord30>(resultMethod);
 	}
 
-	private void DestroyHandle() => NativeBlock.Free(ref pPtr);
+	private void DestroyHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Dereferences the first slot of the record to get the result-method interface; this is valid

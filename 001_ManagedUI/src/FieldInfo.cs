@@ -8,8 +8,14 @@ public sealed partial class NativeModelPtr : System.IDisposable
 	/// Native record whose first word holds the IMeshOffsetManager pointer.
 	/// </summary>
 	private unsafe NativeInterop.NativeRecord45* m_NativePtr;
-	private unsafe void DestroyNative() => NativeBlock.Free(ref this.m_NativePtr);
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref this.m_NativePtr);
+	private unsafe void DestroyNative()
+	{
+		NativeBlock.Free(ref this.m_NativePtr);
+	}
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref this.m_NativePtr);
+	}
 	public unsafe IMeshOffsetManager* get()
 	{
 		// Dereferences native memory; calling this after Dispose or reset reads memory the wrapper
@@ -58,8 +64,14 @@ public sealed partial class NativeModelPtr : System.IDisposable
 public sealed partial class ModelObserverPtr : System.IDisposable
 {
 	private unsafe NativeInterop.Blob16N45* m_NativePtr;
-	private unsafe void DestroyNative() => NativeBlock.Free(ref this.m_NativePtr);
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref this.m_NativePtr);
+	private unsafe void DestroyNative()
+	{
+		NativeBlock.Free(ref this.m_NativePtr);
+	}
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref this.m_NativePtr);
+	}
 	public unsafe void reset()
 	{
 		NativeMethods.ResetModelObserver(m_NativePtr);
@@ -87,8 +99,14 @@ public sealed partial class ModelObserverPtr : System.IDisposable
 public sealed partial class NativeObjectPtr : System.IDisposable
 {
 	private unsafe NativeInterop.Blob16N07* m_NativePtr;
-	private unsafe void DestroyNative() => NativeBlock.Free(ref this.m_NativePtr);
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref this.m_NativePtr);
+	private unsafe void DestroyNative()
+	{
+		NativeBlock.Free(ref this.m_NativePtr);
+	}
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref this.m_NativePtr);
+	}
 	[SpecialName]
 	public unsafe ManagedUI.Interop.NativeObject* op_MemberSelection()
 	{

@@ -4,9 +4,15 @@ public sealed partial class FileMergePatternHandle : IDisposable
 {
     private unsafe NativeInterop.NativeRecord28* pPtr;
 
-    private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyHandle()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeHandle()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// The record's first field holds the interface pointer; dereferencing gives the live model.

@@ -4,9 +4,15 @@ public sealed partial class FileMergePatternObserverHandle : IDisposable
 {
     private unsafe NativeInterop.Blob16N28* pPtr;
 
-    private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyHandle()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeHandle()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {

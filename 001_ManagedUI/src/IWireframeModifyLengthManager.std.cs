@@ -6,9 +6,15 @@ public sealed partial class LengthManagerHandle : IDisposable
 {
     private unsafe global::NativeInterop.NativeRecord106* pPtr;
 
-    private unsafe void DestroyPointer() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Reads the native manager pointer stored at the start of the native record. The handle must

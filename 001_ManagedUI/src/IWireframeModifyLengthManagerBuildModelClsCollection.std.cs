@@ -6,9 +6,15 @@ public sealed partial class LengthModelObserverHandle : IDisposable
 {
     private unsafe global::NativeInterop.Blob16N72* pPtr;
 
-    private unsafe void DestroyPointer() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Resets the observer pointer through NativeMethods; it does not dispose this handle.

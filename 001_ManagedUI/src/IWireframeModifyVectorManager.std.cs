@@ -6,9 +6,15 @@ public sealed partial class VectorManagerHandle : IDisposable
 {
     private unsafe global::NativeInterop.NativeRecord108* pPtr;
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Dereferences the native record to get the vector manager. This is valid only while the

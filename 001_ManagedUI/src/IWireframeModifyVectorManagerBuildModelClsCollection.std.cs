@@ -6,9 +6,15 @@ public sealed partial class LineDirectionMethodHandle : IDisposable
 {
     private unsafe global::NativeInterop.NativeRecord107* pPtr;
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Reads the line-direction method interface pointer from the start of the native record. The

@@ -5,9 +5,15 @@ public sealed partial class LineDirectionObserverHandle : IDisposable
 {
     private unsafe global::NativeInterop.Blob16N73* pPtr;
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Resets the line-direction observer pointer through NativeMethods.

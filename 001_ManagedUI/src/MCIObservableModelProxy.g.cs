@@ -12,9 +12,15 @@ public sealed partial class NativeObserverHandle8 : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N90>(null);
     }
 
-    private unsafe void agbu() => NativeBlock.Free(ref pPtr);
+    private unsafe void agbu()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void agbt() => NativeBlock.Free(ref pPtr);
+    private unsafe void agbt()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {

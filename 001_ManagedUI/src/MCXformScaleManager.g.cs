@@ -12,9 +12,15 @@ public sealed partial class NativeXformScaleHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord124>(scaleManager);
     }
 
-    private unsafe void agbs() => NativeBlock.Free(ref pPtr);
+    private unsafe void agbs()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void agbr() => NativeBlock.Free(ref pPtr);
+    private unsafe void agbr()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe IXformScaleManager* GetModelPointer()
     {

@@ -14,9 +14,15 @@ public sealed partial class MeshCheckHandle : IDisposable
     m_ptr = NativeBlock.New<NativeInterop.NativeRecord29>(meshCheckManager);
   }
 
-  private unsafe void Dispose_cpp_MeshCheckHandle() => NativeBlock.Free(ref m_ptr);
+  private unsafe void Dispose_cpp_MeshCheckHandle()
+  {
+    NativeBlock.Free(ref m_ptr);
+  }
 
-  private unsafe void Dispose_cpp_MeshCheckHandle_static() => NativeBlock.Free(ref m_ptr);
+  private unsafe void Dispose_cpp_MeshCheckHandle_static()
+  {
+    NativeBlock.Free(ref m_ptr);
+  }
 
   public unsafe IMeshCheckManager* GetNativeModel()
   {

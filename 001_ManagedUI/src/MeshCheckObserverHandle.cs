@@ -15,9 +15,15 @@ public sealed partial class MeshCheckObserverHandle : IDisposable
     m_ptr = NativeBlock.New<NativeInterop.Blob16N29>(null);
   }
 
-  private unsafe void Dispose_cpp_MeshCheckObserverHandle() => NativeBlock.Free(ref m_ptr);
+  private unsafe void Dispose_cpp_MeshCheckObserverHandle()
+  {
+    NativeBlock.Free(ref m_ptr);
+  }
 
-  private unsafe void Dispose_cpp_MeshCheckObserverHandle_static() => NativeBlock.Free(ref m_ptr);
+  private unsafe void Dispose_cpp_MeshCheckObserverHandle_static()
+  {
+    NativeBlock.Free(ref m_ptr);
+  }
 
   public unsafe void reset()
   {

@@ -10,9 +10,15 @@ unsafe public sealed partial class MeshDecimationManagerHandle : global::System.
 		pPtr = NativeBlock.New<NativeInterop.NativeRecord32>(decimationManager);
 	}
 
-	private void DestroyHandle() => NativeBlock.Free(ref pPtr);
+	private void DestroyHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Reads the native model pointer stored in the first pointer-sized slot of the record; the

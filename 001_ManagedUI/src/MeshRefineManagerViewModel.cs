@@ -11,9 +11,15 @@ public sealed unsafe partial class NativeRefineManagerHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord49>(refineManager);
     }
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public IMeshRefineManager* GetRefineManager()
     {
@@ -78,9 +84,15 @@ public sealed unsafe partial class NativeRefineHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N49>(null);
     }
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public void reset()
     {

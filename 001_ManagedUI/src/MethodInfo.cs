@@ -8,8 +8,14 @@ public sealed partial class EditableNativeModelPtr : System.IDisposable
 	/// Points to native storage whose first word holds the interface pointer that get returns.
 	/// </summary>
 	private unsafe NativeInterop.NativeRecord44* m_InfoObj;
-	private unsafe void DestroyNative() => NativeBlock.Free(ref this.m_InfoObj);
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref this.m_InfoObj);
+	private unsafe void DestroyNative()
+	{
+		NativeBlock.Free(ref this.m_InfoObj);
+	}
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref this.m_InfoObj);
+	}
 	public unsafe IMeshOffsetManager.IEditableMethodType* get()
 	{
 		// Reads the interface pointer stored in the native record; the result is valid only while
@@ -59,8 +65,14 @@ public sealed partial class EditableNativeModelPtr : System.IDisposable
 public sealed partial class EditableModelObserverPtr : System.IDisposable
 {
 	private unsafe NativeInterop.Blob16N44* m_NativePtr;
-	private unsafe void DestroyNative() => NativeBlock.Free(ref this.m_NativePtr);
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref this.m_NativePtr);
+	private unsafe void DestroyNative()
+	{
+		NativeBlock.Free(ref this.m_NativePtr);
+	}
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref this.m_NativePtr);
+	}
 	public unsafe void reset()
 	{
 		NativeMethods.ResetEditableModelObserver(m_NativePtr);

@@ -19,9 +19,15 @@ public sealed unsafe partial class ModeCollectionHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N18>(null);
     }
 
-    private void aeqr() => NativeBlock.Free(ref pPtr);
+    private void aeqr()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void aeqq() => NativeBlock.Free(ref pPtr);
+    private void aeqq()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
 	/// <summary>
 	/// Returns the stored item pointer; valid only until reset or disposal.

@@ -11,9 +11,15 @@ unsafe public sealed partial class ModelObserverHandle : global::System.IDisposa
 		pPtr = global::NativeBlock.New<NativeInterop.Blob16N32>(null);
 	}
 
-	private void DestroyHandle() => global::NativeBlock.Free(ref pPtr);
+	private void DestroyHandle()
+	{
+		global::NativeBlock.Free(ref pPtr);
+	}
 
-	private void FinalizeHandle() => global::NativeBlock.Free(ref pPtr);
+	private void FinalizeHandle()
+	{
+		global::NativeBlock.Free(ref pPtr);
+	}
 
 	public void reset()
 	{

@@ -25,9 +25,15 @@ public sealed partial class ModelObserverHandle11: IDisposable
       pPtr = NativeBlock.New<NativeInterop.Blob16N25>(null);
    }
 
-   private unsafe void DestroyWrapper() => NativeBlock.Free(ref pPtr);
+   private unsafe void DestroyWrapper()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void FinalizeWrapper() => NativeBlock.Free(ref pPtr);
+   private unsafe void FinalizeWrapper()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 #endregion // Fields
 
    #region mutator

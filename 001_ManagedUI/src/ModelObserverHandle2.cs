@@ -24,9 +24,15 @@ public sealed partial class ModelObserverHandle2 : IDisposable
     pPtr = NativeBlock.New<NativeInterop.Blob16N53>(null);
   }
 
-  private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+  private unsafe void DestroyHandle()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+  private unsafe void FinalizeHandle()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   /// <summary>
   /// Releases the native observer; this wrapper stays alive until the call returns.

@@ -12,9 +12,15 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 		pPtr = NativeBlock.New<Blob16N52>(null);
 	}
 
-	private unsafe void adeb() => NativeBlock.Free(ref pPtr);
+	private unsafe void adeb()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void adea() => NativeBlock.Free(ref pPtr);
+	private unsafe void adea()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset()
 	{

@@ -15,9 +15,15 @@ public sealed partial class ModelObserverHandle4 : global::System.IDisposable
    /// </summary>
    private unsafe global::NativeInterop.Blob16N57* pPtr;
 
-   private unsafe void ReleaseUnmanaged() => global::NativeBlock.Free(ref pPtr);
+   private unsafe void ReleaseUnmanaged()
+   {
+      global::NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void ReleaseManaged() => global::NativeBlock.Free(ref pPtr);
+   private unsafe void ReleaseManaged()
+   {
+      global::NativeBlock.Free(ref pPtr);
+   }
 
    #endregion
    #region Constructors and destructor

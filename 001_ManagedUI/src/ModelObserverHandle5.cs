@@ -20,9 +20,15 @@ public sealed unsafe partial class ModelObserverHandle5 : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N64>(null);
     }
 
-    private void aepu() => NativeBlock.Free(ref pPtr);
+    private void aepu()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void aept() => NativeBlock.Free(ref pPtr);
+    private void aept()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
 	public void reset()
 	{

@@ -44,7 +44,13 @@ public sealed partial class ModelObserverHandle9 : IDisposable
 		this.pPtr = NativeBlock.New<Blob16N91>(null);
 	}
 
-	private unsafe void DestroyHandle() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void DestroyHandle()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 }

@@ -14,9 +14,15 @@ public sealed partial class XformEntityManagerHandle : IDisposable
         pPtr = NativeBlock.New<NativeRecord119>(entityManager);
     }
 
-    private unsafe void DestroyEntityManager() => NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyEntityManager()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeEntityManager() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeEntityManager()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Reads the entity manager pointer held in the first pointer-sized slot of the native record.
@@ -78,9 +84,15 @@ public sealed partial class ModelObserverHandle7 : IDisposable
         pPtr = NativeBlock.New<Blob16N85>(null);
     }
 
-    private unsafe void DestroyModelObserver() => NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyModelObserver()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeModelObserver() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeModelObserver()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Clears the native observer record through the module helper, without disposing this handle.

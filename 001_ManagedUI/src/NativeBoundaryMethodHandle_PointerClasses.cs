@@ -25,9 +25,15 @@ public sealed partial class NativeBoundaryMethodHandle: IDisposable
       pPtr = NativeBlock.New<NativeInterop.NativeRecord25>(target);
    }
 
-   private unsafe void DestroyWrapper() => NativeBlock.Free(ref pPtr);
+   private unsafe void DestroyWrapper()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void FinalizeWrapper() => NativeBlock.Free(ref pPtr);
+   private unsafe void FinalizeWrapper()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 #endregion // Fields
 
    #region accessor

@@ -11,9 +11,15 @@ public sealed partial class NativeBufferHandle : IDisposable
         pPtr = NativeBlock.New<Blob16N87>(null);
     }
 
-    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseManaged()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {

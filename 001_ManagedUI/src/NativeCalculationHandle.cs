@@ -15,14 +15,29 @@ public sealed unsafe partial class NativeCalculationHandle : IDisposable
     /// </summary>
     private NativeRecord46* pPtr;
 
+    /// <summary>
+    /// Allocates the native record and stores the calculation-type interface pointer in it.
+    /// </summary>
     public NativeCalculationHandle(IMeshRefineManager.IEditableCalculationType* calculationType)
     {
         pPtr = NativeBlock.New<NativeRecord46>(calculationType);
     }
 
-    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native record when the handle is disposed.
+    /// </summary>
+    private void DestroyPointer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native record when the handle is finalized.
+    /// </summary>
+    private void FinalizePointer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     #region Auto generated methods
     /// <summary>

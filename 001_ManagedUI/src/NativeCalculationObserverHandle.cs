@@ -11,9 +11,15 @@ public sealed unsafe partial class NativeCalculationObserverHandle : IDisposable
         pPtr = NativeBlock.New<Blob16N35>(null);
     }
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public void reset()
     {

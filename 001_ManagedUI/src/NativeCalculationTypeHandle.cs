@@ -10,9 +10,15 @@ public sealed unsafe partial class NativeCalculationTypeHandle : IDisposable
         pPtr = NativeBlock.New<NativeRecord35>(calculationType);
     }
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Same dereference as GetTarget; both return the calculation type pointer stored at the start

@@ -14,9 +14,15 @@ public sealed partial class NativeEditableHandle : IDisposable
         this.pPtr = NativeBlock.New<NativeInterop.Blob16N14>(null);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Reads the result handle pointer stored first in the native storage; it is valid only until

@@ -15,9 +15,15 @@ public sealed partial class NativeEditableResultHandle : IDisposable
         this.pPtr = NativeBlock.New<NativeInterop.NativeRecord54>(resultMethod);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// The returned pointer is borrowed; it stays valid only until reset or Dispose.

@@ -15,9 +15,15 @@ public sealed partial class NativeEditableResultObserver : IDisposable
         this.pPtr = NativeBlock.New<NativeInterop.Blob16N54>(null);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public unsafe void reset()
     {

@@ -14,14 +14,29 @@ public sealed unsafe partial class NativeEntityHandle : IDisposable
     /// </summary>
     private NativeRecord47* pPtr;
 
+    /// <summary>
+    /// Allocates the native record and stores the entity method interface pointer in it.
+    /// </summary>
     public NativeEntityHandle(IMeshRefineManager.IEditableEntityMethod* entityMethod)
     {
         pPtr = NativeBlock.New<NativeRecord47>(entityMethod);
     }
 
-    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native record when the handle is disposed.
+    /// </summary>
+    private void DestroyPointer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+    /// <summary>
+    /// Frees the native record when the handle is finalized.
+    /// </summary>
+    private void FinalizePointer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     #region Auto generated methods
     /// <summary>

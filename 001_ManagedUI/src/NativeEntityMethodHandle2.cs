@@ -5,9 +5,15 @@ public sealed unsafe partial class NativeEntityMethodHandle2 : IDisposable
 {
     private NativeRecord36* pPtr;
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Same dereference as GetTarget; both read the entity method pointer stored first in the

@@ -5,9 +5,15 @@ public sealed unsafe partial class NativeEntityObserverHandle : IDisposable
 {
     private Blob16N36* pPtr;
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public void reset()
     {

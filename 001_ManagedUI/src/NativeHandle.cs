@@ -26,9 +26,15 @@ public sealed partial class NativeHandle : IDisposable
     pPtr = NativeBlock.New<NativeInterop.NativeRecord132>(null);
   }
 
-  private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+  private unsafe void DestroyHandle()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+  private unsafe void FinalizeHandle()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   [SpecialName]
   public unsafe NativeTarget* op_MemberSelection()

@@ -14,9 +14,15 @@ public sealed unsafe partial class NativeMeshManagerHandle : IDisposable
 		pPtr = NativeBlock.New<NativeInterop.NativeRecord34>(target);
 	}
 
-	private void DestroyNative() => NativeBlock.Free(ref pPtr);
+	private void DestroyNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public IMeshExplodeMeshManager* GetNativeModelPointer()
 	{
@@ -85,9 +91,15 @@ public sealed unsafe partial class NativeModelObserverHandle : IDisposable
 		pPtr = NativeBlock.New<NativeInterop.Blob16N34>(null);
 	}
 
-	private void DestroyNative() => NativeBlock.Free(ref pPtr);
+	private void DestroyNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public void reset()
 	{
@@ -137,9 +149,15 @@ public sealed unsafe partial class NativeEditableResultMethodHandle : IDisposabl
 		pPtr = NativeBlock.New<NativeInterop.NativeRecord33>(target);
 	}
 
-	private void DestroyNative() => NativeBlock.Free(ref pPtr);
+	private void DestroyNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public IMeshExplodeMeshManager.IEditableResultMethod* GetNativeResultMethodPointer()
 	{
@@ -206,9 +224,15 @@ public sealed unsafe partial class NativeResultMethodObserverHandle : IDisposabl
 		pPtr = NativeBlock.New<NativeInterop.Blob16N33>(null);
 	}
 
-	private void DestroyNative() => NativeBlock.Free(ref pPtr);
+	private void DestroyNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public void reset()
 	{

@@ -16,9 +16,15 @@ public sealed partial class MeshFacetColorManagerHandle : IDisposable
     this.pPtr = NativeBlock.New<NativeRecord41>(target);
   }
 
-  private unsafe void OnDispose() => NativeBlock.Free(ref this.pPtr);
+  private unsafe void OnDispose()
+  {
+    NativeBlock.Free(ref this.pPtr);
+  }
 
-  private unsafe void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+  private unsafe void OnFinalize()
+  {
+    NativeBlock.Free(ref this.pPtr);
+  }
 
   /// <summary>
   /// Reads the model pointer out of the native record. GC.KeepAlive stops the handle being

@@ -16,9 +16,15 @@ public sealed partial class ModelObserverHandle13 : IDisposable
     this.pPtr = NativeBlock.New<Blob16N41>(null);
   }
 
-  private unsafe void OnDispose() => NativeBlock.Free(ref this.pPtr);
+  private unsafe void OnDispose()
+  {
+    NativeBlock.Free(ref this.pPtr);
+  }
 
-  private unsafe void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+  private unsafe void OnFinalize()
+  {
+    NativeBlock.Free(ref this.pPtr);
+  }
 
   public unsafe void reset()
   {

@@ -16,9 +16,15 @@ public sealed partial class EditableOperationTypeHandle : IDisposable
     this.pPtr = NativeBlock.New<NativeRecord40>(target);
   }
 
-  private unsafe void OnDispose() => NativeBlock.Free(ref this.pPtr);
+  private unsafe void OnDispose()
+  {
+    NativeBlock.Free(ref this.pPtr);
+  }
 
-  private unsafe void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+  private unsafe void OnFinalize()
+  {
+    NativeBlock.Free(ref this.pPtr);
+  }
 
   /// <summary>
   /// Returns the pointer stored at the start of the native record. It is valid only until reset or

@@ -6,9 +6,15 @@ public sealed unsafe partial class NativeMeshFillHolesManagerHandle : IDisposabl
 {
     private NativeRecord39* pPtr;
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Same dereference as GetTarget; both read the manager pointer stored first in the native

@@ -17,14 +17,29 @@ public sealed partial class NativeModelHandle : IDisposable
 {
   private unsafe NativeInterop.NativeRecord53* pPtr;
 
+  /// <summary>
+  /// Allocates the slot and stores the smooth area manager pointer in it.
+  /// </summary>
   public unsafe NativeModelHandle(IMeshSmoothAreaManager* areaManager)
   {
     pPtr = NativeBlock.New<NativeInterop.NativeRecord53>(areaManager);
   }
 
-  private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+  /// <summary>
+  /// Frees the slot when the handle is disposed.
+  /// </summary>
+  private unsafe void DestroyHandle()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+  /// <summary>
+  /// Frees the slot when the handle is finalized.
+  /// </summary>
+  private unsafe void FinalizeHandle()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   /// <summary>
   /// Reads the model pointer stored in the slot and keeps this wrapper alive until the read is

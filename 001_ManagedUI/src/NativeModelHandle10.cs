@@ -11,9 +11,15 @@ public sealed partial class NativeModelHandle10 : IDisposable
         pPtr = NativeBlock.New<NativeRecord127>(translateToPlaneManager);
     }
 
-    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseManaged()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe IXformTranslateToPlaneManager* GetNativeModel()
     {

@@ -11,9 +11,15 @@ public sealed partial class NativeModelHandle2 : IDisposable
 		pPtr = NativeBlock.New<NativeRecord52>(smoothingMethod);
 	}
 
-	private unsafe void addz() => NativeBlock.Free(ref pPtr);
+	private unsafe void addz()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void addy() => NativeBlock.Free(ref pPtr);
+	private unsafe void addy()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// pPtr is dereferenced without a null check, so calling this after the handle is released is

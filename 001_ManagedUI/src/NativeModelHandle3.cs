@@ -9,9 +9,15 @@ public sealed partial class NativeModelHandle3 : System.IDisposable
 	/// </summary>
 	private unsafe NativeInterop.NativeRecord56* m_pData;
 
-	private unsafe void DisposeManagedResources() => NativeBlock.Free(ref m_pData);
+	private unsafe void DisposeManagedResources()
+	{
+		NativeBlock.Free(ref m_pData);
+	}
 
-	private unsafe void DisposeNativeResources() => NativeBlock.Free(ref m_pData);
+	private unsafe void DisposeNativeResources()
+	{
+		NativeBlock.Free(ref m_pData);
+	}
 
 	/// <summary>
 	/// Reads the model pointer through one indirection; the returned pointer is valid only while

@@ -15,9 +15,15 @@ public sealed partial class NativeModelHandle4 : IDisposable
         this.pPtr = NativeBlock.New<NativeInterop.NativeRecord55>(holeEdgesManager);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Reads the interface pointer through pPtr; the returned pointer is valid only while this

@@ -10,9 +10,15 @@ public sealed partial class NativeModelHandle6 : IDisposable
     /// </summary>
     private unsafe NativeInterop.NativeRecord59* pPtr;
 
-    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseManaged()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseUnmanaged() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseUnmanaged()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Reads that first field and returns it, or null if the record holds none.

@@ -17,9 +17,15 @@ public sealed partial class NativeModelHandle8: IDisposable
 		pPtr = NativeBlock.New<NativeRecord116>(dynamicManager);
 	}
 
-	private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void DestroyHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe IXformDynamicManager* GetNativeModel()
 	{

@@ -13,9 +13,15 @@ public sealed partial class NativeModelHandle9 : IDisposable
 		pPtr = NativeBlock.New<NativeRecord118>(offsetChainsManager);
 	}
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Dereferences the stored record to read the model pointer, so the record must still be live;

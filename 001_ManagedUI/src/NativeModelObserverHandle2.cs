@@ -12,9 +12,15 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
         pPtr = NativeBlock.New<Blob16N93>(null);
     }
 
-    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseManaged()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Hands the observer record to native code to reset the pointer it holds.

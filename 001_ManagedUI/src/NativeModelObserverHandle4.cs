@@ -5,9 +5,15 @@ public sealed unsafe partial class NativeModelObserverHandle4 : IDisposable
 {
     private Blob16N39* pPtr;
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public void reset()
     {

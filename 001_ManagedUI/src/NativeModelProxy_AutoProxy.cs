@@ -10,9 +10,15 @@ public sealed partial class EditableSmoothingMethodHandle : IDisposable
     /// </summary>
     private unsafe NativeRecord38* pPtr;
 
-    private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void DisposeNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void DisposeOnFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void DisposeOnFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe IMeshFillHolesManager.IEditableSmoothingMethod* GetEditableSmoothingMethod()
     {
@@ -74,9 +80,15 @@ public sealed partial class ModelObserverHandle12 : IDisposable
     /// </summary>
     private unsafe Blob16N38* pPtr;
 
-    private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void DisposeNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void DisposeOnFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void DisposeOnFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {

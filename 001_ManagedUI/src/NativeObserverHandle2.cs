@@ -8,9 +8,15 @@ public sealed partial class NativeObserverHandle2 : System.IDisposable
 	/// </summary>
 	private unsafe NativeInterop.Blob16N56* m_pData;
 
-	private unsafe void DisposeManagedResources() => NativeBlock.Free(ref m_pData);
+	private unsafe void DisposeManagedResources()
+	{
+		NativeBlock.Free(ref m_pData);
+	}
 
-	private unsafe void DisposeNativeResources() => NativeBlock.Free(ref m_pData);
+	private unsafe void DisposeNativeResources()
+	{
+		NativeBlock.Free(ref m_pData);
+	}
 
 	/// <summary>
 	/// Resets the native observer; keeps the handle alive until the native call returns.

@@ -9,9 +9,15 @@ public sealed partial class NativeObserverHandle3 : IDisposable
     /// </summary>
     private unsafe NativeInterop.Blob16N59* pPtr;
 
-    private unsafe void ReleaseManaged() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseManaged()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseUnmanaged() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseUnmanaged()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Frees the storage without clearing the pointer.

@@ -13,9 +13,15 @@ public sealed partial class NativeObserverHandle5: IDisposable
 		pPtr = NativeBlock.New<Blob16N82>(null);
 	}
 
-	private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void DestroyHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Releases the observer natively; the handle object itself stays alive until disposed.

@@ -13,9 +13,15 @@ public sealed partial class NativeObserverHandle6 : IDisposable
 		pPtr = NativeBlock.New<Blob16N84>(null);
 	}
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset()
 	{

@@ -15,9 +15,15 @@ public sealed unsafe partial class NativeObserverHandle7 : IDisposable
 		pPtr = NativeBlock.New<Stl.Blob16N86>(null);
 	}
 
-	private void OnDispose() => NativeBlock.Free(ref pPtr);
+	private void OnDispose()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void OnFinalize() => NativeBlock.Free(ref pPtr);
+	private void OnFinalize()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Forwards to Module1.aalb with the blob pointer.

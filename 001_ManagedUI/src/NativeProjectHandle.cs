@@ -14,9 +14,15 @@ public sealed unsafe partial class NativeProjectHandle : IDisposable
 		pPtr = NativeBlock.New<Stl.NativeRecord120>(projectManager);
 	}
 
-	private void OnDispose() => NativeBlock.Free(ref pPtr);
+	private void OnDispose()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void OnFinalize() => NativeBlock.Free(ref pPtr);
+	private void OnFinalize()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// pPtr points at a record whose first field is the project pointer; this reads that field and

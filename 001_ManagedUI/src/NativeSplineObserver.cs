@@ -7,9 +7,15 @@ public sealed partial class NativeSplineObserver : IDisposable
 {
 	private unsafe Blob16N75* pPtr;
 
-	private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// KeepAlive after the call keeps the finalizer from freeing pPtr while the native reset is

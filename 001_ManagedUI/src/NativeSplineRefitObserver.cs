@@ -8,9 +8,15 @@ public sealed partial class NativeSplineRefitObserver : IDisposable
 {
 	private unsafe NativeRecord109* pPtr;
 
-	private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Dereferences the first 8 bytes of the native record as the manager pointer. It returns the

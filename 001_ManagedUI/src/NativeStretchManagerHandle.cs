@@ -62,7 +62,13 @@ public sealed partial class NativeStretchManagerHandle : IDisposable
 		this.pPtr = NativeBlock.New<NativeRecord125>(stretchManager);
 	}
 
-	private unsafe void DestroyHandle() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void DestroyHandle()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 }

@@ -20,9 +20,15 @@ public sealed unsafe partial class NativeValueHandle2 : IDisposable
         pPtr = NativeBlock.New<Blob16N46>(null);
     }
 
-    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+    private void DestroyPointer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+    private void FinalizePointer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     #region Auto generated methods
     public void reset()

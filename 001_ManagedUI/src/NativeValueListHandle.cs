@@ -21,9 +21,15 @@ public sealed unsafe partial class NativeValueListHandle : IDisposable
         pPtr = NativeBlock.New<Blob16N09>(null);
     }
 
-    private void DestroyPointer() => NativeBlock.Free(ref pPtr);
+    private void DestroyPointer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void FinalizePointer() => NativeBlock.Free(ref pPtr);
+    private void FinalizePointer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     #region Auto generated methods
     /// <summary>

@@ -10,9 +10,15 @@ public sealed partial class NativeValueObserver2 : IDisposable
 {
 	private unsafe Blob16N20* pPtr;
 
-	private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Reads the first 8 bytes of the native block as a pointer to the current entry. This assumes

@@ -6,9 +6,15 @@ public sealed unsafe partial class NativeValueObserverHandle : IDisposable
 {
     private Blob16N02* pPtr;
 
-    private void Destroy() => NativeBlock.Free(ref pPtr);
+    private void Destroy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseNative() => NativeBlock.Free(ref pPtr);
+    private void ReleaseNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Reads the first pointer stored in the native block; valid only while the handle has not been

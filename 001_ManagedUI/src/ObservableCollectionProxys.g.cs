@@ -17,9 +17,15 @@ public sealed partial class NativeMethodHandle : System.IDisposable
         pPtr = NativeBlock.New<NativeRecord113>(chainingMethod);
     }
 
-    private unsafe void MakeSafeToCallPublicFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void MakeSafeToCallPublicFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void MakeSafeToCallProtectedFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void MakeSafeToCallProtectedFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe IXformDistributeManager.IEditableChainingMethod* GetPointer()
     {
@@ -80,9 +86,15 @@ public sealed partial class NativeObserverHandle4 : System.IDisposable
         pPtr = NativeBlock.New<Blob16N79>(null);
     }
 
-    private unsafe void MakeSafeToCallPublicFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void MakeSafeToCallPublicFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void MakeSafeToCallProtectedFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void MakeSafeToCallProtectedFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {
@@ -132,9 +144,15 @@ public sealed partial class NativeValuesObserverHandle : System.IDisposable
         pPtr = NativeBlock.New<Blob16N21>(null);
     }
 
-    private unsafe void MakeSafeToCallPublicFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void MakeSafeToCallPublicFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void MakeSafeToCallProtectedFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void MakeSafeToCallProtectedFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     [SpecialName]
     public unsafe ManagedUI.Interop.NativeValuesTarget* op_MemberSelection()

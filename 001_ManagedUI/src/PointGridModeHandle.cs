@@ -18,9 +18,15 @@ public sealed unsafe partial class PointGridModeHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord98>(pointGridMode);
     }
 
-    private void aeps() => NativeBlock.Free(ref pPtr);
+    private void aeps()
+    {
+    	NativeBlock.Free(ref pPtr);
+    }
 
-    private void aepr() => NativeBlock.Free(ref pPtr);
+    private void aepr()
+    {
+    	NativeBlock.Free(ref pPtr);
+    }
 
 	/// <summary>
 	/// Returns the model pointer stored in the holder; valid only while this handle is alive and

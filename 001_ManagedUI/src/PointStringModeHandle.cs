@@ -18,9 +18,15 @@ public sealed unsafe partial class PointStringModeHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord99>(pointStringMode);
     }
 
-    private void aeqj() => NativeBlock.Free(ref pPtr);
+    private void aeqj()
+    {
+    	NativeBlock.Free(ref pPtr);
+    }
 
-    private void aeqi() => NativeBlock.Free(ref pPtr);
+    private void aeqi()
+    {
+    	NativeBlock.Free(ref pPtr);
+    }
 
 	/// <summary>
 	/// Returns the stored model pointer; valid only while this handle is alive and not reset.

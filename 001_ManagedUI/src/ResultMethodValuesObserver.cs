@@ -15,9 +15,21 @@ public sealed partial class ResultMethodValuesObserver : IDisposable
         this.pPtr = NativeBlock.New<NativeRecord130>(null);
     }
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    /// <summary>
+    /// Frees the native record when the observer is disposed.
+    /// </summary>
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    /// <summary>
+    /// Frees the native record when the observer is finalized.
+    /// </summary>
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Reads the first pointer stored at the start of the native record. KeepAlive keeps this

@@ -14,9 +14,15 @@ public sealed partial class SelectionNativeModel : IDisposable
         this.pPtr = NativeBlock.New<NativeInterop.NativeRecord48>(selectionType);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Same result as op_MemberSelection; both read the first pointer stored in the native block.

@@ -14,9 +14,21 @@ public sealed partial class SelectionTypeModelObserver : IDisposable
         this.pPtr = NativeBlock.New<Blob16N31>(null);
     }
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    /// <summary>
+    /// Frees the native record when the observer is disposed.
+    /// </summary>
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    /// <summary>
+    /// Frees the native record when the observer is finalized.
+    /// </summary>
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Releases the native observer; KeepAlive keeps pPtr's owner alive until the release returns.

@@ -14,9 +14,15 @@ public sealed partial class SelectionTypeNativeModel : IDisposable
         this.pPtr = NativeBlock.New<NativeRecord31>(selectionType);
     }
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// This returns the same pointer as op_MemberSelection. The pointer stays valid only until

@@ -15,9 +15,21 @@ public sealed partial class SelectionTypeValuesObserver : IDisposable
         this.pPtr = NativeBlock.New<NativeRecord131>(null);
     }
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    /// <summary>
+    /// Frees the native record when the observer is disposed.
+    /// </summary>
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    /// <summary>
+    /// Frees the native record when the observer is finalized.
+    /// </summary>
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Reads the first pointer stored in the native record. KeepAlive prevents collection of the

@@ -15,9 +15,15 @@ public sealed partial class SelectionValuesObserver : IDisposable
         this.pPtr = NativeBlock.New<NativeInterop.Blob16N10>(null);
     }
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Returns the native selection collection held in the block; valid only while this object is

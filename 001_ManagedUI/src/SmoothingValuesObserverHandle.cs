@@ -13,9 +13,15 @@ public sealed partial class SmoothingValuesObserverHandle : IDisposable
 		pPtr = NativeBlock.New<Blob16N13>(null);
 	}
 
-	private unsafe void adeh() => NativeBlock.Free(ref pPtr);
+	private unsafe void adeh()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void adeg() => NativeBlock.Free(ref pPtr);
+	private unsafe void adeg()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Dereferences pPtr with no null check; valid only while the handle is live.

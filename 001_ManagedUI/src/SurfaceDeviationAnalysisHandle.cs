@@ -11,9 +11,15 @@ public sealed partial class SurfaceDeviationAnalysisHandle : IDisposable
 		pPtr = NativeBlock.New<NativeInterop.NativeRecord100>(analysisManager);
 	}
 
-	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// This reads the manager pointer stored at the start of the native record, so pPtr must still

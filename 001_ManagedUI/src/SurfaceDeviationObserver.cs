@@ -12,9 +12,15 @@ public sealed partial class SurfaceDeviationObserver : IDisposable
 		pPtr = NativeBlock.New<NativeInterop.Blob16N66>(null);
 	}
 
-	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset()
 	{

@@ -6,9 +6,15 @@ public sealed partial class SurfaceNormalSetHandle : IDisposable
 {
 	private unsafe NativeInterop.NativeRecord96* pPtr;
 
-	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// The first field of the native record holds the manager pointer, so pPtr must be non-null and

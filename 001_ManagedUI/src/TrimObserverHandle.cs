@@ -6,9 +6,15 @@ public sealed unsafe partial class TrimObserverHandle : IDisposable
 {
   Blob16N77* pPtr;
 
-  void DestroyPointer() => NativeBlock.Free(ref pPtr);
+  void DestroyPointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  void FinalizePointer() => NativeBlock.Free(ref pPtr);
+  void FinalizePointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   /// <summary />
   public void reset()

@@ -6,9 +6,15 @@ public sealed unsafe partial class TrimToEntitiesManagerHandle : IDisposable
 {
   NativeRecord111* pPtr;
 
-  void DestroyPointer() => NativeBlock.Free(ref pPtr);
+  void DestroyPointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  void FinalizePointer() => NativeBlock.Free(ref pPtr);
+  void FinalizePointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   /// <summary />
   public IWireframeTrimToEntitiesManager* GetModel()

@@ -19,9 +19,15 @@ public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N17>(null);
     }
 
-    private void aeqa() => NativeBlock.Free(ref pPtr);
+    private void aeqa()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void aepz() => NativeBlock.Free(ref pPtr);
+    private void aepz()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
 	/// <summary>
 	/// Returns the collection pointer stored in the holder; valid only until reset or disposal.

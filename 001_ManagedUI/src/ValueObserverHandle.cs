@@ -19,9 +19,15 @@ public sealed unsafe partial class ValueObserverHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N65>(null);
     }
 
-    private void aeql() => NativeBlock.Free(ref pPtr);
+    private void aeql()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void aeqk() => NativeBlock.Free(ref pPtr);
+    private void aeqk()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
 	/// <summary>
 	/// Releases the observer through the native helper and keeps this handle alive until that call

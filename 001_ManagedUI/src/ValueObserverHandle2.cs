@@ -6,9 +6,15 @@ public sealed unsafe partial class ValueObserverHandle2 : IDisposable
 {
   Blob16N19* pPtr;
 
-  void DestroyPointer() => NativeBlock.Free(ref pPtr);
+  void DestroyPointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  void FinalizePointer() => NativeBlock.Free(ref pPtr);
+  void FinalizePointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   /// <summary />
   public ManagedUI.Interop.DynamicTrimBxxSlot* op_MemberSelection()

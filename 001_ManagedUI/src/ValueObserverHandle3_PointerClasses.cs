@@ -26,9 +26,15 @@ public sealed partial class ValueObserverHandle3: IDisposable
       pPtr = NativeBlock.New<NativeInterop.NativeRecord128>(null);
    }
 
-   private unsafe void DestroyWrapper() => NativeBlock.Free(ref pPtr);
+   private unsafe void DestroyWrapper()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void FinalizeWrapper() => NativeBlock.Free(ref pPtr);
+   private unsafe void FinalizeWrapper()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 #endregion // Fields
 
    #region accessor

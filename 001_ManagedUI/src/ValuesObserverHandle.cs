@@ -12,9 +12,15 @@ public sealed partial class ValuesObserverHandle : global::System.IDisposable
 
    private unsafe global::NativeInterop.Blob16N15* pPtr;
 
-   private unsafe void ReleaseUnmanaged() => global::NativeBlock.Free(ref pPtr);
+   private unsafe void ReleaseUnmanaged()
+   {
+      global::NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void ReleaseManaged() => global::NativeBlock.Free(ref pPtr);
+   private unsafe void ReleaseManaged()
+   {
+      global::NativeBlock.Free(ref pPtr);
+   }
 
    #endregion
    #region Constructors and destructor

@@ -10,9 +10,15 @@ public sealed partial class ValuesObserverHandle2 : IDisposable
     /// </summary>
     private unsafe Blob16N04* pPtr;
 
-    private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void DisposeNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void DisposeOnFinalizer() => NativeBlock.Free(ref pPtr);
+    private unsafe void DisposeOnFinalizer()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     [System.Runtime.CompilerServices.SpecialName]
     public unsafe ManagedUI.Interop.qp* op_MemberSelection()

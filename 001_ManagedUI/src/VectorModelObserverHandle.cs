@@ -5,9 +5,15 @@ public sealed partial class VectorModelObserverHandle : IDisposable
 {
     private unsafe global::NativeInterop.Blob16N74* pPtr;
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Resets the observer pointer through NativeMethods; this handle stays undisposed.

@@ -4,9 +4,15 @@ public sealed partial class WireframeBreakModelHandle : IDisposable
 {
     private unsafe NativeInterop.NativeRecord101* pPtr;
 
-    private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyHandle()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeHandle()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// pPtr points at a record whose first field is the interface pointer, so one dereference

@@ -14,9 +14,15 @@ public sealed unsafe partial class WireframeEditableTrimMethodHandle : System.ID
     /// </summary>
     private unsafe NativeInterop.NativeRecord103* pPtr;
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
     #endregion
 
     #region Properties and operators

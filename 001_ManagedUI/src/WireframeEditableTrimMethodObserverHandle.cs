@@ -14,9 +14,15 @@ public sealed unsafe partial class WireframeEditableTrimMethodObserverHandle : S
     /// </summary>
     private unsafe NativeInterop.Blob16N69* pPtr;
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
     #endregion
 
     #region Properties and operators

@@ -9,9 +9,15 @@ public sealed partial class WireframeJoinHandle : IDisposable
   /// </summary>
   private unsafe NativeInterop.NativeRecord105* m_ptr;
 
-  private unsafe void Dispose_cpp_WireframeJoinHandle() => NativeBlock.Free(ref m_ptr);
+  private unsafe void Dispose_cpp_WireframeJoinHandle()
+  {
+    NativeBlock.Free(ref m_ptr);
+  }
 
-  private unsafe void Dispose_cpp_WireframeJoinHandle_static() => NativeBlock.Free(ref m_ptr);
+  private unsafe void Dispose_cpp_WireframeJoinHandle_static()
+  {
+    NativeBlock.Free(ref m_ptr);
+  }
 
   public unsafe IWireframeJoinManager* GetNativeModel()
   {

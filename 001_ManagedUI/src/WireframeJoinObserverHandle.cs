@@ -9,9 +9,15 @@ public sealed partial class WireframeJoinObserverHandle : IDisposable
   /// </summary>
   private unsafe NativeInterop.Blob16N71* m_ptr;
 
-  private unsafe void Dispose_cpp_WireframeJoinObserverHandle() => NativeBlock.Free(ref m_ptr);
+  private unsafe void Dispose_cpp_WireframeJoinObserverHandle()
+  {
+    NativeBlock.Free(ref m_ptr);
+  }
 
-  private unsafe void Dispose_cpp_WireframeJoinObserverHandle_static() => NativeBlock.Free(ref m_ptr);
+  private unsafe void Dispose_cpp_WireframeJoinObserverHandle_static()
+  {
+    NativeBlock.Free(ref m_ptr);
+  }
 
   public unsafe void reset()
   {

@@ -15,9 +15,15 @@ public sealed unsafe partial class WireframeTrimManyManagerHandle : System.IDisp
     /// </summary>
     private unsafe NativeInterop.NativeRecord110* pPtr;
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
     #endregion
 
     #region Properties and operators

@@ -15,9 +15,15 @@ public sealed unsafe partial class WireframeTrimManyObserverHandle : System.IDis
     /// </summary>
     private unsafe NativeInterop.Blob16N76* pPtr;
 
-    private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseOnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
     #endregion
 
     #region Properties and operators

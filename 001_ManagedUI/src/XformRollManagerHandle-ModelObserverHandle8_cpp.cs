@@ -11,9 +11,15 @@ public sealed partial class XformRollManagerHandle : IDisposable
 		pPtr = NativeBlock.New<global::NativeInterop.NativeRecord122>(rollManager);
 	}
 
-	private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe global::IXformRollManager* GetRollManager()
 	{
@@ -71,9 +77,15 @@ public sealed partial class ModelObserverHandle8 : IDisposable
 		pPtr = NativeBlock.New<global::NativeInterop.Blob16N88>(null);
 	}
 
-	private unsafe void ReleaseNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset()
 	{

@@ -15,9 +15,15 @@ public sealed partial class AnalyzeToolpathManagerHandle : IDisposable
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_10>(nativeModel);
     }
 
-    private unsafe void DestroyNative() => global::NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyNative()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeNative()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Returns the raw manager pointer with no null check. The caller must not use it after reset

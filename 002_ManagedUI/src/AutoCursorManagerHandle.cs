@@ -14,9 +14,15 @@ public sealed partial class AutoCursorManagerHandle : IDisposable
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_11>(nativeModel);
     }
 
-    private unsafe void DestroyNative() => global::NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyNative()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeNative()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Returns the raw pointer with no null check. It is only valid until reset or Dispose.

@@ -14,9 +14,15 @@ public sealed partial class AutoCursorObserverHandle : IDisposable
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_94>(null);
     }
 
-    private unsafe void DestroyNative() => global::NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyNative()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeNative()
+    {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     [HandleProcessCorruptedStateExceptions]
     protected void Dispose(bool disposing)

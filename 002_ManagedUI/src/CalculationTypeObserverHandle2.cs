@@ -14,9 +14,15 @@ public sealed unsafe partial class CalculationTypeObserverHandle2
 	}
 	private global::NativeLayouts.NativeBlock16_116* pPtr;
 
-	private void Cleanup() => NativeBlock.Free(ref pPtr);
+	private void Cleanup()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void Cleanup_impl() => NativeBlock.Free(ref pPtr);
+	private void Cleanup_impl()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	#region Construction and Destruction
 	[HandleProcessCorruptedStateExceptions]

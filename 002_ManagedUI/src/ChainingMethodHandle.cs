@@ -13,9 +13,15 @@ public sealed partial class ChainingMethodHandle : IDisposable
 	/// </summary>
 	private unsafe NativeBlock16_78* pPtr;
 
-	private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void DestroyHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe global::IXformDistributeManager.IEditableChainingMethod* GetNativeModel()
 	{

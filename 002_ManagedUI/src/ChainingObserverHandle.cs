@@ -13,9 +13,15 @@ public sealed partial class ChainingObserverHandle : IDisposable
 	/// </summary>
 	private unsafe OpaqueBlock16K* pPtr;
 
-	private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void DestroyHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset(ChainingObserverNative* ptr)
 	{

@@ -14,9 +14,15 @@ public sealed partial class DistributionMethodHandle : IDisposable
 	/// </summary>
 	private unsafe NativeBlock16_79* pPtr;
 
-	private unsafe void DestroyHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void DestroyHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe global::IXformDistributeManager.IEditableDistributionMethod* GetNativeModel()
 	{

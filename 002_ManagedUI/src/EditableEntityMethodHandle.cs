@@ -11,9 +11,15 @@ public sealed partial class EditableEntityMethodHandle : IDisposable
 	/// </summary>
 	private unsafe NativeLayouts.NativeBlock16_40* pPtr;
 
-	private unsafe void DestroyNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DestroyNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe IMeshRefineManager.IEditableEntityMethod* GetNativeModel()
 	{

@@ -8,9 +8,15 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
 {
  private unsafe NativeBlock16_36* pPtr;
 
- private unsafe void quz() => NativeBlock.Free(ref this.pPtr);
+ private unsafe void quz()
+ {
+  NativeBlock.Free(ref this.pPtr);
+ }
 
- private unsafe void quy() => NativeBlock.Free(ref this.pPtr);
+ private unsafe void quy()
+ {
+  NativeBlock.Free(ref this.pPtr);
+ }
 
  /// <summary>
  /// Reads the facets manager pointer stored at the start of the native block; ownership stays with

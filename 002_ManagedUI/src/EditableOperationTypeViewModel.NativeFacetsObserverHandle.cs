@@ -8,9 +8,15 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
 {
  private unsafe NativeBlock16_113* pPtr;
 
- private unsafe void qvb() => NativeBlock.Free(ref this.pPtr);
+ private unsafe void qvb()
+ {
+  NativeBlock.Free(ref this.pPtr);
+ }
 
- private unsafe void qva() => NativeBlock.Free(ref this.pPtr);
+ private unsafe void qva()
+ {
+  NativeBlock.Free(ref this.pPtr);
+ }
 
  /// <summary>
  /// Replaces the observed pointer in the native block with ptr.

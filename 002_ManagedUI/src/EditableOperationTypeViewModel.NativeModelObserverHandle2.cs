@@ -8,9 +8,15 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
 {
  private unsafe NativeBlock16_110* pPtr;
 
- private unsafe void qsn() => NativeBlock.Free(ref this.pPtr);
+ private unsafe void qsn()
+ {
+  NativeBlock.Free(ref this.pPtr);
+ }
 
- private unsafe void qsm() => NativeBlock.Free(ref this.pPtr);
+ private unsafe void qsm()
+ {
+  NativeBlock.Free(ref this.pPtr);
+ }
 
  /// <summary>
  /// Replaces the native observer pointer held in the block with ptr.

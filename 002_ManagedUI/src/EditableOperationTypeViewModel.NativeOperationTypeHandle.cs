@@ -8,9 +8,15 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
 {
  private unsafe NativeBlock16_33* pPtr;
 
- private unsafe void qsl() => NativeBlock.Free(ref this.pPtr);
+ private unsafe void qsl()
+ {
+  NativeBlock.Free(ref this.pPtr);
+ }
 
- private unsafe void qsk() => NativeBlock.Free(ref this.pPtr);
+ private unsafe void qsk()
+ {
+  NativeBlock.Free(ref this.pPtr);
+ }
 
  /// <summary>
  /// Reads the first pointer stored in the native block; the handle keeps ownership of it.

@@ -29,9 +29,15 @@ public sealed unsafe partial class EditableSelectionTypeHandle
 	}
 	private global::NativeLayouts.NativeBlock16_41* pPtr;
 
-	private void Cleanup() => NativeBlock.Free(ref pPtr);
+	private void Cleanup()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void Cleanup_impl() => NativeBlock.Free(ref pPtr);
+	private void Cleanup_impl()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	#region Construction and Destruction
 	[HandleProcessCorruptedStateExceptions]

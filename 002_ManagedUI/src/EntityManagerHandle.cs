@@ -11,9 +11,15 @@ public sealed partial class EntityManagerHandle : IDisposable
 	/// </summary>
 	private unsafe NativeLayouts.NativeBlock16_84* pPtr;
 
-	private unsafe void tid() => NativeBlock.Free(ref pPtr);
+	private unsafe void tid()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void tic() => NativeBlock.Free(ref pPtr);
+	private unsafe void tic()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe IXformOffsetEntityManager* GetEntityManager()
 	{

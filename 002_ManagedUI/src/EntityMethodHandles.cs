@@ -11,9 +11,15 @@ public sealed partial class EntityMethodHandle : IDisposable
 {
   private unsafe NativeBlock16_43* pPtr;
 
-  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnDispose()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnFinalize()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   public unsafe IMeshSmoothAreaManager.IEditableEntityMethod* NativeEntityMethod()
   {
@@ -78,9 +84,15 @@ public sealed partial class ModelObserverHandle7 : IDisposable
 {
   private unsafe NativeBlock16_120* pPtr;
 
-  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnDispose()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnFinalize()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   public unsafe void reset( ManagedUI.Interop.IEntityMethodObserver* ptr )
   {

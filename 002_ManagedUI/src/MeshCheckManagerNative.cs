@@ -6,9 +6,15 @@ public sealed partial class MeshCheckManagerNative : System.IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_22* pPtr;
 
-    private unsafe void DestroyNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>Gets the native model.</summary>
     public unsafe IMeshCheckManager* GetNativeModel()

@@ -6,9 +6,15 @@ public sealed partial class MeshCheckObserverNative : System.IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_99* pPtr;
 
-    private unsafe void DestroyNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void DestroyNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeNative()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>Resets the native observer to the given pointer.</summary>
     public unsafe void reset(ManagedUI.Interop.MeshCheckObserver* ptr)

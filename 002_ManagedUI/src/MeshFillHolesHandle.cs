@@ -10,9 +10,15 @@ public sealed partial class MeshFillHolesHandle : IDisposable
 		this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_32>(target);
 	}
 
-	private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void DestroyPointer()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void FinalizePointer()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe IMeshFillHolesManager* GetManager()
 	{

@@ -7,9 +7,15 @@ public sealed partial class MeshModifyFacetColorManagerHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_34* pPtr;
 
-	private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void ReleaseOnDispose()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void ReleaseOnFinalize()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe IMeshModifyFacetColorManager* GetManagerPointer()
 	{

@@ -12,9 +12,15 @@ public sealed partial class MeshRefineManagerHandle : IDisposable
 	/// </summary>
 	private unsafe NativeLayouts.NativeBlock16_42* pPtr;
 
-	private unsafe void DestroyNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DestroyNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe IMeshRefineManager* GetNativeModel()
 	{

@@ -9,9 +9,15 @@ public sealed partial class MeshSmoothAreaManagerViewModelPinnedPtr : IDisposabl
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_46* pPtr;
 
-    private unsafe void Destroy() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void Destroy()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizeNativePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizeNativePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public unsafe IMeshSmoothAreaManager* GetNativeModel()
     {

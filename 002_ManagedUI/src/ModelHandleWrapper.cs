@@ -21,9 +21,13 @@ public sealed unsafe partial class ModelHandleWrapper : IDisposable {
         pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_129>(null);
     }
 
-    private void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+    private void ReleaseOnDispose() {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+    private void ReleaseOnFinalize() {
+        NativeBlock.Free(ref pPtr);
+    }
 
     #region Methods
     /// <summary>

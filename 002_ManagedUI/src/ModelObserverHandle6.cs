@@ -11,9 +11,15 @@ public sealed partial class ModelObserverHandle6 : IDisposable
 	/// </summary>
 	private unsafe NativeLayouts.NativeBlock16_119* pPtr;
 
-	private unsafe void DestroyNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DestroyNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver* ptr)
 	{

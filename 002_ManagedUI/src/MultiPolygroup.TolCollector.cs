@@ -18,9 +18,15 @@ public sealed partial class CalculationTypeNativeHandle: IDisposable
         this.pPtr = NativeBlock.New<NativeBlock16_28>(target);
     }
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public unsafe IMeshFillHolesManager.IEditableCalculationType* @get()
     {
@@ -80,9 +86,15 @@ public sealed partial class CalculationTypeObserverHandle: IDisposable
         this.pPtr = NativeBlock.New<NativeBlock16_105>(null);
     }
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public unsafe void reset(CalculationTypeObserverNative* ptr)
     {

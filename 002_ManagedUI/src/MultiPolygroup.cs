@@ -17,9 +17,15 @@ public sealed partial class EntityMethodNativeHandle: System.IDisposable
         this.pPtr = NativeBlock.New<NativeBlock16_29>(target);
     }
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public unsafe IMeshFillHolesManager.IEditableEntityMethod* @get()
     {
@@ -85,9 +91,15 @@ public sealed partial class EntityMethodObserverHandle: System.IDisposable
         this.pPtr = NativeBlock.New<NativeBlock16_106>(null);
     }
 
-    private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyPointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public unsafe void reset(EntityMethodObserverNative* ptr)
     {

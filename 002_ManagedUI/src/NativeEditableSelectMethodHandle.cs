@@ -12,9 +12,15 @@ public sealed partial class NativeEditableSelectMethodHandle : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_50>(selectMethod);
 	}
 
-	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// The first 8 bytes of the native block hold the select-method pointer. This handle must stay

@@ -17,9 +17,15 @@ public sealed partial class XformTranslateToPlaneManagerPtr : IDisposable
         pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_92>(nativeModel);
     }
 
-    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Same result as op_MemberSelection. The wrapper is kept alive until the read completes.
@@ -78,9 +84,15 @@ public sealed partial class NativeTargetPtr : IDisposable
         pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16Y>(null);
     }
 
-    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Passes the new target to the native reset. The block at pPtr must still be allocated, so

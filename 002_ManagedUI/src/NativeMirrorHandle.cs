@@ -9,9 +9,15 @@ public sealed partial class NativeMirrorHandle : System.IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_82* pPtr;
 
-    private unsafe void ReleaseMirror() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseMirror()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeMirror() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeMirror()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
     
     public unsafe IXformMirrorManager* GetMirrorPointer()
     {

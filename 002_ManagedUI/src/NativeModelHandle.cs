@@ -3,9 +3,13 @@ using System;
 public sealed partial class NativeModelHandle : IDisposable {
     private unsafe NativeLayouts.NativeBlock16_48* pPtr;
 
-    private unsafe void rpl() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void rpl() {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void rpk() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void rpk() {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// The block that pPtr points to starts with the manager pointer, so the first pointer-sized

@@ -11,9 +11,15 @@ public sealed partial class NativeModelHandle2 : IDisposable
 		this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_66>(nativeModel);
 	}
 
-	private unsafe void slx() => global::NativeBlock.Free(ref this.pPtr);
+	private unsafe void slx()
+	{
+		global::NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void slw() => global::NativeBlock.Free(ref this.pPtr);
+	private unsafe void slw()
+	{
+		global::NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe IWireframeBreakManyPiecesManager* GetModel()
 	{

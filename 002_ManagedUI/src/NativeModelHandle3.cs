@@ -6,9 +6,15 @@ public sealed partial class NativeModelHandle3 : System.IDisposable
 {
     private unsafe NativeLayouts.NativeBlock16_81* pPtr;
 
-    private unsafe void ReleaseModel() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseModel()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeModel() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeModel()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// pPtr points at a block whose first field is the model pointer, and that field is read on

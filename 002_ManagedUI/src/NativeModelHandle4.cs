@@ -7,8 +7,14 @@ using System.Runtime.InteropServices;
 public sealed partial class NativeModelHandle4 : IDisposable
 {
 private unsafe NativeBlock16_89* pPtr;
-unsafe void public_Dispose() => NativeBlock.Free(ref this.pPtr);
-unsafe void dtor() => NativeBlock.Free(ref this.pPtr);
+unsafe void public_Dispose()
+{
+	NativeBlock.Free(ref this.pPtr);
+}
+unsafe void dtor()
+{
+	NativeBlock.Free(ref this.pPtr);
+}
 unsafe public IXformScaleManager* GetModelPointer()
 {
 	// The first 8 bytes of the native block hold the model pointer, so this read assumes a 64-bit

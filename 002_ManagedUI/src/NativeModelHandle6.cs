@@ -11,9 +11,15 @@ public sealed partial class NativeModelHandle6 : IDisposable
 		this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_109>(null);
 	}
 
-	private unsafe void DestroyPointer() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void DestroyPointer()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void FinalizePointer() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void FinalizePointer()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe void reset(ManagedUI.Interop.NativeModelTarget* ptr)
 	{

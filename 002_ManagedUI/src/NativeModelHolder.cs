@@ -12,9 +12,15 @@ public sealed partial class NativeModelHolder : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_49>(trimToChainsManager);
 	}
 
-	private unsafe void rof() => NativeBlock.Free(ref pPtr);
+	private unsafe void rof()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void roe() => NativeBlock.Free(ref pPtr);
+	private unsafe void roe()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe IMeshTrimToChainsManager* GetModel()
 	{

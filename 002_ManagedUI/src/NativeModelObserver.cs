@@ -53,7 +53,13 @@ public sealed partial class NativeModelObserver : global::System.IDisposable
 		this.pPtr = global::NativeBlock.New<global::NativeLayouts.OpaqueBlock16T>(null);
 	}
 
-	private unsafe void ReleaseOnDispose() => global::NativeBlock.Free(ref this.pPtr);
+	private unsafe void ReleaseOnDispose()
+	{
+		global::NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void ReleaseOnFinalize() => global::NativeBlock.Free(ref this.pPtr);
+	private unsafe void ReleaseOnFinalize()
+	{
+		global::NativeBlock.Free(ref this.pPtr);
+	}
 }

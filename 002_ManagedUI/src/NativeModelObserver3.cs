@@ -6,9 +6,15 @@ public sealed partial class NativeModelObserver3 : IDisposable
 {
     private unsafe NativeLayouts.NativeBlock16_123* pPtr;
 
-    private unsafe void Destroy() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void Destroy()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizeNativePointer() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizeNativePointer()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Passes the new observer to the native side for the pointer held in this block.

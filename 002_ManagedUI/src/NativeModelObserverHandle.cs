@@ -12,9 +12,15 @@ public sealed partial class NativeModelObserverHandle : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_128>(null);
 	}
 
-	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Hands the observer pointer to the native holder, which then holds on to it.

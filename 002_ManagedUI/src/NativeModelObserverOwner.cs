@@ -13,9 +13,15 @@ public sealed partial class NativeModelObserverOwner : IDisposable
     this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16A>(null);
   }
 
-  private unsafe void DestroyNativePointer() => global::NativeBlock.Free(ref this.pPtr);
+  private unsafe void DestroyNativePointer()
+  {
+    global::NativeBlock.Free(ref this.pPtr);
+  }
 
-  private unsafe void FinalizeNativePointer() => global::NativeBlock.Free(ref this.pPtr);
+  private unsafe void FinalizeNativePointer()
+  {
+    global::NativeBlock.Free(ref this.pPtr);
+  }
 
   ~NativeModelObserverOwner()
   {

@@ -12,9 +12,15 @@ public sealed partial class NativeModelObserverPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16F>(null);
 	}
 
-	private unsafe void srv() => NativeBlock.Free(ref pPtr);
+	private unsafe void srv()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void sru() => NativeBlock.Free(ref pPtr);
+	private unsafe void sru()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Passes the new observer state to the native block, which replaces the pointer it held

@@ -12,9 +12,15 @@ public sealed partial class NativeModelPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_73>(nativeModel);
 	}
 
-	private unsafe void srt() => NativeBlock.Free(ref pPtr);
+	private unsafe void srt()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void srs() => NativeBlock.Free(ref pPtr);
+	private unsafe void srs()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Reads the first 8 bytes of the native block as an address, which assumes a 64-bit process.

@@ -8,9 +8,15 @@ public sealed partial class MeshOffsetModelPointer : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_38* pPtr;
 
-    private unsafe void rvz() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void rvz()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void rvy() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void rvy()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public unsafe IMeshOffsetManager* get()
     {

@@ -12,9 +12,15 @@ public unsafe sealed partial class NativeModelPointer2 : IDisposable
         pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_74>(nativeModel);
     }
 
-    private void DisposeInternal() => NativeBlock.Free(ref pPtr);
+    private void DisposeInternal()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void DisposeInternalNonDisposing() => NativeBlock.Free(ref pPtr);
+    private void DisposeInternalNonDisposing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Reads the first 8 bytes of the native block as the raw manager pointer. It returns whatever

@@ -7,9 +7,15 @@ public sealed partial class MeshOffsetObserverHandle : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_115* pPtr;
 
-    private unsafe void rwb() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void rwb()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void rwa() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void rwa()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public unsafe void reset(ManagedUI.Interop.MeshOffsetNativeObserver* ptr)
     {

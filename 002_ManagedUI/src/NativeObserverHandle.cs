@@ -3,9 +3,13 @@ using System;
 public sealed partial class NativeObserverHandle : IDisposable {
     private unsafe NativeLayouts.NativeBlock16_125* pPtr;
 
-    private unsafe void rpn() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void rpn() {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void rpm() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void rpm() {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Passes the new observer data pointer to the native holder together with this handle's block.

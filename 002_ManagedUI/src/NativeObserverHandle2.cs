@@ -12,9 +12,15 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 		this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_134>(null);
 	}
 
-	private unsafe void slz() => global::NativeBlock.Free(ref this.pPtr);
+	private unsafe void slz()
+	{
+		global::NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void sly() => global::NativeBlock.Free(ref this.pPtr);
+	private unsafe void sly()
+	{
+		global::NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver2* ptr)
 	{

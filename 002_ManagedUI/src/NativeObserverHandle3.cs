@@ -8,9 +8,15 @@ public sealed partial class NativeObserverHandle3 : System.IDisposable
     /// </summary>
     private unsafe NativeLayouts.OpaqueBlock16N* pPtr;
 
-    private unsafe void ReleaseObserver() => NativeBlock.Free(ref pPtr);
+    private unsafe void ReleaseObserver()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void FinalizeObserver() => NativeBlock.Free(ref pPtr);
+    private unsafe void FinalizeObserver()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset(ManagedUI.Interop.NativeObserverTable* ptr)
     {

@@ -2,9 +2,15 @@ public sealed partial class NativeObserverHandle4 : global::System.IDisposable
 {
   private unsafe global::NativeLayouts.OpaqueBlock16R* pPtr;
 
-  private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+  private unsafe void DisposeNative()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+  private unsafe void FinalizeNative()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   public unsafe void reset(global::ManagedUI.Interop.NativeObserverTarget* ptr)
   {

@@ -6,8 +6,14 @@ using System.Runtime.InteropServices;
 public sealed partial class NativeObserverHandle5 : IDisposable
 {
 private unsafe OpaqueBlock16V* pPtr;
-unsafe void public_Dispose() => NativeBlock.Free(ref this.pPtr);
-unsafe void dtor() => NativeBlock.Free(ref this.pPtr);
+unsafe void public_Dispose()
+{
+	NativeBlock.Free(ref this.pPtr);
+}
+unsafe void dtor()
+{
+	NativeBlock.Free(ref this.pPtr);
+}
 unsafe public void reset(ManagedUI.Interop.NativeObserverRef* ptr)
 {
 	NativeModule.ResetObserverPointer(this.pPtr, ptr);

@@ -12,9 +12,15 @@ public unsafe sealed partial class NativeObserverPointer : IDisposable
         pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16G>(null);
     }
 
-    private void DisposeInternal() => NativeBlock.Free(ref pPtr);
+    private void DisposeInternal()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void DisposeInternalNonDisposing() => NativeBlock.Free(ref pPtr);
+    private void DisposeInternalNonDisposing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Passes the new pointer, together with the native block, to native code through Module1.off.

@@ -2,9 +2,15 @@ public sealed partial class NativeProjectManagerHandle : global::System.IDisposa
 {
   private unsafe global::NativeLayouts.NativeBlock16_85* pPtr;
 
-  private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+  private unsafe void DisposeNative()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+  private unsafe void FinalizeNative()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   public unsafe global::IXformProjectManager* GetNativeProjectManager()
   {

@@ -7,9 +7,15 @@ public sealed partial class NativeResourceHandle : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16Q* pPtr;
 
-	private unsafe void tif() => NativeBlock.Free(ref pPtr);
+	private unsafe void tif()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void tie() => NativeBlock.Free(ref pPtr);
+	private unsafe void tie()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Hands the new pointer to native code, which replaces the held one.

@@ -12,9 +12,15 @@ public sealed partial class NativeSelectObserverHandle : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_127>(null);
 	}
 
-	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Passes the observer pointer to the native holder, which keeps it until the holder is reset

@@ -12,9 +12,15 @@ public sealed partial class NativeSelectionHolder : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_126>(null);
 	}
 
-	private unsafe void roh() => NativeBlock.Free(ref pPtr);
+	private unsafe void roh()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void rog() => NativeBlock.Free(ref pPtr);
+	private unsafe void rog()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Replaces the held native handle with ptr through the native module.

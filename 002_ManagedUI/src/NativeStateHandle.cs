@@ -7,9 +7,15 @@ public sealed partial class NativeStateHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_111* pPtr;
 
-	private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void ReleaseOnDispose()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
-	private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref this.pPtr);
+	private unsafe void ReleaseOnFinalize()
+	{
+		NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe void reset(NativeEntityState* ptr)
 	{

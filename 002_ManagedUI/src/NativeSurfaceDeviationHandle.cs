@@ -6,9 +6,13 @@ using System.Runtime.InteropServices;
 public sealed unsafe partial class NativeSurfaceDeviationHandle : IDisposable {
     private NativeLayouts.NativeBlock16_65* pPtr;
 
-    private void DisposeManaged() => global::NativeBlock.Free(ref pPtr);
+    private void DisposeManaged() {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private void DisposeNative() => global::NativeBlock.Free(ref pPtr);
+    private void DisposeNative() {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     public ISurfaceToSurfaceDeviationAnalysisManager* GetNativeDeviation() {
         // Reads the manager pointer stored at the start of the native block; this handle never

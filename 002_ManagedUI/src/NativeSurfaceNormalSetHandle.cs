@@ -10,9 +10,13 @@ public sealed unsafe partial class NativeSurfaceNormalSetHandle : IDisposable {
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_64>(nativeModel);
     }
 
-    private void DisposeManaged() => global::NativeBlock.Free(ref pPtr);
+    private void DisposeManaged() {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private void DisposeNative() => global::NativeBlock.Free(ref pPtr);
+    private void DisposeNative() {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     public ISurfaceNormalSetManager* GetNativeModel() {
         // The native block begins with the manager pointer, read here without any null check.

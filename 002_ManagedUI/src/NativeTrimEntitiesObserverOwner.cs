@@ -13,9 +13,15 @@ public sealed partial class NativeTrimEntitiesObserverOwner : IDisposable
     pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16I>(null);
   }
 
-  private unsafe void DestroyNativePointer() => NativeBlock.Free(ref pPtr);
+  private unsafe void DestroyNativePointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void FinalizeNativePointer() => NativeBlock.Free(ref pPtr);
+  private unsafe void FinalizeNativePointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   ~NativeTrimEntitiesObserverOwner()
   {

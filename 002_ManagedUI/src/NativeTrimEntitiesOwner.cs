@@ -16,9 +16,15 @@ public sealed partial class NativeTrimEntitiesOwner : IDisposable
     pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_76>(nativeModel);
   }
 
-  private unsafe void DestroyNativePointer() => NativeBlock.Free(ref pPtr);
+  private unsafe void DestroyNativePointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void FinalizeNativePointer() => NativeBlock.Free(ref pPtr);
+  private unsafe void FinalizeNativePointer()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   ~NativeTrimEntitiesOwner()
   {

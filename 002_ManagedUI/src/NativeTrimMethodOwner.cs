@@ -16,9 +16,15 @@ public sealed partial class NativeTrimMethodOwner : IDisposable
     this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_68>(trimMethod);
   }
 
-  private unsafe void DestroyNativePointer() => global::NativeBlock.Free(ref this.pPtr);
+  private unsafe void DestroyNativePointer()
+  {
+    global::NativeBlock.Free(ref this.pPtr);
+  }
 
-  private unsafe void FinalizeNativePointer() => global::NativeBlock.Free(ref this.pPtr);
+  private unsafe void FinalizeNativePointer()
+  {
+    global::NativeBlock.Free(ref this.pPtr);
+  }
 
   ~NativeTrimMethodOwner()
   {

@@ -12,9 +12,15 @@ public sealed partial class NativeTrimToPlaneModelHandle : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_51>(trimToPlaneManager);
 	}
 
-	private unsafe void DisposeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeNative() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeNative()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// pPtr points at a native block whose first 8 bytes hold the manager pointer. The value

@@ -12,9 +12,15 @@ public sealed partial class NativeVectorModelObserverPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16E>(null);
 	}
 
-	private unsafe void ssh() => NativeBlock.Free(ref pPtr);
+	private unsafe void ssh()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void ssg() => NativeBlock.Free(ref pPtr);
+	private unsafe void ssg()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Gives the observer state to the native block, which replaces the pointer it held before.

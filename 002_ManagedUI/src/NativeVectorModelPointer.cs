@@ -12,9 +12,15 @@ public sealed partial class NativeVectorModelPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_72>(nativeModel);
 	}
 
-	private unsafe void ssf() => NativeBlock.Free(ref pPtr);
+	private unsafe void ssf()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void sse() => NativeBlock.Free(ref pPtr);
+	private unsafe void sse()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Treats the first 8 bytes of the block as a 64-bit address of the line-direction interface.

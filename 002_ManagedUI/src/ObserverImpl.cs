@@ -7,9 +7,15 @@ public sealed unsafe partial class NativeFacetSelectionModel : IDisposable
 {
     private NativeLayouts.NativeBlock16_20* pPtr;
 
-    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+    private void OnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private void OnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public IFacetSelection* GetFacetSelection()
     {
@@ -69,9 +75,15 @@ public sealed unsafe partial class NativeModelObserver2 : IDisposable
 {
     private NativeLayouts.NativeBlock16_97* pPtr;
 
-    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+    private void OnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private void OnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Replaces the observer interface pointer that is held in the native block with the given one.
@@ -107,9 +119,15 @@ public sealed unsafe partial class NativeEditableBrushTypeModel : IDisposable
 {
     private NativeLayouts.NativeBlock16_19* pPtr;
 
-    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+    private void OnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private void OnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public IFacetSelection.IEditableBrushType* GetEditableBrushType()
     {
@@ -159,9 +177,15 @@ public sealed unsafe partial class NativeEditableBrushTypeObserver : IDisposable
 {
     private NativeLayouts.NativeBlock16_96* pPtr;
 
-    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+    private void OnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private void OnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Replaces the brush-type observer interface pointer that is held in the native block.
@@ -197,9 +221,15 @@ public sealed unsafe partial class NativeBoundaryMethodModel : IDisposable
 {
     private NativeLayouts.NativeBlock16_18* pPtr;
 
-    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+    private void OnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private void OnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public IFacetSelection.IEditableBrushBoundaryMethod* GetEditableBoundaryMethod()
     {
@@ -249,9 +279,15 @@ public sealed unsafe partial class NativeBoundaryMethodObserver : IDisposable
 {
     private NativeLayouts.NativeBlock16_95* pPtr;
 
-    private void OnDispose() => NativeBlock.Free(ref this.pPtr);
+    private void OnDispose()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void OnFinalize() => NativeBlock.Free(ref this.pPtr);
+    private void OnFinalize()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Replaces the boundary-method observer interface pointer that is held in the native block.

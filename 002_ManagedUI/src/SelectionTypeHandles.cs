@@ -11,9 +11,15 @@ public sealed partial class SelectionTypeHandle : IDisposable
 {
   private unsafe NativeBlock16_44* pPtr;
 
-  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnDispose()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnFinalize()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   public unsafe IMeshSmoothAreaManager.IEditableSelectionType* NativeSelectionType()
   {
@@ -77,9 +83,15 @@ public sealed partial class SelectionTypeObserverHandle2 : IDisposable
 {
   private unsafe NativeBlock16_121* pPtr;
 
-  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnDispose()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnFinalize()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   public unsafe void reset( ManagedUI.Interop.ISelectionTypeObserver* ptr )
   {

@@ -13,9 +13,15 @@ public sealed unsafe partial class SelectionTypeObserverHandle
 	}
 	private global::NativeLayouts.NativeBlock16_118* pPtr;
 
-	private void Cleanup() => NativeBlock.Free(ref pPtr);
+	private void Cleanup()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private void Cleanup_impl() => NativeBlock.Free(ref pPtr);
+	private void Cleanup_impl()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	#region Construction and Destruction
 	[HandleProcessCorruptedStateExceptions]

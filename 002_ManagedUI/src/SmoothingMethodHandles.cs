@@ -11,9 +11,15 @@ public sealed partial class SmoothingMethodHandle : IDisposable
 {
   private unsafe NativeBlock16_45* pPtr;
 
-  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnDispose()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnFinalize()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   public unsafe IMeshSmoothAreaManager.IEditableSmoothingMethod* NativeSmoothingMethod()
   {
@@ -77,9 +83,15 @@ public sealed partial class SmoothingMethodObserverHandle2 : IDisposable
 {
   private unsafe NativeBlock16_122* pPtr;
 
-  private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnDispose()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
-  private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+  private unsafe void ReleaseOnFinalize()
+  {
+    NativeBlock.Free(ref pPtr);
+  }
 
   public unsafe void reset( ManagedUI.Interop.ISmoothingMethodObserver* ptr )
   {

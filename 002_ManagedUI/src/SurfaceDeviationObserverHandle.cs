@@ -5,9 +5,13 @@ using System.Runtime.InteropServices;
 public sealed unsafe partial class SurfaceDeviationObserverHandle : IDisposable {
     private NativeLayouts.NativeBlock16_133* pPtr;
 
-    private void DisposeManaged() => global::NativeBlock.Free(ref pPtr);
+    private void DisposeManaged() {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private void DisposeNative() => global::NativeBlock.Free(ref pPtr);
+    private void DisposeNative() {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Installs the given observer into the native block, replacing any observer it held before.

@@ -20,9 +20,13 @@ public sealed unsafe partial class SurfaceHandleWrapper : IDisposable {
         pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_52>(trimToSurfaceManager);
     }
 
-    private void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+    private void ReleaseOnDispose() {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+    private void ReleaseOnFinalize() {
+        NativeBlock.Free(ref pPtr);
+    }
 
     #region Properties
     /// <summary>

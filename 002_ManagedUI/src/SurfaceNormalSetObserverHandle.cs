@@ -10,9 +10,13 @@ public sealed unsafe partial class SurfaceNormalSetObserverHandle : IDisposable 
         pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_132>(null);
     }
 
-    private void DisposeManaged() => global::NativeBlock.Free(ref pPtr);
+    private void DisposeManaged() {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
-    private void DisposeNative() => global::NativeBlock.Free(ref pPtr);
+    private void DisposeNative() {
+        global::NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Replaces the observer the native block holds with the given pointer.

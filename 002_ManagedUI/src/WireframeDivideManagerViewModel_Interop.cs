@@ -18,9 +18,15 @@ public sealed partial class WireframeModifyLengthModelHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_71>(nativeModel);
     }
 
-    private unsafe void sqo() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void sqo()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void sqn() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void sqn()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// このスマートポインタが保持する実体に対するポインタを取得します。
@@ -86,9 +92,15 @@ public sealed partial class WireframeModifyLengthObserverHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.OpaqueBlock16D>(null);
     }
 
-    private unsafe void sqq() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void sqq()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void sqp() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void sqp()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。

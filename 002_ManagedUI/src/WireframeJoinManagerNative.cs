@@ -12,9 +12,15 @@ public sealed partial class WireframeJoinManagerNative : System.IDisposable
         this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_70>(nativeModel);
     }
 
-    private unsafe void DestroyNative() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyNative()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizeNative()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>Gets the native model.</summary>
     [System.Diagnostics.CodeAnalysis.SuppressMessage("Readability", "RCS1085:Use auto-implemented property", Justification = "Accesses C++/CLI static constructor")]

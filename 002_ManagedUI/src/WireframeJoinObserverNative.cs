@@ -12,9 +12,15 @@ public sealed partial class WireframeJoinObserverNative : System.IDisposable
         this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16C>(null);
     }
 
-    private unsafe void DestroyNative() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void DestroyNative()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void FinalizeNative() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void FinalizeNative()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>Resets the native observer to the given pointer.</summary>
     public unsafe void reset(ManagedUI.Interop.WireframeJoinObserver* ptr)

@@ -7,9 +7,15 @@ public sealed partial class MeshDecimationManagerHandle : IDisposable
 {
 	private unsafe NativeBlock16_25* pPtr;
 
-	private unsafe void ReleaseHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// pPtr points at a block whose first field is the manager pointer. This dereferences it
@@ -69,9 +75,15 @@ public sealed partial class NativeObjectHandle : IDisposable
 {
 	private unsafe NativeBlock16_102* pPtr;
 
-	private unsafe void ReleaseHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void FinalizeHandle() => NativeBlock.Free(ref pPtr);
+	private unsafe void FinalizeHandle()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Passes the new attribute pointer to the native vector reset. Whether this handle takes

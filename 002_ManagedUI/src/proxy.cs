@@ -12,9 +12,15 @@ public sealed partial class NativeWireframeTrimToPointHandle : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_77>(nativeModel);
 	}
 
-	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+	private unsafe void OnDispose()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+	private unsafe void OnFinalize()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// pPtr points at a block whose first field holds the native model pointer; the block must not
@@ -79,9 +85,15 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16J>(null);
 	}
 
-	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+	private unsafe void OnDispose()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+	private unsafe void OnFinalize()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset(ManagedUI.Interop.WireframeTrimToPointModelObserver* ptr)
 	{
@@ -115,9 +127,15 @@ public sealed partial class XformDistributeManagerHandle : IDisposable
 {
 	private unsafe NativeLayouts.NativeBlock16_80* pPtr;
 
-	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+	private unsafe void OnDispose()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+	private unsafe void OnFinalize()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe IXformDistributeManager* GetNativeModel()
 	{
@@ -169,9 +187,15 @@ public sealed partial class XformDistributeObserverHandle : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16M* pPtr;
 
-	private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+	private unsafe void OnDispose()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+	private unsafe void OnFinalize()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset(ManagedUI.Interop.XformDistributeModelObserver* ptr)
 	{

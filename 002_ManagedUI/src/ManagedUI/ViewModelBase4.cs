@@ -31,9 +31,15 @@ namespace ManagedUI
             /// </summary>
             private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers;
 
-            public bool HasErrors => false;
+            public bool HasErrors
+            {
+                get { return false; }
+            }
 
-            public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
+            public global::System.Collections.IEnumerable GetErrors(string propertyName)
+            {
+                return global::System.Array.Empty<object>();
+            }
 
             public virtual event System.ComponentModel.PropertyChangedEventHandler PropertyChanged;
             [System.Runtime.CompilerServices.SpecialName]

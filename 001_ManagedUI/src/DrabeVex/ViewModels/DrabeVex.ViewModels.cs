@@ -200,27 +200,60 @@ namespace DrabeVex.ViewModels
 			this.RegisterPropertyDestroyer(this.DestroyResultColorProperty);
 		}
 
-		public EditableBoolViewModel IsCopy => this.m_IsCopy;
+		public EditableBoolViewModel IsCopy
+		{
+			get { return m_IsCopy; }
+		}
 
-		public EditableBoolViewModel IsSingle => this.m_IsSingle;
+		public EditableBoolViewModel IsSingle
+		{
+			get { return m_IsSingle; }
+		}
 
-		public EditableBoolViewModel OnlyApplyLastTransform => this.m_OnlyApplyLastTransform;
+		public EditableBoolViewModel OnlyApplyLastTransform
+		{
+			get { return m_OnlyApplyLastTransform; }
+		}
 
-		public EditableBoolViewModel BothDirections => this.m_BothDirections;
+		public EditableBoolViewModel BothDirections
+		{
+			get { return m_BothDirections; }
+		}
 
-		public EditableBoolViewModel SetToGeometryWhenPlaced => this.m_SetToGeometryWhenPlaced;
+		public EditableBoolViewModel SetToGeometryWhenPlaced
+		{
+			get { return m_SetToGeometryWhenPlaced; }
+		}
 
-		public EditableIntViewModel CopyCount => this.m_CopyCount;
+		public EditableIntViewModel CopyCount
+		{
+			get { return m_CopyCount; }
+		}
 
-		public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+		public EditableBoolViewModel UseNewAttributeLevel
+		{
+			get { return m_UseNewAttributeLevel; }
+		}
 
-		public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+		public EditableBoolViewModel UseNewAttributeColor
+		{
+			get { return m_UseNewAttributeColor; }
+		}
 
-		public EditableIntViewModel Level => this.m_Level;
+		public EditableIntViewModel Level
+		{
+			get { return m_Level; }
+		}
 
-		public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+		public EditableBoolViewModel SeparateByLevel
+		{
+			get { return m_SeparateByLevel; }
+		}
 
-		public EditableColorViewModel ResultColor => this.m_ResultColor;
+		public EditableColorViewModel ResultColor
+		{
+			get { return m_ResultColor; }
+		}
 
 		#region ReselectAllCommand
 		ICommand m_ReselectAllCommand = null;
@@ -636,9 +669,15 @@ public sealed partial class XformMirrorManagerHandle : global::System.IDisposabl
 		pPtr = NativeBlock.New<NativeInterop.NativeRecord117>(mirrorManager);
 	}
 
-	private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseOnDispose()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseOnFinalize()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	/// <summary>
 	/// Returns the native pointer held by this handle.
@@ -702,9 +741,15 @@ public sealed partial class NativeObjectHandle : global::System.IDisposable
 		pPtr = NativeBlock.New<NativeInterop.Blob16N83>(null);
 	}
 
-	private unsafe void ReleaseOnDispose() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseOnDispose()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void ReleaseOnFinalize() => NativeBlock.Free(ref pPtr);
+	private unsafe void ReleaseOnFinalize()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset()
 	{

@@ -387,15 +387,45 @@ namespace DrabeVex.ViewModels
             RegisterPropertyDestroyer(DestroySampleFacetColorCommandProperty);
         }
 
-        public EditableBrushTypeViewModel BrushTypeAs => m_BrushTypeAs;
+        public EditableBrushTypeViewModel BrushTypeAs
+        {
+            get
+            {
+                return m_BrushTypeAs;
+            }
+        }
 
-        public EditableBrushBoundaryMethodViewModel BrushBoundaryMethodAs => m_BrushBoundaryMethodAs;
+        public EditableBrushBoundaryMethodViewModel BrushBoundaryMethodAs
+        {
+            get
+            {
+                return m_BrushBoundaryMethodAs;
+            }
+        }
 
-        public EditableBoolViewModel DisplayBrushBoundary => m_DisplayBrushBoundary;
+        public EditableBoolViewModel DisplayBrushBoundary
+        {
+            get
+            {
+                return m_DisplayBrushBoundary;
+            }
+        }
 
-        public EditableBoolViewModel WrapBrushBoundaryAroundMesh => m_WrapBrushBoundaryAroundMesh;
+        public EditableBoolViewModel WrapBrushBoundaryAroundMesh
+        {
+            get
+            {
+                return m_WrapBrushBoundaryAroundMesh;
+            }
+        }
 
-        public EditableDoubleViewModel BrushRadius => m_BrushRadius;
+        public EditableDoubleViewModel BrushRadius
+        {
+            get
+            {
+                return m_BrushRadius;
+            }
+        }
 
         #region OnSampleFacetColorGeneration
         #endregion // OnSampleFacetColorGeneration

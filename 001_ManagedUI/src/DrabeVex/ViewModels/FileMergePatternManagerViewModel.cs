@@ -26,8 +26,15 @@ namespace DrabeVex.ViewModels
 
         public unsafe MergeLevels DefineMergeLevelsBy
         {
-            get => (MergeLevels)this.RawNativeModel->DefineMergeLevelsBy;
-            set { this.RawNativeModel->DefineMergeLevelsBy = (int)value; this.RaisePropertyChanged("DefineMergeLevelsBy"); }
+            get
+            {
+                return (MergeLevels)this.RawNativeModel->DefineMergeLevelsBy;
+            }
+            set
+            {
+                this.RawNativeModel->DefineMergeLevelsBy = (int)value;
+                this.RaisePropertyChanged("DefineMergeLevelsBy");
+            }
         }
 
         /// <summary>

@@ -157,17 +157,17 @@ namespace DrabeVex.ViewModels
          RegisterPropertyDestroyer(DestroySelectLevelCommandProperty);
       }
 
-      public EditableColorViewModel ResultColor => m_ResultColor;
+      public EditableColorViewModel ResultColor { get { return m_ResultColor; } }
 
-      public EditableBoolViewModel DeleteProblemFacets => m_DeleteProblemFacets;
+      public EditableBoolViewModel DeleteProblemFacets { get { return m_DeleteProblemFacets; } }
 
-      public EditableBoolViewModel SaveGeometry => m_SaveGeometry;
+      public EditableBoolViewModel SaveGeometry { get { return m_SaveGeometry; } }
 
-      public EditableBoolViewModel UseColor => m_UseColor;
+      public EditableBoolViewModel UseColor { get { return m_UseColor; } }
 
-      public EditableBoolViewModel UseLevel => m_UseLevel;
+      public EditableBoolViewModel UseLevel { get { return m_UseLevel; } }
 
-      public EditableIntViewModel Level => m_Level;
+      public EditableIntViewModel Level { get { return m_Level; } }
 
       [HandleProcessCorruptedStateExceptions]
       protected override void Dispose( [MarshalAs(UnmanagedType.U1)] Boolean disposing)

@@ -59,29 +59,101 @@ namespace DrabeVex.ViewModels
         /// </summary>
         private global::ManagedUI.Interop.EditableColorViewModel m_ResultColor;    // ResultColor
 
-        public MeshDecimationManagerViewModel.EditableSelectionTypeViewModel SelectionTypeAs => m_SelectionTypeAs;
+        public MeshDecimationManagerViewModel.EditableSelectionTypeViewModel SelectionTypeAs
+        {
+            get
+            {
+                return m_SelectionTypeAs;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableStringViewModel SelectionTarget => m_SelectionTarget;
+        public global::ManagedUI.Interop.EditableStringViewModel SelectionTarget
+        {
+            get
+            {
+                return m_SelectionTarget;
+            }
+        }
 
-        public MeshDecimationManagerViewModel.EditableResultMethodViewModel ResultUsing => m_ResultUsing;
+        public MeshDecimationManagerViewModel.EditableResultMethodViewModel ResultUsing
+        {
+            get
+            {
+                return m_ResultUsing;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableDoubleViewModel PreservationAngle => m_PreservationAngle;
+        public global::ManagedUI.Interop.EditableDoubleViewModel PreservationAngle
+        {
+            get
+            {
+                return m_PreservationAngle;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableDoubleViewModel ReductionGoal => m_ReductionGoal;
+        public global::ManagedUI.Interop.EditableDoubleViewModel ReductionGoal
+        {
+            get
+            {
+                return m_ReductionGoal;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableDoubleViewModel ApproximateFacetShift => m_ApproximateFacetShift;
+        public global::ManagedUI.Interop.EditableDoubleViewModel ApproximateFacetShift
+        {
+            get
+            {
+                return m_ApproximateFacetShift;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel
+        {
+            get
+            {
+                return m_UseNewAttributeLevel;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor
+        {
+            get
+            {
+                return m_UseNewAttributeColor;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel Preview => m_Preview;
+        public global::ManagedUI.Interop.EditableBoolViewModel Preview
+        {
+            get
+            {
+                return m_Preview;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableIntViewModel Level => m_Level;
+        public global::ManagedUI.Interop.EditableIntViewModel Level
+        {
+            get
+            {
+                return m_Level;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+        public global::ManagedUI.Interop.EditableBoolViewModel SeparateByLevel
+        {
+            get
+            {
+                return m_SeparateByLevel;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableColorViewModel ResultColor => m_ResultColor;
+        public global::ManagedUI.Interop.EditableColorViewModel ResultColor
+        {
+            get
+            {
+                return m_ResultColor;
+            }
+        }
 
         #endregion // Properties
     }

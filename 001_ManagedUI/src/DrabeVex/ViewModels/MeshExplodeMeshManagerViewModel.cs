@@ -113,27 +113,93 @@ namespace DrabeVex.ViewModels
       RegisterPropertyDestroyer(DestroyMergePercentageSliderDragStartedCommandProperty);
     }
 
-    public EditableBoolViewModel SplitDisjointedMesh => m_SplitDisjointedMesh;
+    public EditableBoolViewModel SplitDisjointedMesh
+    {
+      get
+      {
+        return m_SplitDisjointedMesh;
+      }
+    }
 
-    public MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel ResultUsing => m_ResultUsing;
+    public MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel ResultUsing
+    {
+      get
+      {
+        return m_ResultUsing;
+      }
+    }
 
-    public EditableDoubleViewModel Flatness => m_Flatness;
+    public EditableDoubleViewModel Flatness
+    {
+      get
+      {
+        return m_Flatness;
+      }
+    }
 
-    public EditableDoubleViewModel EdgeAngleTolerance => m_EdgeAngleTolerance;
+    public EditableDoubleViewModel EdgeAngleTolerance
+    {
+      get
+      {
+        return m_EdgeAngleTolerance;
+      }
+    }
 
-    public EditableDoubleViewModel MergePercentage => m_MergePercentage;
+    public EditableDoubleViewModel MergePercentage
+    {
+      get
+      {
+        return m_MergePercentage;
+      }
+    }
 
-    public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+    public EditableBoolViewModel UseNewAttributeLevel
+    {
+      get
+      {
+        return m_UseNewAttributeLevel;
+      }
+    }
 
-    public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+    public EditableBoolViewModel UseNewAttributeColor
+    {
+      get
+      {
+        return m_UseNewAttributeColor;
+      }
+    }
 
-    public EditableBoolViewModel Preview => m_Preview;
+    public EditableBoolViewModel Preview
+    {
+      get
+      {
+        return m_Preview;
+      }
+    }
 
-    public EditableIntViewModel Level => m_Level;
+    public EditableIntViewModel Level
+    {
+      get
+      {
+        return m_Level;
+      }
+    }
 
-    public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+    public EditableBoolViewModel SeparateByLevel
+    {
+      get
+      {
+        return m_SeparateByLevel;
+      }
+    }
 
-    public EditableColorViewModel ResultColor => m_ResultColor;
+    public EditableColorViewModel ResultColor
+    {
+      get
+      {
+        return m_ResultColor;
+      }
+    }
 
     /// <summary>
     /// Every Destroy method below follows the same order: mark teardown, null the field, raise the

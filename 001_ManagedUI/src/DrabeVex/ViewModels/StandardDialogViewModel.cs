@@ -71,6 +71,9 @@ namespace DrabeVex.ViewModels
         private ICommand m_ApplyCommand;
         #endregion - Variables -
 
+        /// <summary>
+        /// Creates the OK, Apply, Cancel and Help commands over the deviation analysis manager.
+        /// </summary>
         public unsafe StandardDialogViewModel(ISurfaceToSurfaceDeviationAnalysisManager* nativeModel) : base(nativeModel)
         {
             m_OKCommand = new ActionCommand(() => this.RawNativeModel->OK());

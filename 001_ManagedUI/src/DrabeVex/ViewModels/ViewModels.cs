@@ -136,9 +136,15 @@ public sealed partial class NativeEntityMethodHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord50>(entityMethod);
     }
 
-    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDisposing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalizing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe IMeshSmoothAreaManager.IEditableEntityMethod* ReadEntityMethod()
     {
@@ -192,9 +198,15 @@ public sealed partial class NativeObserverHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N50>(null);
     }
 
-    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDisposing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalizing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {
@@ -233,9 +245,15 @@ public sealed partial class NativeValueObserver : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N11>(null);
     }
 
-    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDisposing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalizing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     [SpecialName]
     public unsafe AreaEntityHandle* op_MemberSelection()
@@ -281,9 +299,15 @@ public sealed partial class NativeSelectionTypeHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord51>(selectionType);
     }
 
-    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDisposing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalizing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe IMeshSmoothAreaManager.IEditableSelectionType* ReadSelectionType()
     {
@@ -337,9 +361,15 @@ public sealed partial class NativeSelectionObserver : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N51>(null);
     }
 
-    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDisposing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalizing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {
@@ -378,9 +408,15 @@ public sealed partial class NativeSelectionValueObserver : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N12>(null);
     }
 
-    private unsafe void OnDisposing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDisposing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalizing() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalizing()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     [SpecialName]
     public unsafe AreaSmoothingOptionsHandle* op_MemberSelection()

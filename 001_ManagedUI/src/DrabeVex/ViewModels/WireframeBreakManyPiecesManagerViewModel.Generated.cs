@@ -23,14 +23,22 @@ namespace DrabeVex.ViewModels
 
 		public unsafe SegmentationMethod Method
 		{
-			get => (SegmentationMethod)this.RawNativeModel->Method;
-			set { this.RawNativeModel->Method = (int)value; this.RaisePropertyChanged("Method"); }
+			get { return (SegmentationMethod)this.RawNativeModel->Method; }
+			set
+			{
+				this.RawNativeModel->Method = (int)value;
+				this.RaisePropertyChanged("Method");
+			}
 		}
 
 		public unsafe PostBreakAction BreakAction
 		{
-			get => (PostBreakAction)this.RawNativeModel->BreakAction;
-			set { this.RawNativeModel->BreakAction = (int)value; this.RaisePropertyChanged("BreakAction"); }
+			get { return (PostBreakAction)this.RawNativeModel->BreakAction; }
+			set
+			{
+				this.RawNativeModel->BreakAction = (int)value;
+				this.RaisePropertyChanged("BreakAction");
+			}
 		}
 
 		[DisplayName("SetMethodCommand")]

@@ -187,8 +187,15 @@ namespace DrabeVex.ViewModels
 
         public unsafe ResultMethod CreateResultBy
         {
-            get => (ResultMethod)this.RawNativeModel->CreateResultBy;
-            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+            get
+            {
+                return (ResultMethod)this.RawNativeModel->CreateResultBy;
+            }
+            set
+            {
+                this.RawNativeModel->CreateResultBy = (int)value;
+                this.RaisePropertyChanged("CreateResultBy");
+            }
         }
 
         #region 結果の生成方法

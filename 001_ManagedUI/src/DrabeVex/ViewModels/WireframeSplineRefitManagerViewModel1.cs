@@ -43,16 +43,30 @@ namespace DrabeVex.ViewModels
     private EditableBoolViewModel m_AllowAdditionalControls;
     #endregion
 
+    /// <summary>
+    /// What becomes of the original spline, kept in the native manager.
+    /// </summary>
     public unsafe OriginalSplineOption OriginalSplineAction
     {
       get { return (OriginalSplineOption)this.RawNativeModel->OriginalSplineAction; }
-      set { this.RawNativeModel->OriginalSplineAction = (int)value; this.RaisePropertyChanged("OriginalSplineAction"); }
+      set
+      {
+        this.RawNativeModel->OriginalSplineAction = (int)value;
+        this.RaisePropertyChanged("OriginalSplineAction");
+      }
     }
 
+    /// <summary>
+    /// How sharp nodes are handled, kept in the native manager.
+    /// </summary>
     public unsafe SharpNodeHandlingOption SharpNodeHandlingAction
     {
       get { return (SharpNodeHandlingOption)this.RawNativeModel->SharpNodeHandlingAction; }
-      set { this.RawNativeModel->SharpNodeHandlingAction = (int)value; this.RaisePropertyChanged("SharpNodeHandlingAction"); }
+      set
+      {
+        this.RawNativeModel->SharpNodeHandlingAction = (int)value;
+        this.RaisePropertyChanged("SharpNodeHandlingAction");
+      }
     }
 
     #region Properties

@@ -226,31 +226,51 @@ namespace DrabeVex.ViewModels
 		public unsafe ResultMethod CreateResultBy
 		{
 			get => (ResultMethod)this.RawNativeModel->CreateResultBy;
-			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+			set
+			{
+				this.RawNativeModel->CreateResultBy = (int)value;
+				this.RaisePropertyChanged("CreateResultBy");
+			}
 		}
 
 		public unsafe FitVectorPlacement FitVectorPlacementBy
 		{
 			get => (FitVectorPlacement)this.RawNativeModel->FitVectorPlacementBy;
-			set { this.RawNativeModel->FitVectorPlacementBy = (int)value; this.RaisePropertyChanged("FitVectorPlacementBy"); }
+			set
+			{
+				this.RawNativeModel->FitVectorPlacementBy = (int)value;
+				this.RaisePropertyChanged("FitVectorPlacementBy");
+			}
 		}
 
 		public unsafe DistributeDistanceMethod DistributeDistanceBy
 		{
 			get => (DistributeDistanceMethod)this.RawNativeModel->DistributeDistanceBy;
-			set { this.RawNativeModel->DistributeDistanceBy = (int)value; this.RaisePropertyChanged("DistributeDistanceBy"); }
+			set
+			{
+				this.RawNativeModel->DistributeDistanceBy = (int)value;
+				this.RaisePropertyChanged("DistributeDistanceBy");
+			}
 		}
 
 		public unsafe AlignmentMethod AlignmentBy
 		{
 			get => (AlignmentMethod)this.RawNativeModel->AlignmentBy;
-			set { this.RawNativeModel->AlignmentBy = (int)value; this.RaisePropertyChanged("AlignmentBy"); }
+			set
+			{
+				this.RawNativeModel->AlignmentBy = (int)value;
+				this.RaisePropertyChanged("AlignmentBy");
+			}
 		}
 
 		public unsafe OrientationMethod OrientBy
 		{
 			get => (OrientationMethod)this.RawNativeModel->OrientBy;
-			set { this.RawNativeModel->OrientBy = (int)value; this.RaisePropertyChanged("OrientBy"); }
+			set
+			{
+				this.RawNativeModel->OrientBy = (int)value;
+				this.RaisePropertyChanged("OrientBy");
+			}
 		}
 
 		public EditableDistributionMethodViewModel DistributeUsing => this.m_DistributeUsing;

@@ -98,59 +98,183 @@ namespace DrabeVex.ViewModels
 
         public unsafe ResultMethod CreateResultBy
         {
-            get => (ResultMethod)this.RawNativeModel->CreateResultBy;
-            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+            get
+            {
+                return (ResultMethod)this.RawNativeModel->CreateResultBy;
+            }
+            set
+            {
+                this.RawNativeModel->CreateResultBy = (int)value;
+                this.RaisePropertyChanged("CreateResultBy");
+            }
         }
 
         public unsafe DepthMethod CalculateDepthBy
         {
-            get => (DepthMethod)this.RawNativeModel->CalculateDepthBy;
-            set { this.RawNativeModel->CalculateDepthBy = (int)value; this.RaisePropertyChanged("CalculateDepthBy"); }
+            get
+            {
+                return (DepthMethod)this.RawNativeModel->CalculateDepthBy;
+            }
+            set
+            {
+                this.RawNativeModel->CalculateDepthBy = (int)value;
+                this.RaisePropertyChanged("CalculateDepthBy");
+            }
         }
 
         public unsafe TranslateDirection Direction
         {
-            get => (TranslateDirection)this.RawNativeModel->Direction;
-            set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+            get
+            {
+                return (TranslateDirection)this.RawNativeModel->Direction;
+            }
+            set
+            {
+                this.RawNativeModel->Direction = (int)value;
+                this.RaisePropertyChanged("Direction");
+            }
         }
 
         public unsafe FilletCornerStyle CornersToFillet
         {
-            get => (FilletCornerStyle)this.RawNativeModel->CornersToFillet;
-            set { this.RawNativeModel->CornersToFillet = (int)value; this.RaisePropertyChanged("CornersToFillet"); }
+            get
+            {
+                return (FilletCornerStyle)this.RawNativeModel->CornersToFillet;
+            }
+            set
+            {
+                this.RawNativeModel->CornersToFillet = (int)value;
+                this.RaisePropertyChanged("CornersToFillet");
+            }
         }
 
-        public EditableBoolViewModel EnableSlot => this.m_EnableSlot;
+        public EditableBoolViewModel EnableSlot
+        {
+            get
+            {
+                return m_EnableSlot;
+            }
+        }
 
-        public EditableBoolViewModel EnableButtons => this.m_EnableButtons;
+        public EditableBoolViewModel EnableButtons
+        {
+            get
+            {
+                return m_EnableButtons;
+            }
+        }
 
-        public EditableIntViewModel Number => this.m_Number;
+        public EditableIntViewModel Number
+        {
+            get
+            {
+                return m_Number;
+            }
+        }
 
-        public EditableDoubleViewModel Distance => this.m_Distance;
+        public EditableDoubleViewModel Distance
+        {
+            get
+            {
+                return m_Distance;
+            }
+        }
 
-        public EditableDoubleViewModel Depth => this.m_Depth;
+        public EditableDoubleViewModel Depth
+        {
+            get
+            {
+                return m_Depth;
+            }
+        }
 
-        public EditableDoubleViewModel Angle => this.m_Angle;
+        public EditableDoubleViewModel Angle
+        {
+            get
+            {
+                return m_Angle;
+            }
+        }
 
-        public EditableBoolViewModel FilletCorners => this.m_FilletCorners;
+        public EditableBoolViewModel FilletCorners
+        {
+            get
+            {
+                return m_FilletCorners;
+            }
+        }
 
-        public EditableBoolViewModel InfiniteLookAhead => this.m_InfiniteLookAhead;
+        public EditableBoolViewModel InfiniteLookAhead
+        {
+            get
+            {
+                return m_InfiniteLookAhead;
+            }
+        }
 
-        public EditableDoubleViewModel Tolerance => this.m_Tolerance;
+        public EditableDoubleViewModel Tolerance
+        {
+            get
+            {
+                return m_Tolerance;
+            }
+        }
 
-        public EditableDoubleViewModel MaximumDepth => this.m_MaximumDepth;
+        public EditableDoubleViewModel MaximumDepth
+        {
+            get
+            {
+                return m_MaximumDepth;
+            }
+        }
 
-        public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+        public EditableBoolViewModel AutoPreview
+        {
+            get
+            {
+                return m_AutoPreview;
+            }
+        }
 
-        public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+        public EditableBoolViewModel UseNewAttributeLevel
+        {
+            get
+            {
+                return m_UseNewAttributeLevel;
+            }
+        }
 
-        public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+        public EditableBoolViewModel UseNewAttributeColor
+        {
+            get
+            {
+                return m_UseNewAttributeColor;
+            }
+        }
 
-        public EditableIntViewModel Level => this.m_Level;
+        public EditableIntViewModel Level
+        {
+            get
+            {
+                return m_Level;
+            }
+        }
 
-        public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+        public EditableBoolViewModel SeparateByLevel
+        {
+            get
+            {
+                return m_SeparateByLevel;
+            }
+        }
 
-        public EditableColorViewModel ResultColor => this.m_ResultColor;
+        public EditableColorViewModel ResultColor
+        {
+            get
+            {
+                return m_ResultColor;
+            }
+        }
 
         /// <summary>
         /// Marks this layer as torn down. It is idempotent: a second call finds m_IsDisposed

@@ -108,31 +108,93 @@ namespace DrabeVex.ViewModels
 
 		public unsafe XformOffsetEntityManagerViewModel.ResultMethod CreateResultBy
 		{
-			get => (XformOffsetEntityManagerViewModel.ResultMethod)this.RawNativeModel->CreateResultBy;
-			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+			get
+			{
+				return (XformOffsetEntityManagerViewModel.ResultMethod)this.RawNativeModel->CreateResultBy;
+			}
+			set
+			{
+				this.RawNativeModel->CreateResultBy = (int)value;
+				this.RaisePropertyChanged("CreateResultBy");
+			}
 		}
 
 		public unsafe XformOffsetEntityManagerViewModel.TranslateDirection Direction
 		{
-			get => (XformOffsetEntityManagerViewModel.TranslateDirection)this.RawNativeModel->Direction;
-			set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+			get
+			{
+				return (XformOffsetEntityManagerViewModel.TranslateDirection)this.RawNativeModel->Direction;
+			}
+			set
+			{
+				this.RawNativeModel->Direction = (int)value;
+				this.RaisePropertyChanged("Direction");
+			}
 		}
 
-		public EditableIntViewModel Number => this.m_Number;
+		public EditableIntViewModel Number
+		{
+			get
+			{
+				return this.m_Number;
+			}
+		}
 
-		public EditableDoubleViewModel Distance => this.m_Distance;
+		public EditableDoubleViewModel Distance
+		{
+			get
+			{
+				return this.m_Distance;
+			}
+		}
 
-		public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+		public EditableBoolViewModel AutoPreview
+		{
+			get
+			{
+				return this.m_AutoPreview;
+			}
+		}
 
-		public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+		public EditableBoolViewModel UseNewAttributeLevel
+		{
+			get
+			{
+				return this.m_UseNewAttributeLevel;
+			}
+		}
 
-		public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+		public EditableBoolViewModel UseNewAttributeColor
+		{
+			get
+			{
+				return this.m_UseNewAttributeColor;
+			}
+		}
 
-		public EditableIntViewModel Level => this.m_Level;
+		public EditableIntViewModel Level
+		{
+			get
+			{
+				return this.m_Level;
+			}
+		}
 
-		public EditableBoolViewModel SeparateByLevel => this.m_SeparateByLevel;
+		public EditableBoolViewModel SeparateByLevel
+		{
+			get
+			{
+				return this.m_SeparateByLevel;
+			}
+		}
 
-		public EditableColorViewModel ResultColor => this.m_ResultColor;
+		public EditableColorViewModel ResultColor
+		{
+			get
+			{
+				return this.m_ResultColor;
+			}
+		}
 		
 		
 		[DisplayNameAttribute("SetCreateResultByCommand")]

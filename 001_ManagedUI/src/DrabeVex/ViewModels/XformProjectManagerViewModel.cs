@@ -190,73 +190,153 @@ namespace DrabeVex.ViewModels
 
         public unsafe ResultMethod CreateResultBy
         {
-            get => (ResultMethod)this.RawNativeModel->CreateResultBy;
-            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+            get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
+            set
+            {
+                this.RawNativeModel->CreateResultBy = (int)value;
+                this.RaisePropertyChanged("CreateResultBy");
+            }
         }
 
         public unsafe ProjectMethod ProjectBy
         {
-            get => (ProjectMethod)this.RawNativeModel->ProjectBy;
-            set { this.RawNativeModel->ProjectBy = (int)value; this.RaisePropertyChanged("ProjectBy"); }
+            get { return (ProjectMethod)this.RawNativeModel->ProjectBy; }
+            set
+            {
+                this.RawNativeModel->ProjectBy = (int)value;
+                this.RaisePropertyChanged("ProjectBy");
+            }
         }
 
         public unsafe ProjectDirection Direction
         {
-            get => (ProjectDirection)this.RawNativeModel->Direction;
-            set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+            get { return (ProjectDirection)this.RawNativeModel->Direction; }
+            set
+            {
+                this.RawNativeModel->Direction = (int)value;
+                this.RaisePropertyChanged("Direction");
+            }
         }
 
         public unsafe ProjectCreationMethod CreateProjectBy
         {
-            get => (ProjectCreationMethod)this.RawNativeModel->CreateProjectBy;
-            set { this.RawNativeModel->CreateProjectBy = (int)value; this.RaisePropertyChanged("CreateProjectBy"); }
+            get { return (ProjectCreationMethod)this.RawNativeModel->CreateProjectBy; }
+            set
+            {
+                this.RawNativeModel->CreateProjectBy = (int)value;
+                this.RaisePropertyChanged("CreateProjectBy");
+            }
         }
 
         public unsafe OutputFormat Format
         {
-            get => (OutputFormat)this.RawNativeModel->Format;
-            set { this.RawNativeModel->Format = (int)value; this.RaisePropertyChanged("Format"); }
+            get { return (OutputFormat)this.RawNativeModel->Format; }
+            set
+            {
+                this.RawNativeModel->Format = (int)value;
+                this.RaisePropertyChanged("Format");
+            }
         }
 
-        public EditableDoubleViewModel Distance => this.m_Distance;
+        public EditableDoubleViewModel Distance
+        {
+            get { return this.m_Distance; }
+        }
 
-        public EditableDoubleViewModel Tolerance => this.m_Tolerance;
+        public EditableDoubleViewModel Tolerance
+        {
+            get { return this.m_Tolerance; }
+        }
 
-        public EditableBoolViewModel FindMultiples => this.m_FindMultiples;
+        public EditableBoolViewModel FindMultiples
+        {
+            get { return this.m_FindMultiples; }
+        }
 
-        public EditableBoolViewModel UseMaximumDistance => this.m_UseMaximumDistance;
+        public EditableBoolViewModel UseMaximumDistance
+        {
+            get { return this.m_UseMaximumDistance; }
+        }
 
-        public EditableDoubleViewModel MaximumDistance => this.m_MaximumDistance;
+        public EditableDoubleViewModel MaximumDistance
+        {
+            get { return this.m_MaximumDistance; }
+        }
 
-        public EditableBoolViewModel JoinResults => this.m_JoinResults;
+        public EditableBoolViewModel JoinResults
+        {
+            get { return this.m_JoinResults; }
+        }
 
-        public EditableBoolViewModel JoinEnabled => this.m_JoinEnabled;
+        public EditableBoolViewModel JoinEnabled
+        {
+            get { return this.m_JoinEnabled; }
+        }
 
-        public EditableBoolViewModel DirectionEnabled => this.m_DirectionEnabled;
+        public EditableBoolViewModel DirectionEnabled
+        {
+            get { return this.m_DirectionEnabled; }
+        }
 
-        public EditableBoolViewModel ProjectByEnabled => this.m_ProjectByEnabled;
+        public EditableBoolViewModel ProjectByEnabled
+        {
+            get { return this.m_ProjectByEnabled; }
+        }
 
-        public EditableDoubleViewModel JoinTolerance => this.m_JoinTolerance;
+        public EditableDoubleViewModel JoinTolerance
+        {
+            get { return this.m_JoinTolerance; }
+        }
 
-        public EditableBoolViewModel ProjectPoints => this.m_ProjectPoints;
+        public EditableBoolViewModel ProjectPoints
+        {
+            get { return this.m_ProjectPoints; }
+        }
 
-        public EditableBoolViewModel ProjectLines => this.m_ProjectLines;
+        public EditableBoolViewModel ProjectLines
+        {
+            get { return this.m_ProjectLines; }
+        }
 
-        public EditableDoubleViewModel LineLength => this.m_LineLength;
+        public EditableDoubleViewModel LineLength
+        {
+            get { return this.m_LineLength; }
+        }
 
-        public EditableBoolViewModel OutputToFile => this.m_OutputToFile;
+        public EditableBoolViewModel OutputToFile
+        {
+            get { return this.m_OutputToFile; }
+        }
 
-        public EditableBoolViewModel AutoPreview => this.m_AutoPreview;
+        public EditableBoolViewModel AutoPreview
+        {
+            get { return this.m_AutoPreview; }
+        }
 
-        public PlaneSelectionViewModel PlaneSelector => this.m_PlaneSelector;
+        public PlaneSelectionViewModel PlaneSelector
+        {
+            get { return this.m_PlaneSelector; }
+        }
 
-        public EditableBoolViewModel UseNewAttributeLevel => this.m_UseNewAttributeLevel;
+        public EditableBoolViewModel UseNewAttributeLevel
+        {
+            get { return this.m_UseNewAttributeLevel; }
+        }
 
-        public EditableBoolViewModel UseNewAttributeColor => this.m_UseNewAttributeColor;
+        public EditableBoolViewModel UseNewAttributeColor
+        {
+            get { return this.m_UseNewAttributeColor; }
+        }
 
-        public EditableIntViewModel Level => this.m_Level;
+        public EditableIntViewModel Level
+        {
+            get { return this.m_Level; }
+        }
 
-        public EditableColorViewModel ResultColor => this.m_ResultColor;
+        public EditableColorViewModel ResultColor
+        {
+            get { return this.m_ResultColor; }
+        }
 
         /// <summary>
         /// The base Dispose runs in finally so that base cleanup still happens even if the derived

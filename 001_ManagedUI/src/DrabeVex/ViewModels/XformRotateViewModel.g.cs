@@ -107,49 +107,143 @@ namespace DrabeVex.ViewModels
 
         public unsafe ResultMethod CreateResultBy
         {
-            get => (ResultMethod)RawNativeModel->CreateResultBy;
-            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+            get
+            {
+                return (ResultMethod)RawNativeModel->CreateResultBy;
+            }
+            set
+            {
+                RawNativeModel->CreateResultBy = (int)value;
+                RaisePropertyChanged("CreateResultBy");
+            }
         }
 
         public unsafe TranslateDistanceMethod ApplyDistanceBy
         {
-            get => (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy;
-            set { RawNativeModel->ApplyDistanceBy = (int)value; RaisePropertyChanged("ApplyDistanceBy"); }
+            get
+            {
+                return (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy;
+            }
+            set
+            {
+                RawNativeModel->ApplyDistanceBy = (int)value;
+                RaisePropertyChanged("ApplyDistanceBy");
+            }
         }
 
         public unsafe InstancesOrientation Orientation
         {
-            get => (InstancesOrientation)RawNativeModel->Orientation;
-            set { RawNativeModel->Orientation = (int)value; RaisePropertyChanged("Orientation"); }
+            get
+            {
+                return (InstancesOrientation)RawNativeModel->Orientation;
+            }
+            set
+            {
+                RawNativeModel->Orientation = (int)value;
+                RaisePropertyChanged("Orientation");
+            }
         }
 
         public unsafe TranslateDirection Direction
         {
-            get => (TranslateDirection)RawNativeModel->Direction;
-            set { RawNativeModel->Direction = (int)value; RaisePropertyChanged("Direction"); }
+            get
+            {
+                return (TranslateDirection)RawNativeModel->Direction;
+            }
+            set
+            {
+                RawNativeModel->Direction = (int)value;
+                RaisePropertyChanged("Direction");
+            }
         }
 
-        public global::ManagedUI.Interop.EditableIntViewModel Number => m_Number;
+        public global::ManagedUI.Interop.EditableIntViewModel Number
+        {
+            get
+            {
+                return m_Number;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableDoubleViewModel Angle => m_Angle;
+        public global::ManagedUI.Interop.EditableDoubleViewModel Angle
+        {
+            get
+            {
+                return m_Angle;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel EnableApplyDistanceBy => m_EnableApplyDistanceBy;
+        public global::ManagedUI.Interop.EditableBoolViewModel EnableApplyDistanceBy
+        {
+            get
+            {
+                return m_EnableApplyDistanceBy;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel EnableReset => m_EnableReset;
+        public global::ManagedUI.Interop.EditableBoolViewModel EnableReset
+        {
+            get
+            {
+                return m_EnableReset;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel Translate => m_Translate;
+        public global::ManagedUI.Interop.EditableBoolViewModel Translate
+        {
+            get
+            {
+                return m_Translate;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel AutoPreview => m_AutoPreview;
+        public global::ManagedUI.Interop.EditableBoolViewModel AutoPreview
+        {
+            get
+            {
+                return m_AutoPreview;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel
+        {
+            get
+            {
+                return m_UseNewAttributeLevel;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+        public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor
+        {
+            get
+            {
+                return m_UseNewAttributeColor;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableIntViewModel Level => m_Level;
+        public global::ManagedUI.Interop.EditableIntViewModel Level
+        {
+            get
+            {
+                return m_Level;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+        public global::ManagedUI.Interop.EditableBoolViewModel SeparateByLevel
+        {
+            get
+            {
+                return m_SeparateByLevel;
+            }
+        }
 
-        public global::ManagedUI.Interop.EditableColorViewModel ResultColor => m_ResultColor;
+        public global::ManagedUI.Interop.EditableColorViewModel ResultColor
+        {
+            get
+            {
+                return m_ResultColor;
+            }
+        }
 
         [global::System.ComponentModel.DisplayNameAttribute("SetCreateResultByCommand")]
         public global::System.Windows.Input.ICommand SetCreateResultByCommand

@@ -694,51 +694,151 @@ namespace DrabeVex.ViewModels
 
 		public unsafe ResultMethod CreateResultBy
 		{
-			get => (ResultMethod)RawNativeModel->CreateResultBy;
-			set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+			get
+			{
+				return (ResultMethod)RawNativeModel->CreateResultBy;
+			}
+			set
+			{
+				RawNativeModel->CreateResultBy = (int)value;
+				RaisePropertyChanged("CreateResultBy");
+			}
 		}
 
 		public unsafe ScaleMethod CreateScaleBy
 		{
-			get => (ScaleMethod)RawNativeModel->CreateScaleBy;
-			set { RawNativeModel->CreateScaleBy = (int)value; RaisePropertyChanged("CreateScaleBy"); }
+			get
+			{
+				return (ScaleMethod)RawNativeModel->CreateScaleBy;
+			}
+			set
+			{
+				RawNativeModel->CreateScaleBy = (int)value;
+				RaisePropertyChanged("CreateScaleBy");
+			}
 		}
 
 		public unsafe ScaleApplication ApplyUniformScaleBy
 		{
-			get => (ScaleApplication)RawNativeModel->ApplyUniformScaleBy;
-			set { RawNativeModel->ApplyUniformScaleBy = (int)value; RaisePropertyChanged("ApplyUniformScaleBy"); }
+			get
+			{
+				return (ScaleApplication)RawNativeModel->ApplyUniformScaleBy;
+			}
+			set
+			{
+				RawNativeModel->ApplyUniformScaleBy = (int)value;
+				RaisePropertyChanged("ApplyUniformScaleBy");
+			}
 		}
 
 		public unsafe ScaleApplication ApplyByAxisScaleBy
 		{
-			get => (ScaleApplication)RawNativeModel->ApplyByAxisScaleBy;
-			set { RawNativeModel->ApplyByAxisScaleBy = (int)value; RaisePropertyChanged("ApplyByAxisScaleBy"); }
+			get
+			{
+				return (ScaleApplication)RawNativeModel->ApplyByAxisScaleBy;
+			}
+			set
+			{
+				RawNativeModel->ApplyByAxisScaleBy = (int)value;
+				RaisePropertyChanged("ApplyByAxisScaleBy");
+			}
 		}
 
-		public EditableBoolViewModel AutoCenter => m_AutoCenter;
+		public EditableBoolViewModel AutoCenter
+		{
+			get
+			{
+				return m_AutoCenter;
+			}
+		}
 
-		public EditableIntViewModel Number => m_Number;
+		public EditableIntViewModel Number
+		{
+			get
+			{
+				return m_Number;
+			}
+		}
 
-		public EditableDoubleViewModel Scale => m_Scale;
+		public EditableDoubleViewModel Scale
+		{
+			get
+			{
+				return m_Scale;
+			}
+		}
 
-		public EditableDoubleViewModel X => m_X;
+		public EditableDoubleViewModel X
+		{
+			get
+			{
+				return m_X;
+			}
+		}
 
-		public EditableDoubleViewModel Y => m_Y;
+		public EditableDoubleViewModel Y
+		{
+			get
+			{
+				return m_Y;
+			}
+		}
 
-		public EditableDoubleViewModel Z => m_Z;
+		public EditableDoubleViewModel Z
+		{
+			get
+			{
+				return m_Z;
+			}
+		}
 
-		public EditableBoolViewModel AutoPreview => m_AutoPreview;
+		public EditableBoolViewModel AutoPreview
+		{
+			get
+			{
+				return m_AutoPreview;
+			}
+		}
 
-		public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+		public EditableBoolViewModel UseNewAttributeLevel
+		{
+			get
+			{
+				return m_UseNewAttributeLevel;
+			}
+		}
 
-		public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+		public EditableBoolViewModel UseNewAttributeColor
+		{
+			get
+			{
+				return m_UseNewAttributeColor;
+			}
+		}
 
-		public EditableIntViewModel Level => m_Level;
+		public EditableIntViewModel Level
+		{
+			get
+			{
+				return m_Level;
+			}
+		}
 
-		public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+		public EditableBoolViewModel SeparateByLevel
+		{
+			get
+			{
+				return m_SeparateByLevel;
+			}
+		}
 
-		public EditableColorViewModel ResultColor => m_ResultColor;
+		public EditableColorViewModel ResultColor
+		{
+			get
+			{
+				return m_ResultColor;
+			}
+		}
 
 		/// <summary>
 		/// The enum member order gives the underlying values: Default = 0, LatheRadius = 1,

@@ -121,47 +121,98 @@ namespace DrabeVex.ViewModels
 
         public unsafe ResultMethod CreateResultBy
         {
-            get => (ResultMethod)RawNativeModel->CreateResultBy;
-            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+            get { return (ResultMethod)RawNativeModel->CreateResultBy; }
+            set
+            {
+                RawNativeModel->CreateResultBy = (int)value;
+                RaisePropertyChanged("CreateResultBy");
+            }
         }
 
         public unsafe TranslateDistanceMethod ApplyDistanceBy
         {
-            get => (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy;
-            set { RawNativeModel->ApplyDistanceBy = (int)value; RaisePropertyChanged("ApplyDistanceBy"); }
+            get { return (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy; }
+            set
+            {
+                RawNativeModel->ApplyDistanceBy = (int)value;
+                RaisePropertyChanged("ApplyDistanceBy");
+            }
         }
 
         public unsafe TranslateDirection Direction
         {
-            get => (TranslateDirection)RawNativeModel->Direction;
-            set { RawNativeModel->Direction = (int)value; RaisePropertyChanged("Direction"); }
+            get { return (TranslateDirection)RawNativeModel->Direction; }
+            set
+            {
+                RawNativeModel->Direction = (int)value;
+                RaisePropertyChanged("Direction");
+            }
         }
 
-        public EditableIntViewModel Number => m_Number;
+        public EditableIntViewModel Number
+        {
+            get { return m_Number; }
+        }
 
-        public EditableBoolViewModel EnableApplyDistanceBy => m_EnableApplyDistanceBy;
+        public EditableBoolViewModel EnableApplyDistanceBy
+        {
+            get { return m_EnableApplyDistanceBy; }
+        }
 
-        public EditableDoubleViewModel X => m_X;
+        public EditableDoubleViewModel X
+        {
+            get { return m_X; }
+        }
 
-        public EditableDoubleViewModel Y => m_Y;
+        public EditableDoubleViewModel Y
+        {
+            get { return m_Y; }
+        }
 
-        public EditableDoubleViewModel Z => m_Z;
+        public EditableDoubleViewModel Z
+        {
+            get { return m_Z; }
+        }
 
-        public EditableDoubleViewModel Length => m_Length;
+        public EditableDoubleViewModel Length
+        {
+            get { return m_Length; }
+        }
 
-        public EditableDoubleViewModel Angle => m_Angle;
+        public EditableDoubleViewModel Angle
+        {
+            get { return m_Angle; }
+        }
 
-        public EditableBoolViewModel AutoPreview => m_AutoPreview;
+        public EditableBoolViewModel AutoPreview
+        {
+            get { return m_AutoPreview; }
+        }
 
-        public EditableBoolViewModel UseNewAttributeLevel => m_UseNewAttributeLevel;
+        public EditableBoolViewModel UseNewAttributeLevel
+        {
+            get { return m_UseNewAttributeLevel; }
+        }
 
-        public EditableBoolViewModel UseNewAttributeColor => m_UseNewAttributeColor;
+        public EditableBoolViewModel UseNewAttributeColor
+        {
+            get { return m_UseNewAttributeColor; }
+        }
 
-        public EditableIntViewModel Level => m_Level;
+        public EditableIntViewModel Level
+        {
+            get { return m_Level; }
+        }
 
-        public EditableBoolViewModel SeparateByLevel => m_SeparateByLevel;
+        public EditableBoolViewModel SeparateByLevel
+        {
+            get { return m_SeparateByLevel; }
+        }
 
-        public EditableColorViewModel ResultColor => m_ResultColor;
+        public EditableColorViewModel ResultColor
+        {
+            get { return m_ResultColor; }
+        }
 
 
         /// <summary>

@@ -11,9 +11,15 @@ public sealed partial class NativeModelHandle7 : global::System.IDisposable
     /// <summary>Holds a reference to the unmanaged object referenced on the heap.</summary>
     private unsafe global::NativeInterop.NativeRecord64* pPtr;
 
-    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Reads the manager pointer held in the first slot of the native record. The returned raw
@@ -76,9 +82,15 @@ public sealed partial class ModelObserverHandle6 : global::System.IDisposable
     /// <summary>Holds a reference to the unmanaged object referenced on the heap.</summary>
     private unsafe global::NativeInterop.Blob16N60* pPtr;
 
-    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {
@@ -522,9 +534,15 @@ public sealed partial class WireframeNativeModelHandle : global::System.IDisposa
     /// <summary>Holds a reference to the unmanaged object referenced on the heap.</summary>
     private unsafe global::NativeInterop.NativeRecord102* pPtr;
 
-    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Same layout as NativeModelHandle7: the manager pointer is the first slot of the native
@@ -583,9 +601,15 @@ public sealed partial class WireframeObserverHandle : global::System.IDisposable
     /// <summary>Holds a reference to the unmanaged object referenced on the heap.</summary>
     private unsafe global::NativeInterop.Blob16N68* pPtr;
 
-    private unsafe void OnDispose() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnDispose()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private unsafe void OnFinalize() => NativeBlock.Free(ref pPtr);
+    private unsafe void OnFinalize()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     public unsafe void reset()
     {

@@ -62,11 +62,17 @@ namespace ManagedUI.Interop
             Value = (MeshFillHolesManagerViewModel.EntityMethod)Enum.Parse(MeshFillHolesManagerViewModel.EntityMethod.Modify.GetType(), value);
         }
 
+        /// <summary>
+        /// Adds the entity method that the native value record holds.
+        /// </summary>
         protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<MeshFillHolesManagerViewModel.EntityMethod> collection, NativeRecord74* spValue)
         {
             collection.Add((MeshFillHolesManagerViewModel.EntityMethod)(*spValue->Target));
         }
 
+        /// <summary>
+        /// Removes the entity method that the native value record holds.
+        /// </summary>
         protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<MeshFillHolesManagerViewModel.EntityMethod> collection, NativeRecord74* spValue)
         {
             collection.Remove((MeshFillHolesManagerViewModel.EntityMethod)(*spValue->Target));

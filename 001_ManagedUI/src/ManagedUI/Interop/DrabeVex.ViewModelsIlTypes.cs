@@ -24,9 +24,15 @@ public sealed partial class NativeFacetSelectionHandle : IDisposable
       pPtr = NativeBlock.New<NativeInterop.NativeRecord27>(target);
    }
 
-   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeNativeObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeManagedObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
    public unsafe global::IFacetSelection* GetFacetSelection()
    {
       global::IFacetSelection* retVal;
@@ -103,9 +109,15 @@ public sealed partial class NativeModelObserverHandle3 : IDisposable
       pPtr = NativeBlock.New<NativeInterop.Blob16N27>(null);
    }
 
-   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeNativeObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeManagedObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
    public unsafe void reset()
    {
       NativeModule.shared_native_shared_ptr_to_native_shared_ptr_destroyer(pPtr);
@@ -341,9 +353,15 @@ public sealed partial class NativeBrushSelectionHandle : IDisposable
       pPtr = NativeBlock.New<NativeInterop.NativeRecord26>(target);
    }
 
-   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeNativeObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeManagedObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
    public unsafe global::IFacetSelection.IEditableBrushType* GetBrushSelection()
    {
       global::IFacetSelection.IEditableBrushType* retVal;
@@ -406,9 +424,15 @@ public sealed partial class NativeBrushObserverHandle : IDisposable
       pPtr = NativeBlock.New<NativeInterop.Blob16N26>(null);
    }
 
-   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeNativeObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeManagedObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
    public unsafe void reset()
    {
       NativeModule.shared_native_shared_ptr_to_native_shared_ptr_destroyer(pPtr);
@@ -650,9 +674,15 @@ public sealed partial class NativeValuesObserverHandle2 : IDisposable
       pPtr = NativeBlock.New<NativeInterop.NativeRecord129>(null);
    }
 
-   private unsafe void finalizeNativeObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeNativeObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
 
-   private unsafe void finalizeManagedObject_() => NativeBlock.Free(ref pPtr);
+   private unsafe void finalizeManagedObject_()
+   {
+      NativeBlock.Free(ref pPtr);
+   }
    [SpecialName]
    public unsafe ManagedUI.Interop.NativeValuesCollection* op_MemberSelection()
    {

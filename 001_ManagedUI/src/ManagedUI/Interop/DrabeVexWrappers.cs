@@ -3,9 +3,13 @@ using System;
 public sealed partial class WireframeTrimToPointHandle: IDisposable {
 	private unsafe NativeInterop.NativeRecord112* pPtr;
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeUnmanaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 	
 	public unsafe IWireframeTrimToPointManager* GetNativeModel() {
 		// pPtr points at a native record whose first field is the manager pointer, so one
@@ -59,9 +63,13 @@ public sealed partial class WireframeTrimToPointHandle: IDisposable {
 public sealed partial class WireframeTrimToPointObserverHandle: IDisposable {
 	private unsafe NativeInterop.Blob16N78* pPtr;
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeUnmanaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeWireframeTrimToPointManager__reset(pPtr);
@@ -398,8 +406,13 @@ namespace DrabeVex.ViewModels {
 		private ICommand m_EnumCreateResultByCommand;
 
 		public unsafe ResultMethod CreateResultBy {
-			get => (ResultMethod)this.RawNativeModel->CreateResultBy;
-			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+			get {
+				return (ResultMethod)this.RawNativeModel->CreateResultBy;
+			}
+			set {
+				this.RawNativeModel->CreateResultBy = (int)value;
+				this.RaisePropertyChanged("CreateResultBy");
+			}
 		}
 		
 		/// <summary>
@@ -467,9 +480,13 @@ public sealed partial class XformDistributeHandle: IDisposable {
 		pPtr = NativeBlock.New<NativeInterop.NativeRecord115>(distributeManager);
 	}
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeUnmanaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 	
 	public unsafe IXformDistributeManager* GetXformDistributeManager() {
 		// The first field of the native record holds the distribute manager pointer. It is read
@@ -520,9 +537,13 @@ public sealed partial class XformDistributeObserverHandle: IDisposable {
 		pPtr = NativeBlock.New<NativeInterop.Blob16N81>(null);
 	}
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeUnmanaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeXformDistributeManager__reset(pPtr);
@@ -842,9 +863,13 @@ public sealed partial class EditableDistributionHandle: IDisposable {
 		pPtr = NativeBlock.New<NativeInterop.NativeRecord114>(distributionMethod);
 	}
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeUnmanaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 	
 	public unsafe IXformDistributeManager.IEditableDistributionMethod* GetEditableDistributionMethod() {
 		// The first field of the native record holds the editable distribution method pointer. It
@@ -894,9 +919,13 @@ public sealed partial class EditableDistributionObserverHandle: IDisposable {
 		pPtr = NativeBlock.New<NativeInterop.Blob16N80>(null);
 	}
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeUnmanaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 	
 	public unsafe void reset() {
 		DrabeVexWrappers.__void_NativeSmartPtrToNativeEditableDistributionMethod__reset(pPtr);
@@ -930,9 +959,13 @@ public sealed partial class InteropModelHandle: IDisposable {
 		pPtr = NativeBlock.New<NativeInterop.Blob16N22>(null);
 	}
 
-	private unsafe void DisposeManaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeManaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void DisposeUnmanaged() => NativeBlock.Free(ref pPtr);
+	private unsafe void DisposeUnmanaged() {
+		NativeBlock.Free(ref pPtr);
+	}
 	
 	public unsafe ManagedUI.Interop.XformBridgeRef* op_MemberSelection() {
 		// The first field of the record holds the bridge pointer. KeepAlive below keeps the handle

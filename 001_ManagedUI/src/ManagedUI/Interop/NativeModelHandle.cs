@@ -13,9 +13,15 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe global::NativeInterop.NativeRecord58* pPtr;
 
-		private unsafe void DestroyNative() => global::NativeBlock.Free(ref pPtr);
+		private unsafe void DestroyNative()
+		{
+			global::NativeBlock.Free(ref pPtr);
+		}
 
-		private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+		private unsafe void FinalizeNative()
+		{
+			global::NativeBlock.Free(ref pPtr);
+		}
 
 		public unsafe global::IMeshTrimToPlaneManager* GetModelPointer()
 		{

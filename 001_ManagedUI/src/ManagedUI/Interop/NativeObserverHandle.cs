@@ -9,9 +9,15 @@ namespace ManagedUI.Interop
 	{
 		private unsafe global::NativeInterop.Blob16N58* pPtr;
 
-		private unsafe void DestroyNative() => global::NativeBlock.Free(ref pPtr);
+		private unsafe void DestroyNative()
+		{
+			global::NativeBlock.Free(ref pPtr);
+		}
 
-		private unsafe void FinalizeNative() => global::NativeBlock.Free(ref pPtr);
+		private unsafe void FinalizeNative()
+		{
+			global::NativeBlock.Free(ref pPtr);
+		}
 
 		public unsafe void reset()
 		{

@@ -59,6 +59,9 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed = false;
         private System.Windows.Input.ICommand m_AssignValueCommand;
 
+        /// <summary>
+        /// Wraps the native point grid mode and creates the AssignValue command.
+        /// </summary>
         public unsafe PointGridModeEditor(ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointGridMode* nativeModel) : base(nativeModel)
         {
             m_AssignValueCommand = new RelayParameterizedCommand(OnAssignValueCommand);
@@ -96,10 +99,21 @@ namespace ManagedUI.Interop
         /// </summary>
         public override SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode Value { get; set; }
 
-        /// <summary>The native value record holds the mode as its enum value.</summary>
-        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode> collection, NativeInterop.NativeRecord89* spValue) => collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode)(*spValue->Target));
+        /// <summary>
+        /// Adds the mode that the native value record holds.
+        /// </summary>
+        protected override unsafe void AddCollectionValue(System.Collections.ObjectModel.ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode> collection, NativeInterop.NativeRecord89* spValue)
+        {
+            collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode)(*spValue->Target));
+        }
 
-        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode> collection, NativeInterop.NativeRecord89* spValue) => collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode)(*spValue->Target));
+        /// <summary>
+        /// Removes the mode that the native value record holds.
+        /// </summary>
+        protected override unsafe void RemoveCollectionValue(System.Collections.ObjectModel.ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode> collection, NativeInterop.NativeRecord89* spValue)
+        {
+            collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointGridMode)(*spValue->Target));
+        }
 
         /// <summary>
         /// Parses an enum member name, for example "ChordHeight". Case-sensitive; an unknown name

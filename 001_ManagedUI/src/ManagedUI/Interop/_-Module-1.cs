@@ -27,9 +27,15 @@ public sealed partial class NativeDeviationModel : IDisposable
 		pPtr = NativeBlock.New<NativeRecord97>(deviationModes);
 	}
 
-	private unsafe void aera() => NativeBlock.Free(ref pPtr);
+	private unsafe void aera()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void aeqz() => NativeBlock.Free(ref pPtr);
+	private unsafe void aeqz()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe IEditableDeviationModes* GetModes()
 	{
@@ -397,9 +403,15 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>The native value record holds the mode as its enum value.</summary>
-		protected override unsafe void AddCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue) => collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode)(*spValue->Target));
+		protected override unsafe void AddCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue)
+		{
+			collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode)(*spValue->Target));
+		}
 
-		protected override unsafe void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue) => collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode)(*spValue->Target));
+		protected override unsafe void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue)
+		{
+			collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode)(*spValue->Target));
+		}
 
 		private void DestroyAssignValueCommandProperty()
 		{

@@ -24,9 +24,15 @@ public sealed partial class NativeModelObserver2 : IDisposable
 		pPtr = NativeBlock.New<Blob16N63>(null);
 	}
 
-	private unsafe void aerc() => NativeBlock.Free(ref pPtr);
+	private unsafe void aerc()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void aerb() => NativeBlock.Free(ref pPtr);
+	private unsafe void aerb()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset()
 	{

@@ -28,9 +28,15 @@ public sealed partial class DeviationModesObserver : IDisposable
 		pPtr = NativeBlock.New<Blob16N16>(null);
 	}
 
-	private unsafe void aeri() => NativeBlock.Free(ref pPtr);
+	private unsafe void aeri()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void aerh() => NativeBlock.Free(ref pPtr);
+	private unsafe void aerh()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	[SpecialName]
 	public unsafe DeviationModesNativeHandle* op_MemberSelection()
@@ -392,9 +398,15 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>The native value record holds the mode as its enum value.</summary>
-		protected override unsafe void AddCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue) => collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes)(*spValue->Target));
+		protected override unsafe void AddCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue)
+		{
+			collection.Add((SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes)(*spValue->Target));
+		}
 
-		protected override unsafe void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue) => collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes)(*spValue->Target));
+		protected override unsafe void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue)
+		{
+			collection.Remove((SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes)(*spValue->Target));
+		}
 
 		/// <summary>
 		/// Enum.Parse throws ArgumentException for an unknown name and ArgumentNullException for

@@ -476,9 +476,15 @@ public sealed partial class NativeModelHandle11 : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord15* pPtr;
 
-	private unsafe void abgo() => NativeBlock.Free(ref pPtr);
+	private unsafe void abgo()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void abgn() => NativeBlock.Free(ref pPtr);
+	private unsafe void abgn()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe global::IAnalyzeToolpathManager* GetManager()
 	{
@@ -525,9 +531,15 @@ public sealed partial class ModelObserverHandle10 : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N23* pPtr;
 
-	private unsafe void abgq() => NativeBlock.Free(ref pPtr);
+	private unsafe void abgq()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void abgp() => NativeBlock.Free(ref pPtr);
+	private unsafe void abgp()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset()
 	{
@@ -882,8 +894,15 @@ namespace DrabeVex.ViewModels
 
 		public unsafe DisplayMode DisplayAs
 		{
-			get { return (DisplayMode)RawNativeModel->DisplayAs; }
-			set { RawNativeModel->DisplayAs = (int)value; RaisePropertyChanged("DisplayAs"); }
+			get
+			{
+				return (DisplayMode)RawNativeModel->DisplayAs;
+			}
+			set
+			{
+				RawNativeModel->DisplayAs = (int)value;
+				RaisePropertyChanged("DisplayAs");
+			}
 		}
 
 		private void DisposeManaged()
@@ -995,9 +1014,15 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord16* pPtr;
 
-	private unsafe void abhc() => NativeBlock.Free(ref pPtr);
+	private unsafe void abhc()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void abhb() => NativeBlock.Free(ref pPtr);
+	private unsafe void abhb()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe IAutoCursorAlongRelativePositionManager* GetAutoCursorManager()
 	{
@@ -1044,9 +1069,15 @@ public sealed partial class RelativeNativeHandle : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N24* pPtr;
 
-	private unsafe void abhe() => NativeBlock.Free(ref pPtr);
+	private unsafe void abhe()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-	private unsafe void abhd() => NativeBlock.Free(ref pPtr);
+	private unsafe void abhd()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
 	public unsafe void reset()
 	{

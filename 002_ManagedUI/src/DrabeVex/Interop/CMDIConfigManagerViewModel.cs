@@ -173,26 +173,54 @@ namespace DrabeVex.Interop
 
         public unsafe ResultMethod CreateResultBy
         {
-            get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
-            set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+            get
+            {
+                return (ResultMethod)this.RawNativeModel->CreateResultBy;
+            }
+            set
+            {
+                this.RawNativeModel->CreateResultBy = (int)value;
+                this.RaisePropertyChanged("CreateResultBy");
+            }
         }
 
         public unsafe DepthMethod CalculateDepthBy
         {
-            get { return (DepthMethod)this.RawNativeModel->CalculateDepthBy; }
-            set { this.RawNativeModel->CalculateDepthBy = (int)value; this.RaisePropertyChanged("CalculateDepthBy"); }
+            get
+            {
+                return (DepthMethod)this.RawNativeModel->CalculateDepthBy;
+            }
+            set
+            {
+                this.RawNativeModel->CalculateDepthBy = (int)value;
+                this.RaisePropertyChanged("CalculateDepthBy");
+            }
         }
 
         public unsafe TranslateDirection Direction
         {
-            get { return (TranslateDirection)this.RawNativeModel->Direction; }
-            set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+            get
+            {
+                return (TranslateDirection)this.RawNativeModel->Direction;
+            }
+            set
+            {
+                this.RawNativeModel->Direction = (int)value;
+                this.RaisePropertyChanged("Direction");
+            }
         }
 
         public unsafe FilletCornerStyle CornersToFillet
         {
-            get { return (FilletCornerStyle)this.RawNativeModel->CornersToFillet; }
-            set { this.RawNativeModel->CornersToFillet = (int)value; this.RaisePropertyChanged("CornersToFillet"); }
+            get
+            {
+                return (FilletCornerStyle)this.RawNativeModel->CornersToFillet;
+            }
+            set
+            {
+                this.RawNativeModel->CornersToFillet = (int)value;
+                this.RaisePropertyChanged("CornersToFillet");
+            }
         }
 
         #region enumerations

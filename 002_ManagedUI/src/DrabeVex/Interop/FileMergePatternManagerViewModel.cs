@@ -46,8 +46,15 @@ namespace DrabeVex.Interop
 
         public unsafe MergeLevels DefineMergeLevelsBy
         {
-            get { return (MergeLevels)this.RawNativeModel->DefineMergeLevelsBy; }
-            set { this.RawNativeModel->DefineMergeLevelsBy = (int)value; this.RaisePropertyChanged("DefineMergeLevelsBy"); }
+            get
+            {
+                return (MergeLevels)this.RawNativeModel->DefineMergeLevelsBy;
+            }
+            set
+            {
+                this.RawNativeModel->DefineMergeLevelsBy = (int)value;
+                this.RaisePropertyChanged("DefineMergeLevelsBy");
+            }
         }
 
         /// <summary>

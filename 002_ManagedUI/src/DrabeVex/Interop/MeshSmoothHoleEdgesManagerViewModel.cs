@@ -50,17 +50,35 @@ namespace DrabeVex.Interop
 
 		private ICommand m_ListLostFocusCommand;
 
-		private void rps(Action<ManagedUI.Interop.EditableBoolViewModel> setter) => RegisterBoolDestroyer(setter);
+		private void rps(Action<ManagedUI.Interop.EditableBoolViewModel> setter)
+		{
+			RegisterBoolDestroyer(setter);
+		}
 
-		private void rpt(Action<ManagedUI.Interop.EditableDoubleViewModel> setter) => RegisterDoubleDestroyer(setter);
+		private void rpt(Action<ManagedUI.Interop.EditableDoubleViewModel> setter)
+		{
+			RegisterDoubleDestroyer(setter);
+		}
 
-		private void rpu(Action<EditableResultMethodViewModel> setter) => RegisterResultMethodDestroyer(setter);
+		private void rpu(Action<EditableResultMethodViewModel> setter)
+		{
+			RegisterResultMethodDestroyer(setter);
+		}
 
-		private void rpv(Action<ManagedUI.Interop.EditableStringViewModel> setter) => RegisterStringDestroyer(setter);
+		private void rpv(Action<ManagedUI.Interop.EditableStringViewModel> setter)
+		{
+			RegisterStringDestroyer(setter);
+		}
 
-		private void rpw(Action<ManagedUI.Interop.EntityReferenceViewModelCollection> setter) => RegisterCollectionDestroyer(setter);
+		private void rpw(Action<ManagedUI.Interop.EntityReferenceViewModelCollection> setter)
+		{
+			RegisterCollectionDestroyer(setter);
+		}
 
-		private void rpx(Action<ManagedUI.Interop.EditableIntViewModel> setter) => RegisterIntDestroyer(setter);
+		private void rpx(Action<ManagedUI.Interop.EditableIntViewModel> setter)
+		{
+			RegisterIntDestroyer(setter);
+		}
 
 		public EditableResultMethodViewModel ResultUsing
 		{

@@ -18,8 +18,15 @@ namespace DrabeVex.Interop
 
 		public unsafe PointGridMode PointGridBy
 		{
-			get { return (PointGridMode)RawNativeModel->PointGridBy; }
-			set { RawNativeModel->PointGridBy = (int)value; RaisePropertyChanged("PointGridBy"); }
+			get
+			{
+				return (PointGridMode)RawNativeModel->PointGridBy;
+			}
+			set
+			{
+				RawNativeModel->PointGridBy = (int)value;
+				RaisePropertyChanged("PointGridBy");
+			}
 		}
 		public ManagedUI.Interop.EditableStringViewModel ReferenceSurfaceName
 		{

@@ -16,14 +16,28 @@ namespace DrabeVex.Interop
 
     public unsafe ResultMethod CreateResultBy
     {
-      get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
-      set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+      get
+      {
+        return (ResultMethod)this.RawNativeModel->CreateResultBy;
+      }
+      set
+      {
+        this.RawNativeModel->CreateResultBy = (int)value;
+        this.RaisePropertyChanged("CreateResultBy");
+      }
     }
 
     public unsafe TranslateDirection Direction
     {
-      get { return (TranslateDirection)this.RawNativeModel->Direction; }
-      set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+      get
+      {
+        return (TranslateDirection)this.RawNativeModel->Direction;
+      }
+      set
+      {
+        this.RawNativeModel->Direction = (int)value;
+        this.RaisePropertyChanged("Direction");
+      }
     }
 
     [global::System.ComponentModel.DisplayName("SetCreateResultBy")]

@@ -1114,7 +1114,10 @@ namespace DrabeVex.Interop
 
         public unsafe ResultMethod CreateResultBy
         {
-            get { return (ResultMethod)RawNativeModel->CreateResultBy; }
+            get
+            {
+                return (ResultMethod)RawNativeModel->CreateResultBy;
+            }
             set
             {
                 RawNativeModel->CreateResultBy = (int)value;
@@ -1124,7 +1127,10 @@ namespace DrabeVex.Interop
 
         public unsafe FitVectorPlacement FitVectorPlacementBy
         {
-            get { return (FitVectorPlacement)RawNativeModel->FitVectorPlacementBy; }
+            get
+            {
+                return (FitVectorPlacement)RawNativeModel->FitVectorPlacementBy;
+            }
             set
             {
                 RawNativeModel->FitVectorPlacementBy = (int)value;
@@ -1134,7 +1140,10 @@ namespace DrabeVex.Interop
 
         public unsafe DistributeDistanceMethod DistributeDistanceBy
         {
-            get { return (DistributeDistanceMethod)RawNativeModel->DistributeDistanceBy; }
+            get
+            {
+                return (DistributeDistanceMethod)RawNativeModel->DistributeDistanceBy;
+            }
             set
             {
                 RawNativeModel->DistributeDistanceBy = (int)value;
@@ -1144,7 +1153,10 @@ namespace DrabeVex.Interop
 
         public unsafe AlignmentMethod AlignmentBy
         {
-            get { return (AlignmentMethod)RawNativeModel->AlignmentBy; }
+            get
+            {
+                return (AlignmentMethod)RawNativeModel->AlignmentBy;
+            }
             set
             {
                 RawNativeModel->AlignmentBy = (int)value;
@@ -1154,7 +1166,10 @@ namespace DrabeVex.Interop
 
         public unsafe OrientationMethod OrientBy
         {
-            get { return (OrientationMethod)RawNativeModel->OrientBy; }
+            get
+            {
+                return (OrientationMethod)RawNativeModel->OrientBy;
+            }
             set
             {
                 RawNativeModel->OrientBy = (int)value;

@@ -1106,31 +1106,51 @@ namespace DrabeVex.Interop
 		public unsafe XformProjectManagerViewModel.ResultMethod CreateResultBy
 		{
 			get { return (XformProjectManagerViewModel.ResultMethod)this.RawNativeModel->CreateResultBy; }
-			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+			set
+			{
+				this.RawNativeModel->CreateResultBy = (int)value;
+				this.RaisePropertyChanged("CreateResultBy");
+			}
 		}
 
 		public unsafe XformProjectManagerViewModel.ProjectMethod ProjectBy
 		{
 			get { return (XformProjectManagerViewModel.ProjectMethod)this.RawNativeModel->ProjectBy; }
-			set { this.RawNativeModel->ProjectBy = (int)value; this.RaisePropertyChanged("ProjectBy"); }
+			set
+			{
+				this.RawNativeModel->ProjectBy = (int)value;
+				this.RaisePropertyChanged("ProjectBy");
+			}
 		}
 
 		public unsafe XformProjectManagerViewModel.ProjectDirection Direction
 		{
 			get { return (XformProjectManagerViewModel.ProjectDirection)this.RawNativeModel->Direction; }
-			set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+			set
+			{
+				this.RawNativeModel->Direction = (int)value;
+				this.RaisePropertyChanged("Direction");
+			}
 		}
 
 		public unsafe XformProjectManagerViewModel.ProjectCreationMethod CreateProjectBy
 		{
 			get { return (XformProjectManagerViewModel.ProjectCreationMethod)this.RawNativeModel->CreateProjectBy; }
-			set { this.RawNativeModel->CreateProjectBy = (int)value; this.RaisePropertyChanged("CreateProjectBy"); }
+			set
+			{
+				this.RawNativeModel->CreateProjectBy = (int)value;
+				this.RaisePropertyChanged("CreateProjectBy");
+			}
 		}
 
 		public unsafe XformProjectManagerViewModel.OutputFormat Format
 		{
 			get { return (XformProjectManagerViewModel.OutputFormat)this.RawNativeModel->Format; }
-			set { this.RawNativeModel->Format = (int)value; this.RaisePropertyChanged("Format"); }
+			set
+			{
+				this.RawNativeModel->Format = (int)value;
+				this.RaisePropertyChanged("Format");
+			}
 		}
 		#endregion		
 		

@@ -463,13 +463,21 @@ namespace DrabeVex.Interop
         public unsafe TranslateDirection Direction1Direction
         {
             get { return (TranslateDirection)RawNativeModel->Direction1Direction; }
-            set { RawNativeModel->Direction1Direction = (int)value; RaisePropertyChanged("Direction1Direction"); }
+            set
+            {
+                RawNativeModel->Direction1Direction = (int)value;
+                RaisePropertyChanged("Direction1Direction");
+            }
         }
 
         public unsafe TranslateDirection Direction2Direction
         {
             get { return (TranslateDirection)RawNativeModel->Direction2Direction; }
-            set { RawNativeModel->Direction2Direction = (int)value; RaisePropertyChanged("Direction2Direction"); }
+            set
+            {
+                RawNativeModel->Direction2Direction = (int)value;
+                RaisePropertyChanged("Direction2Direction");
+            }
         }
     }
 

@@ -894,38 +894,80 @@ private global::ManagedUI.Interop.EditableIntViewModel m_Level;
 		
 		public unsafe ResultMethod CreateResultBy
 		{
-			get { return (ResultMethod)this.RawNativeModel->CreateResultBy; }
-			set { this.RawNativeModel->CreateResultBy = (int)value; this.RaisePropertyChanged("CreateResultBy"); }
+			get
+			{
+				return (ResultMethod)this.RawNativeModel->CreateResultBy;
+			}
+			set
+			{
+				this.RawNativeModel->CreateResultBy = (int)value;
+				this.RaisePropertyChanged("CreateResultBy");
+			}
 		}
 
 		public unsafe ResultType DoTransformAs
 		{
-			get { return (ResultType)this.RawNativeModel->DoTransformAs; }
-			set { this.RawNativeModel->DoTransformAs = (int)value; this.RaisePropertyChanged("DoTransformAs"); }
+			get
+			{
+				return (ResultType)this.RawNativeModel->DoTransformAs;
+			}
+			set
+			{
+				this.RawNativeModel->DoTransformAs = (int)value;
+				this.RaisePropertyChanged("DoTransformAs");
+			}
 		}
 
 		public unsafe AxisDefinition RotationAxis
 		{
-			get { return (AxisDefinition)this.RawNativeModel->RotationAxis; }
-			set { this.RawNativeModel->RotationAxis = (int)value; this.RaisePropertyChanged("RotationAxis"); }
+			get
+			{
+				return (AxisDefinition)this.RawNativeModel->RotationAxis;
+			}
+			set
+			{
+				this.RawNativeModel->RotationAxis = (int)value;
+				this.RaisePropertyChanged("RotationAxis");
+			}
 		}
 
 		public unsafe PositioningDefinition PositionBy
 		{
-			get { return (PositioningDefinition)this.RawNativeModel->PositionBy; }
-			set { this.RawNativeModel->PositionBy = (int)value; this.RaisePropertyChanged("PositionBy"); }
+			get
+			{
+				return (PositioningDefinition)this.RawNativeModel->PositionBy;
+			}
+			set
+			{
+				this.RawNativeModel->PositionBy = (int)value;
+				this.RaisePropertyChanged("PositionBy");
+			}
 		}
 
 		public unsafe ResultGeometry CreateGeometryAs
 		{
-			get { return (ResultGeometry)this.RawNativeModel->CreateGeometryAs; }
-			set { this.RawNativeModel->CreateGeometryAs = (int)value; this.RaisePropertyChanged("CreateGeometryAs"); }
+			get
+			{
+				return (ResultGeometry)this.RawNativeModel->CreateGeometryAs;
+			}
+			set
+			{
+				this.RawNativeModel->CreateGeometryAs = (int)value;
+				this.RaisePropertyChanged("CreateGeometryAs");
+			}
 		}
 
 		public unsafe RollDirection Direction
 		{
-			get { return (RollDirection)this.RawNativeModel->Direction; }
-			set { this.RawNativeModel->Direction = (int)value; this.RaisePropertyChanged("Direction"); }
+			get
+			{
+				return (RollDirection)this.RawNativeModel->Direction;
+			}
+			set
+			{
+				this.RawNativeModel->Direction = (int)value;
+				this.RaisePropertyChanged("Direction");
+			}
 		}
 
 		private bool m_IsDisposed = false;

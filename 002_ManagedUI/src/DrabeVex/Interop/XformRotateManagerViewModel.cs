@@ -312,28 +312,44 @@ namespace DrabeVex.Interop
         /// This copy's base holds no rotate manager, so the settings its handlers assign are kept
         /// here.
         /// </summary>
-        public ResultMethod CreateResultBy
-        {
-            get { return this.m_CreateResultBy; }
-            set { this.m_CreateResultBy = value; base.RaisePropertyChanged("CreateResultBy"); }
+        public ResultMethod CreateResultBy {
+            get {
+                return this.m_CreateResultBy;
+            }
+            set {
+                this.m_CreateResultBy = value;
+                base.RaisePropertyChanged("CreateResultBy");
+            }
         }
 
-        public TranslateDistanceMethod ApplyDistanceBy
-        {
-            get { return this.m_ApplyDistanceBy; }
-            set { this.m_ApplyDistanceBy = value; base.RaisePropertyChanged("ApplyDistanceBy"); }
+        public TranslateDistanceMethod ApplyDistanceBy {
+            get {
+                return this.m_ApplyDistanceBy;
+            }
+            set {
+                this.m_ApplyDistanceBy = value;
+                base.RaisePropertyChanged("ApplyDistanceBy");
+            }
         }
 
-        public InstancesOrientation Orientation
-        {
-            get { return this.m_Orientation; }
-            set { this.m_Orientation = value; base.RaisePropertyChanged("Orientation"); }
+        public InstancesOrientation Orientation {
+            get {
+                return this.m_Orientation;
+            }
+            set {
+                this.m_Orientation = value;
+                base.RaisePropertyChanged("Orientation");
+            }
         }
 
-        public TranslateDirection Direction
-        {
-            get { return this.m_Direction; }
-            set { this.m_Direction = value; base.RaisePropertyChanged("Direction"); }
+        public TranslateDirection Direction {
+            get {
+                return this.m_Direction;
+            }
+            set {
+                this.m_Direction = value;
+                base.RaisePropertyChanged("Direction");
+            }
         }
 
         [DisplayName("Remove")]

@@ -692,20 +692,41 @@ namespace DrabeVex.Interop
 
         public unsafe ResultMethod CreateResultBy
         {
-            get { return (ResultMethod)RawNativeModel->CreateResultBy; }
-            set { RawNativeModel->CreateResultBy = (int)value; RaisePropertyChanged("CreateResultBy"); }
+            get
+            {
+                return (ResultMethod)RawNativeModel->CreateResultBy;
+            }
+            set
+            {
+                RawNativeModel->CreateResultBy = (int)value;
+                RaisePropertyChanged("CreateResultBy");
+            }
         }
 
         public unsafe TranslateDistanceMethod ApplyDistanceBy
         {
-            get { return (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy; }
-            set { RawNativeModel->ApplyDistanceBy = (int)value; RaisePropertyChanged("ApplyDistanceBy"); }
+            get
+            {
+                return (TranslateDistanceMethod)RawNativeModel->ApplyDistanceBy;
+            }
+            set
+            {
+                RawNativeModel->ApplyDistanceBy = (int)value;
+                RaisePropertyChanged("ApplyDistanceBy");
+            }
         }
 
         public unsafe TranslateDirection Direction
         {
-            get { return (TranslateDirection)RawNativeModel->Direction; }
-            set { RawNativeModel->Direction = (int)value; RaisePropertyChanged("Direction"); }
+            get
+            {
+                return (TranslateDirection)RawNativeModel->Direction;
+            }
+            set
+            {
+                RawNativeModel->Direction = (int)value;
+                RaisePropertyChanged("Direction");
+            }
         }
     }
 }

@@ -33,7 +33,10 @@ public partial class ChainingViewModelBase : INotifyPropertyChanged, INotifyData
 
 	private readonly List<Delegate> m_PropertyDestroyers = new List<Delegate>();
 
-	public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
+	public global::System.Collections.IEnumerable GetErrors(string propertyName)
+	{
+		return global::System.Array.Empty<object>();
+	}
 
 	private void Cleanup()
 	{

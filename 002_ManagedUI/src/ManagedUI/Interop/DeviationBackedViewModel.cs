@@ -16,9 +16,15 @@ namespace ManagedUI.Interop {
         Action<ICommand> m_CommandDestroyer;
         readonly List<Delegate> m_PropertyDestroyers;
 
-        public bool HasErrors => false;
+        public bool HasErrors {
+            get {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName) {
+            return System.Array.Empty<object>();
+        }
 
         /// <summary>
         /// Order matters: properties are cleared while the native model is still valid, and the

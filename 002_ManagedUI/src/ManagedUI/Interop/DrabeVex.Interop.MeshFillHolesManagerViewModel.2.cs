@@ -13,9 +13,15 @@ public sealed unsafe partial class NativeProjectionHandle :
         this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_30>(target);
     }
 
-    private void DestroyNative() => NativeBlock.Free(ref this.pPtr);
+    private void DestroyNative()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref this.pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Dereferences the native block to read the stored interface pointer. The result is only
@@ -78,9 +84,15 @@ public sealed unsafe partial class ProjectionObserverHandle :
         this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_107>(null);
     }
 
-    private void DestroyNative() => NativeBlock.Free(ref this.pPtr);
+    private void DestroyNative()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref this.pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public void reset(ManagedUI.Interop.ProjectionObserverNative* ptr)
     {
@@ -242,7 +254,10 @@ namespace ManagedUI.Interop
             }
         }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {
@@ -456,9 +471,15 @@ public sealed unsafe partial class NativeSmoothingMethodHandle :
         this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_31>(target);
     }
 
-    private void DestroyNative() => NativeBlock.Free(ref this.pPtr);
+    private void DestroyNative()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref this.pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// Same lifetime rule as for the projection handle: the pointer is valid only until reset or
@@ -518,9 +539,15 @@ public sealed unsafe partial class SmoothingMethodObserverHandle :
         this.pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_108>(null);
     }
 
-    private void DestroyNative() => NativeBlock.Free(ref this.pPtr);
+    private void DestroyNative()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private void FinalizeNative() => NativeBlock.Free(ref this.pPtr);
+    private void FinalizeNative()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
     public void reset(ManagedUI.Interop.SmoothingObserverNative* ptr)
     {
@@ -666,7 +693,10 @@ namespace ManagedUI.Interop
             }
         }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {

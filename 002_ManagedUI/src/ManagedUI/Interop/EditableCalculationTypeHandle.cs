@@ -32,9 +32,15 @@ namespace ManagedUI.Interop
 		}
 		private global::NativeLayouts.NativeBlock16_39* pPtr;
 
-		private void Cleanup() => global::NativeBlock.Free(ref pPtr);
+		private void Cleanup()
+		{
+			global::NativeBlock.Free(ref pPtr);
+		}
 
-		private void Cleanup_impl() => global::NativeBlock.Free(ref pPtr);
+		private void Cleanup_impl()
+		{
+			global::NativeBlock.Free(ref pPtr);
+		}
 
 		#region Construction and Destruction
 		[HandleProcessCorruptedStateExceptions]

@@ -109,9 +109,18 @@ namespace ManagedUI.Interop
             }
         }
 
-        public bool HasErrors => false;
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {
@@ -314,7 +323,10 @@ namespace ManagedUI.Interop
             }
         }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {

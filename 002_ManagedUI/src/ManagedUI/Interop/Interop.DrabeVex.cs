@@ -148,9 +148,18 @@ namespace ManagedUI.Interop
                 handler(sender, e);
             }
         }
-        public bool HasErrors => false;
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {
@@ -431,9 +440,15 @@ public sealed partial class NativeOperationHolder:
 {
     private unsafe global::NativeLayouts.NativeBlock16_35* pPtr;
 
-    private unsafe void OnDisposing() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void OnDisposing()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void OnFinalizing() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void OnFinalizing()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
     public unsafe global::IMeshModifyFacetsManager.IEditableOperationType* GetNativeOperation()
     {
         global::IMeshModifyFacetsManager.IEditableOperationType* result;
@@ -483,9 +498,15 @@ public sealed partial class NativeObserverHolder2:
 {
     private unsafe global::NativeLayouts.NativeBlock16_112* pPtr;
 
-    private unsafe void OnDisposing() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void OnDisposing()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void OnFinalizing() => NativeBlock.Free(ref this.pPtr);
+    private unsafe void OnFinalizing()
+    {
+        NativeBlock.Free(ref this.pPtr);
+    }
     public unsafe void reset(ManagedUI.Interop.NativeObserver* ptr)
     {
         // Replaces the observer held in the native block with ptr.
@@ -647,7 +668,10 @@ namespace ManagedUI.Interop
                 handler(sender, e);
             }
         }
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {

@@ -170,9 +170,24 @@ namespace ManagedUI.Interop
             }
         }
 
-        public bool HasErrors => false;
+        /// <summary>
+        /// No property has errors.
+        /// </summary>
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        /// <summary>
+        /// Returns no errors for any property.
+        /// </summary>
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         /// <summary>Registers the setter.</summary>
         /// <param name="setter">The setter.</param>

@@ -52,9 +52,15 @@ namespace ManagedUI.Interop {
             }
         }
 
-        public bool HasErrors => false;
+        public bool HasErrors {
+            get {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName) {
+            return Array.Empty<object>();
+        }
 
         public unsafe IMeshSmoothHoleEdgesManager* RawNativeModel {
             get {

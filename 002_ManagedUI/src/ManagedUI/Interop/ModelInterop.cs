@@ -24,9 +24,15 @@ public sealed partial class WireframeDivideModelHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_67>(nativeModel);
     }
 
-    private unsafe void spm() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void spm()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void spl() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void spl()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// このスマートポインタが保持する実体に対するポインタを取得します。
@@ -90,9 +96,15 @@ public sealed partial class WireframeDivideObserverHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_135>(null);
     }
 
-    private unsafe void spo() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void spo()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
-    private unsafe void spn() => global::NativeBlock.Free(ref this.pPtr);
+    private unsafe void spn()
+    {
+        global::NativeBlock.Free(ref this.pPtr);
+    }
 
     /// <summary>
     /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。
@@ -217,8 +229,14 @@ namespace ManagedUI.Interop
             m_spModelObserverImpl = new global::WireframeDivideObserverHandle();
             m_PropertyDestroyers = new List<Delegate>();
         }
-        public bool HasErrors => false;
-        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+        public bool HasErrors
+        {
+            get { return false; }
+        }
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return Array.Empty<object>();
+        }
         public unsafe global::IWireframeDivideManager* RawNativeModel
         {
             get

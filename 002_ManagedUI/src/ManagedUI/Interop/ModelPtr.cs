@@ -157,8 +157,14 @@ namespace ManagedUI.Interop
             m_CommandDestroyer += setter;
             GC.KeepAlive(this);
         }
-		public bool HasErrors => false;
-		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+		public bool HasErrors {
+			get {
+				return false;
+			}
+		}
+		public System.Collections.IEnumerable GetErrors(string propertyName) {
+			return Array.Empty<object>();
+		}
 		/// <summary>
 		/// The pointer stays valid only while the holder has not been reset or disposed; after
 		/// Dispose it must not be used.
@@ -178,8 +184,12 @@ public sealed partial class NativeModelHolder2 : IDisposable
 	public unsafe NativeModelHolder2(IXformRectangularArrayManager* nativeModel) {
 		this.pPtr = NativeBlock.New<NativeBlock16_86>(nativeModel);
 	}
-	unsafe void tli() => NativeBlock.Free(ref this.pPtr);
-	unsafe void tlh() => NativeBlock.Free(ref this.pPtr);
+	unsafe void tli() {
+		NativeBlock.Free(ref this.pPtr);
+	}
+	unsafe void tlh() {
+		NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe IXformRectangularArrayManager* GetNativeModel() {
 		// pPtr points at a block whose first field holds the interface pointer, and this reads
@@ -222,8 +232,12 @@ public sealed partial class NativeObserverHolder : IDisposable
 	public unsafe NativeObserverHolder() {
 		this.pPtr = NativeBlock.New<OpaqueBlock16S>(null);
 	}
-	unsafe void tlk() => NativeBlock.Free(ref this.pPtr);
-	unsafe void tlj() => NativeBlock.Free(ref this.pPtr);
+	unsafe void tlk() {
+		NativeBlock.Free(ref this.pPtr);
+	}
+	unsafe void tlj() {
+		NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe void reset(ManagedUI.Interop.NativeObserverCallback* ptr) {
 		Module1.piz(this.pPtr, ptr);
@@ -252,8 +266,12 @@ public sealed partial class NativeRollHolder : IDisposable
 	public unsafe NativeRollHolder(IXformRollManager* nativeModel) {
 		this.pPtr = NativeBlock.New<NativeBlock16_87>(nativeModel);
 	}
-	unsafe void tmo() => NativeBlock.Free(ref this.pPtr);
-	unsafe void tmn() => NativeBlock.Free(ref this.pPtr);
+	unsafe void tmo() {
+		NativeBlock.Free(ref this.pPtr);
+	}
+	unsafe void tmn() {
+		NativeBlock.Free(ref this.pPtr);
+	}
 
 	public unsafe IXformRollManager* GetNativeRollManager() {
 		var localValue = *(IXformRollManager**)this.pPtr;

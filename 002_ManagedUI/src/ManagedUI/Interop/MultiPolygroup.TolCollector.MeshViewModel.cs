@@ -82,7 +82,10 @@ namespace ManagedUI.Interop
             errorsChanged?.Invoke(value0, value1);
         }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {

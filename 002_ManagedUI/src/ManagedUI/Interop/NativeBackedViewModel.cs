@@ -19,9 +19,15 @@ namespace ManagedUI.Interop {
             this.m_PropertyDestroyers = new List<Delegate>();
         }
 
-        public bool HasErrors => false;
+        public bool HasErrors {
+            get {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName) {
+            return System.Array.Empty<object>();
+        }
 
         /// <summary>
         /// Releases commands first, then properties, then the native model; the setters invoked

@@ -47,8 +47,17 @@ unsafe protected virtual void raise_ErrorsChanged(object value0, DataErrorsChang
 		handler(value0, value1);
 	}
 }
-public bool HasErrors => false;
-public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+public bool HasErrors
+{
+	get
+	{
+		return false;
+	}
+}
+public System.Collections.IEnumerable GetErrors(string propertyName)
+{
+	return Array.Empty<object>();
+}
 unsafe public void RaiseErrorsChanged(string propertyName)
 {
 	this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));

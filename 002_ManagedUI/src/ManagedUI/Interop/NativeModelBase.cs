@@ -243,9 +243,18 @@ protected void RegisterIntPropertyDestroyer(System.Action<EditableIntViewModel> 
 			global::System.GC.KeepAlive(this);
 		}
 
-		public bool HasErrors => false;
+		public bool HasErrors
+		{
+			get
+			{
+				return false;
+			}
+		}
 
-		public global::System.Collections.IEnumerable GetErrors(global::System.String propertyName) => global::System.Array.Empty<object>();
+		public global::System.Collections.IEnumerable GetErrors(global::System.String propertyName)
+		{
+			return global::System.Array.Empty<object>();
+		}
 
 		protected readonly global::NativeRollHolder m_spNativeModel;
 		

@@ -86,9 +86,18 @@ namespace ManagedUI.Interop
             OnErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
-        public bool HasErrors => false;
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return Array.Empty<object>();
+        }
 
         public unsafe global::IMeshTrimToSurfaceManager* RawNativeModel
         {

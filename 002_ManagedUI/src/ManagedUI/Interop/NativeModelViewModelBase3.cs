@@ -97,9 +97,18 @@ namespace ManagedUI.Interop
     /// </summary>
     private readonly global::System.Collections.Generic.List<global::System.Delegate> m_PropertyDestroyers;
 
-    public bool HasErrors => false;
+    public bool HasErrors
+    {
+      get
+      {
+        return false;
+      }
+    }
 
-    public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
+    public global::System.Collections.IEnumerable GetErrors(string propertyName)
+    {
+      return global::System.Array.Empty<object>();
+    }
     /// <summary>
     /// The pointer is valid only while m_spNativeModel holds it. After DtorCoreImpl resets the
     /// handle, callers must not use a pointer they read earlier.

@@ -26,9 +26,18 @@ namespace ManagedUI.Interop
             m_PropertyDestroyers = new List<Delegate>();
         }
 
-        public bool HasErrors => false;
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return Array.Empty<object>();
+        }
 
         /// <summary>
         /// Clears command setters first, then each bool or double property setter, then resets the

@@ -63,9 +63,18 @@ namespace ManagedUI.Interop
 			m_PropertyDestroyers = new List<Delegate>();
 		}
 
-		public bool HasErrors => false;
+		public bool HasErrors
+		{
+			get
+			{
+				return false;
+			}
+		}
 
-		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+		public System.Collections.IEnumerable GetErrors(string propertyName)
+		{
+			return Array.Empty<object>();
+		}
 
 		/// <summary>
 		/// Same order as the length base: commands and editable values are cleared first, then the

@@ -69,9 +69,18 @@ namespace ManagedUI.Interop
 			m_PropertyDestroyers = new List<Delegate>();
 		}
 
-		public bool HasErrors => false;
+		public bool HasErrors
+		{
+			get
+			{
+				return false;
+			}
+		}
 
-		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+		public System.Collections.IEnumerable GetErrors(string propertyName)
+		{
+			return Array.Empty<object>();
+		}
 
 		/// <summary>
 		/// Order matters: the commands and editable values are cleared first, so their setters can

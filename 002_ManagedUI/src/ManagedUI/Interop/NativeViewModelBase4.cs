@@ -75,9 +75,18 @@ namespace ManagedUI.Interop
    local1(value0, value1);
   }
 
-  public bool HasErrors => false;
+  public bool HasErrors
+  {
+   get
+   {
+    return false;
+   }
+  }
 
-  public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+  public System.Collections.IEnumerable GetErrors(string propertyName)
+  {
+   return System.Array.Empty<object>();
+  }
 
   public void RaiseErrorsChanged(string propertyName)
   {

@@ -143,7 +143,10 @@ namespace ManagedUI.Interop
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
-		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+		public System.Collections.IEnumerable GetErrors(string propertyName)
+		{
+			return Array.Empty<object>();
+		}
 
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

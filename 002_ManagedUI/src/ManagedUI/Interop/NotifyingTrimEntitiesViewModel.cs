@@ -27,9 +27,18 @@ namespace ManagedUI.Interop
       m_PropertyDestroyers = new List<Delegate>();
     }
 
-    public bool HasErrors => false;
+    public bool HasErrors
+    {
+      get
+      {
+        return false;
+      }
+    }
 
-    public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+    public System.Collections.IEnumerable GetErrors(string propertyName)
+    {
+      return Array.Empty<object>();
+    }
 
     ~NotifyingTrimEntitiesViewModel()
     {

@@ -27,7 +27,10 @@ namespace ManagedUI.Interop
       m_PropertyDestroyers = new List<Delegate>();
     }
 
-    public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+    public System.Collections.IEnumerable GetErrors(string propertyName)
+    {
+      return Array.Empty<object>();
+    }
 
     ~NotifyingViewModel()
     {

@@ -93,9 +93,18 @@ namespace ManagedUI.Interop
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
 		}
 
-		public bool HasErrors => false;
+		public bool HasErrors
+		{
+			get
+			{
+				return false;
+			}
+		}
 
-		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+		public System.Collections.IEnumerable GetErrors(string propertyName)
+		{
+			return Array.Empty<object>();
+		}
 
 		public unsafe IMeshTrimToPlaneManager* RawNativeModel
 		{

@@ -27,9 +27,18 @@ namespace ManagedUI.Interop
 			m_PropertyDestroyers = new List<Delegate>();
 		}
 
-		public bool HasErrors => false;
+		public bool HasErrors
+		{
+			get
+			{
+				return false;
+			}
+		}
 
-		public IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+		public IEnumerable GetErrors(string propertyName)
+		{
+			return Array.Empty<object>();
+		}
 
 		private void CleanUp()
 		{

@@ -84,7 +84,9 @@ using System.Windows.Input;
     public void RaiseErrorsChanged(string propertyName) {
         raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
     }
-    public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+    public System.Collections.IEnumerable GetErrors(string propertyName) {
+        return Array.Empty<object>();
+    }
     #endregion
     #region Properties
     /// <summary>

@@ -67,9 +67,18 @@ namespace ManagedUI.Interop
     private global::System.Action<global::System.Windows.Input.ICommand> m_CommandDestroyer;
     private readonly global::System.Collections.Generic.List<global::System.Delegate> m_PropertyDestroyers;
 
-    public bool HasErrors => false;
+    public bool HasErrors
+    {
+      get
+      {
+        return false;
+      }
+    }
 
-    public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
+    public global::System.Collections.IEnumerable GetErrors(string propertyName)
+    {
+      return global::System.Array.Empty<object>();
+    }
     /// <summary>
     /// Valid only until DtorCoreImpl resets m_spNativeModel. Do not cache the returned pointer
     /// beyond that point.

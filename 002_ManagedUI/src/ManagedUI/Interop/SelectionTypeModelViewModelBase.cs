@@ -33,7 +33,10 @@ namespace ManagedUI.Interop
 			ErrorsChanged?.Invoke(sender, e);
 		}
 		public virtual bool HasErrors { get; }
-		public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+		public System.Collections.IEnumerable GetErrors(string propertyName)
+		{
+			return Array.Empty<object>();
+		}
 		public void RaiseErrorsChanged(string propertyName)
 		{
 			raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));

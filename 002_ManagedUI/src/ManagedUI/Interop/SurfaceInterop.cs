@@ -18,7 +18,6 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     /// reads it but the memory is allocated and freed on the native side.
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_57* pPtr;
-
     /// <summary>
     /// Allocates the native block that holds the given manager pointer in its first slot.
     /// </summary>
@@ -26,7 +25,6 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     {
         pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_57>(nativeModel);
     }
-
     /// <summary>
     /// Frees the native block on the explicit dispose path.
     /// </summary>
@@ -34,7 +32,6 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     {
         global::NativeBlock.Free(ref pPtr);
     }
-
     /// <summary>
     /// Frees the native block on the finalizer path.
     /// </summary>
@@ -42,7 +39,6 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     {
         global::NativeBlock.Free(ref pPtr);
     }
-
     /// <summary>
     /// このスマートポインタが保持する実体に対するポインタを取得します。
     /// </summary>
@@ -113,7 +109,6 @@ public sealed partial class ModelObserverHandle : IDisposable
     /// through reset.
     /// </summary>
     private unsafe global::NativeLayouts.NativeBlock16_130* pPtr;
-
     /// <summary>
     /// Allocates the native block with no observer in it; reset puts one there.
     /// </summary>
@@ -121,7 +116,6 @@ public sealed partial class ModelObserverHandle : IDisposable
     {
         pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_130>(null);
     }
-
     /// <summary>
     /// Frees the native block on the explicit dispose path.
     /// </summary>
@@ -129,7 +123,6 @@ public sealed partial class ModelObserverHandle : IDisposable
     {
         global::NativeBlock.Free(ref pPtr);
     }
-
     /// <summary>
     /// Frees the native block on the finalizer path.
     /// </summary>
@@ -137,7 +130,6 @@ public sealed partial class ModelObserverHandle : IDisposable
     {
         global::NativeBlock.Free(ref pPtr);
     }
-
     /// <summary>
     /// 指定されたスマートポインタが管理するインターフェースへのポインタに置き換えます。
     /// </summary>
@@ -189,7 +181,6 @@ namespace ManagedUI.Interop
             this.m_spModelObserverImpl = new global::ModelObserverHandle();
             this.m_PropertyDestroyers = new List<Delegate>();
         }
-
         /// <summary>
         /// Accessors are synchronized on the instance, so subscribe and unsubscribe from different
         /// threads cannot lose each other's handlers.
@@ -262,7 +253,6 @@ namespace ManagedUI.Interop
         {
             this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
-
         public bool HasErrors
         {
             get
@@ -270,12 +260,10 @@ namespace ManagedUI.Interop
                 return false;
             }
         }
-
         public System.Collections.IEnumerable GetErrors(string propertyName)
         {
             return System.Array.Empty<object>();
         }
-
         /// <summary>
         /// Owned by this object: DestroyManagedResources resets it and Dispose then disposes it, so
         /// derived classes must not dispose it themselves.

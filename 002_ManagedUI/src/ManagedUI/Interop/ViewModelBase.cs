@@ -118,9 +118,18 @@ namespace ManagedUI.Interop
             this.m_PropertyDestroyers = new List<Delegate>();
         }
 
-        public bool HasErrors => false;
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         /// <summary>
         /// Order matters: commands and properties are nulled, and so disposed, before the native

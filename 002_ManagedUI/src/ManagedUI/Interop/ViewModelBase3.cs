@@ -94,7 +94,10 @@ public partial class ViewModelBase3 : INotifyPropertyChanged, INotifyDataErrorIn
 		get;
 	}
 
-	public IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+	public IEnumerable GetErrors(string propertyName)
+	{
+		return Array.Empty<object>();
+	}
 
 	public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
 	{
@@ -140,11 +143,20 @@ public partial class ViewModelBase3 : INotifyPropertyChanged, INotifyDataErrorIn
 		GC.KeepAlive(this);
 	}
 
-	protected void RegisterBoolPropertyDestroyer(Action<EditableBoolViewModel> setter) => m_PropertyDestroyers.Add(setter);
+	protected void RegisterBoolPropertyDestroyer(Action<EditableBoolViewModel> setter)
+	{
+		m_PropertyDestroyers.Add(setter);
+	}
 
-	protected void RegisterDoublePropertyDestroyer(Action<EditableDoubleViewModel> setter) => m_PropertyDestroyers.Add(setter);
+	protected void RegisterDoublePropertyDestroyer(Action<EditableDoubleViewModel> setter)
+	{
+		m_PropertyDestroyers.Add(setter);
+	}
 
-	protected void RegisterIntPropertyDestroyer(Action<EditableIntViewModel> setter) => m_PropertyDestroyers.Add(setter);
+	protected void RegisterIntPropertyDestroyer(Action<EditableIntViewModel> setter)
+	{
+		m_PropertyDestroyers.Add(setter);
+	}
 
 	[HandleProcessCorruptedStateExceptions]
 	protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)

@@ -180,9 +180,18 @@ namespace ManagedUI.Interop
             }
         }
 
-        public bool HasErrors => false;
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return Array.Empty<object>();
+        }
 
         protected void RegisterBoolDestroyer(Action<EditableBoolViewModel> setter)
         {

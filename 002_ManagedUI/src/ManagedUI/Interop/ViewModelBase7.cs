@@ -35,15 +35,33 @@ namespace ManagedUI.Interop
         private readonly System.Collections.Generic.List<System.Delegate> m_PropertyDestroyers
             = new System.Collections.Generic.List<System.Delegate>();
 
+        /// <summary>
+        /// Creates the native model handle and its observer.
+        /// </summary>
         public unsafe ViewModelBase7(global::IWireframeJoinManager* nativeModel)
         {
             m_spNativeModel = new global::WireframeJoinManagerNative(nativeModel);
             m_spModelObserverImpl = new global::WireframeJoinObserverNative();
         }
 
-        public bool HasErrors => false;
+        /// <summary>
+        /// No property has errors.
+        /// </summary>
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        /// <summary>
+        /// Returns no errors for any property.
+        /// </summary>
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
 
         /// <summary>Provides change notifications to observers.</summary>

@@ -88,7 +88,10 @@ public partial class ViewModelBase8 : INotifyPropertyChanged, INotifyDataErrorIn
         }
     }
 
-    public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+    public System.Collections.IEnumerable GetErrors(string propertyName)
+    {
+        return System.Array.Empty<object>();
+    }
 
     public void RaiseErrorsChanged(string propertyName)
     {

@@ -73,9 +73,18 @@ public partial class ViewModelBase9 : INotifyPropertyChanged, INotifyDataErrorIn
 			handler(this, new DataErrorsChangedEventArgs(propertyName));
 	}
 
-	public bool HasErrors => false;
+	public bool HasErrors
+	{
+		get
+		{
+			return false;
+		}
+	}
 
-	public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+	public System.Collections.IEnumerable GetErrors(string propertyName)
+	{
+		return Array.Empty<object>();
+	}
 
 	/// <summary>
 	/// The pointer returned here is only valid while this object and its handle are alive.

@@ -28,9 +28,15 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
             this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_69>(nativeModel);
       }
 
-      private unsafe void swi() => global::NativeBlock.Free(ref this.pPtr);
+      private unsafe void swi()
+      {
+            global::NativeBlock.Free(ref this.pPtr);
+      }
 
-      private unsafe void swh() => global::NativeBlock.Free(ref this.pPtr);
+      private unsafe void swh()
+      {
+            global::NativeBlock.Free(ref this.pPtr);
+      }
 
       //----------------------------------------------------------
       /// <summary>
@@ -129,9 +135,15 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
             this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16B>(null);
       }
 
-      private unsafe void swk() => global::NativeBlock.Free(ref this.pPtr);
+      private unsafe void swk()
+      {
+            global::NativeBlock.Free(ref this.pPtr);
+      }
 
-      private unsafe void swj() => global::NativeBlock.Free(ref this.pPtr);
+      private unsafe void swj()
+      {
+            global::NativeBlock.Free(ref this.pPtr);
+      }
 
       //----------------------------------------------------------
       /// <summary>
@@ -245,9 +257,18 @@ namespace ManagedUI.Interop
                   m_PropertyDestroyers = new List<Delegate>();
             }
 
-            public bool HasErrors => false;
+            public bool HasErrors
+            {
+                  get
+                  {
+                        return false;
+                  }
+            }
 
-            public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+            public System.Collections.IEnumerable GetErrors(string propertyName)
+            {
+                  return Array.Empty<object>();
+            }
 
             //----------------------------------------------------------
             /// <summary>

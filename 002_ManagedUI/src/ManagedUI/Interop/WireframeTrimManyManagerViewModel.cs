@@ -29,9 +29,15 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
             pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_75>(nativeModel);
       }
 
-      private unsafe void svg() => NativeBlock.Free(ref pPtr);
+      private unsafe void svg()
+      {
+            NativeBlock.Free(ref pPtr);
+      }
 
-      private unsafe void svf() => NativeBlock.Free(ref pPtr);
+      private unsafe void svf()
+      {
+            NativeBlock.Free(ref pPtr);
+      }
 
       //----------------------------------------------------------
       /// <summary>
@@ -138,9 +144,15 @@ public sealed partial class ModelObserverHandle2 : IDisposable
             pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16H>(null);
       }
 
-      private unsafe void svi() => NativeBlock.Free(ref pPtr);
+      private unsafe void svi()
+      {
+            NativeBlock.Free(ref pPtr);
+      }
 
-      private unsafe void svh() => NativeBlock.Free(ref pPtr);
+      private unsafe void svh()
+      {
+            NativeBlock.Free(ref pPtr);
+      }
 
       //----------------------------------------------------------
       /// <summary>
@@ -258,9 +270,18 @@ namespace ManagedUI.Interop
                   m_PropertyDestroyers = new List<Delegate>();
             }
 
-            public bool HasErrors => false;
+            public bool HasErrors
+            {
+                  get
+                  {
+                        return false;
+                  }
+            }
 
-            public System.Collections.IEnumerable GetErrors(string propertyName) => Array.Empty<object>();
+            public System.Collections.IEnumerable GetErrors(string propertyName)
+            {
+                  return Array.Empty<object>();
+            }
 
             //----------------------------------------------------------
             /// <summary>

@@ -32,9 +32,18 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private readonly List<Delegate> m_PropertyDestroyers;
 
-		public bool HasErrors => false;
+		public bool HasErrors
+		{
+			get
+			{
+				return false;
+			}
+		}
 
-		public global::System.Collections.IEnumerable GetErrors(string propertyName) => global::System.Array.Empty<object>();
+		public global::System.Collections.IEnumerable GetErrors(string propertyName)
+		{
+			return global::System.Array.Empty<object>();
+		}
 
 		public virtual event PropertyChangedEventHandler PropertyChanged
 		{

@@ -41,9 +41,15 @@ namespace ManagedUI.Interop
                 eh(value0, value1);
             }
         }
-        public bool HasErrors => false;
+        public bool HasErrors
+        {
+            get { return false; }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {
@@ -321,9 +327,15 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_23* pPtr;
 
-    private void rdw() => NativeBlock.Free(ref pPtr);
+    private void rdw()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void rdv() => NativeBlock.Free(ref pPtr);
+    private void rdv()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Reads a copy of the ptr
@@ -386,9 +398,15 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_100* pPtr;
 
-    private void rdy() => NativeBlock.Free(ref pPtr);
+    private void rdy()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void rdx() => NativeBlock.Free(ref pPtr);
+    private void rdx()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Hands ownership of the observer pointer to the native block. Whatever that block held before
@@ -462,7 +480,10 @@ namespace ManagedUI.Interop
                 eh(value0, value1);
             }
         }
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {
@@ -661,9 +682,15 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_24* pPtr;
 
-    private void rej() => NativeBlock.Free(ref pPtr);
+    private void rej()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void rei() => NativeBlock.Free(ref pPtr);
+    private void rei()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Reads a copy of the ptr
@@ -719,9 +746,15 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
 {
     private NativeLayouts.NativeBlock16_101* pPtr;
 
-    private void rel() => NativeBlock.Free(ref pPtr);
+    private void rel()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
-    private void rek() => NativeBlock.Free(ref pPtr);
+    private void rek()
+    {
+        NativeBlock.Free(ref pPtr);
+    }
 
     /// <summary>
     /// Replaces the observer held in the native block with ptr.
@@ -793,7 +826,10 @@ namespace ManagedUI.Interop
                 eh(value0, value1);
             }
         }
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {

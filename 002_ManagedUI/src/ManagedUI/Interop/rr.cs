@@ -11,9 +11,15 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeBlock16_27* pPtr;
 
-        private unsafe void rgw() => NativeBlock.Free(ref pPtr);
+        private unsafe void rgw()
+        {
+            NativeBlock.Free(ref pPtr);
+        }
 
-        private unsafe void rgv() => NativeBlock.Free(ref pPtr);
+        private unsafe void rgv()
+        {
+            NativeBlock.Free(ref pPtr);
+        }
 
         /// <summary>
         /// Reads the interface pointer that is stored at the start of the native block. Both
@@ -82,9 +88,15 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeBlock16_104* pPtr;
 
-        private unsafe void rgy() => NativeBlock.Free(ref pPtr);
+        private unsafe void rgy()
+        {
+            NativeBlock.Free(ref pPtr);
+        }
 
-        private unsafe void rgx() => NativeBlock.Free(ref pPtr);
+        private unsafe void rgx()
+        {
+            NativeBlock.Free(ref pPtr);
+        }
 
 
         /// <summary>

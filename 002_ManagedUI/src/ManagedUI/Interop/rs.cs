@@ -116,9 +116,18 @@ namespace ManagedUI.Interop
             }
         }
 
-        public bool HasErrors => false;
+        public bool HasErrors
+        {
+            get
+            {
+                return false;
+            }
+        }
 
-        public System.Collections.IEnumerable GetErrors(string propertyName) => System.Array.Empty<object>();
+        public System.Collections.IEnumerable GetErrors(string propertyName)
+        {
+            return System.Array.Empty<object>();
+        }
 
         public void RaiseErrorsChanged(string propertyName)
         {
@@ -258,19 +267,40 @@ namespace DrabeVex.Interop
 
         private ICommand m_PreviewCommand;
 
-        private void rdi(Action<MeshDecimationManagerViewModel.EditableSelectionTypeViewModel> setter) => RegisterSelectionTypePropertyDestroyer(setter);
+        private void rdi(Action<MeshDecimationManagerViewModel.EditableSelectionTypeViewModel> setter)
+        {
+            RegisterSelectionTypePropertyDestroyer(setter);
+        }
 
-        private void rdj(Action<EditableStringViewModel> setter) => RegisterStringPropertyDestroyer(setter);
+        private void rdj(Action<EditableStringViewModel> setter)
+        {
+            RegisterStringPropertyDestroyer(setter);
+        }
 
-        private void rdk(Action<ModalContentBaseViewModelStack> setter) => RegisterModalStackPropertyDestroyer(setter);
+        private void rdk(Action<ModalContentBaseViewModelStack> setter)
+        {
+            RegisterModalStackPropertyDestroyer(setter);
+        }
 
-        private void rdl(Action<MeshDecimationManagerViewModel.EditableResultMethodViewModel> setter) => RegisterResultMethodPropertyDestroyer(setter);
+        private void rdl(Action<MeshDecimationManagerViewModel.EditableResultMethodViewModel> setter)
+        {
+            RegisterResultMethodPropertyDestroyer(setter);
+        }
 
-        private void rdh(Action<EditableDoubleViewModel> setter) => RegisterDoublePropertyDestroyer(setter);
+        private void rdh(Action<EditableDoubleViewModel> setter)
+        {
+            RegisterDoublePropertyDestroyer(setter);
+        }
 
-        private void rdg(Action<EditableBoolViewModel> setter) => RegisterBoolPropertyDestroyer(setter);
+        private void rdg(Action<EditableBoolViewModel> setter)
+        {
+            RegisterBoolPropertyDestroyer(setter);
+        }
 
-        private void rdm(Action<EditableIntViewModel> setter) => RegisterIntPropertyDestroyer(setter);
+        private void rdm(Action<EditableIntViewModel> setter)
+        {
+            RegisterIntPropertyDestroyer(setter);
+        }
 
         public MeshDecimationManagerViewModel.EditableSelectionTypeViewModel SelectionTypeAs
         {

@@ -843,6 +843,8 @@ namespace ManagedUI.Interop
       {
          if (disposing)
          {
+            if (m_IsDisposed)
+               return;
             try
             {
                // Observers are detached from the native collections before reset so no change

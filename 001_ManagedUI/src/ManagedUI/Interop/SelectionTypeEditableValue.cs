@@ -188,8 +188,9 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void ReleaseObservers()
         {
-            global::NativeModule.DetachSelectionTypeValuesObserver(m_spStandardValuesObserver.op_MemberSelection()); m_spStandardValuesObserver.reset(); global::NativeModule.DetachSelectionTypeValuesObserver(m_spRecentValuesObserver.op_MemberSelection()); m_spRecentValuesObserver.reset(); if (!m_IsDisposed)
+            if (!m_IsDisposed)
             {
+                global::NativeModule.DetachSelectionTypeValuesObserver(m_spStandardValuesObserver.op_MemberSelection()); m_spStandardValuesObserver.reset(); global::NativeModule.DetachSelectionTypeValuesObserver(m_spRecentValuesObserver.op_MemberSelection()); m_spRecentValuesObserver.reset();
                 m_IsDisposed = true;
             }
         }

@@ -284,12 +284,16 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void DisposeManaged()
 		{
+			if (m_IsDisposed)
+			{
+				return;
+			}
 			Module1.xth(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			Module1.xth(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
-			// The flag only records that teardown happened; the observer calls above run on every
-			// disposing call.
+			// The flag records that teardown happened; the observer calls above run only on the
+			// first disposing call.
 			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;

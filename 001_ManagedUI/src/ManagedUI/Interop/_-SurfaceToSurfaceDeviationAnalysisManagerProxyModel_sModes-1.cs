@@ -272,6 +272,10 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void DisposeManaged()
 		{
+			if (m_IsDisposed)
+			{
+				return;
+			}
 			Module1.xto(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			Module1.xto(m_spRecentValuesObserver.op_MemberSelection());

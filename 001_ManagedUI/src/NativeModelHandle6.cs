@@ -40,12 +40,12 @@ public sealed partial class NativeModelHandle6 : IDisposable
     }
 
     /// <summary>
-    /// Frees the native record but leaves the field set, so later reads through it would use freed
-    /// memory.
+    /// Frees the native record and clears the field, so it no longer points at freed memory.
     /// </summary>
     public unsafe void reset()
     {
         NativeModule.Free(pPtr);
+        pPtr = null;
         GC.KeepAlive(this);
     }
 

@@ -8,12 +8,9 @@ public class FacetSelectionModalContentViewModel : TypedModalContentBase
 {
     public override FacetSelectionViewModel TypedContent
     {
-        // Reads this class's own field, which is separate from the base class's m_TypedContent.
-        get { return this.m_TypedContent; }
+        // Reads the content held by the base class.
+        get { return base.TypedContent; }
     }
-
-    private FacetSelectionViewModel m_TypedContent;
-
 
 	[HandleProcessCorruptedStateExceptions]
     protected override void Dispose(bool A_0)
@@ -24,7 +21,7 @@ public class FacetSelectionModalContentViewModel : TypedModalContentBase
 			{
                 // The content is owned by this dialog model and is disposed before the base, so it
                 // goes even if base teardown throws.
-                var typedContent = this.m_TypedContent;
+                var typedContent = this.TypedContent;
 				if (typedContent != null)
 				{
 					((IDisposable)typedContent).Dispose();

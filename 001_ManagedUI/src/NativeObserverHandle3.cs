@@ -20,11 +20,12 @@ public sealed partial class NativeObserverHandle3 : IDisposable
     }
 
     /// <summary>
-    /// Frees the storage without clearing the pointer.
+    /// Frees the storage and clears the pointer.
     /// </summary>
     public unsafe void reset()
     {
         NativeModule.Free(pPtr);
+        pPtr = null;
         GC.KeepAlive(this);
     }
 

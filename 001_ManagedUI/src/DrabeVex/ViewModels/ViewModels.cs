@@ -719,6 +719,10 @@ namespace ManagedUI.Interop
         {
             if (disposing)
             {
+                if (m_IsDisposed)
+                {
+                    return;
+                }
                 try
                 {
                     NativeModule.UnregisterChildObserver(m_spStandardValuesObserver.op_MemberSelection());

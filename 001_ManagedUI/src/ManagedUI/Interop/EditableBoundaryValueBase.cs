@@ -35,11 +35,15 @@ namespace ManagedUI.Interop
       private bool m_IsDisposed;
       /// <summary>
       /// Each collection is closed through its observer's pointer before that observer is reset,
-      /// because the pointer is read through the observer. This runs on every Dispose(true); the
-      /// flag below guards only itself.
+      /// because the pointer is read through the observer. This runs on the first Dispose(true)
+      /// only.
       /// </summary>
       private unsafe void cppObject_IsDisposedGeneration()
       {
+         if (m_IsDisposed)
+         {
+            return;
+         }
          NativeModule.CloseValueCollection(m_spStandardValuesObserver.op_MemberSelection());
          m_spStandardValuesObserver.reset();
          NativeModule.CloseValueCollection(m_spRecentValuesObserver.op_MemberSelection());

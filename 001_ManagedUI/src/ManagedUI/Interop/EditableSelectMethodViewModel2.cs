@@ -48,6 +48,10 @@ namespace ManagedUI.Interop {
          // finally so it still runs if an earlier one throws.
          if (A_0)
          {
+            if (m_IsDisposed)
+            {
+               return;
+            }
             // There are no unmanaged resources to dispose, but there are managed resources that
             // extend IDisposable. Therefore we need to explicitly call Dispose() on all IDisposable
             // fields to properly cleanup those managed resources.

@@ -61,6 +61,8 @@ namespace ManagedUI.Interop
     /// </summary>
     private unsafe void DestroyObservers()
     {
+      if (m_IsDisposed)
+        return;
       global::NativeMethods.DetachObserver(m_spStandardValuesObserver.op_MemberSelection());
       m_spStandardValuesObserver.reset();
       global::NativeMethods.DetachObserver(m_spRecentValuesObserver.op_MemberSelection());

@@ -90,13 +90,16 @@ namespace ManagedUI.Interop
 
 		private unsafe void ReleaseObservers()
 		{
+			if (m_IsDisposed)
+			{
+				return;
+			}
 			// Each observer is detached from the native module before its handle is reset, so no
 			// native callback reaches a collection that is being torn down.
 			global::NativeModule.DetachObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
 			global::NativeModule.DetachObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
-			// The flag changes nothing in this method, so a second call detaches and resets again.
 			if (!m_IsDisposed)
 			{
 				m_IsDisposed = true;

@@ -29,6 +29,10 @@ namespace ManagedUI.Interop
 
         private unsafe void DisposeManagedResources()
         {
+            if (this.m_IsDisposed)
+            {
+                return;
+            }
             // Each collection observer is detached through Module1.slv and then reset before any
             // disposal, so native code raises no collection callbacks during teardown.
             Module1.slv(this.m_spStandardValuesObserver.op_MemberSelection());
@@ -36,7 +40,6 @@ namespace ManagedUI.Interop
             Module1.slv(this.m_spRecentValuesObserver.op_MemberSelection());
             this.m_spRecentValuesObserver.reset();
 
-            // The flag only records disposal; the detach calls above run again on every call.
             if (!this.m_IsDisposed)
             {
                 this.m_IsDisposed = true;

@@ -27,6 +27,10 @@ namespace ManagedUI.Interop
         {
             if (disposing)
             {
+                if (m_IsDisposed)
+                {
+                    return;
+                }
                 try
                 {
                     // Each collection is detached through its observer before that observer is
@@ -36,8 +40,6 @@ namespace ManagedUI.Interop
                     global::Module1.xta(this.m_spRecentValuesObserver.op_MemberSelection());
                     m_spRecentValuesObserver.reset();
 
-                    // The flag does not guard the work above; repeated disposal repeats the detach
-                    // and reset calls.
                     if (!m_IsDisposed)
                     {
                         m_IsDisposed = true;

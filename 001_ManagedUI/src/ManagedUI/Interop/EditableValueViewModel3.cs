@@ -37,6 +37,10 @@ namespace ManagedUI.Interop
     {
       if (disposing)
       {
+        if (m_IsDisposed)
+        {
+          return;
+        }
         try
         {
           // The managed observers are destroyed and the handles reset before the base releases the
@@ -47,7 +51,6 @@ namespace ManagedUI.Interop
           NativeMethods.DestroyManagedObserver(m_spRecentValuesObserver.op_MemberSelection());
           m_spRecentValuesObserver.reset();
 
-          // The flag is only recorded; the base is disposed regardless of it.
           if (!m_IsDisposed)
           {
             m_IsDisposed = true;

@@ -204,6 +204,10 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void Destroy()
         {
+            if (m_IsDisposed)
+            {
+                return;
+            }
             //restore standard collection
             Module1.pvSyncListWithObservableCollection(this.m_spStandardValuesObserver.GetTarget());
             // Standard values are restored and reset before recent values; each step uses its own

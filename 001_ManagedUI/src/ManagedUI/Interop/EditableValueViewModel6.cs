@@ -52,6 +52,10 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void ReleaseValueObservers()
         {
+            if (m_IsDisposed)
+            {
+                return;
+            }
             NativeMethods.ReleaseValueListObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
             NativeMethods.ReleaseValueListObserver(m_spRecentValuesObserver.op_MemberSelection());

@@ -60,6 +60,9 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void Dispose()
         {
+            if (m_IsDisposed) {
+                return;
+            }
             Module1.DetachValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
             m_spStandardValuesObserver.reset();
             Module1.DetachValuesObserver(m_spRecentValuesObserver.op_MemberSelection());

@@ -458,6 +458,10 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void DestroyObservers()
         {
+            if ( m_IsDisposed )
+            {
+                return;
+            }
             global::Module1.DetachValueObserver( m_spStandardValuesObserver.op_MemberSelection() );
             m_spStandardValuesObserver.reset();
             global::Module1.DetachValueObserver( m_spRecentValuesObserver.op_MemberSelection() );

@@ -190,6 +190,10 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe void ReleaseObservers()
         {
+            if (m_IsDisposed)
+            {
+                return;
+            }
             // Standard values are handled before recent values. The disposed flag is set only
             // after both observers are detached and reset.
             global::NativeModule.DetachResultMethodValuesObserver(m_spStandardValuesObserver.op_MemberSelection()); m_spStandardValuesObserver.reset(); global::NativeModule.DetachResultMethodValuesObserver(m_spRecentValuesObserver.op_MemberSelection()); m_spRecentValuesObserver.reset(); if (!m_IsDisposed)

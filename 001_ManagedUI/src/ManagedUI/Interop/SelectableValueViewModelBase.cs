@@ -196,14 +196,14 @@ namespace ManagedUI.Interop
 		/// </summary>
 		private unsafe void DestroyObservers()
 		{
-			NativeMethods.DetachValueEntry(m_spStandardValuesObserver.op_MemberSelection());
-			m_spStandardValuesObserver.reset();
-			NativeMethods.DetachValueEntry(m_spRecentValuesObserver.op_MemberSelection());
-			m_spRecentValuesObserver.reset();
 			if (m_IsDisposed)
 			{
 				return;
 			}
+			NativeMethods.DetachValueEntry(m_spStandardValuesObserver.op_MemberSelection());
+			m_spStandardValuesObserver.reset();
+			NativeMethods.DetachValueEntry(m_spRecentValuesObserver.op_MemberSelection());
+			m_spRecentValuesObserver.reset();
 			m_IsDisposed = true;
 		}
 

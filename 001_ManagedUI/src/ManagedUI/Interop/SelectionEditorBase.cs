@@ -131,12 +131,14 @@ public abstract class SelectionEditorBase : SelectionViewModelBase, IDisposable
 	/// </summary>
 	private unsafe void OnDispose()
 	{
+		if (m_IsDisposed)
+		{
+			return;
+		}
 		Module1.uzx(m_spStandardValuesObserver.op_MemberSelection());
 		m_spStandardValuesObserver.reset();
 		Module1.uzx(m_spRecentValuesObserver.op_MemberSelection());
 		m_spRecentValuesObserver.reset();
-		// The flag only records completion; the observer calls above run again on a repeated
-		// dispose.
 		if (!m_IsDisposed)
 		{
 			m_IsDisposed = true;

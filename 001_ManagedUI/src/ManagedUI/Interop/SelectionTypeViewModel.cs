@@ -48,6 +48,10 @@ namespace ManagedUI.Interop
 
         private unsafe void ReleaseValueObservers()
         {
+            if (this.m_IsDisposed)
+            {
+                return;
+            }
             // Each observer is detached from native notifications before it is reset, so no
             // callback arrives for a released observer.
             NativeMethods.DetachSelectionValuesObserver(this.m_spStandardValuesObserver.op_MemberSelection());

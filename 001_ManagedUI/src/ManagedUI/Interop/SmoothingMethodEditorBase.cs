@@ -130,12 +130,14 @@ public abstract class SmoothingMethodEditorBase : NativeModelViewModel, IDisposa
 	/// </summary>
 	private unsafe void OnDispose()
 	{
+		if (m_IsDisposed)
+		{
+			return;
+		}
 		Module1.vae(m_spStandardValuesObserver.op_MemberSelection());
 		m_spStandardValuesObserver.reset();
 		Module1.vae(m_spRecentValuesObserver.op_MemberSelection());
 		m_spRecentValuesObserver.reset();
-		// The flag only records completion; the observer calls above run again on a repeated
-		// dispose.
 		if (!m_IsDisposed)
 		{
 			m_IsDisposed = true;

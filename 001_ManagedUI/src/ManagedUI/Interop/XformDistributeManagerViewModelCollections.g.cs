@@ -368,6 +368,10 @@ namespace ManagedUI.Interop
         [SuppressMessage("Microsoft.Design", "CA1031:DoNotCatchGeneralExceptionTypes", Justification="Base method handles this issue.")]
         private unsafe void OnDispose()
         {
+            if (m_IsDisposed)
+            {
+                return;
+            }
             m_spStandardValuesObserver.op_MemberSelection()->ClearObservableCollection();
             this.m_spStandardValuesObserver.reset();
             m_spRecentValuesObserver.op_MemberSelection()->ClearObservableCollection();

@@ -1,3 +1,5 @@
+using System;
+using DrabeVex.ViewModels;
 using Xunit;
 using static DrabeVex.Tests.DialogRun;
 
@@ -74,6 +76,23 @@ namespace DrabeVex.Tests
 				Assert.Equal(1, session.ManagerField("PreviewCount"));
 			}, "OperationTypeAs.AssignValue=RemoveCreate", "Level.Value=3", "Preview",
 				"ModalContentStack.0.Content.BrushRadius.Value=2.5", "ModalContentStack.0.Content.Mask");
+		}
+
+		[Fact]
+		public void AnEditorTakesASecondDispose()
+		{
+			Run("MeshDecimation", session =>
+			{
+				var dialog = (MeshDecimationManagerViewModel)session.ViewModel;
+				dialog.SelectionTypeAs.Dispose();
+				dialog.SelectionTypeAs.Dispose();
+			});
+			Run("MeshModifyFacets", session =>
+			{
+				var facetSelection = (FacetSelectionModalContentViewModel)((MeshModifyFacetsManagerViewModel)session.ViewModel).ModalContentStack[0];
+				facetSelection.TypedContent.BrushTypeAs.Dispose();
+				facetSelection.TypedContent.BrushTypeAs.Dispose();
+			});
 		}
 	}
 }

@@ -1,3 +1,4 @@
+using DrabeVex.ViewModels;
 using Xunit;
 using static DrabeVex.Tests.DialogRun;
 
@@ -36,6 +37,19 @@ namespace DrabeVex.Tests
 				Assert.Equal(1, session.ManagerField("OKCount"));
 			}, "PointGrid.AssignValue=UVGrid", "ChordHeightTolerance.Value=0.5", "FlipColors", "OK");
 			Assert.Contains("PointGrid.Value = UVGrid", output);
+		}
+
+		[Fact]
+		public void SurfaceToSurfaceDeviationAnalysisModeEditorsTakeASecondDispose()
+		{
+			Run("SurfaceToSurfaceDeviationAnalysis", session =>
+			{
+				var dialog = (SurfaceToSurfaceDeviationAnalysisManagerViewModel)session.ViewModel;
+				dialog.PointString.Dispose();
+				dialog.PointString.Dispose();
+				dialog.DeviationMode.Dispose();
+				dialog.DeviationMode.Dispose();
+			});
 		}
 
 		[Fact]

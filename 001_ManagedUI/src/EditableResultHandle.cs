@@ -27,9 +27,9 @@ unsafe public sealed partial class EditableResultHandle : global::System.IDispos
 	}
 
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			// Explicit disposal destroys the result handle; the finalizer path only finalizes it.
 			DestroyHandle();

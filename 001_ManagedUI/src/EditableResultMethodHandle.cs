@@ -40,9 +40,9 @@ unsafe public sealed partial class EditableResultMethodHandle : global::System.I
 	}
 
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			// Explicit disposal destroys the handle; the finalizer path only finalizes it, because
 			// other managed objects may already be gone.

@@ -39,11 +39,11 @@ public sealed partial class NativeModelPtr : System.IDisposable
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
 		// Explicit disposal destroys the native object; on the finalizer path FinalizeNative is
 		// used instead.
-		if (A_0)
+		if (disposing)
 		{
 			DestroyNative();
 		}
@@ -78,9 +78,9 @@ public sealed partial class ModelObserverPtr : System.IDisposable
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DestroyNative();
 		}
@@ -122,9 +122,9 @@ public sealed partial class NativeObjectPtr : System.IDisposable
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DestroyNative();
 		}

@@ -52,9 +52,9 @@ public sealed partial class MeshCheckHandle : IDisposable
   #region Dispose
 
   [HandleProcessCorruptedStateExceptions]
-  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (A_0)
+    if (disposing)
     {
       // Explicit and finalizer disposal use separate native release routines.
       Dispose_cpp_MeshCheckHandle();

@@ -35,9 +35,9 @@ public sealed partial class MeshCheckObserverHandle : IDisposable
   #region Dispose
 
   [HandleProcessCorruptedStateExceptions]
-  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (A_0)
+    if (disposing)
     {
       // True is the explicit disposal path; false comes from finalization.
       Dispose_cpp_MeshCheckObserverHandle();

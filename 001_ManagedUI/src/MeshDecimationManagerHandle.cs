@@ -40,9 +40,9 @@ unsafe public sealed partial class MeshDecimationManagerHandle : global::System.
 	}
 
 	[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+	protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			// True means an explicit Dispose call and destroys the handle; false means the
 			// finalizer path and only finalizes it.

@@ -43,9 +43,9 @@ public sealed partial class EditableNativeModelPtr : System.IDisposable
 	/// rather than bypassing them.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DestroyNative();
 		}
@@ -79,9 +79,9 @@ public sealed partial class EditableModelObserverPtr : System.IDisposable
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DestroyNative();
 		}

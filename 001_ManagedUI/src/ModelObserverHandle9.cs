@@ -19,9 +19,9 @@ public sealed partial class ModelObserverHandle9 : IDisposable
 	/// true destroys the handle from Dispose(). false finalizes it from the finalizer path.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			this.DestroyHandle();
 			return;

@@ -53,9 +53,9 @@ public sealed partial class NativeModelHandle9 : IDisposable
 	/// only the native finalization path.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DisposeManaged();
 		}

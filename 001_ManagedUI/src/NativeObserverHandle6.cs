@@ -34,9 +34,9 @@ public sealed partial class NativeObserverHandle6 : IDisposable
 	/// observer.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			DisposeManaged();
 		}

@@ -38,9 +38,9 @@ public sealed partial class NativeStretchManagerHandle : IDisposable
 	/// which only finalizes it.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			this.DestroyHandle();
 			return;

@@ -29,15 +29,15 @@ public sealed partial class ValuesObserverHandle : global::System.IDisposable
 
    #region Dispose pattern
 
-   /// <param name="A_0"> 
+   /// <param name="disposing"> 
    /// <see langword="true"/> when called from Dispose();
    /// <see langword="false" /> if called from the finalizer.
    /// </param>
    [HandleProcessCorruptedStateExceptions]
    [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly")]
-   private void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+   private void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
    {
-      if (!A_0)
+      if (!disposing)
       {
          // Finalizers should call Dispose(false) and according to Microsoft should not write any code
          // otherwise (http://msdn.microsoft.com/en-us/library/b1yfkh5e.aspx):

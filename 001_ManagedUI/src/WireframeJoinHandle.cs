@@ -47,9 +47,9 @@ public sealed partial class WireframeJoinHandle : IDisposable
   #region Dispose
 
   [HandleProcessCorruptedStateExceptions]
-  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (A_0)
+    if (disposing)
     {
       // Explicit disposal and finalization use different native release paths.
       Dispose_cpp_WireframeJoinHandle();

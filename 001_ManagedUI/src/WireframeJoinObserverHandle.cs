@@ -29,9 +29,9 @@ public sealed partial class WireframeJoinObserverHandle : IDisposable
   #region Dispose
 
   [HandleProcessCorruptedStateExceptions]
-  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
   {
-    if (A_0)
+    if (disposing)
     {
       // The true branch is the explicit path, the false branch is for finalization.
       Dispose_cpp_WireframeJoinObserverHandle();

@@ -45,10 +45,10 @@ public sealed partial class MeshFillHolesHandle : IDisposable
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
 		// The explicit path destroys the pointer. The finalizer path uses the finalize routine.
-		if (A_0)
+		if (disposing)
 		{
 			this.DestroyPointer();
 		}

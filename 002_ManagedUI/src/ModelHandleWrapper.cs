@@ -49,10 +49,10 @@ public sealed unsafe partial class ModelHandleWrapper : IDisposable {
     ///     after it has been disposed.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
         // With true, releases through ReleaseOnDispose; from the finalizer, through
         // ReleaseOnFinalize instead.
-        if ( A_0 ) {
+        if ( disposing ) {
             ReleaseOnDispose();
         }
         else {

@@ -53,10 +53,10 @@ public sealed partial class CalculationTypeNativeHandle: IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // Explicit dispose destroys the pointer; the finalizer path uses FinalizePointer.
-        if (A_0)
+        if (disposing)
         {
             DestroyPointer();
         }
@@ -104,9 +104,9 @@ public sealed partial class CalculationTypeObserverHandle: IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             DestroyPointer();
         }

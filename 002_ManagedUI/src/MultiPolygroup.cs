@@ -53,11 +53,11 @@ public sealed partial class EntityMethodNativeHandle: System.IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
         // True means an explicit Dispose call, false means the finalizer path, which goes to
         // FinalizePointer instead.
-        if (A_0)
+        if (disposing)
         {
             DestroyPointer();
         }
@@ -110,9 +110,9 @@ public sealed partial class EntityMethodObserverHandle: System.IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             DestroyPointer();
         }

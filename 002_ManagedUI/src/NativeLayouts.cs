@@ -56,9 +56,9 @@ public sealed partial class XformTranslateToPlaneManagerPtr : IDisposable
     /// two paths never both run for one call.
     /// </summary>
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             OnDispose();
             return;
@@ -108,9 +108,9 @@ public sealed partial class NativeTargetPtr : IDisposable
     /// Same split as the other handle. True goes to OnDispose and false goes to OnFinalize.
     /// </summary>
     [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-    protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+    protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             OnDispose();
             return;

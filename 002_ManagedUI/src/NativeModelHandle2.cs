@@ -49,9 +49,9 @@ public sealed partial class NativeModelHandle2 : IDisposable
 	/// different native calls.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			slx();
 			return;

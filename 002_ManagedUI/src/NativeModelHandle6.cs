@@ -30,10 +30,10 @@ public sealed partial class NativeModelHandle6 : IDisposable
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected void Dispose(bool A_0)
+	protected void Dispose(bool disposing)
 	{
 		// True destroys the pointer, and false takes the finalizer release path.
-		if (A_0)
+		if (disposing)
 		{
 			this.DestroyPointer();
 		}

@@ -30,9 +30,9 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 
 
 	[HandleProcessCorruptedStateExceptions]
-	protected  void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected  void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			slz();
 			return;

@@ -62,10 +62,10 @@ public sealed unsafe partial class SurfaceHandleWrapper : IDisposable {
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
         // The disposing and finalizing paths use different release routines, so the finalizer path
         // never touches other managed objects.
-        if ( A_0 ) {
+        if ( disposing ) {
             ReleaseOnDispose();
         }
         else {

@@ -17,9 +17,9 @@ namespace DrabeVex.ViewModels
 		private ICommand m_CancelCommand;
 		private ICommand m_HelpCommand;
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -96,11 +96,11 @@ namespace DrabeVex.ViewModels
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			try
 			{
-				if (A_0)
+				if (disposing)
 				{
 					// Only a flag is set; the guard makes a repeated disposing call a no-op at
 					// this level.
@@ -113,7 +113,7 @@ namespace DrabeVex.ViewModels
 			finally
 			{
 				// The base always runs, so the native handles held by ViewModelBase are released.
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 	}

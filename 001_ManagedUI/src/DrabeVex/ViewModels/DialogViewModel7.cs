@@ -44,9 +44,9 @@ namespace DrabeVex.ViewModels
 		/// ViewModelBase6 to release the native handles.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -57,7 +57,7 @@ namespace DrabeVex.ViewModels
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 			else
@@ -67,7 +67,7 @@ namespace DrabeVex.ViewModels
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}

@@ -437,9 +437,9 @@ namespace DrabeVex.ViewModels
         /// defers to the base, whose disposing chain runs in finally blocks.
         /// </summary>
         [HandleProcessCorruptedStateExceptions()]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if(A_0)
+            if(disposing)
             {
                 try
                 {
@@ -515,10 +515,10 @@ namespace DrabeVex.ViewModels
             #endregion // LocalFieldGeneration
             #region Dispose
             [HandleProcessCorruptedStateExceptions()]
-            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
                 // The flag is set at most once. Both paths always reach the base.
-                if(A_0)
+                if(disposing)
                 {
                     try
                     {
@@ -575,11 +575,11 @@ namespace DrabeVex.ViewModels
             #endregion // LocalFieldGeneration
             #region Dispose
             [HandleProcessCorruptedStateExceptions()]
-            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
                 // The flag is set at most once. Both paths always reach the base, whose disposing
                 // chain closes the value collections.
-                if(A_0)
+                if(disposing)
                 {
                     try
                     {

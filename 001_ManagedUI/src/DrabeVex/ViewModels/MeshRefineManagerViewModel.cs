@@ -47,11 +47,11 @@ namespace DrabeVex.ViewModels
 			}
 
 			[HandleProcessCorruptedStateExceptions]
-			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
 				try
 				{
-					if (A_0)
+					if (disposing)
 					{
 						if (!m_IsDisposed)
 						{
@@ -61,7 +61,7 @@ namespace DrabeVex.ViewModels
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}
@@ -88,11 +88,11 @@ namespace DrabeVex.ViewModels
 			}
 
 			[HandleProcessCorruptedStateExceptions]
-			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
 				try
 				{
-					if (A_0)
+					if (disposing)
 					{
 						if (!m_IsDisposed)
 						{
@@ -102,7 +102,7 @@ namespace DrabeVex.ViewModels
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}
@@ -129,11 +129,11 @@ namespace DrabeVex.ViewModels
 			}
 
 			[HandleProcessCorruptedStateExceptions]
-			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+			protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 			{
 				try
 				{
-					if (A_0)
+					if (disposing)
 					{
 						if (!m_IsDisposed)
 						{
@@ -143,7 +143,7 @@ namespace DrabeVex.ViewModels
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}
@@ -435,11 +435,11 @@ namespace DrabeVex.ViewModels
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			try
 			{
-				if (A_0)
+				if (disposing)
 				{
 					// The flag only stops repeat work at this level; the base call below still
 					// runs on every call.
@@ -453,7 +453,7 @@ namespace DrabeVex.ViewModels
 			{
 				// The base teardown runs in a finally block, so child and native handles are
 				// released even if this body fails.
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 	}

@@ -31,11 +31,11 @@ namespace DrabeVex.ViewModels
 		private ICommand m_ListGotFocusCommand;
 		private ICommand m_ListLostFocusCommand;
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// A true argument means an explicit Dispose call; false means finalization, where only
 			// the base cleanup runs.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -191,9 +191,9 @@ namespace DrabeVex.ViewModels
 		/// model handle. The finally makes that release happen even if the local teardown throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -206,7 +206,7 @@ namespace DrabeVex.ViewModels
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 			else
@@ -216,7 +216,7 @@ namespace DrabeVex.ViewModels
 				}
 				finally
 				{
-					base.Dispose(A_0);
+					base.Dispose(disposing);
 				}
 			}
 		}

@@ -143,11 +143,11 @@ namespace ManagedUI.Interop
     /// instead of ending the process before the handles are released.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Only an explicit Dispose releases anything; the finalizer path does nothing here because
       // the handles may already be finalized.
-      if (A_0)
+      if (disposing)
       {
         try
         {

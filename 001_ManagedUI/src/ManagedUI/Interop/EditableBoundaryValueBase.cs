@@ -278,9 +278,9 @@ namespace ManagedUI.Interop
       /// rest. The finalizer path only forwards to the base.
       /// </summary>
       [HandleProcessCorruptedStateExceptions()]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
-         if(A_0)
+         if(disposing)
          {
             try
             {

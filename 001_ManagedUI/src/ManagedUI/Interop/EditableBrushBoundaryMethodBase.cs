@@ -91,11 +91,11 @@ namespace ManagedUI.Interop
       #endregion // OnAssignValueGeneration
       #region Dispose
       [HandleProcessCorruptedStateExceptions()]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
          // Sets the flag at most once. Both paths always reach the base, which closes the value
          // collections.
-         if(A_0)
+         if(disposing)
          {
             try
             {

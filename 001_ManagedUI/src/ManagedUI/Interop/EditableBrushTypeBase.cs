@@ -89,10 +89,10 @@ namespace ManagedUI.Interop
       #endregion // OnAssignValueGeneration
       #region Dispose
       [HandleProcessCorruptedStateExceptions()]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
          // Only the disposing path touches managed state. Both paths always reach the base.
-         if(A_0)
+         if(disposing)
          {
             try
             {

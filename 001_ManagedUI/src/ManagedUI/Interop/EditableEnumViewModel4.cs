@@ -74,11 +74,11 @@ namespace ManagedUI.Interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			try
 			{
-				if (A_0)
+				if (disposing)
 				{
 					if (!m_IsDisposed)
 					{
@@ -92,7 +92,7 @@ namespace ManagedUI.Interop
 			{
 				// The base is always called, even if the body throws, so the base teardown still
 				// runs.
-				base.Dispose(A_0);
+				base.Dispose(disposing);
 			}
 		}
 	}

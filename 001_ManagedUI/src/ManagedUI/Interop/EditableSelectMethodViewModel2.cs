@@ -35,18 +35,18 @@ namespace ManagedUI.Interop {
 
       #region Dispose pattern
 
-      /// <param name="A_0"> 
+      /// <param name="disposing"> 
       /// <see langword="true"/> when called from Dispose();
       /// <see langword="false" /> if called from the finalizer.
       /// </param>
       [HandleProcessCorruptedStateExceptions]
       [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly")]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
          // Explicit disposal first clears the native value sets and resets both observers, then
          // disposes the base, and finally disposes the observer handles; each later step sits in a
          // finally so it still runs if an earlier one throws.
-         if (A_0)
+         if (disposing)
          {
             if (m_IsDisposed)
             {

@@ -144,10 +144,10 @@ namespace ManagedUI.Interop
     /// Lets corrupted-state exceptions from native code still run the finally releases.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // Nothing is released on the finalizer path.
-      if (A_0)
+      if (disposing)
       {
         try
         {

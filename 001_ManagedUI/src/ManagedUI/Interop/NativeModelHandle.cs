@@ -49,11 +49,11 @@ namespace ManagedUI.Interop
 		}
 
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool A_0)
+		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
 		{
 			// True means an explicit Dispose and runs DestroyNative. False is the finalizer path
 			// and runs only FinalizeNative.
-			if (A_0)
+			if (disposing)
 			{
 				DestroyNative();
 				return;

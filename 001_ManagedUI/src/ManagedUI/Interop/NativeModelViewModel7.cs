@@ -211,9 +211,9 @@ namespace ManagedUI.Interop
       /// native model handle.
       /// </summary>
       [HandleProcessCorruptedStateExceptions()]
-      protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
-         if(A_0)
+         if(disposing)
          {
             try
             {

@@ -28,11 +28,11 @@ namespace ManagedUI.Interop
 		}
 
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool A_0)
+		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
 		{
 			// Same split as NativeModelHandle: an explicit Dispose destroys the native object, and
 			// the finalizer only runs FinalizeNative.
-			if (A_0)
+			if (disposing)
 			{
 				DestroyNative();
 				return;

@@ -23,16 +23,16 @@ namespace ManagedUI.Interop {
 
       #region Dispose pattern
 
-      /// <param name="A_0"> 
+      /// <param name="disposing"> 
       /// <see langword="true"/> when called from Dispose();
       /// <see langword="false" /> if called from the finalizer.
       /// </param>
       [HandleProcessCorruptedStateExceptions]
       [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly")]
-      protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
          // The finalizer path does nothing here, because both handles finalize themselves.
-         if (!A_0)
+         if (!disposing)
          {
             // Do not write any code here!
             // Finalizers should call Dispose(false) and according to Microsoft should not write any code

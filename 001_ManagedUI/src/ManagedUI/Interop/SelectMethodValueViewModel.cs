@@ -34,17 +34,17 @@ namespace ManagedUI.Interop {
 
       #region Dispose pattern
 
-      /// <param name="A_0"> 
+      /// <param name="disposing"> 
       /// <see langword="true"/> when called from Dispose();
       /// <see langword="false" /> if called from the finalizer.
       /// </param>
       [HandleProcessCorruptedStateExceptions]
       [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly")]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
          // Sets the local flag and then always calls the base, so the base teardown still runs on
          // a repeated Dispose.
-         if (A_0)
+         if (disposing)
          {
                   try
                {

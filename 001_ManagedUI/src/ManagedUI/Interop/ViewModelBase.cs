@@ -147,11 +147,11 @@ namespace ManagedUI.Interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Nothing is released on the finalizer path; managed state and handles are freed only
 			// on an explicit Dispose.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

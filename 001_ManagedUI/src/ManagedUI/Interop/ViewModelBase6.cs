@@ -79,14 +79,14 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_PropertyChanged(object A_0, PropertyChangedEventArgs A_1)
+		protected virtual void raise_PropertyChanged(object sender, PropertyChangedEventArgs e)
 		{
 			unsafe
 			{
 
 				// Takes one read of the field, so a handler removed on another thread during the
 				// raise cannot cause a null call.
-				PropertyChanged_otherlogic?.Invoke(A_0, A_1);
+				PropertyChanged_otherlogic?.Invoke(sender, e);
 			}
 		}
 
@@ -125,12 +125,12 @@ namespace ManagedUI.Interop
 		}
 
 		[SpecialName]
-		protected virtual void raise_ErrorsChanged(object A_0, DataErrorsChangedEventArgs A_1)
+		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
 			unsafe
 			{
 
-				ErrorsChanged_otherlogic?.Invoke(A_0, A_1);
+				ErrorsChanged_otherlogic?.Invoke(sender, e);
 			}
 		}
 
@@ -168,9 +168,9 @@ namespace ManagedUI.Interop
 
 		// Cleanup 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

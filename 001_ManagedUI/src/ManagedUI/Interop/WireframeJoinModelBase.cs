@@ -138,10 +138,10 @@ namespace ManagedUI.Interop
     /// Allows corrupted-state exceptions from native code to still run the nested finally releases.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
       // The finalizer path releases nothing, since the handle objects may already be gone.
-      if (A_0)
+      if (disposing)
       {
         try
         {

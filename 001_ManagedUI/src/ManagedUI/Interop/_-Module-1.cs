@@ -70,9 +70,9 @@ public sealed partial class NativeDeviationModel : IDisposable
 	/// objects left alone.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			aera();
 			return;
@@ -326,9 +326,9 @@ namespace ManagedUI.Interop
 		/// earlier step throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -456,9 +456,9 @@ namespace ManagedUI.Interop
 		/// Sets only the local flag, then always hands on to the base teardown.
 		/// </summary>
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

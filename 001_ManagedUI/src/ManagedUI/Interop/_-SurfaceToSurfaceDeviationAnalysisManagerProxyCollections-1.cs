@@ -44,9 +44,9 @@ public sealed partial class NativeModelObserver2 : IDisposable
 	/// aerc runs on explicit disposal and aerb on finalization.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			aerc();
 			return;
@@ -210,9 +210,9 @@ namespace ManagedUI.Interop
 		/// aerf runs first; the finally chain then disposes the observer before the native model.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -120,11 +120,11 @@ namespace DrabeVex.Interop
 		}
 
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// Both branches forward to the base with the same flag; this class adds no disposal
 			// work of its own.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -13,9 +13,9 @@ public class FacetSelectionModalContentViewModel : TypedModalContentBase
     }
 
 	[HandleProcessCorruptedStateExceptions]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{

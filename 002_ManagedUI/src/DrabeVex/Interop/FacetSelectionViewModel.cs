@@ -352,11 +352,11 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
 
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
 		// Only the flag is set here. Children and commands are released through the base
 		// destroyers.
-		if (A_0)
+		if (disposing)
 		{
 			try
 			{
@@ -391,9 +391,9 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
             private bool m_IsDisposed;
 
             [HandleProcessCorruptedStateExceptions]
-            protected override void Dispose(bool A_0)
+            protected override void Dispose(bool disposing)
             {
-                if (A_0)
+                if (disposing)
                 {
                     try
                     {
@@ -431,9 +431,9 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
             private bool m_IsDisposed;
 
             [HandleProcessCorruptedStateExceptions]
-            protected override void Dispose(bool A_0)
+            protected override void Dispose(bool disposing)
             {
-                if (A_0)
+                if (disposing)
                 {
                     try
                     {

@@ -22,8 +22,8 @@ public class MeshTrimToPlaneManagerViewModel : DialogViewModel {
         public unsafe EditableSelectMethodViewModel(IMeshTrimToPlaneManager.IEditableSelectMethod* nativeModel) : base(nativeModel) {
         }
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-            if ( A_0 ) {
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+            if ( disposing ) {
                 try {
                     // The flag guards nothing here; the base Dispose runs on every call.
                     if ( !m_IsDisposed ) {
@@ -489,9 +489,9 @@ public class MeshTrimToPlaneManagerViewModel : DialogViewModel {
     ///     Disposes this 'MeshTrimToPlaneManagerViewModel'.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
         // The real release happens in the base; this level only records that it was disposed.
-        if ( A_0 ) {
+        if ( disposing ) {
             try {
                 if ( !m_IsDisposed ) {
                     m_IsDisposed = true;

@@ -176,11 +176,11 @@ namespace DrabeVex.Interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // This class holds no extra resources, so both paths pass straight to the base; the
             // finally blocks make sure the base always runs.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

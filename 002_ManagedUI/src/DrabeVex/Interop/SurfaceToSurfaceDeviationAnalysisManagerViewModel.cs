@@ -438,11 +438,11 @@ namespace DrabeVex.Interop
 		private ManagedUI.Interop.EditableDoubleViewModel m_AverageDeviation;
 		private ManagedUI.Interop.EntityReferenceViewModelCollection m_TargetSurfaces;
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
 			// Only the disposing path flips the flag; both branches always forward to the base so
 			// native handles are released.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -367,9 +367,9 @@ namespace DrabeVex.Interop
         /// pointers; the finally makes sure the base cleanup still runs if the body throws.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {
@@ -458,9 +458,9 @@ public sealed partial class IFileMergePatternManagerSmartPtr : IDisposable
     /// True runs full destruction; false runs only the native finalization.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             Destroy();
         }
@@ -523,9 +523,9 @@ public sealed partial class ModelObserverImplSmartPtr : IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             Destroy();
         }

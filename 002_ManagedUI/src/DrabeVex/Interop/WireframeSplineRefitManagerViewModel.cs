@@ -46,12 +46,12 @@ namespace DrabeVex.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {

@@ -43,10 +43,10 @@ namespace DrabeVex.Interop
         /// commands, property view models and native model are still released there.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0) {
+        protected override void Dispose(bool disposing) {
 			// Only the disposing path touches the flag; the finalizer path goes straight to the
 			// base with false.
-			if (A_0) {
+			if (disposing) {
 				try {
 					if (!this.m_IsDisposed) {
 						this.m_IsDisposed = true;

@@ -64,9 +64,9 @@ public abstract class EditableBrushBase : ViewModelBase8, IDisposable
     public bool HasValue { get;set; }
 
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose(bool A_0)
+    protected override void Dispose(bool disposing)
     {
-        if (A_0)
+        if (disposing)
         {
             base.Dispose(true);
         }

@@ -55,9 +55,9 @@ public class EditableBrushBoundaryBase : EditableBrushBase
 	}
 
 	[HandleProcessCorruptedStateExceptions]
-	protected override void Dispose(bool A_0)
+	protected override void Dispose(bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
 			base.Dispose(true);
 		}

@@ -63,8 +63,8 @@ public class EditableEnumViewModel : EditableValueViewModel {
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
-        if ( A_0 ) {
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
+        if ( disposing ) {
             try {
                 ;
             }

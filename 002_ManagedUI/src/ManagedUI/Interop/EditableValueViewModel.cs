@@ -81,10 +81,10 @@ public abstract class EditableValueViewModel : ObservableViewModel, IDisposable 
     #endregion
     #region Methods
     [HandleProcessCorruptedStateExceptions]
-    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+    protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
         // Both branches only forward to the base, which holds the resources; the empty try keeps
         // the base call inside a finally.
-        if ( A_0 ) {
+        if ( disposing ) {
             try {
                 ;
             }

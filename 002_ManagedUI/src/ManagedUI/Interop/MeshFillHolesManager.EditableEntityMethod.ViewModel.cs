@@ -126,10 +126,10 @@ namespace ManagedUI.Interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // No state of its own to release; forwards to the base teardown.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

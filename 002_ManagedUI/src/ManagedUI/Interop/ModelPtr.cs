@@ -40,8 +40,8 @@ namespace ManagedUI.Interop
         }
 
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose(bool A_0) {
-			if (A_0) {
+		protected virtual void Dispose(bool disposing) {
+			if (disposing) {
 				try {
 					// Commands and property view models are cleared before the native model is
 					// reset, so their dispose and change handlers run while the native model still
@@ -209,9 +209,9 @@ public sealed partial class NativeModelHolder2 : IDisposable
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
-	void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
+	void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
 		// The true path runs during explicit disposal; the false path is used for finalization.
-		if (A_0) {
+		if (disposing) {
 			this.tli();
 		}
 		else {
@@ -244,8 +244,8 @@ public sealed partial class NativeObserverHolder : IDisposable
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
-	void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
-		if (A_0) {
+	void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
+		if (disposing) {
 			this.tlk();
 		}
 		else {
@@ -289,8 +289,8 @@ public sealed partial class NativeRollHolder : IDisposable
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
-	void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
-		if (A_0) {
+	void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
+		if (disposing) {
 			this.tmo();
 		}
 		else {

@@ -78,10 +78,10 @@ namespace ManagedUI.Interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Both paths forward to the base Dispose with the same flag.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

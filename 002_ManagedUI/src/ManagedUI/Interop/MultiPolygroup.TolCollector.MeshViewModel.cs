@@ -174,10 +174,10 @@ namespace ManagedUI.Interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Only an explicit Dispose releases the handles; the finalizer path is a no-op here.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -231,11 +231,11 @@ namespace ManagedUI.Interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Only an explicit Dispose tears down here; the finalizer path (false) does nothing at
             // this level.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

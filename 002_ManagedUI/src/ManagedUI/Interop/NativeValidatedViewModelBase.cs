@@ -171,10 +171,10 @@ namespace ManagedUI.Interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
             // Managed teardown happens only when disposing explicitly, not from the finalizer.
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -118,10 +118,10 @@ using System.Windows.Input;
     ///     after it has been disposed.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+    protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
         // Only the disposing path releases anything; with false no managed member is touched,
         // since it may already be finalized.
-        if ( A_0 ) {
+        if ( disposing ) {
             try {
                 ReleaseOwnedResources();
             }

@@ -79,9 +79,9 @@ namespace ManagedUI.Interop
         /// cleanup is added to the try.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose(bool A_0)
+        protected override void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 try
                 {

@@ -132,9 +132,9 @@ namespace ManagedUI.Interop
         /// For false (finalizer) nothing is done, because managed members may already be finalized.
         /// </summary>
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            bool flag = A_0;
+            bool flag = disposing;
             if (flag)
             {
                 try

@@ -120,10 +120,10 @@ public partial class ViewModelBase8 : INotifyPropertyChanged, INotifyDataErrorIn
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
         // Dispose(false) releases nothing at this level.
-        if (A_0)
+        if (disposing)
         {
             // Nested finally blocks release the observer even if ReleaseManaged throws. They also
             // release the native model even if disposing the observer throws.

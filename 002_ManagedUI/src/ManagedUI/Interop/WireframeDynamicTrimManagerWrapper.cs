@@ -84,14 +84,14 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
       /// <summary>
       /// Cleans up any resources being used.
       /// </summary>
-      /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+      /// <param name="disposing">if set to <c>true</c> [disposing].</param>
       //----------------------------------------------------------
       [HandleProcessCorruptedStateExceptions]
-      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
             // True is the explicit Dispose path; false is the finalizer path with its own native
             // routine.
-            if (A_0)
+            if (disposing)
             {
                   swi();
             }
@@ -162,13 +162,13 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
       /// <summary>
       /// Cleans up any resources being used.
       /// </summary>
-      /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+      /// <param name="disposing">if set to <c>true</c> [disposing].</param>
       //----------------------------------------------------------
       [HandleProcessCorruptedStateExceptions]
-      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
             // True is the explicit Dispose path; false is the finalizer path.
-            if (A_0)
+            if (disposing)
             {
                   swk();
             }
@@ -474,14 +474,14 @@ namespace ManagedUI.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
                   // The finalizer path does nothing here; the handles finalize their own native
                   // blocks.
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {

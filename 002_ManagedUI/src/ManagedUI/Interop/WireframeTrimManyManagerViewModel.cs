@@ -90,14 +90,14 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
       /// <summary>
       /// Cleans up any resources being used.
       /// </summary>
-      /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+      /// <param name="disposing">if set to <c>true</c> [disposing].</param>
       //----------------------------------------------------------
       [HandleProcessCorruptedStateExceptions]
-      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
             // True means an explicit Dispose call; false is the finalizer path, which takes a
             // separate native routine.
-            if (A_0)
+            if (disposing)
             {
                   svg();
             }
@@ -172,14 +172,14 @@ public sealed partial class ModelObserverHandle2 : IDisposable
       /// <summary>
       /// Cleans up any resources being used.
       /// </summary>
-      /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+      /// <param name="disposing">if set to <c>true</c> [disposing].</param>
       //----------------------------------------------------------
       [HandleProcessCorruptedStateExceptions]
-      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
             // True is the explicit Dispose path; false is the finalizer path with its own native
             // routine.
-            if (A_0)
+            if (disposing)
             {
                   svi();
             }
@@ -473,14 +473,14 @@ namespace ManagedUI.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
                   // The finalizer path does nothing here; native blocks are released only by the
                   // handles' own finalizers.
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {
@@ -530,14 +530,14 @@ namespace DrabeVex.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
                   // The empty try means base.Dispose runs in a finally block for both the explicit
                   // and the finalizer path.
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {
@@ -770,12 +770,12 @@ namespace DrabeVex.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {

@@ -129,9 +129,9 @@ namespace ManagedUI.Interop
         /// here, because the native handles are themselves finalizable objects.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -303,9 +303,9 @@ namespace DrabeVex.Interop
         /// The disposing flag is passed through unchanged on both branches.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -374,9 +374,9 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     /// true and suppresses finalization, so only one of the two runs.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if ((A_0))
+        if ((disposing))
         {
             rdw();
         }
@@ -419,9 +419,9 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if ((A_0))
+        if ((disposing))
         {
             rdy();
         }
@@ -513,9 +513,9 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -612,9 +612,9 @@ namespace ManagedUI.Interop
         /// Nothing is added here; the disposing flag goes straight to the base teardown.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            base.Dispose(A_0);
+            base.Dispose(disposing);
         }
     }
 
@@ -658,9 +658,9 @@ namespace ManagedUI.Interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -722,9 +722,9 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if ((A_0))
+        if ((disposing))
         {
             rej();
         }
@@ -766,9 +766,9 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if ((A_0))
+        if ((disposing))
         {
             rel();
         }
@@ -858,9 +858,9 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {

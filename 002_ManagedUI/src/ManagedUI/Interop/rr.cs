@@ -56,9 +56,9 @@ namespace ManagedUI.Interop
         /// path runs exactly one of the two.
         /// </summary>
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 rgw();
                 return;
@@ -72,7 +72,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public void Dispose()
         {
-            Dispose(A_0: true);
+            Dispose(disposing: true);
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }
@@ -111,9 +111,9 @@ namespace ManagedUI.Interop
 
 
         [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected void Dispose(bool A_0)
+        protected void Dispose(bool disposing)
         {
-            if (A_0)
+            if (disposing)
             {
                 rgy();
                 return;
@@ -124,7 +124,7 @@ namespace ManagedUI.Interop
 
         public void Dispose()
         {
-            Dispose(A_0: true);
+            Dispose(disposing: true);
             GC.SuppressFinalize(this);
             GC.KeepAlive(this);
         }

@@ -40,7 +40,7 @@ public sealed partial class ModelObserverHandle2 : IDisposable
   public unsafe void reset()
   {
     NativeMethods.ReleaseObserverPointer((void*)pPtr);
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -58,7 +58,7 @@ public sealed partial class ModelObserverHandle2 : IDisposable
   public void Dispose()
   {
     Dispose(true);
-    GC.SuppressFinalize((object)this);
-    GC.KeepAlive((object)this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -32,7 +32,7 @@ public sealed partial class NativeEditableHandle : IDisposable
     public unsafe ManagedUI.Interop.HoleEdgesResultHandle* op_MemberSelection()
     {
         ManagedUI.Interop.HoleEdgesResultHandle* tempReturn53 = *(ManagedUI.Interop.HoleEdgesResultHandle**)this.pPtr;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return tempReturn53;
     }
 
@@ -40,7 +40,7 @@ public sealed partial class NativeEditableHandle : IDisposable
     {
         // Releases the native reference held in pPtr.
         Module1.vrt(this.pPtr);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -60,7 +60,7 @@ public sealed partial class NativeEditableHandle : IDisposable
     {
         this.Dispose(true);
         // Prevents a second release from the finalizer.
-        GC.SuppressFinalize((object) this);
-        GC.KeepAlive((object) this);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
     }
 }

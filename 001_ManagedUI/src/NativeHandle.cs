@@ -42,14 +42,14 @@ public sealed partial class NativeHandle : IDisposable
     NativeTarget* result = *(NativeTarget**)pPtr;
     // Keeps this wrapper reachable until the native pointer has been read, so the finalizer cannot
     // release it mid-call.
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
     return result;
   }
 
   public unsafe void reset()
   {
     NativeMethods.ReleaseTargetPointer((void*)pPtr);
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -71,7 +71,7 @@ public sealed partial class NativeHandle : IDisposable
   public void Dispose()
   {
     Dispose(true);
-    GC.SuppressFinalize((object)this);
-    GC.KeepAlive((object)this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

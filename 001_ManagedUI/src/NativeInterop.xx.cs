@@ -33,7 +33,7 @@ public sealed partial class MeshFacetColorManagerHandle : IDisposable
   public unsafe IMeshModifyFacetColorManager* GetNativeModel()
   {
     IMeshModifyFacetColorManager* model = *(IMeshModifyFacetColorManager**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return model;
   }
 
@@ -41,7 +41,7 @@ public sealed partial class MeshFacetColorManagerHandle : IDisposable
   public unsafe IMeshModifyFacetColorManager* op_MemberSelection()
   {
     IMeshModifyFacetColorManager* model = *(IMeshModifyFacetColorManager**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return model;
   }
 
@@ -52,7 +52,7 @@ public sealed partial class MeshFacetColorManagerHandle : IDisposable
   public unsafe void reset()
   {
     Module1.ResetFacetColorManager(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -73,7 +73,7 @@ public sealed partial class MeshFacetColorManagerHandle : IDisposable
     this.Dispose(true);
     // Disposal has already released the native side, so the finalizer is suppressed to keep
     // OnFinalize from running a second time.
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -29,7 +29,7 @@ public sealed partial class ModelObserverHandle13 : IDisposable
   public unsafe void reset()
   {
     Module1.ResetModelObserver(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -47,7 +47,7 @@ public sealed partial class ModelObserverHandle13 : IDisposable
   {
     this.Dispose(true);
     // Suppressing the finalizer prevents a second release from the finalizer thread.
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

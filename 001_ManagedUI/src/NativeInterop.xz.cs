@@ -33,7 +33,7 @@ public sealed partial class EditableOperationTypeHandle : IDisposable
   public unsafe IMeshModifyFacetColorManager.IEditableOperationType* GetEditableOperationType()
   {
     IMeshModifyFacetColorManager.IEditableOperationType* operationType = *(IMeshModifyFacetColorManager.IEditableOperationType**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return operationType;
   }
 
@@ -44,7 +44,7 @@ public sealed partial class EditableOperationTypeHandle : IDisposable
   public unsafe IMeshModifyFacetColorManager.IEditableOperationType* op_MemberSelection()
   {
     IMeshModifyFacetColorManager.IEditableOperationType* operationType = *(IMeshModifyFacetColorManager.IEditableOperationType**) this.pPtr;
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return operationType;
   }
 
@@ -54,7 +54,7 @@ public sealed partial class EditableOperationTypeHandle : IDisposable
   public unsafe void reset()
   {
     Module1.ResetEditableOperationType(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -73,7 +73,7 @@ public sealed partial class EditableOperationTypeHandle : IDisposable
     this.Dispose(true);
     // Suppressing the finalizer after an explicit dispose stops the native resource from being
     // released twice.
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -29,7 +29,7 @@ public sealed partial class NativeResourceHandle : IDisposable
   public unsafe void reset()
   {
     Module1.ResetNativeResource(this.pPtr);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -47,7 +47,7 @@ public sealed partial class NativeResourceHandle : IDisposable
     this.Dispose(true);
     // Suppressing the finalizer prevents the finalizer thread from releasing the resource a second
     // time.
-    GC.SuppressFinalize((object) this);
-    GC.KeepAlive((object) this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -48,7 +48,7 @@ public sealed partial class NativeModelHandle : IDisposable
   public unsafe IMeshSmoothAreaManager* GetModel()
   {
     IMeshSmoothAreaManager* result = *(IMeshSmoothAreaManager**)pPtr;
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
     return result;
   }
 
@@ -59,7 +59,7 @@ public sealed partial class NativeModelHandle : IDisposable
   public unsafe IMeshSmoothAreaManager* op_MemberSelection()
   {
     IMeshSmoothAreaManager* result = *(IMeshSmoothAreaManager**)pPtr;
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
     return result;
   }
 
@@ -70,7 +70,7 @@ public sealed partial class NativeModelHandle : IDisposable
   public unsafe void reset()
   {
     NativeMethods.ReleaseModelPointer((void*)pPtr);
-    GC.KeepAlive((object)this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -91,7 +91,7 @@ public sealed partial class NativeModelHandle : IDisposable
   public void Dispose()
   {
     Dispose(true);
-    GC.SuppressFinalize((object)this);
-    GC.KeepAlive((object)this);
+    GC.SuppressFinalize(this);
+    GC.KeepAlive(this);
   }
 }

@@ -29,7 +29,7 @@ public sealed partial class NativeModelObserver : IDisposable
     {
         // Drops the observer registration held in pPtr.
         Module1.vrm(this.pPtr);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -49,7 +49,7 @@ public sealed partial class NativeModelObserver : IDisposable
     {
         this.Dispose(true);
         // Stops the finalizer from releasing the registration a second time.
-        GC.SuppressFinalize((object) this);
-        GC.KeepAlive((object) this);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
     }
 }

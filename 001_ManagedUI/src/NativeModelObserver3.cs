@@ -34,6 +34,6 @@ public sealed partial class NativeModelObserver3 : IDisposable
   {
     this.Dispose(true);
     // If Dispose(true) throws, the finalizer stays registered.
-    GC.SuppressFinalize((object) this);
+    GC.SuppressFinalize(this);
   }
 }

@@ -47,6 +47,6 @@ public sealed partial class NativeXformTranslateManager : IDisposable
   {
     this.Dispose(true);
     // Finalization is suppressed only after Dispose(true) returns without throwing.
-    GC.SuppressFinalize((object) this);
+    GC.SuppressFinalize(this);
   }
 }

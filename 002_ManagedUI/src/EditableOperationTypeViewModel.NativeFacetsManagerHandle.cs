@@ -25,7 +25,7 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  public unsafe IMeshModifyFacetsManager* GetFacetsManager()
  {
   IMeshModifyFacetsManager* meshModifyFacetsManagerPtr = *(IMeshModifyFacetsManager**) pPtr;
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
   return meshModifyFacetsManagerPtr;
  }
 
@@ -33,7 +33,7 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  public unsafe IMeshModifyFacetsManager* op_MemberSelection()
  {
   IMeshModifyFacetsManager* meshModifyFacetsManagerPtr = *(IMeshModifyFacetsManager**) pPtr;
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
   return meshModifyFacetsManagerPtr;
  }
 
@@ -43,7 +43,7 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  public unsafe void reset()
  {
   Module1.lih(pPtr);
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
  }
 
  /// <summary>
@@ -63,7 +63,7 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  public void Dispose()
  {
   Dispose(true);
-  GC.SuppressFinalize((object) this);
-  GC.KeepAlive((object) this);
+  GC.SuppressFinalize(this);
+  GC.KeepAlive(this);
  }
 }

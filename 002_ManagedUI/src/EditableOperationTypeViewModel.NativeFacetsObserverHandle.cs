@@ -24,7 +24,7 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
  public unsafe void reset(qr* ptr)
  {
   Module1.ljn(this.pPtr, ptr);
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
  }
 
  /// <summary>
@@ -46,7 +46,7 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
  public void Dispose()
  {
   this.Dispose(true);
-  GC.SuppressFinalize((object) this);
-  GC.KeepAlive((object) this);
+  GC.SuppressFinalize(this);
+  GC.KeepAlive(this);
  }
 }

@@ -24,7 +24,7 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
  public unsafe void reset(oz* ptr)
  {
   Module1.lff(pPtr, ptr);
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
  }
 
  /// <summary>
@@ -44,7 +44,7 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
  public void Dispose()
  {
   Dispose(true);
-  GC.SuppressFinalize((object) this);
-  GC.KeepAlive((object) this);
+  GC.SuppressFinalize(this);
+  GC.KeepAlive(this);
  }
 }

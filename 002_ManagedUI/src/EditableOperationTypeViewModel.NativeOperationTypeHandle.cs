@@ -24,7 +24,7 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  public unsafe IMeshModifyFacetColorManager.IEditableOperationType* GetOperationType()
  {
   IMeshModifyFacetColorManager.IEditableOperationType* operationTypePtr = *(IMeshModifyFacetColorManager.IEditableOperationType**) pPtr;
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
   return operationTypePtr;
  }
 
@@ -35,7 +35,7 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  public unsafe IMeshModifyFacetColorManager.IEditableOperationType* op_MemberSelection()
  {
   IMeshModifyFacetColorManager.IEditableOperationType* operationTypePtr = *(IMeshModifyFacetColorManager.IEditableOperationType**) pPtr;
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
   return operationTypePtr;
  }
 
@@ -45,7 +45,7 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  public unsafe void reset()
  {
   Module1.ldr(pPtr);
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
  }
 
  /// <summary>
@@ -64,7 +64,7 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  public void Dispose()
  {
   Dispose(true);
-  GC.SuppressFinalize((object) this);
-  GC.KeepAlive((object) this);
+  GC.SuppressFinalize(this);
+  GC.KeepAlive(this);
  }
 }

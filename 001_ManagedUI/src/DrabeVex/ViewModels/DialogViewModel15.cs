@@ -49,14 +49,14 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand m = this.m_OKCommand;
-      this.m_OKCommand = (ICommand) null;
+      this.m_OKCommand = null;
       this.RaisePropertyChanged("OKCommand");
       // The command is disposed only when it implements IDisposable. Other ICommand values are
       // simply dropped.
       IDisposable disposable = m as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Browsable(false)]
@@ -73,12 +73,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand m = this.m_ApplyCommand;
-      this.m_ApplyCommand = (ICommand) null;
+      this.m_ApplyCommand = null;
       this.RaisePropertyChanged("ApplyCommand");
       IDisposable disposable = m as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Browsable(false)]
@@ -95,12 +95,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand m = this.m_CancelCommand;
-      this.m_CancelCommand = (ICommand) null;
+      this.m_CancelCommand = null;
       this.RaisePropertyChanged("CancelCommand");
       IDisposable disposable = m as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Browsable(false)]
@@ -117,12 +117,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand m = this.m_HelpCommand;
-      this.m_HelpCommand = (ICommand) null;
+      this.m_HelpCommand = null;
       this.RaisePropertyChanged("HelpCommand");
       IDisposable disposable = m as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -149,7 +149,7 @@ namespace DrabeVex.ViewModels
       {
         try
         {
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         finally
         {

@@ -66,7 +66,7 @@ namespace DrabeVex.ViewModels
         {
             this.m_InPropertyDestroyer = true;
             System.Windows.Input.ICommand objToDestroy = this.m_OKCommand;
-            this.m_OKCommand = (System.Windows.Input.ICommand)null;
+            this.m_OKCommand = null;
             this.RaisePropertyChanged("OKCommand");
             if (objToDestroy is System.IDisposable)
             {
@@ -94,7 +94,7 @@ namespace DrabeVex.ViewModels
         {
             this.m_InPropertyDestroyer = true;
             System.Windows.Input.ICommand objToDestroy = this.m_ApplyCommand;
-            this.m_ApplyCommand = (System.Windows.Input.ICommand)null;
+            this.m_ApplyCommand = null;
             this.RaisePropertyChanged("ApplyCommand");
             if (objToDestroy is System.IDisposable)
             {
@@ -122,7 +122,7 @@ namespace DrabeVex.ViewModels
         {
             this.m_InPropertyDestroyer = true;
             System.Windows.Input.ICommand objToDestroy = this.m_CancelCommand;
-            this.m_CancelCommand = (System.Windows.Input.ICommand)null;
+            this.m_CancelCommand = null;
             this.RaisePropertyChanged("CancelCommand");
             if (objToDestroy is System.IDisposable)
             {
@@ -150,7 +150,7 @@ namespace DrabeVex.ViewModels
         {
             this.m_InPropertyDestroyer = true;
             System.Windows.Input.ICommand objToDestroy = this.m_HelpCommand;
-            this.m_HelpCommand = (System.Windows.Input.ICommand)null;
+            this.m_HelpCommand = null;
             this.RaisePropertyChanged("HelpCommand");
             if (objToDestroy is System.IDisposable)
             {

@@ -67,7 +67,7 @@ namespace DrabeVex.ViewModels
                 disposable.Dispose();
             // Keeps this instance reachable until the teardown is done, so finalization cannot
             // start in the middle of it.
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [Browsable(false)]
@@ -85,7 +85,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ApplyCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("CancelCommand")]
@@ -103,7 +103,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("CancelCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("HelpCommand")]
@@ -121,7 +121,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("HelpCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -350,7 +350,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SetCreateResultByCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -412,7 +412,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SetDoTransformAsCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("ReselectCommand")]
@@ -429,7 +429,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ReselectCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("SetRotationAxisCommand")]
@@ -446,7 +446,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SetRotationAxisCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("SelectDiameterCommand")]
@@ -463,7 +463,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SelectDiameterCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("SelectAngleCommand")]
@@ -480,7 +480,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SelectAngleCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("SetPositionByCommand")]
@@ -497,7 +497,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SetPositionByCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("Select2PointsCommand")]
@@ -514,7 +514,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("Select2PointsCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("SetCreateGeometryAsCommand")]
@@ -531,7 +531,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SetCreateGeometryAsCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("SetDirectionCommand")]
@@ -548,7 +548,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SetDirectionCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("PreviewCommand")]
@@ -565,7 +565,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("PreviewCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("FitCommand")]
@@ -582,7 +582,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("FitCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("SelectColorCommand")]
@@ -599,7 +599,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SelectColorCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("SelectLevelCommand")]
@@ -616,7 +616,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SelectLevelCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -633,7 +633,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("Diameter");
             if (wrapped != null)
                 wrapped.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void DestroyAngleToleranceProperty()
@@ -644,7 +644,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("AngleTolerance");
             if (wrapped != null)
                 wrapped.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void DestroyAngleProperty()
@@ -655,7 +655,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("Angle");
             if (wrapped != null)
                 wrapped.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void DestroyAutoPreviewProperty()
@@ -666,7 +666,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("AutoPreview");
             if (wrapped != null)
                 wrapped.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void DestroyUseNewAttributeLevelProperty()
@@ -677,7 +677,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("UseNewAttributeLevel");
             if (wrapped != null)
                 wrapped.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void DestroyUseNewAttributeColorProperty()
@@ -688,7 +688,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("UseNewAttributeColor");
             if (wrapped != null)
                 wrapped.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void DestroyLevelProperty()
@@ -699,7 +699,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("Level");
             if (wrapped != null)
                 wrapped.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void DestroyResultColorProperty()
@@ -710,7 +710,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ResultColor");
             if (wrapped != null)
                 wrapped.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -723,7 +723,7 @@ namespace DrabeVex.ViewModels
             // Numeric strings are also accepted by Enum.Parse. "1" yields Move, and "7" yields an
             // undefined value of 7 without any error.
             this.CreateResultBy = (ResultMethod) Enum.Parse(typeof (ResultMethod), value);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void OnSetDoTransformAsCommand(string value)
@@ -731,27 +731,27 @@ namespace DrabeVex.ViewModels
             // "Roll" or "Unroll" are the accepted names. Any other name throws before
             // DoTransformAs is assigned.
             this.DoTransformAs = (ResultType) Enum.Parse(typeof (ResultType), value);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void OnSetRotationAxisCommand(string value)
         {
             // Only "X" or "Y" are valid names. A numeric string maps by value, so "0" gives X.
             this.RotationAxis = (AxisDefinition) Enum.Parse(typeof (AxisDefinition), value);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void OnSetPositionByCommand(string value)
         {
             // Expects "Angle" or "TwoPoints", matching the positioning choice in the dialog.
             this.PositionBy = (PositioningDefinition) Enum.Parse(typeof (PositioningDefinition), value);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void OnSetCreateGeometryAsCommand(string value)
         {
             this.CreateGeometryAs = (ResultGeometry) Enum.Parse(typeof (ResultGeometry), value);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         private void OnSetDirectionCommand(string value)
@@ -759,7 +759,7 @@ namespace DrabeVex.ViewModels
             // Expects "Clockwise" or "Counterclockwise". An invalid name throws and Direction
             // keeps its old value.
             this.Direction = (RollDirection) Enum.Parse(typeof (RollDirection), value);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
     }
 }
@@ -790,7 +790,7 @@ namespace ManagedUI.Interop
             IXformRotateManager* local = *(IXformRotateManager**) this.pPtr;
             // Keeps this handle reachable until the read is done, so a finalizer cannot release
             // the native storage while it is being read.
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return local;
         }
 
@@ -798,7 +798,7 @@ namespace ManagedUI.Interop
         public unsafe IXformRotateManager* op_MemberSelection()
         {
             IXformRotateManager* local = *(IXformRotateManager**) this.pPtr;
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
             return local;
         }
 
@@ -809,7 +809,7 @@ namespace ManagedUI.Interop
         public unsafe void reset()
         {
             NativeMethods.ResetXformRotateManager(this.pPtr);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -830,8 +830,8 @@ namespace ManagedUI.Interop
             // Disposes first and only then stops finalization. If Dispose(true) throws, the
             // finalizer is still registered and gets a second chance to release the native side.
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
     }
 }
@@ -859,7 +859,7 @@ namespace ManagedUI.Interop
         public unsafe void reset()
         {
             NativeMethods.ResetModelObserver(this.pPtr);
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -881,8 +881,8 @@ namespace ManagedUI.Interop
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
     }
 }
@@ -938,14 +938,14 @@ namespace ManagedUI.Interop
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine((Delegate)this.m_PropertyChanged, (Delegate)value);
-                GC.KeepAlive((object)this);
+                this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(this.m_PropertyChanged, value);
+                GC.KeepAlive(this);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove((Delegate)this.m_PropertyChanged, (Delegate)value);
-                GC.KeepAlive((object)this);
+                this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(this.m_PropertyChanged, value);
+                GC.KeepAlive(this);
             }
         }
 
@@ -962,7 +962,7 @@ namespace ManagedUI.Interop
 
         public virtual void RaisePropertyChanged(string propertyName)
         {
-            this.raise_PropertyChanged((object)this, new PropertyChangedEventArgs(propertyName));
+            this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
         }
 
         public virtual event EventHandler<DataErrorsChangedEventArgs> ErrorsChanged
@@ -972,14 +972,14 @@ namespace ManagedUI.Interop
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             add
             {
-                this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate)this.m_ErrorsChanged, (Delegate)value);
-                GC.KeepAlive((object)this);
+                this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(this.m_ErrorsChanged, value);
+                GC.KeepAlive(this);
             }
             [System.Runtime.CompilerServices.MethodImpl(System.Runtime.CompilerServices.MethodImplOptions.Synchronized)]
             remove
             {
-                this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate)this.m_ErrorsChanged, (Delegate)value);
-                GC.KeepAlive((object)this);
+                this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(this.m_ErrorsChanged, value);
+                GC.KeepAlive(this);
             }
         }
 
@@ -996,7 +996,7 @@ namespace ManagedUI.Interop
 
         public void RaiseErrorsChanged(string propertyName)
         {
-            this.raise_ErrorsChanged((object)this, new DataErrorsChangedEventArgs(propertyName));
+            this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
         }
 
         /// <summary>
@@ -1009,7 +1009,7 @@ namespace ManagedUI.Interop
             get
             {
                 IXformRotateManager* ptr2 = this.m_spNativeModel.@get();
-                GC.KeepAlive((object)this);
+                GC.KeepAlive(this);
                 return ptr2;
             }
         }
@@ -1024,8 +1024,8 @@ namespace ManagedUI.Interop
             // Delegate equality compares target and method, so a new delegate for the same
             // instance method still counts as a duplicate.
             if (this.m_PropertyDestroyer == null || Array.LastIndexOf(this.m_PropertyDestroyer.GetInvocationList(), (object)destroyer) == -1)
-                this.m_PropertyDestroyer = (Action) Delegate.Combine((Delegate)this.m_PropertyDestroyer, (Delegate)destroyer);
-            GC.KeepAlive((object)this);
+                this.m_PropertyDestroyer = (Action) Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+            GC.KeepAlive(this);
         }
 
         /// <summary>
@@ -1072,8 +1072,8 @@ namespace ManagedUI.Interop
         public void Dispose()
         {
             this.Dispose(true);
-            GC.SuppressFinalize((object)this);
-            GC.KeepAlive((object)this);
+            GC.SuppressFinalize(this);
+            GC.KeepAlive(this);
         }
     }
 }
@@ -1135,7 +1135,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("OKCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [Browsable(false)]
@@ -1153,7 +1153,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ApplyCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("CancelCommand")]
@@ -1171,7 +1171,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("CancelCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         [DisplayName("HelpCommand")]
@@ -1189,7 +1189,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("HelpCommand");
             if (wrapped is IDisposable disposable)
                 disposable.Dispose();
-            GC.KeepAlive((object)this);
+            GC.KeepAlive(this);
         }
 
         /// <summary>

@@ -210,13 +210,13 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       EditableBoolViewModel t = m_SplitDisjointedMesh;
-      m_SplitDisjointedMesh = (EditableBoolViewModel) null;
+      m_SplitDisjointedMesh = null;
       RaisePropertyChanged("SplitDisjointedMesh");
       // A child that was never created or was already destroyed stays null, so calling the method
       // twice is harmless.
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -226,11 +226,11 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel t = m_ResultUsing;
-      m_ResultUsing = (MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel) null;
+      m_ResultUsing = null;
       RaisePropertyChanged("ResultUsing");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -241,66 +241,66 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       EditableDoubleViewModel t = m_Flatness;
-      m_Flatness = (EditableDoubleViewModel) null;
+      m_Flatness = null;
       RaisePropertyChanged("Flatness");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyEdgeAngleToleranceProperty()
     {
       m_InPropertyDestroyer = true;
       EditableDoubleViewModel t = m_EdgeAngleTolerance;
-      m_EdgeAngleTolerance = (EditableDoubleViewModel) null;
+      m_EdgeAngleTolerance = null;
       RaisePropertyChanged("EdgeAngleTolerance");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyMergePercentageProperty()
     {
       m_InPropertyDestroyer = true;
       EditableDoubleViewModel t = m_MergePercentage;
-      m_MergePercentage = (EditableDoubleViewModel) null;
+      m_MergePercentage = null;
       RaisePropertyChanged("MergePercentage");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeLevelProperty()
     {
       m_InPropertyDestroyer = true;
       EditableBoolViewModel t = m_UseNewAttributeLevel;
-      m_UseNewAttributeLevel = (EditableBoolViewModel) null;
+      m_UseNewAttributeLevel = null;
       RaisePropertyChanged("UseNewAttributeLevel");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeColorProperty()
     {
       m_InPropertyDestroyer = true;
       EditableBoolViewModel t = m_UseNewAttributeColor;
-      m_UseNewAttributeColor = (EditableBoolViewModel) null;
+      m_UseNewAttributeColor = null;
       RaisePropertyChanged("UseNewAttributeColor");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyPreviewProperty()
     {
       m_InPropertyDestroyer = true;
       EditableBoolViewModel t = m_Preview;
-      m_Preview = (EditableBoolViewModel) null;
+      m_Preview = null;
       RaisePropertyChanged("Preview");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -310,22 +310,22 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       EditableIntViewModel t = m_Level;
-      m_Level = (EditableIntViewModel) null;
+      m_Level = null;
       RaisePropertyChanged("Level");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroySeparateByLevelProperty()
     {
       m_InPropertyDestroyer = true;
       EditableBoolViewModel t = m_SeparateByLevel;
-      m_SeparateByLevel = (EditableBoolViewModel) null;
+      m_SeparateByLevel = null;
       RaisePropertyChanged("SeparateByLevel");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -336,11 +336,11 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       EditableColorViewModel t = m_ResultColor;
-      m_ResultColor = (EditableColorViewModel) null;
+      m_ResultColor = null;
       RaisePropertyChanged("ResultColor");
       if (t != null)
         ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectColorCommand")]
@@ -360,12 +360,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_SelectColorCommand;
-      m_SelectColorCommand = (ICommand) null;
+      m_SelectColorCommand = null;
       RaisePropertyChanged("SelectColorCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectLevelCommand")]
@@ -381,12 +381,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_SelectLevelCommand;
-      m_SelectLevelCommand = (ICommand) null;
+      m_SelectLevelCommand = null;
       RaisePropertyChanged("SelectLevelCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectMeshCommand")]
@@ -402,12 +402,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_SelectMeshCommand;
-      m_SelectMeshCommand = (ICommand) null;
+      m_SelectMeshCommand = null;
       RaisePropertyChanged("SelectMeshCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("PreviewCommand")]
@@ -426,12 +426,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_PreviewCommand;
-      m_PreviewCommand = (ICommand) null;
+      m_PreviewCommand = null;
       RaisePropertyChanged("PreviewCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("FlatnessSliderDragCompletedCommand")]
@@ -451,12 +451,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_FlatnessSliderDragCompletedCommand;
-      m_FlatnessSliderDragCompletedCommand = (ICommand) null;
+      m_FlatnessSliderDragCompletedCommand = null;
       RaisePropertyChanged("FlatnessSliderDragCompletedCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("FlatnessSliderDragStartedCommand")]
@@ -472,12 +472,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_FlatnessSliderDragStartedCommand;
-      m_FlatnessSliderDragStartedCommand = (ICommand) null;
+      m_FlatnessSliderDragStartedCommand = null;
       RaisePropertyChanged("FlatnessSliderDragStartedCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("EdgeAngleToleranceSliderDragCompletedCommand")]
@@ -493,12 +493,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_EdgeAngleToleranceSliderDragCompletedCommand;
-      m_EdgeAngleToleranceSliderDragCompletedCommand = (ICommand) null;
+      m_EdgeAngleToleranceSliderDragCompletedCommand = null;
       RaisePropertyChanged("EdgeAngleToleranceSliderDragCompletedCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("EdgeAngleToleranceSliderDragStartedCommand")]
@@ -514,12 +514,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_EdgeAngleToleranceSliderDragStartedCommand;
-      m_EdgeAngleToleranceSliderDragStartedCommand = (ICommand) null;
+      m_EdgeAngleToleranceSliderDragStartedCommand = null;
       RaisePropertyChanged("EdgeAngleToleranceSliderDragStartedCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("MergePercentageSliderDragCompletedCommand")]
@@ -535,12 +535,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_MergePercentageSliderDragCompletedCommand;
-      m_MergePercentageSliderDragCompletedCommand = (ICommand) null;
+      m_MergePercentageSliderDragCompletedCommand = null;
       RaisePropertyChanged("MergePercentageSliderDragCompletedCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("MergePercentageSliderDragStartedCommand")]
@@ -556,12 +556,12 @@ namespace DrabeVex.ViewModels
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_MergePercentageSliderDragStartedCommand;
-      m_MergePercentageSliderDragStartedCommand = (ICommand) null;
+      m_MergePercentageSliderDragStartedCommand = null;
       RaisePropertyChanged("MergePercentageSliderDragStartedCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>

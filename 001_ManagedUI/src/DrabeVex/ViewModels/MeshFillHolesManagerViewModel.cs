@@ -69,7 +69,7 @@ namespace DrabeVex.ViewModels
         try
         {
           // Keeps this object reachable until the finalizer path reaches the base call.
-          GC.KeepAlive((object) this);
+          GC.KeepAlive(this);
         }
         finally
         {
@@ -89,146 +89,146 @@ namespace DrabeVex.ViewModels
       // apart from ordinary property changes.
       this.m_InPropertyDestroyer = true;
       MeshFillHolesManagerViewModel.EditableEntityMethodViewModel Item = this.m_EntityMethodAs;
-      this.m_EntityMethodAs = (MeshFillHolesManagerViewModel.EditableEntityMethodViewModel) null;
+      this.m_EntityMethodAs = null;
       this.RaisePropertyChanged("EntityMethodAs");
       // A null field means the property was never created or has already been destroyed, so a
       // second call only raises another notification.
       if (Item != null)
         ((IDisposable) Item).Dispose();
       // Keeps this reachable until the native-backed work above has finished.
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyCalculationTypeAsProperty()
     {
       this.m_InPropertyDestroyer = true;
       MeshFillHolesManagerViewModel.EditableCalculationTypeViewModel Item = this.m_CalculationTypeAs;
-      this.m_CalculationTypeAs = (MeshFillHolesManagerViewModel.EditableCalculationTypeViewModel) null;
+      this.m_CalculationTypeAs = null;
       this.RaisePropertyChanged("CalculationTypeAs");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyProjectionTypeAsProperty()
     {
       this.m_InPropertyDestroyer = true;
       MeshFillHolesManagerViewModel.EditableProjectionTypeViewModel Item = this.m_ProjectionTypeAs;
-      this.m_ProjectionTypeAs = (MeshFillHolesManagerViewModel.EditableProjectionTypeViewModel) null;
+      this.m_ProjectionTypeAs = null;
       this.RaisePropertyChanged("ProjectionTypeAs");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroySmoothingMethodAsProperty()
     {
       this.m_InPropertyDestroyer = true;
       MeshFillHolesManagerViewModel.EditableSmoothingMethodViewModel Item = this.m_SmoothingMethodAs;
-      this.m_SmoothingMethodAs = (MeshFillHolesManagerViewModel.EditableSmoothingMethodViewModel) null;
+      this.m_SmoothingMethodAs = null;
       this.RaisePropertyChanged("SmoothingMethodAs");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyHeightProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableDoubleViewModel Item = this.m_Height;
-      this.m_Height = (EditableDoubleViewModel) null;
+      this.m_Height = null;
       this.RaisePropertyChanged("Height");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyAngleProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableDoubleViewModel Item = this.m_Angle;
-      this.m_Angle = (EditableDoubleViewModel) null;
+      this.m_Angle = null;
       this.RaisePropertyChanged("Angle");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyPointsProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableIntViewModel Item = this.m_Points;
-      this.m_Points = (EditableIntViewModel) null;
+      this.m_Points = null;
       this.RaisePropertyChanged("Points");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyMaximumIterationsProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableIntViewModel Item = this.m_MaximumIterations;
-      this.m_MaximumIterations = (EditableIntViewModel) null;
+      this.m_MaximumIterations = null;
       this.RaisePropertyChanged("MaximumIterations");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroySmoothingProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableBoolViewModel Item = this.m_Smoothing;
-      this.m_Smoothing = (EditableBoolViewModel) null;
+      this.m_Smoothing = null;
       this.RaisePropertyChanged("Smoothing");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeColorProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableBoolViewModel Item = this.m_UseNewAttributeColor;
-      this.m_UseNewAttributeColor = (EditableBoolViewModel) null;
+      this.m_UseNewAttributeColor = null;
       this.RaisePropertyChanged("UseNewAttributeColor");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeLevelProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableBoolViewModel Item = this.m_UseNewAttributeLevel;
-      this.m_UseNewAttributeLevel = (EditableBoolViewModel) null;
+      this.m_UseNewAttributeLevel = null;
       this.RaisePropertyChanged("UseNewAttributeLevel");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyLevelProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableIntViewModel Item = this.m_Level;
-      this.m_Level = (EditableIntViewModel) null;
+      this.m_Level = null;
       this.RaisePropertyChanged("Level");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyAutomaticallyPreviewResultsProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableBoolViewModel Item = this.m_AutomaticallyPreviewResults;
-      this.m_AutomaticallyPreviewResults = (EditableBoolViewModel) null;
+      this.m_AutomaticallyPreviewResults = null;
       this.RaisePropertyChanged("AutomaticallyPreviewResults");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -251,18 +251,18 @@ namespace DrabeVex.ViewModels
       this.RaisePropertyChanged("EntityReferences");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     private void DestroyResultColorProperty()
     {
       this.m_InPropertyDestroyer = true;
       EditableColorViewModel Item = this.m_ResultColor;
-      this.m_ResultColor = (EditableColorViewModel) null;
+      this.m_ResultColor = null;
       this.RaisePropertyChanged("ResultColor");
       if (Item != null)
         ((IDisposable) Item).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectCommand")]
@@ -283,12 +283,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_SelectCommand;
-      this.m_SelectCommand = (ICommand) null;
+      this.m_SelectCommand = null;
       this.RaisePropertyChanged("SelectCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Category("New Attributes")]
@@ -305,12 +305,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_SelectColorCommand;
-      this.m_SelectColorCommand = (ICommand) null;
+      this.m_SelectColorCommand = null;
       this.RaisePropertyChanged("SelectColorCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Category("New Attributes")]
@@ -327,12 +327,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_SelectLevelCommand;
-      this.m_SelectLevelCommand = (ICommand) null;
+      this.m_SelectLevelCommand = null;
       this.RaisePropertyChanged("SelectLevelCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Category("Holes")]
@@ -349,12 +349,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_RemoveHolesCommand;
-      this.m_RemoveHolesCommand = (ICommand) null;
+      this.m_RemoveHolesCommand = null;
       this.RaisePropertyChanged("RemoveHolesCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectHolesCommand")]
@@ -371,12 +371,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_SelectHolesCommand;
-      this.m_SelectHolesCommand = (ICommand) null;
+      this.m_SelectHolesCommand = null;
       this.RaisePropertyChanged("SelectHolesCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Category("Holes")]
@@ -393,12 +393,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_ReselectHolesCommand;
-      this.m_ReselectHolesCommand = (ICommand) null;
+      this.m_ReselectHolesCommand = null;
       this.RaisePropertyChanged("ReselectHolesCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("ListGotFocusCommand")]
@@ -415,12 +415,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_ListGotFocusCommand;
-      this.m_ListGotFocusCommand = (ICommand) null;
+      this.m_ListGotFocusCommand = null;
       this.RaisePropertyChanged("ListGotFocusCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Category("Holes")]
@@ -437,12 +437,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_ListLostFocusCommand;
-      this.m_ListLostFocusCommand = (ICommand) null;
+      this.m_ListLostFocusCommand = null;
       this.RaisePropertyChanged("ListLostFocusCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Category("Preview")]
@@ -459,12 +459,12 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand Item = this.m_PreviewCommand;
-      this.m_PreviewCommand = (ICommand) null;
+      this.m_PreviewCommand = null;
       this.RaisePropertyChanged("PreviewCommand");
       IDisposable disposable = Item as IDisposable;
       if (disposable != null)
         disposable.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -495,7 +495,7 @@ namespace DrabeVex.ViewModels
         {
           try
           {
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
           }
           finally
           {
@@ -529,7 +529,7 @@ namespace DrabeVex.ViewModels
         {
           try
           {
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
           }
           finally
           {
@@ -563,7 +563,7 @@ namespace DrabeVex.ViewModels
         {
           try
           {
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
           }
           finally
           {
@@ -597,7 +597,7 @@ namespace DrabeVex.ViewModels
         {
           try
           {
-            GC.KeepAlive((object) this);
+            GC.KeepAlive(this);
           }
           finally
           {

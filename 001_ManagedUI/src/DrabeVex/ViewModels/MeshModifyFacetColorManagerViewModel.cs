@@ -187,7 +187,7 @@ namespace DrabeVex.ViewModels
         {
             this.m_InPropertyDestroyer = true;
             System.Windows.Input.ICommand objToDestroy = this.m_SelectMeshCommand;
-            this.m_SelectMeshCommand = (System.Windows.Input.ICommand)null;
+            this.m_SelectMeshCommand = null;
             this.RaisePropertyChanged("SelectMeshCommand");
             if (objToDestroy is System.IDisposable)
             {
@@ -214,7 +214,7 @@ namespace DrabeVex.ViewModels
         {
             this.m_InPropertyDestroyer = true;
             System.Windows.Input.ICommand objToDestroy = this.m_SelectColorCommand;
-            this.m_SelectColorCommand = (System.Windows.Input.ICommand)null;
+            this.m_SelectColorCommand = null;
             this.RaisePropertyChanged("SelectColorCommand");
             if (objToDestroy is System.IDisposable)
             {

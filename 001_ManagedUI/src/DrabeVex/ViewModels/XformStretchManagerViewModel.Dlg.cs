@@ -45,11 +45,11 @@ namespace DrabeVex.ViewModels
       // This flag is inherited and shared by every destroyer in the hierarchy.
       this.m_InPropertyDestroyer = true;
       ICommand okCommand = this.m_OKCommand;
-      this.m_OKCommand = (ICommand) null;
+      this.m_OKCommand = null;
       this.RaisePropertyChanged("OKCommand");
       if (okCommand is IDisposable)
         ((IDisposable) okCommand).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Browsable(false)]
@@ -63,11 +63,11 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand applyCommand = this.m_ApplyCommand;
-      this.m_ApplyCommand = (ICommand) null;
+      this.m_ApplyCommand = null;
       this.RaisePropertyChanged("ApplyCommand");
       if (applyCommand is IDisposable)
         ((IDisposable) applyCommand).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("CancelCommand")]
@@ -78,11 +78,11 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand cancelCommand = this.m_CancelCommand;
-      this.m_CancelCommand = (ICommand) null;
+      this.m_CancelCommand = null;
       this.RaisePropertyChanged("CancelCommand");
       if (cancelCommand is IDisposable)
         ((IDisposable) cancelCommand).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Browsable(false)]
@@ -93,11 +93,11 @@ namespace DrabeVex.ViewModels
     {
       this.m_InPropertyDestroyer = true;
       ICommand helpCommand = this.m_HelpCommand;
-      this.m_HelpCommand = (ICommand) null;
+      this.m_HelpCommand = null;
       this.RaisePropertyChanged("HelpCommand");
       if (helpCommand is IDisposable)
         ((IDisposable) helpCommand).Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]

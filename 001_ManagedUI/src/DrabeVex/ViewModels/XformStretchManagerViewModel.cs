@@ -130,7 +130,7 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.CreateResultBy = (XformStretchManagerViewModel.ResultMethod) Enum.Parse(typeof (XformStretchManagerViewModel.ResultMethod), value);
     // Keeps this instance reachable until the property setter has returned.
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -140,7 +140,7 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   private void OnSetApplyDistanceByCommand(string value)
   {
     this.ApplyDistanceBy = (XformStretchManagerViewModel.TranslateDistanceMethod) Enum.Parse(typeof (XformStretchManagerViewModel.TranslateDistanceMethod), value);
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [HandleProcessCorruptedStateExceptions]
@@ -192,11 +192,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
     // The flag is set here and is not reset in this method.
     this.m_InPropertyDestroyer = true;
     ICommand createResultByCommand = this.m_SetCreateResultByCommand;
-    this.m_SetCreateResultByCommand = (ICommand) null;
+    this.m_SetCreateResultByCommand = null;
     this.RaisePropertyChanged("SetCreateResultByCommand");
     if (createResultByCommand is IDisposable)
       ((IDisposable) createResultByCommand).Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [DisplayName("ReselectSelectionCommand")]
@@ -206,11 +206,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     ICommand selectionCommand = this.m_ReselectSelectionCommand;
-    this.m_ReselectSelectionCommand = (ICommand) null;
+    this.m_ReselectSelectionCommand = null;
     this.RaisePropertyChanged("ReselectSelectionCommand");
     if (selectionCommand is IDisposable)
       ((IDisposable) selectionCommand).Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [DisplayName("SetApplyDistanceByCommand")]
@@ -220,11 +220,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     ICommand applyDistanceByCommand = this.m_SetApplyDistanceByCommand;
-    this.m_SetApplyDistanceByCommand = (ICommand) null;
+    this.m_SetApplyDistanceByCommand = null;
     this.RaisePropertyChanged("SetApplyDistanceByCommand");
     if (applyDistanceByCommand is IDisposable)
       ((IDisposable) applyDistanceByCommand).Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [DisplayName("ReselectVectorCommand")]
@@ -234,11 +234,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     ICommand reselectVectorCommand = this.m_ReselectVectorCommand;
-    this.m_ReselectVectorCommand = (ICommand) null;
+    this.m_ReselectVectorCommand = null;
     this.RaisePropertyChanged("ReselectVectorCommand");
     if (reselectVectorCommand is IDisposable)
       ((IDisposable) reselectVectorCommand).Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [DisplayName("PreviewCommand")]
@@ -248,11 +248,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     ICommand previewCommand = this.m_PreviewCommand;
-    this.m_PreviewCommand = (ICommand) null;
+    this.m_PreviewCommand = null;
     this.RaisePropertyChanged("PreviewCommand");
     if (previewCommand is IDisposable)
       ((IDisposable) previewCommand).Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [DisplayName("FitCommand")]
@@ -262,11 +262,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     ICommand fitCommand = this.m_FitCommand;
-    this.m_FitCommand = (ICommand) null;
+    this.m_FitCommand = null;
     this.RaisePropertyChanged("FitCommand");
     if (fitCommand is IDisposable)
       ((IDisposable) fitCommand).Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [DisplayName("SelectColorCommand")]
@@ -276,11 +276,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     ICommand selectColorCommand = this.m_SelectColorCommand;
-    this.m_SelectColorCommand = (ICommand) null;
+    this.m_SelectColorCommand = null;
     this.RaisePropertyChanged("SelectColorCommand");
     if (selectColorCommand is IDisposable)
       ((IDisposable) selectColorCommand).Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   [DisplayName("SelectLevelCommand")]
@@ -290,11 +290,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     ICommand selectLevelCommand = this.m_SelectLevelCommand;
-    this.m_SelectLevelCommand = (ICommand) null;
+    this.m_SelectLevelCommand = null;
     this.RaisePropertyChanged("SelectLevelCommand");
     if (selectLevelCommand is IDisposable)
       ((IDisposable) selectLevelCommand).Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -305,132 +305,132 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     EditableIntViewModel number = this.m_Number;
-    this.m_Number = (EditableIntViewModel) null;
+    this.m_Number = null;
     this.RaisePropertyChanged("Number");
     if (number != null)
       number.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyEnableApplyDistanceByProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableBoolViewModel applyDistanceBy = this.m_EnableApplyDistanceBy;
-    this.m_EnableApplyDistanceBy = (EditableBoolViewModel) null;
+    this.m_EnableApplyDistanceBy = null;
     this.RaisePropertyChanged("EnableApplyDistanceBy");
     if (applyDistanceBy != null)
       applyDistanceBy.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyXProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableDoubleViewModel x = this.m_X;
-    this.m_X = (EditableDoubleViewModel) null;
+    this.m_X = null;
     this.RaisePropertyChanged("X");
     if (x != null)
       x.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyYProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableDoubleViewModel y = this.m_Y;
-    this.m_Y = (EditableDoubleViewModel) null;
+    this.m_Y = null;
     this.RaisePropertyChanged("Y");
     if (y != null)
       y.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyZProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableDoubleViewModel z = this.m_Z;
-    this.m_Z = (EditableDoubleViewModel) null;
+    this.m_Z = null;
     this.RaisePropertyChanged("Z");
     if (z != null)
       z.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyLengthProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableDoubleViewModel length = this.m_Length;
-    this.m_Length = (EditableDoubleViewModel) null;
+    this.m_Length = null;
     this.RaisePropertyChanged("Length");
     if (length != null)
       length.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyAngleProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableDoubleViewModel angle = this.m_Angle;
-    this.m_Angle = (EditableDoubleViewModel) null;
+    this.m_Angle = null;
     this.RaisePropertyChanged("Angle");
     if (angle != null)
       angle.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyAutoPreviewProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableBoolViewModel autoPreview = this.m_AutoPreview;
-    this.m_AutoPreview = (EditableBoolViewModel) null;
+    this.m_AutoPreview = null;
     this.RaisePropertyChanged("AutoPreview");
     if (autoPreview != null)
       autoPreview.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyUseNewAttributeLevelProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableBoolViewModel attributeLevel = this.m_UseNewAttributeLevel;
-    this.m_UseNewAttributeLevel = (EditableBoolViewModel) null;
+    this.m_UseNewAttributeLevel = null;
     this.RaisePropertyChanged("UseNewAttributeLevel");
     if (attributeLevel != null)
       attributeLevel.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyUseNewAttributeColorProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableBoolViewModel attributeColor = this.m_UseNewAttributeColor;
-    this.m_UseNewAttributeColor = (EditableBoolViewModel) null;
+    this.m_UseNewAttributeColor = null;
     this.RaisePropertyChanged("UseNewAttributeColor");
     if (attributeColor != null)
       attributeColor.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroyLevelProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableIntViewModel level = this.m_Level;
-    this.m_Level = (EditableIntViewModel) null;
+    this.m_Level = null;
     this.RaisePropertyChanged("Level");
     if (level != null)
       level.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   private void DestroySeparateByLevelProperty()
   {
     this.m_InPropertyDestroyer = true;
     EditableBoolViewModel separateByLevel = this.m_SeparateByLevel;
-    this.m_SeparateByLevel = (EditableBoolViewModel) null;
+    this.m_SeparateByLevel = null;
     this.RaisePropertyChanged("SeparateByLevel");
     if (separateByLevel != null)
       separateByLevel.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -440,11 +440,11 @@ public partial class XformStretchManagerViewModel : DialogViewModel12
   {
     this.m_InPropertyDestroyer = true;
     EditableColorViewModel resultColor = this.m_ResultColor;
-    this.m_ResultColor = (EditableColorViewModel) null;
+    this.m_ResultColor = null;
     this.RaisePropertyChanged("ResultColor");
     if (resultColor != null)
       resultColor.Dispose();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
   }
 
   /// <summary>

@@ -168,12 +168,12 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                _PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine((Delegate)_PropertyChanged, (Delegate)value);
+                _PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(_PropertyChanged, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                _PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove((Delegate)_PropertyChanged, (Delegate)value);
+                _PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(_PropertyChanged, value);
             }
         }
 
@@ -200,12 +200,12 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine((Delegate)_ErrorsChanged, (Delegate)value);
+                _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(_ErrorsChanged, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove((Delegate)_ErrorsChanged, (Delegate)value);
+                _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(_ErrorsChanged, value);
             }
         }
 
@@ -244,7 +244,7 @@ namespace ManagedUI.Interop
         {
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
             {
-                m_PropertyDestroyer = (Action)Delegate.Combine((Delegate)m_PropertyDestroyer, (Delegate)destroyer);
+                m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
             }
         }
 
@@ -284,7 +284,7 @@ namespace ManagedUI.Interop
         public void Dispose()
         {
             Dispose(disposing: true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     }
 }
@@ -685,12 +685,12 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                _PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine((Delegate)_PropertyChanged, (Delegate)value);
+                _PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(_PropertyChanged, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                _PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove((Delegate)_PropertyChanged, (Delegate)value);
+                _PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(_PropertyChanged, value);
             }
         }
 
@@ -713,12 +713,12 @@ namespace ManagedUI.Interop
             [MethodImpl(MethodImplOptions.Synchronized)]
             add
             {
-                _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine((Delegate)_ErrorsChanged, (Delegate)value);
+                _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(_ErrorsChanged, value);
             }
             [MethodImpl(MethodImplOptions.Synchronized)]
             remove
             {
-                _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove((Delegate)_ErrorsChanged, (Delegate)value);
+                _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(_ErrorsChanged, value);
             }
         }
 
@@ -754,7 +754,7 @@ namespace ManagedUI.Interop
         {
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
             {
-                m_PropertyDestroyer = (Action)Delegate.Combine((Delegate)m_PropertyDestroyer, (Delegate)destroyer);
+                m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
             }
         }
 
@@ -788,7 +788,7 @@ namespace ManagedUI.Interop
         public void Dispose()
         {
             Dispose(disposing: true);
-            GC.SuppressFinalize((object)this);
+            GC.SuppressFinalize(this);
         }
     }
 }

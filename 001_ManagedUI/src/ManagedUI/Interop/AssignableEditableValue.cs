@@ -50,12 +50,12 @@ namespace ManagedUI.Interop
     {
       m_InPropertyDestroyer = true;
       ICommand t = m_AssignValueCommand;
-      m_AssignValueCommand = (ICommand) null;
+      m_AssignValueCommand = null;
       RaisePropertyChanged("AssignValueCommand");
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -72,7 +72,7 @@ namespace ManagedUI.Interop
     {
       // The type comes from an enum constant so that parsing always targets ResultMethod.
       Value = (MeshExplodeMeshManagerViewModel.ResultMethod) Enum.Parse(((object) MeshExplodeMeshManagerViewModel.ResultMethod.Copy).GetType(), value);
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     protected override unsafe void AddCollectionValue(ObservableCollection<MeshExplodeMeshManagerViewModel.ResultMethod> collection, NativeInterop.NativeRecord72* spValue)

@@ -80,7 +80,7 @@ namespace ManagedUI.Interop
         {
             this.m_InPropertyDestroyer = true;
             System.Windows.Input.ICommand objToDestroy = this.m_AssignValueCommand;
-            this.m_AssignValueCommand = (System.Windows.Input.ICommand)null;
+            this.m_AssignValueCommand = null;
             this.RaisePropertyChanged("AssignValueCommand");
             if (objToDestroy is System.IDisposable)
             {

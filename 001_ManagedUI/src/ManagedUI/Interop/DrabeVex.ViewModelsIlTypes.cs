@@ -170,13 +170,13 @@ namespace ManagedUI.Interop
          [MethodImpl(MethodImplOptions.Synchronized)]
          add
          {
-            _PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine((Delegate)_PropertyChanged, (Delegate)value);
+            _PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(_PropertyChanged, value);
             GC.KeepAlive(this);
          }
          [MethodImpl(MethodImplOptions.Synchronized)]
          remove
          {
-            _PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove((Delegate)_PropertyChanged, (Delegate)value);
+            _PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(_PropertyChanged, value);
             GC.KeepAlive(this);
          }
       }
@@ -207,13 +207,13 @@ namespace ManagedUI.Interop
          [MethodImpl(MethodImplOptions.Synchronized)]
          add
          {
-            _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine((Delegate)_ErrorsChanged, (Delegate)value);
+            _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(_ErrorsChanged, value);
             GC.KeepAlive(this);
          }
          [MethodImpl(MethodImplOptions.Synchronized)]
          remove
          {
-            _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove((Delegate)_ErrorsChanged, (Delegate)value);
+            _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(_ErrorsChanged, value);
             GC.KeepAlive(this);
          }
       }
@@ -275,7 +275,7 @@ namespace ManagedUI.Interop
             // registration does not run it twice.
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
             {
-               m_PropertyDestroyer = (Action)Delegate.Combine((Delegate)m_PropertyDestroyer, (Delegate)destroyer);
+               m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
             }
             GC.KeepAlive(this);
          }
@@ -483,13 +483,13 @@ namespace ManagedUI.Interop
          [MethodImpl(MethodImplOptions.Synchronized)]
          add
          {
-            _PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine((Delegate)_PropertyChanged, (Delegate)value);
+            _PropertyChanged = (PropertyChangedEventHandler)Delegate.Combine(_PropertyChanged, value);
             GC.KeepAlive(this);
          }
          [MethodImpl(MethodImplOptions.Synchronized)]
          remove
          {
-            _PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove((Delegate)_PropertyChanged, (Delegate)value);
+            _PropertyChanged = (PropertyChangedEventHandler)Delegate.Remove(_PropertyChanged, value);
             GC.KeepAlive(this);
          }
       }
@@ -528,13 +528,13 @@ namespace ManagedUI.Interop
          [MethodImpl(MethodImplOptions.Synchronized)]
          add
          {
-            _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine((Delegate)_ErrorsChanged, (Delegate)value);
+            _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Combine(_ErrorsChanged, value);
             GC.KeepAlive(this);
          }
          [MethodImpl(MethodImplOptions.Synchronized)]
          remove
          {
-            _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove((Delegate)_ErrorsChanged, (Delegate)value);
+            _ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)Delegate.Remove(_ErrorsChanged, value);
             GC.KeepAlive(this);
          }
       }
@@ -598,7 +598,7 @@ namespace ManagedUI.Interop
             // Duplicate check: a destroyer already in the invocation list is not added again.
             if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
             {
-               m_PropertyDestroyer = (Action)Delegate.Combine((Delegate)m_PropertyDestroyer, (Delegate)destroyer);
+               m_PropertyDestroyer = (Action)Delegate.Combine(m_PropertyDestroyer, destroyer);
             }
             GC.KeepAlive(this);
          }

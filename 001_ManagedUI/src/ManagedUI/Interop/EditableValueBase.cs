@@ -92,13 +92,13 @@ namespace ManagedUI.Interop
       // teardown from a normal edit.
       m_InPropertyDestroyer = true;
       ICommand t = m_EnterKeyCommand;
-      m_EnterKeyCommand = (ICommand) null;
+      m_EnterKeyCommand = null;
       RaisePropertyChanged("EnterKeyCommand");
       // Only commands that implement IDisposable are disposed; any other command is just dropped.
       IDisposable s = t as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Category("EditableValue")]
@@ -232,7 +232,7 @@ namespace ManagedUI.Interop
         // An undefined enum value prints as its number, for example {5}.
         MeshExplodeMeshManagerViewModel.ResultMethod local = (MeshExplodeMeshManagerViewModel.ResultMethod) Value;
         string str = "{" + ((Enum) local).ToString() + "}";
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return str;
       }
     }

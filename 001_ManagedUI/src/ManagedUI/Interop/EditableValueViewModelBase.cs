@@ -91,7 +91,7 @@ namespace ManagedUI.Interop
         {
             this.m_InPropertyDestroyer = true;
             System.Windows.Input.ICommand objToDestroy = this.m_EnterKeyCommand;
-            this.m_EnterKeyCommand = (System.Windows.Input.ICommand)null;
+            this.m_EnterKeyCommand = null;
             this.RaisePropertyChanged("EnterKeyCommand");
             if (objToDestroy is System.IDisposable)
             {

@@ -164,7 +164,7 @@ namespace ManagedUI.Interop
       {
         // Only the disposing path releases the handles. The finalizer path keeps them alive and
         // leaves them to their own finalizers.
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 

@@ -37,13 +37,13 @@ namespace ManagedUI.Interop
       // a handler.
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
-        this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine((Delegate) this.m_PropertyChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(this.m_PropertyChanged, value);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove((Delegate) this.m_PropertyChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(this.m_PropertyChanged, value);
+        GC.KeepAlive(this);
       }
     }
 
@@ -61,7 +61,7 @@ namespace ManagedUI.Interop
     /// <summary>Raise the PropertyChanged event for the named property.</summary>
     public virtual void RaisePropertyChanged(string propertyName)
     {
-      this.raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+      this.raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
     }
 
     /// <summary>Event fired when validation errors change due to model changes.</summary>
@@ -69,13 +69,13 @@ namespace ManagedUI.Interop
     {
       [MethodImpl(MethodImplOptions.Synchronized)] add
       {
-        this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) this.m_ErrorsChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(this.m_ErrorsChanged, value);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)] remove
       {
-        this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) this.m_ErrorsChanged, (Delegate) value);
-        GC.KeepAlive((object) this);
+        this.m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(this.m_ErrorsChanged, value);
+        GC.KeepAlive(this);
       }
     }
 
@@ -92,7 +92,7 @@ namespace ManagedUI.Interop
     /// <summary>Raise errors changed event.</summary>
     public void RaiseErrorsChanged(string propertyName)
     {
-      this.raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+      this.raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
     }
 
     [Browsable(false)]
@@ -108,8 +108,8 @@ namespace ManagedUI.Interop
         return;
       // Delegate.Combine accepts a null first argument, so the first registration creates the
       // list.
-      this.m_PropertyDestroyer = (System.Action) Delegate.Combine((Delegate) this.m_PropertyDestroyer, (Delegate) destroyer);
-      GC.KeepAlive((object) this);
+      this.m_PropertyDestroyer = (System.Action) Delegate.Combine(this.m_PropertyDestroyer, destroyer);
+      GC.KeepAlive(this);
     }
 
     /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
@@ -158,7 +158,7 @@ namespace ManagedUI.Interop
     {
       // Finalization is suppressed only when Dispose(true) completes without throwing.
       this.Dispose(true);
-      GC.SuppressFinalize((object) this);
+      GC.SuppressFinalize(this);
     }
   }
 }

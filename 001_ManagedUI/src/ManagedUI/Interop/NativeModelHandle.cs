@@ -28,7 +28,7 @@ namespace ManagedUI.Interop
 			global::IMeshTrimToPlaneManager* result = *(global::IMeshTrimToPlaneManager**)pPtr;
 			// Keeps this handle alive until the native pointer has been read, so the finalizer
 			// cannot free pPtr in the middle of the read.
-			global::System.GC.KeepAlive((object)this);
+			global::System.GC.KeepAlive(this);
 			return result;
 		}
 
@@ -36,7 +36,7 @@ namespace ManagedUI.Interop
 		public unsafe global::IMeshTrimToPlaneManager* op_MemberSelection()
 		{
 			global::IMeshTrimToPlaneManager* result = *(global::IMeshTrimToPlaneManager**)pPtr;
-			global::System.GC.KeepAlive((object)this);
+			global::System.GC.KeepAlive(this);
 			return result;
 		}
 
@@ -45,7 +45,7 @@ namespace ManagedUI.Interop
 			// Releases the model the pointer refers to but keeps the handle itself; Dispose still
 			// has to be called later.
 			global::NativeModule.ResetModelPointer(pPtr);
-			global::System.GC.KeepAlive((object)this);
+			global::System.GC.KeepAlive(this);
 		}
 
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
@@ -66,8 +66,8 @@ namespace ManagedUI.Interop
 			Dispose(true);
 			// The finalizer is suppressed after native cleanup, so FinalizeNative never runs as
 			// well as DestroyNative for the same handle.
-			global::System.GC.SuppressFinalize((object)this);
-			global::System.GC.KeepAlive((object)this);
+			global::System.GC.SuppressFinalize(this);
+			global::System.GC.KeepAlive(this);
 		}
 	}
 }

@@ -24,7 +24,7 @@ namespace ManagedUI.Interop
 			// Releases the observer the pointer refers to but keeps the handle; the owning view
 			// model disposes the handle afterwards.
 			global::NativeModule.ResetObserverPointer(pPtr);
-			global::System.GC.KeepAlive((object)this);
+			global::System.GC.KeepAlive(this);
 		}
 
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
@@ -43,8 +43,8 @@ namespace ManagedUI.Interop
 		public void Dispose()
 		{
 			Dispose(true);
-			global::System.GC.SuppressFinalize((object)this);
-			global::System.GC.KeepAlive((object)this);
+			global::System.GC.SuppressFinalize(this);
+			global::System.GC.KeepAlive(this);
 		}
 	}
 }

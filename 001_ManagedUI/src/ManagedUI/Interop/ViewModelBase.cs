@@ -70,12 +70,12 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				m_PropertyChanged = (PropertyChangedEventHandler)global::System.Delegate.Combine((global::System.Delegate)m_PropertyChanged, (global::System.Delegate)value);
+				m_PropertyChanged = (PropertyChangedEventHandler)global::System.Delegate.Combine(m_PropertyChanged, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				m_PropertyChanged = (PropertyChangedEventHandler)global::System.Delegate.Remove((global::System.Delegate)m_PropertyChanged, (global::System.Delegate)value);
+				m_PropertyChanged = (PropertyChangedEventHandler)global::System.Delegate.Remove(m_PropertyChanged, value);
 			}
 		}
 
@@ -97,12 +97,12 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)global::System.Delegate.Combine((global::System.Delegate)m_ErrorsChanged, (global::System.Delegate)value);
+				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)global::System.Delegate.Combine(m_ErrorsChanged, value);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)global::System.Delegate.Remove((global::System.Delegate)m_ErrorsChanged, (global::System.Delegate)value);
+				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)global::System.Delegate.Remove(m_ErrorsChanged, value);
 			}
 		}
 
@@ -130,7 +130,7 @@ namespace ManagedUI.Interop
 			// torn down once even if it is registered twice.
 			if (m_PropertyDestroyer == null || global::System.Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 			{
-				m_PropertyDestroyer = (Action)global::System.Delegate.Combine((global::System.Delegate)m_PropertyDestroyer, (global::System.Delegate)destroyer);
+				m_PropertyDestroyer = (Action)global::System.Delegate.Combine(m_PropertyDestroyer, destroyer);
 			}
 		}
 

@@ -69,13 +69,13 @@ namespace ManagedUI.Interop
       add
       {
         m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Combine(m_PropertyChanged, value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
         m_PropertyChanged = (PropertyChangedEventHandler) Delegate.Remove(m_PropertyChanged, value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -100,13 +100,13 @@ namespace ManagedUI.Interop
       add
       {
         m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_ErrorsChanged, value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
       [MethodImpl(MethodImplOptions.Synchronized)]
       remove
       {
         m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_ErrorsChanged, value);
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
       }
     }
 
@@ -131,7 +131,7 @@ namespace ManagedUI.Interop
       get
       {
         IMeshSmoothAreaManager* m = m_spNativeModel.GetModel();
-        GC.KeepAlive((object)this);
+        GC.KeepAlive(this);
         return m;
       }
     }
@@ -146,7 +146,7 @@ namespace ManagedUI.Interop
       // target counts as a duplicate.
       if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), (object) destroyer) == -1)
         m_PropertyDestroyer += destroyer;
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -177,8 +177,8 @@ namespace ManagedUI.Interop
     public void Dispose()
     {
       Dispose(true);
-      GC.SuppressFinalize((object)this);
-      GC.KeepAlive((object)this);
+      GC.SuppressFinalize(this);
+      GC.KeepAlive(this);
     }
   }
 }

@@ -149,13 +149,13 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Combine((Delegate)m_PropertyChanged, value);
+				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Combine(m_PropertyChanged, value);
 				GC.KeepAlive(this);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Remove((Delegate)m_PropertyChanged, value);
+				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Remove(m_PropertyChanged, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -179,13 +179,13 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Combine((Delegate)m_ErrorsChanged, value);
+				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Combine(m_ErrorsChanged, value);
 				GC.KeepAlive(this);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Remove((Delegate)m_ErrorsChanged, value);
+				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Remove(m_ErrorsChanged, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -251,7 +251,7 @@ namespace ManagedUI.Interop
 		{
 			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 			{
-				m_PropertyDestroyer = (Action)System.Delegate.Combine((Delegate)m_PropertyDestroyer, destroyer);
+				m_PropertyDestroyer = (Action)System.Delegate.Combine(m_PropertyDestroyer, destroyer);
 			}
 			GC.KeepAlive(this);
 		}

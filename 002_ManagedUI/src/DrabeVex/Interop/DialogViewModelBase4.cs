@@ -37,7 +37,7 @@ namespace DrabeVex.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -65,7 +65,7 @@ namespace DrabeVex.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -93,7 +93,7 @@ namespace DrabeVex.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -121,7 +121,7 @@ namespace DrabeVex.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
   

@@ -66,7 +66,7 @@ namespace DrabeVex.Interop
      if (typeViewModel != null)
       ((IDisposable) typeViewModel).Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -92,7 +92,7 @@ namespace DrabeVex.Interop
      if (editableStringViewModel != null)
       ((IDisposable) editableStringViewModel).Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -118,7 +118,7 @@ namespace DrabeVex.Interop
      if (contentBaseViewModelStack != null)
       ((IDisposable) contentBaseViewModelStack).Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -145,7 +145,7 @@ namespace DrabeVex.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -172,7 +172,7 @@ namespace DrabeVex.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 

@@ -631,7 +631,7 @@ public global::ManagedUI.Interop.EditableDoubleViewModel Diameter
 			// The registered null-setter later disposes the current Diameter during base teardown.
 			this.RegisterDoublePropertyDestroyer(v => this.Diameter = v);
 		}
-		if ((object)this.m_Diameter != value)
+		if (this.m_Diameter != value)
 		{
 			var preValue = this.m_Diameter;
 			// ViewModelのセットの際に 依存側イベントを上げてしまうとpreValueが破棄済みのため
@@ -667,7 +667,7 @@ public global::ManagedUI.Interop.EditableDoubleViewModel AngleTolerance
 		{
 			this.RegisterDoublePropertyDestroyer(v => this.AngleTolerance = v);
 		}
-		if ((object)this.m_AngleTolerance != value)
+		if (this.m_AngleTolerance != value)
 		{
 			var preValue = this.m_AngleTolerance;
 			// ViewModelのセットの際に 依存側イベントを上げてしまうとpreValueが破棄済みのため
@@ -701,7 +701,7 @@ public global::ManagedUI.Interop.EditableDoubleViewModel Angle
 		{
 			this.RegisterDoublePropertyDestroyer(v => this.Angle = v);
 		}
-		if ((object)this.m_Angle != value)
+		if (this.m_Angle != value)
 		{
 			var preValue = this.m_Angle;
 			// ViewModelのセットの際に 依存側イベントを上げてしまうとpreValueが破棄済みのため
@@ -735,7 +735,7 @@ public global::ManagedUI.Interop.EditableBoolViewModel AutoPreview
 		{
 			this.RegisterBoolPropertyDestroyer(v => this.AutoPreview = v);
 		}
-		if ((object)this.m_AutoPreview != value)
+		if (this.m_AutoPreview != value)
 		{
 			var preValue = this.m_AutoPreview;
 			// ViewModelのセットの際に 依存側イベントを上げてしまうとpreValueが破棄済みのため
@@ -769,7 +769,7 @@ public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel
 		{
 			this.RegisterBoolPropertyDestroyer(v => this.UseNewAttributeLevel = v);
 		}
-		if ((object)this.m_UseNewAttributeLevel != value)
+		if (this.m_UseNewAttributeLevel != value)
 		{
 			var preValue = this.m_UseNewAttributeLevel;
 			// ViewModelのセットの際に 依存側イベントを上げてしまうとpreValueが破棄済みのため
@@ -803,7 +803,7 @@ public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor
 		{
 			this.RegisterBoolPropertyDestroyer(v => this.UseNewAttributeColor = v);
 		}
-		if ((object)this.m_UseNewAttributeColor != value)
+		if (this.m_UseNewAttributeColor != value)
 		{
 			var preValue = this.m_UseNewAttributeColor;
 			// ViewModelのセットの際に 依存側イベントを上げてしまうとpreValueが破棄済みのため
@@ -837,7 +837,7 @@ public global::ManagedUI.Interop.EditableIntViewModel Level
 		{
 			this.RegisterIntPropertyDestroyer(v => this.Level = v);
 		}
-		if ((object)this.m_Level != value)
+		if (this.m_Level != value)
 		{
 			var preValue = this.m_Level;
 			// ViewModelのセットの際に 依存側イベントを上げてしまうとpreValueが破棄済みのため

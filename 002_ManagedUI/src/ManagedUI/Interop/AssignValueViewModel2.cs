@@ -32,7 +32,7 @@ namespace ManagedUI.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
   
@@ -48,7 +48,7 @@ namespace ManagedUI.Interop
   private void OnAssignValueCommand(string value)
   {
    Value = (MeshModifyFacetColorManagerViewModel.OperationType) Enum.Parse(typeof (MeshModifyFacetColorManagerViewModel.OperationType), value);
-   GC.KeepAlive((object) this);
+   GC.KeepAlive(this);
   }
   
   [HandleProcessCorruptedStateExceptions]

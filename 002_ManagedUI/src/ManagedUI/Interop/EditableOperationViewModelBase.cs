@@ -34,7 +34,7 @@ namespace ManagedUI.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 

@@ -499,8 +499,8 @@ namespace ManagedUI.Interop
                 {
                     this.RegisterCommandDestroyer(new Action<ICommand>(command => this.AssignValueCommand = command));
                 }
-                System.IDisposable disposable = (object)this.m_AssignValueCommand as System.IDisposable;
-                if ((object)value != (object)this.m_AssignValueCommand)
+                System.IDisposable disposable = this.m_AssignValueCommand as System.IDisposable;
+                if ((object)value != this.m_AssignValueCommand)
                 {
                     System.IDisposable previous = disposable;
                     this.m_AssignValueCommand = value;

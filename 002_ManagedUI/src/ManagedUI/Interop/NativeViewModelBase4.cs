@@ -21,13 +21,13 @@ namespace ManagedUI.Interop
   {
    [MethodImpl(MethodImplOptions.Synchronized)] add
    {
-    m_PropertyChangedHandler = ((PropertyChangedEventHandler) Delegate.Combine((Delegate) m_PropertyChangedHandler, (Delegate) value));
-    GC.KeepAlive((object) this);
+    m_PropertyChangedHandler = ((PropertyChangedEventHandler) Delegate.Combine(m_PropertyChangedHandler, value));
+    GC.KeepAlive(this);
    }
    [MethodImpl(MethodImplOptions.Synchronized)] remove
    {
-    m_PropertyChangedHandler = ((PropertyChangedEventHandler) Delegate.Remove((Delegate) m_PropertyChangedHandler, (Delegate) value));
-    GC.KeepAlive((object) this);
+    m_PropertyChangedHandler = ((PropertyChangedEventHandler) Delegate.Remove(m_PropertyChangedHandler, value));
+    GC.KeepAlive(this);
    }
   }
   
@@ -47,7 +47,7 @@ namespace ManagedUI.Interop
   /// </summary>
   public virtual void RaisePropertyChanged(string propertyName)
   {
-   raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+   raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
   }
 
   private EventHandler<DataErrorsChangedEventArgs> m_ErrorsChangedHandler;
@@ -56,13 +56,13 @@ namespace ManagedUI.Interop
   {
    [MethodImpl(MethodImplOptions.Synchronized)] add
    {
-    m_ErrorsChangedHandler = ((EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) m_ErrorsChangedHandler, (Delegate) value));
-    GC.KeepAlive((object) this);
+    m_ErrorsChangedHandler = ((EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_ErrorsChangedHandler, value));
+    GC.KeepAlive(this);
    }
    [MethodImpl(MethodImplOptions.Synchronized)] remove
    {
-    m_ErrorsChangedHandler = ((EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) m_ErrorsChangedHandler, (Delegate) value));
-    GC.KeepAlive((object) this);
+    m_ErrorsChangedHandler = ((EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_ErrorsChangedHandler, value));
+    GC.KeepAlive(this);
    }
   }
   
@@ -90,7 +90,7 @@ namespace ManagedUI.Interop
 
   public void RaiseErrorsChanged(string propertyName)
   {
-   raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+   raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
   }
 
   /// <summary>
@@ -102,7 +102,7 @@ namespace ManagedUI.Interop
    get
    {
     IMeshModifyFacetColorManager* local = m_spNativeModel.GetManagerPointer();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return local;
    }
   }
@@ -114,19 +114,19 @@ namespace ManagedUI.Interop
   protected unsafe void RegisterPropertyDestroyer(Action<DrabeVex.Interop.MeshModifyFacetColorManagerViewModel.EditableOperationTypeViewModel> setter)
   {
    m_PropertyDestroyers.Add((Delegate) setter);
-   GC.KeepAlive((object) this);
+   GC.KeepAlive(this);
   }
 
   protected unsafe void RegisterPropertyDestroyer2(Action<EditableStringViewModel> setter)
   {
    m_PropertyDestroyers.Add((Delegate) setter);
-   GC.KeepAlive((object) this);
+   GC.KeepAlive(this);
   }
 
   protected unsafe void RegisterPropertyDestroyer3(Action<ModalContentBaseViewModelStack> setter)
   {
    m_PropertyDestroyers.Add((Delegate) setter);
-   GC.KeepAlive((object) this);
+   GC.KeepAlive(this);
   }
 
   /// <summary>
@@ -135,8 +135,8 @@ namespace ManagedUI.Interop
   /// </summary>
   protected void RegisterCommandDestroyer(Action<ICommand> setter)
   {
-   m_CommandDestroyer = (Action<ICommand>) Delegate.Combine((Delegate) m_CommandDestroyer, (Delegate) setter);
-   GC.KeepAlive((object) this);
+   m_CommandDestroyer = (Action<ICommand>) Delegate.Combine(m_CommandDestroyer, setter);
+   GC.KeepAlive(this);
   }
 
   protected readonly MeshModifyFacetColorManagerHandle m_spNativeModel;
@@ -178,8 +178,8 @@ namespace ManagedUI.Interop
    Dispose(true);
    // Finalization is suppressed only after Dispose(true) completes; if it throws, the finalizer
    // may still run.
-   GC.SuppressFinalize((object) this);
-   GC.KeepAlive((object) this);
+   GC.SuppressFinalize(this);
+   GC.KeepAlive(this);
   }
 
   private void ReleaseResources()

@@ -17,13 +17,13 @@ namespace ManagedUI.Interop
   {
    [MethodImpl(MethodImplOptions.Synchronized)] add
    {
-    m_PropertyChangedHandler = ((PropertyChangedEventHandler) Delegate.Combine((Delegate) m_PropertyChangedHandler, (Delegate) value));
-    GC.KeepAlive((object) this);
+    m_PropertyChangedHandler = ((PropertyChangedEventHandler) Delegate.Combine(m_PropertyChangedHandler, value));
+    GC.KeepAlive(this);
    }
    [MethodImpl(MethodImplOptions.Synchronized)] remove
    {
-    m_PropertyChangedHandler = ((PropertyChangedEventHandler) Delegate.Remove((Delegate) m_PropertyChangedHandler, (Delegate) value));
-    GC.KeepAlive((object) this);
+    m_PropertyChangedHandler = ((PropertyChangedEventHandler) Delegate.Remove(m_PropertyChangedHandler, value));
+    GC.KeepAlive(this);
    }
   }
   
@@ -38,7 +38,7 @@ namespace ManagedUI.Interop
 
   public virtual void RaisePropertyChanged(string propertyName)
   {
-   raise_PropertyChanged((object) this, new PropertyChangedEventArgs(propertyName));
+   raise_PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
   }
 
   public virtual bool HasErrors
@@ -53,13 +53,13 @@ namespace ManagedUI.Interop
   {
    [MethodImpl(MethodImplOptions.Synchronized)] add
    {
-    m_ErrorsChangedHandler = ((EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine((Delegate) m_ErrorsChangedHandler, (Delegate) value));
-    GC.KeepAlive((object) this);
+    m_ErrorsChangedHandler = ((EventHandler<DataErrorsChangedEventArgs>) Delegate.Combine(m_ErrorsChangedHandler, value));
+    GC.KeepAlive(this);
    }
    [MethodImpl(MethodImplOptions.Synchronized)] remove
    {
-    m_ErrorsChangedHandler = ((EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove((Delegate) m_ErrorsChangedHandler, (Delegate) value));
-    GC.KeepAlive((object) this);
+    m_ErrorsChangedHandler = ((EventHandler<DataErrorsChangedEventArgs>) Delegate.Remove(m_ErrorsChangedHandler, value));
+    GC.KeepAlive(this);
    }
   }
   
@@ -79,7 +79,7 @@ namespace ManagedUI.Interop
 
   public void RaiseErrorsChanged(string propertyName)
   {
-   raise_ErrorsChanged((object) this, new DataErrorsChangedEventArgs(propertyName));
+   raise_ErrorsChanged(this, new DataErrorsChangedEventArgs(propertyName));
   }
 
   /// <summary>
@@ -91,15 +91,15 @@ namespace ManagedUI.Interop
    get
    {
     IMeshModifyFacetColorManager.IEditableOperationType* operationTypePtr = m_spNativeModel.GetOperationType();
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
     return operationTypePtr;
    }
   }
 
   protected unsafe void RegisterCommandDestroyer(Action<ICommand> setter)
   {
-   m_CommandDestroyer = (Action<ICommand>) Delegate.Combine((Delegate) m_CommandDestroyer, (Delegate) setter);
-   GC.KeepAlive((object) this);
+   m_CommandDestroyer = (Action<ICommand>) Delegate.Combine(m_CommandDestroyer, setter);
+   GC.KeepAlive(this);
   }
 
   protected readonly NativeOperationTypeHandle m_spNativeModel;
@@ -138,8 +138,8 @@ namespace ManagedUI.Interop
   public void Dispose()
   {
    Dispose(true);
-   GC.SuppressFinalize((object) this);
-   GC.KeepAlive((object) this);
+   GC.SuppressFinalize(this);
+   GC.KeepAlive(this);
   }
 
   private void ReleaseResources()

@@ -928,13 +928,13 @@ namespace ManagedUI.Interop
 					// released even if an earlier step throws.
 					try
 					{
-						((IDisposable)this.m_spModelObserver).Dispose();
+						this.m_spModelObserver.Dispose();
 					}
 					finally
 					{
 						try
 						{
-							((IDisposable)this.m_spNativeModel).Dispose();
+							this.m_spNativeModel.Dispose();
 						}
 						finally
 						{

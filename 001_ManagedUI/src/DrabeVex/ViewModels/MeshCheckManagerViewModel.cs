@@ -30,7 +30,7 @@ namespace DrabeVex.ViewModels
          // The cast assumes the editor implements IDisposable; a null field is skipped, so calling
          // the destroyer twice is harmless.
          if (oldValue != null)
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
          // Holds this instance alive until the old editor's Dispose returns.
          GC.KeepAlive(this);
       }
@@ -43,7 +43,7 @@ namespace DrabeVex.ViewModels
          m_DeleteProblemFacets = null;
          RaisePropertyChanged("DeleteProblemFacets");
          if (oldValue != null)
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
          GC.KeepAlive(this);
       }
       #endregion
@@ -55,7 +55,7 @@ namespace DrabeVex.ViewModels
          m_SaveGeometry = null;
          RaisePropertyChanged("SaveGeometry");
          if (oldValue != null)
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
          GC.KeepAlive(this);
       }
       #endregion
@@ -67,7 +67,7 @@ namespace DrabeVex.ViewModels
          m_UseColor = null;
          RaisePropertyChanged("UseColor");
          if (oldValue != null)
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
          GC.KeepAlive(this);
       }
       #endregion
@@ -79,7 +79,7 @@ namespace DrabeVex.ViewModels
          m_UseLevel = null;
          RaisePropertyChanged("UseLevel");
          if (oldValue != null)
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
          GC.KeepAlive(this);
       }
       #endregion
@@ -91,7 +91,7 @@ namespace DrabeVex.ViewModels
          m_Level = null;
          RaisePropertyChanged("Level");
          if (oldValue != null)
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
          GC.KeepAlive(this);
       }
       #endregion

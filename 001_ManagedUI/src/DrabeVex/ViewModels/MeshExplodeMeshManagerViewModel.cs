@@ -215,7 +215,7 @@ namespace DrabeVex.ViewModels
       // A child that was never created or was already destroyed stays null, so calling the method
       // twice is harmless.
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -229,7 +229,7 @@ namespace DrabeVex.ViewModels
       m_ResultUsing = null;
       RaisePropertyChanged("ResultUsing");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -244,7 +244,7 @@ namespace DrabeVex.ViewModels
       m_Flatness = null;
       RaisePropertyChanged("Flatness");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -255,7 +255,7 @@ namespace DrabeVex.ViewModels
       m_EdgeAngleTolerance = null;
       RaisePropertyChanged("EdgeAngleTolerance");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -266,7 +266,7 @@ namespace DrabeVex.ViewModels
       m_MergePercentage = null;
       RaisePropertyChanged("MergePercentage");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -277,7 +277,7 @@ namespace DrabeVex.ViewModels
       m_UseNewAttributeLevel = null;
       RaisePropertyChanged("UseNewAttributeLevel");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -288,7 +288,7 @@ namespace DrabeVex.ViewModels
       m_UseNewAttributeColor = null;
       RaisePropertyChanged("UseNewAttributeColor");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -299,7 +299,7 @@ namespace DrabeVex.ViewModels
       m_Preview = null;
       RaisePropertyChanged("Preview");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -313,7 +313,7 @@ namespace DrabeVex.ViewModels
       m_Level = null;
       RaisePropertyChanged("Level");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -324,7 +324,7 @@ namespace DrabeVex.ViewModels
       m_SeparateByLevel = null;
       RaisePropertyChanged("SeparateByLevel");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -339,7 +339,7 @@ namespace DrabeVex.ViewModels
       m_ResultColor = null;
       RaisePropertyChanged("ResultColor");
       if (t != null)
-        ((IDisposable) t).Dispose();
+        t.Dispose();
       GC.KeepAlive(this);
     }
 

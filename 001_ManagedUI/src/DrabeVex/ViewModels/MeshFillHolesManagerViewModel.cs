@@ -94,7 +94,7 @@ namespace DrabeVex.ViewModels
       // A null field means the property was never created or has already been destroyed, so a
       // second call only raises another notification.
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       // Keeps this reachable until the native-backed work above has finished.
       GC.KeepAlive(this);
     }
@@ -106,7 +106,7 @@ namespace DrabeVex.ViewModels
       this.m_CalculationTypeAs = null;
       this.RaisePropertyChanged("CalculationTypeAs");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -117,7 +117,7 @@ namespace DrabeVex.ViewModels
       this.m_ProjectionTypeAs = null;
       this.RaisePropertyChanged("ProjectionTypeAs");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -128,7 +128,7 @@ namespace DrabeVex.ViewModels
       this.m_SmoothingMethodAs = null;
       this.RaisePropertyChanged("SmoothingMethodAs");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -139,7 +139,7 @@ namespace DrabeVex.ViewModels
       this.m_Height = null;
       this.RaisePropertyChanged("Height");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -150,7 +150,7 @@ namespace DrabeVex.ViewModels
       this.m_Angle = null;
       this.RaisePropertyChanged("Angle");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -161,7 +161,7 @@ namespace DrabeVex.ViewModels
       this.m_Points = null;
       this.RaisePropertyChanged("Points");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -172,7 +172,7 @@ namespace DrabeVex.ViewModels
       this.m_MaximumIterations = null;
       this.RaisePropertyChanged("MaximumIterations");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -183,7 +183,7 @@ namespace DrabeVex.ViewModels
       this.m_Smoothing = null;
       this.RaisePropertyChanged("Smoothing");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -194,7 +194,7 @@ namespace DrabeVex.ViewModels
       this.m_UseNewAttributeColor = null;
       this.RaisePropertyChanged("UseNewAttributeColor");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -205,7 +205,7 @@ namespace DrabeVex.ViewModels
       this.m_UseNewAttributeLevel = null;
       this.RaisePropertyChanged("UseNewAttributeLevel");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -216,7 +216,7 @@ namespace DrabeVex.ViewModels
       this.m_Level = null;
       this.RaisePropertyChanged("Level");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -227,7 +227,7 @@ namespace DrabeVex.ViewModels
       this.m_AutomaticallyPreviewResults = null;
       this.RaisePropertyChanged("AutomaticallyPreviewResults");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -250,7 +250,7 @@ namespace DrabeVex.ViewModels
       this.m_EntityReferences = (EntityReferenceViewModelCollection) null;
       this.RaisePropertyChanged("EntityReferences");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -261,7 +261,7 @@ namespace DrabeVex.ViewModels
       this.m_ResultColor = null;
       this.RaisePropertyChanged("ResultColor");
       if (Item != null)
-        ((IDisposable) Item).Dispose();
+        Item.Dispose();
       GC.KeepAlive(this);
     }
 

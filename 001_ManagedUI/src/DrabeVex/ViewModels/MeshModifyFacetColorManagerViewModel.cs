@@ -78,7 +78,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("OperationTypeAs");
             if (objToDestroy is System.IDisposable)
             {
-                ((System.IDisposable)objToDestroy).Dispose();
+                objToDestroy.Dispose();
             }
         }
 
@@ -106,7 +106,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("SelectionTarget");
             if (objToDestroy is System.IDisposable)
             {
-                ((System.IDisposable)objToDestroy).Dispose();
+                objToDestroy.Dispose();
             }
         }
 
@@ -134,7 +134,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ModalContentStack");
             if (objToDestroy is System.IDisposable)
             {
-                ((System.IDisposable)objToDestroy).Dispose();
+                objToDestroy.Dispose();
             }
         }
 
@@ -162,7 +162,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("FaceColor");
             if (objToDestroy is System.IDisposable)
             {
-                ((System.IDisposable)objToDestroy).Dispose();
+                objToDestroy.Dispose();
             }
         }
 

@@ -79,7 +79,7 @@ namespace DrabeVex.ViewModels
 				// then only raises the event.
 				if (value != null)
 				{
-					((IDisposable)value).Dispose();
+					value.Dispose();
 				}
 			
 			// Keeps this object reachable until the teardown finishes, so the finalizer cannot run
@@ -95,7 +95,7 @@ namespace DrabeVex.ViewModels
 				RaisePropertyChanged("SplitMesh");
 				if (value != null)
 				{
-					((IDisposable)value).Dispose();
+					value.Dispose();
 				}
 			
 			GC.KeepAlive(this);
@@ -109,7 +109,7 @@ namespace DrabeVex.ViewModels
 				RaisePropertyChanged("TrimToolName");
 				if (value != null)
 				{
-					((IDisposable)value).Dispose();
+					value.Dispose();
 				}
 			
 			GC.KeepAlive(this);
@@ -133,7 +133,7 @@ namespace DrabeVex.ViewModels
 				RaisePropertyChanged("MeshEntityReferences");
 				if (value != null)
 				{
-					((IDisposable)value).Dispose();
+					value.Dispose();
 				}
 			
 			GC.KeepAlive(this);

@@ -600,7 +600,7 @@ namespace DrabeVex.ViewModels
 			m_DistributeUsing = null;
 			RaisePropertyChanged("DistributeUsing");
 			if (value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -615,7 +615,7 @@ namespace DrabeVex.ViewModels
 			m_ChainByUsing = null;
 			RaisePropertyChanged("ChainByUsing");
 			if (value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -632,7 +632,7 @@ namespace DrabeVex.ViewModels
 			// The object cast forces a reference null check and bypasses any overloaded equality
 			// on the view-model type.
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -647,7 +647,7 @@ namespace DrabeVex.ViewModels
 			m_Margin2 = null;
 			RaisePropertyChanged("Margin2");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -662,7 +662,7 @@ namespace DrabeVex.ViewModels
 			m_AreMarginsLocked = null;
 			RaisePropertyChanged("AreMarginsLocked");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -677,7 +677,7 @@ namespace DrabeVex.ViewModels
 			m_Number = null;
 			RaisePropertyChanged("Number");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -692,7 +692,7 @@ namespace DrabeVex.ViewModels
 			m_Spacing = null;
 			RaisePropertyChanged("Spacing");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -707,7 +707,7 @@ namespace DrabeVex.ViewModels
 			m_MaximumNumber = null;
 			RaisePropertyChanged("MaximumNumber");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -722,7 +722,7 @@ namespace DrabeVex.ViewModels
 			m_VectorOffset = null;
 			RaisePropertyChanged("VectorOffset");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -737,7 +737,7 @@ namespace DrabeVex.ViewModels
 			m_Distance = null;
 			RaisePropertyChanged("Distance");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -752,7 +752,7 @@ namespace DrabeVex.ViewModels
 			m_AutoPreview = null;
 			RaisePropertyChanged("AutoPreview");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -767,7 +767,7 @@ namespace DrabeVex.ViewModels
 			m_UseNewAttributeLevel = null;
 			RaisePropertyChanged("UseNewAttributeLevel");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -782,7 +782,7 @@ namespace DrabeVex.ViewModels
 			m_UseNewAttributeColor = null;
 			RaisePropertyChanged("UseNewAttributeColor");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -797,7 +797,7 @@ namespace DrabeVex.ViewModels
 			m_Level = null;
 			RaisePropertyChanged("Level");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -812,7 +812,7 @@ namespace DrabeVex.ViewModels
 			m_SeparateByLevel = null;
 			RaisePropertyChanged("SeparateByLevel");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 
@@ -827,7 +827,7 @@ namespace DrabeVex.ViewModels
 			m_ResultColor = null;
 			RaisePropertyChanged("ResultColor");
 			if ((object)value != null)
-				((IDisposable)value).Dispose();
+				value.Dispose();
 			GC.KeepAlive(this);
 		}
 

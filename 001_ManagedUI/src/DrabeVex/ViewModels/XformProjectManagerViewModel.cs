@@ -755,7 +755,7 @@ namespace DrabeVex.ViewModels
             // call only raises a change notification.
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -768,7 +768,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("Tolerance");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -781,7 +781,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("FindMultiples");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -794,7 +794,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("UseMaximumDistance");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -807,7 +807,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("MaximumDistance");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -820,7 +820,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("JoinResults");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -833,7 +833,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("JoinEnabled");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -846,7 +846,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("DirectionEnabled");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -859,7 +859,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ProjectByEnabled");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -872,7 +872,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("JoinTolerance");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -885,7 +885,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ProjectPoints");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -898,7 +898,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ProjectLines");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -911,7 +911,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("LineLength");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -924,7 +924,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("OutputToFile");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -937,7 +937,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("AutoPreview");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -950,7 +950,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("PlaneSelector");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -965,7 +965,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("UseNewAttributeLevel");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -978,7 +978,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("UseNewAttributeColor");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -991,7 +991,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("Level");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -1014,7 +1014,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("EntityReferences");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -1032,7 +1032,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ModalContentStack");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -1045,7 +1045,7 @@ namespace DrabeVex.ViewModels
             this.RaisePropertyChanged("ResultColor");
             if (local != null)
             {
-                ((IDisposable)local).Dispose();
+                local.Dispose();
             }
             GC.KeepAlive(this);
         }

@@ -267,11 +267,11 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((IDisposable)m_spModelObserver).Dispose();
+                        m_spModelObserver.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                 }
             }
@@ -775,11 +775,11 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((IDisposable)m_spModelObserver).Dispose();
+                        m_spModelObserver.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                 }
             }

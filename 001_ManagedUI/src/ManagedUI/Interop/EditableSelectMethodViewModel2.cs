@@ -86,11 +86,11 @@ namespace ManagedUI.Interop {
                      // order they were reset in.
                      try
                      {
-                        ((global::System.IDisposable)m_spRecentValuesObserver).Dispose();
+                        m_spRecentValuesObserver.Dispose();
                      }
                      finally
                      {
-                        ((global::System.IDisposable)m_spStandardValuesObserver).Dispose();
+                        m_spStandardValuesObserver.Dispose();
                      }
                   }
                }

@@ -262,11 +262,11 @@ namespace ManagedUI.Interop
             // they are detached.
             try
             {
-              ((IDisposable) m_spRecentValuesObserver).Dispose();
+              m_spRecentValuesObserver.Dispose();
             }
             finally
             {
-              ((IDisposable) m_spStandardValuesObserver).Dispose();
+              m_spStandardValuesObserver.Dispose();
             }
           }
         }

@@ -151,11 +151,11 @@ namespace ManagedUI.Interop
 						// earlier step throws.
 						try
 						{
-							((global::System.IDisposable)m_spRecentValuesObserver).Dispose();
+							m_spRecentValuesObserver.Dispose();
 						}
 						finally
 						{
-							((global::System.IDisposable)m_spStandardValuesObserver).Dispose();
+							m_spStandardValuesObserver.Dispose();
 						}
 					}
 				}

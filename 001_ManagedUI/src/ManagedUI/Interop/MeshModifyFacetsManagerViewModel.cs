@@ -394,11 +394,11 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((IDisposable)m_spModelObserver).Dispose();
+                        m_spModelObserver.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                 }
             }
@@ -664,11 +664,11 @@ namespace ManagedUI.Interop
                     {
                         try
                         {
-                            ((IDisposable)m_spRecentValuesObserver).Dispose();
+                            m_spRecentValuesObserver.Dispose();
                         }
                         finally
                         {
-                            ((IDisposable)m_spStandardValuesObserver).Dispose();
+                            m_spStandardValuesObserver.Dispose();
                         }
                     }
                 }
@@ -866,7 +866,7 @@ namespace DrabeVex.ViewModels
             // the change notification is raised.
             if ( val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );
@@ -888,7 +888,7 @@ namespace DrabeVex.ViewModels
             RaisePropertyChanged( "SelectionTarget" );
             if ( (object)val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );
@@ -910,7 +910,7 @@ namespace DrabeVex.ViewModels
             RaisePropertyChanged( "AutomaticallyPreviewResults" );
             if ( (object)val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );
@@ -932,7 +932,7 @@ namespace DrabeVex.ViewModels
             RaisePropertyChanged( "UseNewAttributeColor" );
             if ( (object)val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );
@@ -954,7 +954,7 @@ namespace DrabeVex.ViewModels
             RaisePropertyChanged( "UseNewAttributeLevel" );
             if ( (object)val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );
@@ -976,7 +976,7 @@ namespace DrabeVex.ViewModels
             RaisePropertyChanged( "Level" );
             if ( (object)val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );
@@ -998,7 +998,7 @@ namespace DrabeVex.ViewModels
             RaisePropertyChanged( "SeparateByLevel" );
             if ( (object)val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );
@@ -1024,7 +1024,7 @@ namespace DrabeVex.ViewModels
             RaisePropertyChanged( "ModalContentStack" );
             if ( (object)val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );
@@ -1046,7 +1046,7 @@ namespace DrabeVex.ViewModels
             RaisePropertyChanged( "ResultColor" );
             if ( (object)val != null )
             {
-                ((IDisposable)val).Dispose();
+                val.Dispose();
             }
 
             GC.KeepAlive( this );

@@ -199,11 +199,11 @@ namespace ManagedUI.Interop
                     // even if the observer throws.
                     try
                     {
-                        ((IDisposable)m_spModelObserver).Dispose();
+                        m_spModelObserver.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                 }
             }

@@ -166,13 +166,13 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((IDisposable)m_spModelObserver).Dispose();
+                        m_spModelObserver.Dispose();
                     }
                     finally
                     {
                         try
                         {
-                            ((IDisposable)m_spNativeModel).Dispose();
+                            m_spNativeModel.Dispose();
                         }
                         finally
                         {

@@ -144,7 +144,7 @@ namespace ManagedUI.Interop
           {
             try
             {
-              ((IDisposable) this.m_spNativeModel).Dispose();
+              this.m_spNativeModel.Dispose();
             }
             finally
             {

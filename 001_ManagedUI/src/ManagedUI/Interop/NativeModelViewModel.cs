@@ -140,11 +140,11 @@ public partial class NativeModelViewModel : IViewModelBase, IDisposable
 			{
 				try
 				{
-					((IDisposable)m_spModelObserver).Dispose();
+					m_spModelObserver.Dispose();
 				}
 				finally
 				{
-					((IDisposable)m_spNativeModel).Dispose();
+					m_spNativeModel.Dispose();
 				}
 			}
 		}

@@ -65,13 +65,13 @@ namespace ManagedUI.Interop {
          {
             try
             {
-               ((global::System.IDisposable)m_spModelObserver).Dispose();
+               m_spModelObserver.Dispose();
             }
             finally
             {
                try
                {
-                  ((global::System.IDisposable)m_spNativeModel).Dispose();
+                  m_spNativeModel.Dispose();
                }
                finally
                {

@@ -172,11 +172,11 @@ public abstract class SelectionEditorBase : SelectionViewModelBase, IDisposable
 					// reverse of the order in which they are detached.
 					try
 					{
-						((IDisposable)m_spRecentValuesObserver).Dispose();
+						m_spRecentValuesObserver.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spStandardValuesObserver).Dispose();
+						m_spStandardValuesObserver.Dispose();
 					}
 				}
 			}

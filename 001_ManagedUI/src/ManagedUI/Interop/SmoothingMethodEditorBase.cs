@@ -170,11 +170,11 @@ public abstract class SmoothingMethodEditorBase : NativeModelViewModel, IDisposa
 					// The recent-values handle is disposed before the standard-values handle.
 					try
 					{
-						((IDisposable)m_spRecentValuesObserver).Dispose();
+						m_spRecentValuesObserver.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spStandardValuesObserver).Dispose();
+						m_spStandardValuesObserver.Dispose();
 					}
 				}
 			}

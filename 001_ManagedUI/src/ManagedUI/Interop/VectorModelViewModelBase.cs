@@ -152,13 +152,13 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((global::System.IDisposable)this.m_spModelObserver).Dispose();
+                        this.m_spModelObserver.Dispose();
                     }
                     finally
                     {
                         try
                         {
-                            ((global::System.IDisposable)this.m_spNativeModel).Dispose();
+                            this.m_spNativeModel.Dispose();
                         }
                         finally
                         {

@@ -143,11 +143,11 @@ namespace ManagedUI.Interop
 					// nested finally blocks keep this order even when a step throws.
 					try
 					{
-						((global::System.IDisposable)m_spModelObserver).Dispose();
+						m_spModelObserver.Dispose();
 					}
 					finally
 					{
-						((global::System.IDisposable)m_spNativeModel).Dispose();
+						m_spNativeModel.Dispose();
 					}
 				}
 			}

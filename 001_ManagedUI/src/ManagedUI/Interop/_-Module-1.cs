@@ -346,11 +346,11 @@ namespace ManagedUI.Interop
 						// the order they are detached in DisposeManaged.
 						try
 						{
-							((IDisposable)m_spRecentValuesObserver).Dispose();
+							m_spRecentValuesObserver.Dispose();
 						}
 						finally
 						{
-							((IDisposable)m_spStandardValuesObserver).Dispose();
+							m_spStandardValuesObserver.Dispose();
 						}
 					}
 				}

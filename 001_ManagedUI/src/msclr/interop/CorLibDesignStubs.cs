@@ -708,11 +708,11 @@ namespace ManagedUI.Interop
 				{
 					try
 					{
-						((IDisposable)m_spModelObserver).Dispose();
+						m_spModelObserver.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spNativeModel).Dispose();
+						m_spNativeModel.Dispose();
 					}
 				}
 			}
@@ -947,7 +947,7 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("DisplayTool");
 			if (displayTool != null)
 			{
-				((IDisposable)displayTool).Dispose();
+				displayTool.Dispose();
 			}
 			GC.KeepAlive(this);
 		}
@@ -960,7 +960,7 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("DisplayHolder");
 			if (displayHolder != null)
 			{
-				((IDisposable)displayHolder).Dispose();
+				displayHolder.Dispose();
 			}
 			GC.KeepAlive(this);
 		}
@@ -973,7 +973,7 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("Opacity");
 			if (opacity != null)
 			{
-				((IDisposable)opacity).Dispose();
+				opacity.Dispose();
 			}
 			GC.KeepAlive(this);
 		}

@@ -154,7 +154,7 @@ namespace DrabeVex.Interop
                     // stop using it before it goes away.
                     if (prevValue0 != null)
                     {
-                        ((System.IDisposable)prevValue0).Dispose();
+                        prevValue0.Dispose();
                     }
                 }
             }
@@ -181,7 +181,7 @@ namespace DrabeVex.Interop
 
                     if (prevValue0 != null)
                     {
-                        ((System.IDisposable)prevValue0).Dispose();
+                        prevValue0.Dispose();
                     }
                 }
             }
@@ -208,7 +208,7 @@ namespace DrabeVex.Interop
 
                     if (prevValue0 != null)
                     {
-                        ((System.IDisposable)prevValue0).Dispose();
+                        prevValue0.Dispose();
                     }
                 }
             }
@@ -588,11 +588,11 @@ namespace ManagedUI.Interop
                 {
                    	try
                     {
-                        ((System.IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                		((System.IDisposable)this.m_spNativeModel).Dispose();
+                		this.m_spNativeModel.Dispose();
                     }
                 }
             }

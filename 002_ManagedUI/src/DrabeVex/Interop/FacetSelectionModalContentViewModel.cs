@@ -24,7 +24,7 @@ public class FacetSelectionModalContentViewModel : TypedModalContentBase
                 var typedContent = this.TypedContent;
 				if (typedContent != null)
 				{
-					((IDisposable)typedContent).Dispose();
+					typedContent.Dispose();
 				}
             }
 			finally

@@ -45,7 +45,7 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
                 // The replaced child is disposed after listeners are notified, so callers must not
                 // keep using an instance they assigned earlier.
                 if (prevValue != null) {
-                    ((IDisposable)prevValue).Dispose();
+                    prevValue.Dispose();
                 }
             }
 		}
@@ -65,7 +65,7 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
                 this.m_BrushBoundaryMethodAs = value;
                 RaisePropertyChanged("BrushBoundaryMethodAs");
                 if (prevValue != null) {
-                    ((IDisposable)prevValue).Dispose();
+                    prevValue.Dispose();
                 }
             }
 		}
@@ -85,7 +85,7 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
                 this.m_DisplayBrushBoundary = value;
                 RaisePropertyChanged("DisplayBrushBoundary");
                 if (prevValue != null) {
-                    ((IDisposable)prevValue).Dispose();
+                    prevValue.Dispose();
                 }
             }
 		}
@@ -105,7 +105,7 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
                 this.m_WrapBrushBoundaryAroundMesh = value;
                 RaisePropertyChanged("WrapBrushBoundaryAroundMesh");
                 if (prevValue != null) {
-                    ((IDisposable)prevValue).Dispose();
+                    prevValue.Dispose();
                 }
             }
 		}
@@ -125,7 +125,7 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
                 this.m_BrushRadius = value;
                 RaisePropertyChanged("BrushRadius");
                 if (prevValue != null) {
-                    ((IDisposable)prevValue).Dispose();
+                    prevValue.Dispose();
                 }
             }
 		}
@@ -145,7 +145,7 @@ public class FacetSelectionViewModel : EditableFacetSelectionBaseViewModel
                 this.m_ColorReferences = value;
                 RaisePropertyChanged("ColorReferences");
                 if (prevValue != null) {
-                    ((IDisposable)prevValue).Dispose();
+                    prevValue.Dispose();
                 }
             }
 		}

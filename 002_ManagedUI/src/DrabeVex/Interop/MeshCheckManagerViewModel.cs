@@ -56,7 +56,7 @@ namespace DrabeVex.Interop
 
                     if ((object)previous != null)
                     {
-                        ((System.IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
 
@@ -90,7 +90,7 @@ namespace DrabeVex.Interop
 
                     if ((object)previous != null)
                     {
-                        ((System.IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
 
@@ -122,7 +122,7 @@ namespace DrabeVex.Interop
 
                     if ((object)previous != null)
                     {
-                        ((System.IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -153,7 +153,7 @@ namespace DrabeVex.Interop
 
                     if ((object)previous != null)
                     {
-                        ((System.IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
 
@@ -185,7 +185,7 @@ namespace DrabeVex.Interop
 
                     if ((object)previous != null)
                     {
-                        ((System.IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);

@@ -147,7 +147,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("EntityMethodAs");
 					if (editableEntityMethodViewModel != null)
 					{
-						((IDisposable)editableEntityMethodViewModel).Dispose();
+						editableEntityMethodViewModel.Dispose();
 					}
 				}
 				// Keeps this view-model reachable until the setter has finished, so its finalizer
@@ -179,7 +179,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("CalculationTypeAs");
 					if (editableCalculationTypeViewModel != null)
 					{
-						((IDisposable)editableCalculationTypeViewModel).Dispose();
+						editableCalculationTypeViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -209,7 +209,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("ProjectionTypeAs");
 					if (editableProjectionTypeViewModel != null)
 					{
-						((IDisposable)editableProjectionTypeViewModel).Dispose();
+						editableProjectionTypeViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -239,7 +239,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("SmoothingMethodAs");
 					if (editableSmoothingMethodViewModel != null)
 					{
-						((IDisposable)editableSmoothingMethodViewModel).Dispose();
+						editableSmoothingMethodViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -269,7 +269,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("Height");
 					if (editableDoubleViewModel != null)
 					{
-						((IDisposable)editableDoubleViewModel).Dispose();
+						editableDoubleViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -297,7 +297,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("Angle");
 					if (editableDoubleViewModel != null)
 					{
-						((IDisposable)editableDoubleViewModel).Dispose();
+						editableDoubleViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -327,7 +327,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("Points");
 					if (editableIntViewModel != null)
 					{
-						((IDisposable)editableIntViewModel).Dispose();
+						editableIntViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -355,7 +355,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("MaximumIterations");
 					if (editableIntViewModel != null)
 					{
-						((IDisposable)editableIntViewModel).Dispose();
+						editableIntViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -385,7 +385,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("Smoothing");
 					if (editableBoolViewModel != null)
 					{
-						((IDisposable)editableBoolViewModel).Dispose();
+						editableBoolViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -413,7 +413,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("UseNewAttributeColor");
 					if (editableBoolViewModel != null)
 					{
-						((IDisposable)editableBoolViewModel).Dispose();
+						editableBoolViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -441,7 +441,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("UseNewAttributeLevel");
 					if (editableBoolViewModel != null)
 					{
-						((IDisposable)editableBoolViewModel).Dispose();
+						editableBoolViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -469,7 +469,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("Level");
 					if (editableIntViewModel != null)
 					{
-						((IDisposable)editableIntViewModel).Dispose();
+						editableIntViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -497,7 +497,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("AutomaticallyPreviewResults");
 					if (editableBoolViewModel != null)
 					{
-						((IDisposable)editableBoolViewModel).Dispose();
+						editableBoolViewModel.Dispose();
 					}
 				}
 				GC.KeepAlive(this);
@@ -527,7 +527,7 @@ namespace DrabeVex.Interop
 					this.RaisePropertyChanged("EntityReferences");
 					if (entityReferenceViewModelCollection != null)
 					{
-						((IDisposable)entityReferenceViewModelCollection).Dispose();
+						entityReferenceViewModelCollection.Dispose();
 					}
 				}
 				GC.KeepAlive(this);

@@ -64,7 +64,7 @@ namespace DrabeVex.Interop
      m_OperationTypeAs = value;
      RaisePropertyChanged("OperationTypeAs");
      if (typeViewModel != null)
-      ((IDisposable) typeViewModel).Dispose();
+      typeViewModel.Dispose();
     }
     GC.KeepAlive(this);
    }
@@ -90,7 +90,7 @@ namespace DrabeVex.Interop
      m_SelectionTarget = value;
      RaisePropertyChanged("SelectionTarget");
      if (editableStringViewModel != null)
-      ((IDisposable) editableStringViewModel).Dispose();
+      editableStringViewModel.Dispose();
     }
     GC.KeepAlive(this);
    }
@@ -116,7 +116,7 @@ namespace DrabeVex.Interop
      m_ModalContentStack = value;
      RaisePropertyChanged("ModalContentStack");
      if (contentBaseViewModelStack != null)
-      ((IDisposable) contentBaseViewModelStack).Dispose();
+      contentBaseViewModelStack.Dispose();
     }
     GC.KeepAlive(this);
    }

@@ -53,7 +53,7 @@ namespace DrabeVex.Interop
 					RaisePropertyChanged("ReferenceSurfaceName");
 					// The old value is disposed only after listeners are told, so bindings can let
 					// go of it before it is torn down.
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				// Keeps this object reachable until the setter finishes, since it wraps native
 				// state that a finalizer could otherwise release mid-call.
@@ -75,7 +75,7 @@ namespace DrabeVex.Interop
 				{
 					m_ChordHeightTolerance = value;
 					RaisePropertyChanged("ChordHeightTolerance");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}
@@ -96,7 +96,7 @@ namespace DrabeVex.Interop
 				{
 					m_PointGridNumU = value;
 					RaisePropertyChanged("PointGridNumU");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}
@@ -116,7 +116,7 @@ namespace DrabeVex.Interop
 				{
 					m_PointGridNumV = value;
 					RaisePropertyChanged("PointGridNumV");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}
@@ -136,7 +136,7 @@ namespace DrabeVex.Interop
 				{
 					m_DontDisplayLessThan = value;
 					RaisePropertyChanged("DontDisplayLessThan");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}
@@ -156,7 +156,7 @@ namespace DrabeVex.Interop
 				{
 					m_DeviationTolerance = value;
 					RaisePropertyChanged("DeviationTolerance");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}
@@ -181,7 +181,7 @@ namespace DrabeVex.Interop
 				{
 					m_MaximumNegativeDeviation = value;
 					RaisePropertyChanged("MaximumNegativeDeviation");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}
@@ -201,7 +201,7 @@ namespace DrabeVex.Interop
 				{
 					m_MaximumPositiveDeviation = value;
 					RaisePropertyChanged("MaximumPositiveDeviation");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}
@@ -221,7 +221,7 @@ namespace DrabeVex.Interop
 				{
 					m_AverageDeviation = value;
 					RaisePropertyChanged("AverageDeviation");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}
@@ -245,7 +245,7 @@ namespace DrabeVex.Interop
 				{
 					m_TargetSurfaces = value;
 					RaisePropertyChanged("TargetSurfaces");
-					if (old != null) ((IDisposable)old).Dispose();
+					if (old != null) old.Dispose();
 				}
 				GC.KeepAlive(this);
 			}

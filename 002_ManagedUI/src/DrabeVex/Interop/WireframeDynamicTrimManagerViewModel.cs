@@ -45,7 +45,7 @@ namespace DrabeVex.Interop
           // The old value is disposed only after listeners have seen the replacement.
           if ((object)oldValue != null)
           {
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
           }
         }
         // Runs on every path, including an unchanged value, to keep this object alive through the
@@ -70,7 +70,7 @@ namespace DrabeVex.Interop
           RaisePropertyChanged("Distance");
           if ((object)oldValue != null)
           {
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
           }
         }
         GC.KeepAlive(this);
@@ -93,7 +93,7 @@ namespace DrabeVex.Interop
           RaisePropertyChanged("TrimUsing");
           if (oldValue != null)
           {
-            ((IDisposable)oldValue).Dispose();
+            oldValue.Dispose();
           }
         }
         GC.KeepAlive(this);

@@ -642,7 +642,7 @@ public global::ManagedUI.Interop.EditableDoubleViewModel Diameter
 			// which is why the order of the two statements must not be swapped.
 			if (preValue != null)
 			{
-				((System.IDisposable)preValue).Dispose();
+				preValue.Dispose();
 			}
 		}
 		global::System.GC.KeepAlive(this);
@@ -676,7 +676,7 @@ public global::ManagedUI.Interop.EditableDoubleViewModel AngleTolerance
 			this.RaisePropertyChanged("AngleTolerance");
 			if (preValue != null)
 			{
-				((System.IDisposable)preValue).Dispose();
+				preValue.Dispose();
 			}
 		}
 		global::System.GC.KeepAlive(this);
@@ -710,7 +710,7 @@ public global::ManagedUI.Interop.EditableDoubleViewModel Angle
 			this.RaisePropertyChanged("Angle");
 			if (preValue != null)
 			{
-				((System.IDisposable)preValue).Dispose();
+				preValue.Dispose();
 			}
 		}
 		global::System.GC.KeepAlive(this);
@@ -744,7 +744,7 @@ public global::ManagedUI.Interop.EditableBoolViewModel AutoPreview
 			this.RaisePropertyChanged("AutoPreview");
 			if (preValue != null)
 			{
-				((System.IDisposable)preValue).Dispose();
+				preValue.Dispose();
 			}
 		}
 		global::System.GC.KeepAlive(this);
@@ -778,7 +778,7 @@ public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeLevel
 			this.RaisePropertyChanged("UseNewAttributeLevel");
 			if (preValue != null)
 			{
-				((System.IDisposable)preValue).Dispose();
+				preValue.Dispose();
 			}
 		}
 		global::System.GC.KeepAlive(this);
@@ -812,7 +812,7 @@ public global::ManagedUI.Interop.EditableBoolViewModel UseNewAttributeColor
 			this.RaisePropertyChanged("UseNewAttributeColor");
 			if (preValue != null)
 			{
-				((System.IDisposable)preValue).Dispose();
+				preValue.Dispose();
 			}
 		}
 		global::System.GC.KeepAlive(this);
@@ -846,7 +846,7 @@ public global::ManagedUI.Interop.EditableIntViewModel Level
 			this.RaisePropertyChanged("Level");
 			if (preValue != null)
 			{
-				((System.IDisposable)preValue).Dispose();
+				preValue.Dispose();
 			}
 		}
 		global::System.GC.KeepAlive(this);

@@ -543,7 +543,7 @@ namespace DrabeVex.Interop
                     // bindings have been told about the change.
                     if (previous != null)
                     {
-                       ((IDisposable)previous).Dispose();
+                       previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -568,7 +568,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("Angle");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -594,7 +594,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("EnableApplyDistanceBy");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -619,7 +619,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("EnableReset");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -644,7 +644,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("Translate");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -669,7 +669,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("AutoPreview");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -694,7 +694,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("UseNewAttributeLevel");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -719,7 +719,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("UseNewAttributeColor");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -745,7 +745,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("Level");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);
@@ -770,7 +770,7 @@ namespace DrabeVex.Interop
                     base.RaisePropertyChanged("SeparateByLevel");
                     if (previous != null)
                     {
-                        ((IDisposable)previous).Dispose();
+                        previous.Dispose();
                     }
                 }
                 GC.KeepAlive(this);

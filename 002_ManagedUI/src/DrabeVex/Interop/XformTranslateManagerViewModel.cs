@@ -370,7 +370,7 @@ namespace DrabeVex.Interop
                     // Assigning null during release must also not throw here.
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -396,7 +396,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("EnableApplyDistanceBy");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -422,7 +422,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("X");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -448,7 +448,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("Y");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -474,7 +474,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("Z");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -500,7 +500,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("Length");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -526,7 +526,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("Angle");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -552,7 +552,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("AutoPreview");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -578,7 +578,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("UseNewAttributeLevel");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -604,7 +604,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("UseNewAttributeColor");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -630,7 +630,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("Level");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }
@@ -656,7 +656,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("SeparateByLevel");
                     if (spOldObject != null)
                     {
-                        ((IDisposable)spOldObject).Dispose();
+                        spOldObject.Dispose();
                     }
                 }
             }

@@ -314,7 +314,7 @@ namespace DrabeVex.Interop
                     m_SourcePlaneSelector = value;
                     RaisePropertyChanged(nameof(SourcePlaneSelector));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -332,7 +332,7 @@ namespace DrabeVex.Interop
                     m_DestinationPlaneSelector = value;
                     RaisePropertyChanged(nameof(DestinationPlaneSelector));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -354,7 +354,7 @@ namespace DrabeVex.Interop
                     m_Number = value;
                     RaisePropertyChanged(nameof(Number));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -372,7 +372,7 @@ namespace DrabeVex.Interop
                     m_UsePlaneOrigins = value;
                     RaisePropertyChanged(nameof(UsePlaneOrigins));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -390,7 +390,7 @@ namespace DrabeVex.Interop
                     m_AutoPreview = value;
                     RaisePropertyChanged(nameof(AutoPreview));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -408,7 +408,7 @@ namespace DrabeVex.Interop
                     m_UseNewAttributeLevel = value;
                     RaisePropertyChanged(nameof(UseNewAttributeLevel));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -426,7 +426,7 @@ namespace DrabeVex.Interop
                     m_UseNewAttributeColor = value;
                     RaisePropertyChanged(nameof(UseNewAttributeColor));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -444,7 +444,7 @@ namespace DrabeVex.Interop
                     m_Level = value;
                     RaisePropertyChanged(nameof(Level));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -462,7 +462,7 @@ namespace DrabeVex.Interop
                     m_SeparateByLevel = value;
                     RaisePropertyChanged(nameof(SeparateByLevel));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -484,7 +484,7 @@ namespace DrabeVex.Interop
                     m_SourcePlaneReferences = value;
                     RaisePropertyChanged(nameof(SourcePlaneReferences));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }
@@ -502,7 +502,7 @@ namespace DrabeVex.Interop
                     m_DestinationPlaneReferences = value;
                     RaisePropertyChanged(nameof(DestinationPlaneReferences));
                     if (oldValue is IDisposable)
-                        ((IDisposable)oldValue).Dispose();
+                        oldValue.Dispose();
                 }
             }
         }

@@ -178,11 +178,11 @@ namespace ManagedUI.Interop
                 {
                    	try
                     {
-                        ((System.IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                		((System.IDisposable)this.m_spNativeModel).Dispose();
+                		this.m_spNativeModel.Dispose();
                     }
                 }
             }

@@ -107,7 +107,7 @@ namespace ManagedUI.Interop
 				// Observer handle and model handle are both disposed, in that order, even if
 				// Cleanup throws.
 				try { Cleanup(); }
-				finally { try { ((global::System.IDisposable)m_spModelObserverImpl).Dispose(); } finally { ((global::System.IDisposable)m_spNativeModel).Dispose(); } }
+				finally { try { m_spModelObserverImpl.Dispose(); } finally { m_spNativeModel.Dispose(); } }
 			}
 		}
 		public void Dispose()

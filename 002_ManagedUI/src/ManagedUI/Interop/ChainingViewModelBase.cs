@@ -159,11 +159,11 @@ public partial class ChainingViewModelBase : INotifyPropertyChanged, INotifyData
 			{
 				try
 				{
-					((IDisposable)m_spModelObserverImpl).Dispose();
+					m_spModelObserverImpl.Dispose();
 				}
 				finally
 				{
-					((IDisposable)m_spNativeModel).Dispose();
+					m_spNativeModel.Dispose();
 				}
 			}
 		}

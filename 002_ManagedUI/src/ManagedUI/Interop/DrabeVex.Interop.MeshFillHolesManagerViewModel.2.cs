@@ -303,11 +303,11 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)this.m_spNativeModel).Dispose();
+                        this.m_spNativeModel.Dispose();
                     }
                 }
             }
@@ -736,11 +736,11 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)this.m_spNativeModel).Dispose();
+                        this.m_spNativeModel.Dispose();
                     }
                 }
             }

@@ -204,11 +204,11 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)this.m_spNativeModel).Dispose();
+                        this.m_spNativeModel.Dispose();
                     }
                 }
             }
@@ -367,11 +367,11 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)this.m_spNativeModel).Dispose();
+                        this.m_spNativeModel.Dispose();
                     }
                 }
             }

@@ -236,11 +236,11 @@ namespace ManagedUI.Interop
                 {
                     try
                     {
-                        ((System.IDisposable)m_spModelObserverImpl).Dispose();
+                        m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((System.IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                 }
             }

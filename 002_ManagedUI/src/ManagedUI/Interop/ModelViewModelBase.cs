@@ -118,7 +118,7 @@ namespace ManagedUI.Interop
 				// The nested finally blocks dispose the observer handle and then the model handle
 				// even if Cleanup or the observer disposal throws.
 				try { Cleanup(); }
-				finally { try { ((global::System.IDisposable)m_spModelObserverImpl).Dispose(); } finally { ((global::System.IDisposable)m_spNativeModel).Dispose(); } }
+				finally { try { m_spModelObserverImpl.Dispose(); } finally { m_spNativeModel.Dispose(); } }
 			}
 		}
 		public void Dispose()

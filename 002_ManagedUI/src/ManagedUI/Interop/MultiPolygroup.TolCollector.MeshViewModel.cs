@@ -189,11 +189,11 @@ namespace ManagedUI.Interop
                     // first, even if OnDestroyed throws.
                     try
                     {
-                        ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)this.m_spNativeModel).Dispose();
+                        this.m_spNativeModel.Dispose();
                     }
                 }
             }

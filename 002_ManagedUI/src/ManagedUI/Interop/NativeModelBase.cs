@@ -225,7 +225,7 @@ protected void RegisterIntPropertyDestroyer(System.Action<EditableIntViewModel> 
 					{
 						try
 						{
-							((global::System.IDisposable)this.m_spNativeModel).Dispose();
+							this.m_spNativeModel.Dispose();
 						}
 						finally
 						{

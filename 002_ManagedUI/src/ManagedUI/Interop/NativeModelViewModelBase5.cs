@@ -247,11 +247,11 @@ namespace ManagedUI.Interop
                     // disposed even if OnDestroyed or the observer dispose throws.
                     try
                     {
-                        ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)this.m_spNativeModel).Dispose();
+                        this.m_spNativeModel.Dispose();
                     }
                 }
             }

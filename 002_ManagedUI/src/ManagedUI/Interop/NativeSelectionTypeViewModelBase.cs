@@ -71,13 +71,13 @@ namespace ManagedUI.Interop
           // The observer handle, then the model handle, are disposed even when a destroyer throws.
           try
           {
-            ((IDisposable)m_spModelObserverImpl).Dispose();
+            m_spModelObserverImpl.Dispose();
           }
           finally
           {
             try
             {
-              ((IDisposable)m_spNativeModel).Dispose();
+              m_spNativeModel.Dispose();
             }
             finally
             {

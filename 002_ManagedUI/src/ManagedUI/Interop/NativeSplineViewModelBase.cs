@@ -177,11 +177,11 @@ namespace ManagedUI.Interop
                     // if disposing the observer throws.
                     try
                     {
-                        ((IDisposable)m_spModelObserverImpl).Dispose();
+                        m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                 }
             }

@@ -164,11 +164,11 @@ namespace ManagedUI.Interop
                     // ReleaseBindings or the observer's Dispose throws.
                     try
                     {
-                        ((IDisposable)m_spModelObserverImpl).Dispose();
+                        m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                 }
             }

@@ -187,11 +187,11 @@ namespace ManagedUI.Interop
                     // are disposed even if an earlier step throws.
                     try
                     {
-                        ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                        this.m_spModelObserverImpl.Dispose();
                     }
                     finally
                     {
-                        ((IDisposable)this.m_spNativeModel).Dispose();
+                        this.m_spNativeModel.Dispose();
                     }
                 }
             }

@@ -74,13 +74,13 @@ namespace ManagedUI.Interop
           // the model handle after it.
           try
           {
-            ((IDisposable)m_spModelObserverImpl).Dispose();
+            m_spModelObserverImpl.Dispose();
           }
           finally
           {
             try
             {
-              ((IDisposable)m_spNativeModel).Dispose();
+              m_spNativeModel.Dispose();
             }
             finally
             {

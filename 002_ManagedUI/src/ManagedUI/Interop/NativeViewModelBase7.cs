@@ -163,11 +163,11 @@ namespace ManagedUI.Interop
 					// disposed, in that order, even if an earlier step throws.
 					try
 					{
-						((IDisposable)m_spModelObserverImpl).Dispose();
+						m_spModelObserverImpl.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spNativeModel).Dispose();
+						m_spNativeModel.Dispose();
 					}
 				}
 			}

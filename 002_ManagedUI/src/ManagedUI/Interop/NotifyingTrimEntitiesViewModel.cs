@@ -172,11 +172,11 @@ namespace ManagedUI.Interop
           // Observer is disposed before the native model it observes.
           try
           {
-            ((IDisposable)m_spModelObserverImpl).Dispose();
+            m_spModelObserverImpl.Dispose();
           }
           finally
           {
-            ((IDisposable)m_spNativeModel).Dispose();
+            m_spNativeModel.Dispose();
           }
         }
       }

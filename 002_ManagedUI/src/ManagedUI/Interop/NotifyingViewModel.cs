@@ -163,11 +163,11 @@ namespace ManagedUI.Interop
           // The observer is disposed before the native model it watches.
           try
           {
-            ((IDisposable)m_spModelObserverImpl).Dispose();
+            m_spModelObserverImpl.Dispose();
           }
           finally
           {
-            ((IDisposable)m_spNativeModel).Dispose();
+            m_spNativeModel.Dispose();
           }
         }
       }

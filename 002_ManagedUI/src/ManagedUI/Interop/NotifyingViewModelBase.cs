@@ -191,11 +191,11 @@ namespace ManagedUI.Interop
 					// blocks make sure both are disposed even if an earlier step throws.
 					try
 					{
-						((IDisposable)m_spModelObserverImpl).Dispose();
+						m_spModelObserverImpl.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spNativeModel).Dispose();
+						m_spNativeModel.Dispose();
 					}
 				}
 			}

@@ -181,11 +181,11 @@ namespace ManagedUI.Interop
 					// The observer is disposed before the model it observes.
 					try
 					{
-						((IDisposable)m_spModelObserverImpl).Dispose();
+						m_spModelObserverImpl.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spNativeModel).Dispose();
+						m_spNativeModel.Dispose();
 					}
 				}
 			}

@@ -102,7 +102,7 @@ namespace ManagedUI.Interop
 				// The observer handle and then the model handle are disposed even if Cleanup
 				// throws.
 				try { Cleanup(); }
-				finally { try { ((global::System.IDisposable)m_spModelObserverImpl).Dispose(); } finally { ((global::System.IDisposable)m_spNativeModel).Dispose(); } }
+				finally { try { m_spModelObserverImpl.Dispose(); } finally { m_spNativeModel.Dispose(); } }
 			}
 		}
 		public void Dispose()

@@ -150,13 +150,13 @@ namespace ManagedUI.Interop
                     // The observer is disposed before the native model handle. Each step sits in
                     // its own finally, so a failure in an earlier step does not skip a later one.
                     try { 
-                        ((System.IDisposable)m_spModelObserverImpl).Dispose(); 
+                        m_spModelObserverImpl.Dispose(); 
                     }
                     finally
                     {
                         try
                         {
-                            ((System.IDisposable)m_spNativeModel).Dispose();
+                            m_spNativeModel.Dispose();
                         }
                         finally { }
                     }

@@ -170,11 +170,11 @@ namespace ManagedUI.Interop
 					// disposing the observer throws, and both run even if teardown above throws.
 					try
 					{
-						((IDisposable)m_spModelObserverImpl).Dispose();
+						m_spModelObserverImpl.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spNativeModel).Dispose();
+						m_spNativeModel.Dispose();
 					}
 				}
 			}

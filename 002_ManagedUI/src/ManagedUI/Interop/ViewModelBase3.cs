@@ -175,11 +175,11 @@ public partial class ViewModelBase3 : INotifyPropertyChanged, INotifyDataErrorIn
 			{
 				try
 				{
-					((IDisposable)m_spModelObserverImpl).Dispose();
+					m_spModelObserverImpl.Dispose();
 				}
 				finally
 				{
-					((IDisposable)m_spNativeModel).Dispose();
+					m_spNativeModel.Dispose();
 				}
 			}
 		}

@@ -152,7 +152,7 @@ namespace ManagedUI.Interop
                     }
                     finally
                     {
-                        ((IDisposable)m_spNativeModel).Dispose();
+                        m_spNativeModel.Dispose();
                     }
                 }
             }

@@ -135,11 +135,11 @@ public partial class ViewModelBase8 : INotifyPropertyChanged, INotifyDataErrorIn
             {
                 try
                 {
-                    ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                    this.m_spModelObserverImpl.Dispose();
                 }
                 finally
                 {
-                    ((IDisposable)this.m_spNativeModel).Dispose();
+                    this.m_spNativeModel.Dispose();
                 }
             }
         }

@@ -493,11 +493,11 @@ namespace ManagedUI.Interop
                         {
                               try
                               {
-                                    ((IDisposable)m_spModelObserverImpl).Dispose();
+                                    m_spModelObserverImpl.Dispose();
                               }
                               finally
                               {
-                                    ((IDisposable)m_spNativeModel).Dispose();
+                                    m_spNativeModel.Dispose();
                               }
                         }
                   }

@@ -190,11 +190,11 @@ namespace ManagedUI.Interop
 					// The model handle is disposed even if disposing the observer handle throws.
 					try
 					{
-						((IDisposable)m_spModelObserverImpl).Dispose();
+						m_spModelObserverImpl.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spNativeModel).Dispose();
+						m_spNativeModel.Dispose();
 					}
 				}
 			}

@@ -383,7 +383,7 @@ namespace DrabeVex.Interop
                     RaisePropertyChanged("ModalContentStack");
                     if (modalContentStack2 != null)
                     {
-                        ((IDisposable)modalContentStack2).Dispose();
+                        modalContentStack2.Dispose();
                     }
                 }
                 GC.KeepAlive(this);

@@ -814,13 +814,9 @@ namespace ManagedUI.Interop
       {
          get
          {
-            String retVal;
-            String suffix = "}";
-            // Throws if Value is null, since ToString is called on it directly.
-            retVal = Value.ToString();
-            // Wraps the text in braces, so a value whose ToString gives "Solid" shows as
-            // "{Solid}".
-            retVal = "{" + retVal + suffix;
+            // Throws if Value is null, since ToString is called on it directly. Wraps the text in
+            // braces, so a value whose ToString gives "Solid" shows as "{Solid}".
+            String retVal = "{" + Value.ToString() + "}";
             GC.KeepAlive(this);
             return retVal;
          }

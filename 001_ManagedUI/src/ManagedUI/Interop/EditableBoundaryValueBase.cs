@@ -261,10 +261,7 @@ namespace ManagedUI.Interop
       {
          get
          {
-            string ret;
-            string post = "}";
-            ret = Value.ToString();
-            var retVal = "{" + ret + post;
+            var retVal = "{" + Value.ToString() + "}";
             GC.KeepAlive(this);
             return retVal;
          }

@@ -280,11 +280,8 @@ namespace ManagedUI.Interop {
 {
   get
   {
-         string valueText;
-         string temp = "}";
          // Uses the Value override when a derived class supplies one.
-         valueText = Value.ToString();
-         string result = "{" + valueText + temp;
+         string result = "{" + Value.ToString() + "}";
          GC.KeepAlive(this);
          return result;
 }

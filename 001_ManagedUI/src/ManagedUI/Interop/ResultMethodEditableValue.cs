@@ -173,14 +173,11 @@ namespace ManagedUI.Interop
         {
             get
             {
-                string __tmp2;
-                string __tmp1 = "}";
                 // Value is an enum, so ToString gives its name, or its number if no name matches;
                 // for example a value named Simplify shows as {Simplify}.
-                __tmp2 = Value.ToString();
-                string __tmp0 = "{" + __tmp2 + __tmp1;
+                string text = "{" + Value.ToString() + "}";
                 GC.KeepAlive(this);
-                return __tmp0;
+                return text;
             }
         }
 

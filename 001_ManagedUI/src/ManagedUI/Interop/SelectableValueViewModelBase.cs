@@ -174,9 +174,7 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string text = "}";
-				string text2 = Value.ToString();
-				string result = "{" + text2 + text;
+				string result = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return result;
 			}

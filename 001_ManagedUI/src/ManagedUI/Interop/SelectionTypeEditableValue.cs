@@ -172,13 +172,10 @@ namespace ManagedUI.Interop
         {
             get
             {
-                string __tmp2;
-                string __tmp1 = "}";
                 // The enum name is shown in braces, or its number when the value has no name.
-                __tmp2 = Value.ToString();
-                string __tmp0 = "{" + __tmp2 + __tmp1;
+                string text = "{" + Value.ToString() + "}";
                 GC.KeepAlive(this);
-                return __tmp0;
+                return text;
             }
         }
 

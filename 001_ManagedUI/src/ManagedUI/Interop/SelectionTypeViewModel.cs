@@ -164,11 +164,10 @@ namespace ManagedUI.Interop
         {
             get
             {
-                string text1 = "}";
                 // With Value = Box this shows as {Box} in the debugger.
-                string text2 = "{" + Value.ToString() + text1;
+                string text = "{" + Value.ToString() + "}";
                 GC.KeepAlive(this);
-                return text2;
+                return text;
             }
         }
 

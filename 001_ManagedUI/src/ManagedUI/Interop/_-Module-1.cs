@@ -130,10 +130,7 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string text;
-				string text2 = "}";
-				text = Value.ToString();
-				string result = "{" + text + text2;
+				string result = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return result;
 			}

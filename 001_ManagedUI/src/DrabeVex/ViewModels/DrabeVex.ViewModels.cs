@@ -38,13 +38,13 @@ namespace DrabeVex.ViewModels
 			// Order matters here. The field is cleared and the change raised before the old
 			// command is disposed, so bindings let go of the command before it becomes unusable.
 			this.m_InPropertyDestroyer = true;
-			var __value = m_OKCommand;
+			var oldValue = m_OKCommand;
 			m_OKCommand = null;
 			this.RaisePropertyChanged("OKCommand");
 			// Commands need not implement IDisposable. Ones that do not are simply dropped.
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion OKCommand
@@ -60,12 +60,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyApplyCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_ApplyCommand;
+			var oldValue = m_ApplyCommand;
 			m_ApplyCommand = null;
 			this.RaisePropertyChanged("ApplyCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion ApplyCommand
@@ -81,12 +81,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyCancelCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_CancelCommand;
+			var oldValue = m_CancelCommand;
 			m_CancelCommand = null;
 			this.RaisePropertyChanged("CancelCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion CancelCommand
@@ -102,12 +102,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyHelpCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_HelpCommand;
+			var oldValue = m_HelpCommand;
 			m_HelpCommand = null;
 			this.RaisePropertyChanged("HelpCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion HelpCommand
@@ -267,12 +267,12 @@ namespace DrabeVex.ViewModels
 		{
 			// Same teardown order as the dialog commands: null the field, notify, then dispose.
 			this.m_InPropertyDestroyer = true;
-			var __value = m_ReselectAllCommand;
+			var oldValue = m_ReselectAllCommand;
 			m_ReselectAllCommand = null;
 			this.RaisePropertyChanged("ReselectAllCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion ReselectAllCommand
@@ -287,12 +287,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyMoveToCplaneOriginCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_MoveToCplaneOriginCommand;
+			var oldValue = m_MoveToCplaneOriginCommand;
 			m_MoveToCplaneOriginCommand = null;
 			this.RaisePropertyChanged("MoveToCplaneOriginCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion MoveToCplaneOriginCommand
@@ -307,12 +307,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyMoveToWorldOriginCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_MoveToWorldOriginCommand;
+			var oldValue = m_MoveToWorldOriginCommand;
 			m_MoveToWorldOriginCommand = null;
 			this.RaisePropertyChanged("MoveToWorldOriginCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion MoveToWorldOriginCommand
@@ -327,12 +327,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyMoveToTplaneOriginCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_MoveToTplaneOriginCommand;
+			var oldValue = m_MoveToTplaneOriginCommand;
 			m_MoveToTplaneOriginCommand = null;
 			this.RaisePropertyChanged("MoveToTplaneOriginCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion MoveToTplaneOriginCommand
@@ -347,12 +347,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyMoveToWCSOriginCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_MoveToWCSOriginCommand;
+			var oldValue = m_MoveToWCSOriginCommand;
 			m_MoveToWCSOriginCommand = null;
 			this.RaisePropertyChanged("MoveToWCSOriginCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion MoveToWCSOriginCommand
@@ -367,12 +367,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyAlignWithCplaneAxesCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_AlignWithCplaneAxesCommand;
+			var oldValue = m_AlignWithCplaneAxesCommand;
 			m_AlignWithCplaneAxesCommand = null;
 			this.RaisePropertyChanged("AlignWithCplaneAxesCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion AlignWithCplaneAxesCommand
@@ -387,12 +387,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyAlignWithWorldAxesCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_AlignWithWorldAxesCommand;
+			var oldValue = m_AlignWithWorldAxesCommand;
 			m_AlignWithWorldAxesCommand = null;
 			this.RaisePropertyChanged("AlignWithWorldAxesCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion AlignWithWorldAxesCommand
@@ -407,12 +407,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyAlignWithTplaneAxesCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_AlignWithTplaneAxesCommand;
+			var oldValue = m_AlignWithTplaneAxesCommand;
 			m_AlignWithTplaneAxesCommand = null;
 			this.RaisePropertyChanged("AlignWithTplaneAxesCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion AlignWithTplaneAxesCommand
@@ -427,12 +427,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyAlignWithWCSAxesCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_AlignWithWCSAxesCommand;
+			var oldValue = m_AlignWithWCSAxesCommand;
 			m_AlignWithWCSAxesCommand = null;
 			this.RaisePropertyChanged("AlignWithWCSAxesCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion AlignWithWCSAxesCommand
@@ -447,12 +447,12 @@ namespace DrabeVex.ViewModels
 		private void DestroySelectColorCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_SelectColorCommand;
+			var oldValue = m_SelectColorCommand;
 			m_SelectColorCommand = null;
 			this.RaisePropertyChanged("SelectColorCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion SelectColorCommand
@@ -467,12 +467,12 @@ namespace DrabeVex.ViewModels
 		private void DestroySelectLevelCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_SelectLevelCommand;
+			var oldValue = m_SelectLevelCommand;
 			m_SelectLevelCommand = null;
 			this.RaisePropertyChanged("SelectLevelCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion SelectLevelCommand
@@ -483,11 +483,11 @@ namespace DrabeVex.ViewModels
 			// Editable child values are always disposed once detached. Their type implements
 			// Dispose, so no cast is needed.
 			this.m_InPropertyDestroyer = true;
-			EditableBoolViewModel __value = m_IsCopy;
+			EditableBoolViewModel oldValue = m_IsCopy;
 			m_IsCopy = null;
 			this.RaisePropertyChanged("IsCopy");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion IsCopy
@@ -496,11 +496,11 @@ namespace DrabeVex.ViewModels
 		private void DestroyIsSingleProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableBoolViewModel __value = m_IsSingle;
+			EditableBoolViewModel oldValue = m_IsSingle;
 			m_IsSingle = null;
 			this.RaisePropertyChanged("IsSingle");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion IsSingle
@@ -509,11 +509,11 @@ namespace DrabeVex.ViewModels
 		private void DestroyOnlyApplyLastTransformProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableBoolViewModel __value = m_OnlyApplyLastTransform;
+			EditableBoolViewModel oldValue = m_OnlyApplyLastTransform;
 			m_OnlyApplyLastTransform = null;
 			this.RaisePropertyChanged("OnlyApplyLastTransform");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion OnlyApplyLastTransform
@@ -522,11 +522,11 @@ namespace DrabeVex.ViewModels
 		private void DestroyBothDirectionsProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableBoolViewModel __value = m_BothDirections;
+			EditableBoolViewModel oldValue = m_BothDirections;
 			m_BothDirections = null;
 			this.RaisePropertyChanged("BothDirections");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion BothDirections
@@ -535,11 +535,11 @@ namespace DrabeVex.ViewModels
 		private void DestroySetToGeometryWhenPlacedProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableBoolViewModel __value = m_SetToGeometryWhenPlaced;
+			EditableBoolViewModel oldValue = m_SetToGeometryWhenPlaced;
 			m_SetToGeometryWhenPlaced = null;
 			this.RaisePropertyChanged("SetToGeometryWhenPlaced");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion SetToGeometryWhenPlaced
@@ -552,11 +552,11 @@ namespace DrabeVex.ViewModels
 		private void DestroyCopyCountProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableIntViewModel __value = m_CopyCount;
+			EditableIntViewModel oldValue = m_CopyCount;
 			m_CopyCount = null;
 			this.RaisePropertyChanged("CopyCount");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion CopyCount
@@ -565,11 +565,11 @@ namespace DrabeVex.ViewModels
 		private void DestroyUseNewAttributeLevelProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableBoolViewModel __value = m_UseNewAttributeLevel;
+			EditableBoolViewModel oldValue = m_UseNewAttributeLevel;
 			m_UseNewAttributeLevel = null;
 			this.RaisePropertyChanged("UseNewAttributeLevel");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion UseNewAttributeLevel
@@ -578,11 +578,11 @@ namespace DrabeVex.ViewModels
 		private void DestroyUseNewAttributeColorProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableBoolViewModel __value = m_UseNewAttributeColor;
+			EditableBoolViewModel oldValue = m_UseNewAttributeColor;
 			m_UseNewAttributeColor = null;
 			this.RaisePropertyChanged("UseNewAttributeColor");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion UseNewAttributeColor
@@ -591,11 +591,11 @@ namespace DrabeVex.ViewModels
 		private void DestroyLevelProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableIntViewModel __value = m_Level;
+			EditableIntViewModel oldValue = m_Level;
 			m_Level = null;
 			this.RaisePropertyChanged("Level");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion Level
@@ -604,11 +604,11 @@ namespace DrabeVex.ViewModels
 		private void DestroySeparateByLevelProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableBoolViewModel __value = m_SeparateByLevel;
+			EditableBoolViewModel oldValue = m_SeparateByLevel;
 			m_SeparateByLevel = null;
 			this.RaisePropertyChanged("SeparateByLevel");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion SeparateByLevel
@@ -617,11 +617,11 @@ namespace DrabeVex.ViewModels
 		private void DestroyResultColorProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			EditableColorViewModel __value = m_ResultColor;
+			EditableColorViewModel oldValue = m_ResultColor;
 			m_ResultColor = null;
 			this.RaisePropertyChanged("ResultColor");
-			if (null != __value)
-				__value.Dispose();
+			if (null != oldValue)
+				oldValue.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion ResultColor
@@ -686,10 +686,10 @@ public sealed partial class XformMirrorManagerHandle : global::System.IDisposabl
 	{
 		// The handle's storage begins with the model address, which is read as a 64-bit value.
 		// This assumes a 64-bit process.
-		var __this = *(long*)(this.pPtr);
+		var address = *(long*)(this.pPtr);
 		// KeepAlive keeps this handle from being finalized while its pointer is still being read.
 		GC.KeepAlive(this);
-		return (global::IXformMirrorManager*)__this;
+		return (global::IXformMirrorManager*)address;
 	}
 	/// <summary>
 	/// Returns the native pointer held by this handle.
@@ -699,9 +699,9 @@ public sealed partial class XformMirrorManagerHandle : global::System.IDisposabl
 	{
 		// Reads the same stored address as GetModelPointer. It is exposed under the special name
 		// so callers can use it like a member-selection operator.
-		var __this = *(long*)(this.pPtr);
+		var address = *(long*)(this.pPtr);
 		GC.KeepAlive(this);
-		return (global::IXformMirrorManager*)__this;
+		return (global::IXformMirrorManager*)address;
 	}
 	public unsafe void reset()
 	{
@@ -808,9 +808,9 @@ namespace ManagedUI.Interop
 		{
 			// The delegate is copied to a local first, so a handler removed on another thread
 			// between the null check and the call cannot cause a null call.
-			var __handler = m_PropertyChanged;
-			if (null != __handler)
-				__handler(sender, e);
+			var handler = m_PropertyChanged;
+			if (null != handler)
+				handler(sender, e);
 		}
 
 		public virtual void RaisePropertyChanged(string propertyName)
@@ -839,9 +839,9 @@ namespace ManagedUI.Interop
 		[SpecialName]
 		protected virtual void raise_ErrorsChanged(object sender, DataErrorsChangedEventArgs e)
 		{
-			var __handler = m_ErrorsChanged;
-			if (null != __handler)
-				__handler(sender, e);
+			var handler = m_ErrorsChanged;
+			if (null != handler)
+				handler(sender, e);
 		}
 
 		public void RaiseErrorsChanged(string propertyName)
@@ -990,12 +990,12 @@ namespace DrabeVex.ViewModels
 			// Same ordering as in DialogViewModel6: listeners see null before the old command is
 			// disposed.
 			this.m_InPropertyDestroyer = true;
-			var __value = m_OKCommand;
+			var oldValue = m_OKCommand;
 			m_OKCommand = null;
 			this.RaisePropertyChanged("OKCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion OKCommand
@@ -1011,12 +1011,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyApplyCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_ApplyCommand;
+			var oldValue = m_ApplyCommand;
 			m_ApplyCommand = null;
 			this.RaisePropertyChanged("ApplyCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion ApplyCommand
@@ -1032,12 +1032,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyCancelCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_CancelCommand;
+			var oldValue = m_CancelCommand;
 			m_CancelCommand = null;
 			this.RaisePropertyChanged("CancelCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion CancelCommand
@@ -1053,12 +1053,12 @@ namespace DrabeVex.ViewModels
 		private void DestroyHelpCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			var __value = m_HelpCommand;
+			var oldValue = m_HelpCommand;
 			m_HelpCommand = null;
 			this.RaisePropertyChanged("HelpCommand");
-			var __disposable = __value as IDisposable;
-			if (null != __disposable)
-				__disposable.Dispose();
+			var disposable = oldValue as IDisposable;
+			if (null != disposable)
+				disposable.Dispose();
 			GC.KeepAlive(this);
 		}
 		#endregion HelpCommand

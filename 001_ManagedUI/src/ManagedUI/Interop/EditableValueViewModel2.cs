@@ -268,11 +268,11 @@ namespace ManagedUI.Interop
         {
             get
             {
-                var __retVal
+                var result
                     = "{" + Value.ToString() + "}"
                     ;
                 GC.KeepAlive(this);
-                return __retVal;
+                return result;
             }
         }
     }

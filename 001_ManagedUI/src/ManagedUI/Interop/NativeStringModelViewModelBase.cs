@@ -114,13 +114,13 @@ namespace ManagedUI.Interop
             // reset.
             get
             {
-                ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointStringMode* __retVal
+                ISurfaceToSurfaceDeviationAnalysisManager.IEditablePointStringMode* result
                     = m_spNativeModel.GetModel()
                     ;
                 // Keeps this view model, and with it the handle, alive until the pointer has been
                 // read.
                 GC.KeepAlive(this);
-                return __retVal;
+                return result;
             }
         }
         #endregion - Properties -

@@ -59,13 +59,13 @@ namespace ManagedUI.Interop
         private void DestroyAssignValueCommandProperty()
         {
             this.m_InPropertyDestroyer = true;
-            System.Windows.Input.ICommand __valueContainerTmp0 = this.m_AssignValueCommand;
+            System.Windows.Input.ICommand command = this.m_AssignValueCommand;
             this.m_AssignValueCommand = null;
             RaisePropertyChanged("AssignValueCommand");
-            System.IDisposable __disposeResultTmp0 = __valueContainerTmp0 as System.IDisposable;
-            if (__disposeResultTmp0 != null)
+            System.IDisposable disposable = command as System.IDisposable;
+            if (disposable != null)
             {
-                __disposeResultTmp0.Dispose();
+                disposable.Dispose();
             }
         }
 

@@ -37,14 +37,14 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             this.m_InPropertyDestroyer = true;
-            System.Windows.Input.ICommand __valueContainerTmp0 = this.m_EnterKeyCommand;
+            System.Windows.Input.ICommand command = this.m_EnterKeyCommand;
             this.m_EnterKeyCommand = null;
             RaisePropertyChanged("EnterKeyCommand");
             // Commands that do not implement IDisposable are only dropped, not disposed.
-            System.IDisposable __disposeResultTmp0 = __valueContainerTmp0 as System.IDisposable;
-            if (__disposeResultTmp0 != null)
+            System.IDisposable disposable = command as System.IDisposable;
+            if (disposable != null)
             {
-                __disposeResultTmp0.Dispose();
+                disposable.Dispose();
             }
         }
 

@@ -36,14 +36,14 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             this.m_InPropertyDestroyer = true;
-            System.Windows.Input.ICommand __valueContainerTmp0 = this.m_EnterKeyCommand;
+            System.Windows.Input.ICommand command = this.m_EnterKeyCommand;
             this.m_EnterKeyCommand = null;
             RaisePropertyChanged("EnterKeyCommand");
             // Commands that are not IDisposable are simply dropped.
-            System.IDisposable __disposeResultTmp0 = __valueContainerTmp0 as System.IDisposable;
-            if (__disposeResultTmp0 != null)
+            System.IDisposable disposable = command as System.IDisposable;
+            if (disposable != null)
             {
-                __disposeResultTmp0.Dispose();
+                disposable.Dispose();
             }
         }
 

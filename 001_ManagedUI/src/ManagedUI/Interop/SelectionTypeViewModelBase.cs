@@ -36,10 +36,10 @@ namespace ManagedUI.Interop
         {
             // The local copy avoids a race with a handler being removed between the null check and
             // the call.
-            PropertyChangedEventHandler __assignTmp0 = PropertyChanged;
-            if (__assignTmp0 != null)
+            PropertyChangedEventHandler handler = PropertyChanged;
+            if (handler != null)
             {
-                __assignTmp0.Invoke(value0, value1);
+                handler.Invoke(value0, value1);
             }
         }
 
@@ -59,10 +59,10 @@ namespace ManagedUI.Interop
         [SpecialName]
         protected virtual unsafe void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
         {
-            EventHandler<DataErrorsChangedEventArgs> __assignTmp0 = ErrorsChanged;
-            if (__assignTmp0 != null)
+            EventHandler<DataErrorsChangedEventArgs> handler = ErrorsChanged;
+            if (handler != null)
             {
-                __assignTmp0.Invoke(value0, value1);
+                handler.Invoke(value0, value1);
             }
         }
 

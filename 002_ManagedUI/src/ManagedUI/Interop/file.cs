@@ -62,11 +62,11 @@ namespace ManagedUI.Interop
             {
 				// The pointer comes from the handle without any new ownership being taken. It must
 				// not be kept past this object's Dispose, which resets the handle.
-				var __ret = m_spNativeModel.GetManager();
+				var result = m_spNativeModel.GetManager();
 				// Without KeepAlive the object could be finalized after the handle is read but
 				// before the pointer is used.
 				GC.KeepAlive(this);
-				return __ret;
+				return result;
             }
         }
         /// <summary>
@@ -344,19 +344,19 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     {
 		// Pointer dereference of the first slot of the native block: the caller gets a raw
 		// interface pointer that is valid only while this handle has not been reset or disposed.
-		var __ret = *(global::IMeshDecimationManager.IEditableResultMethod**)pPtr;
+		var result = *(global::IMeshDecimationManager.IEditableResultMethod**)pPtr;
 		// KeepAlive stops the finalizer from releasing pPtr while the dereference is still
 		// running.
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
     }
 
     [SpecialName]
     public global::IMeshDecimationManager.IEditableResultMethod* op_MemberSelection()
     {
-		var __ret = *(global::IMeshDecimationManager.IEditableResultMethod**)pPtr;
+		var result = *(global::IMeshDecimationManager.IEditableResultMethod**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
     }
 
     /// <summary>
@@ -494,9 +494,9 @@ namespace ManagedUI.Interop
         {
             get
             {
-				var __ret = m_spNativeModel.GetNativeMethod();
+				var result = m_spNativeModel.GetNativeMethod();
 				GC.KeepAlive(this);
-				return __ret;
+				return result;
             }
         }
 
@@ -699,17 +699,17 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
     {
 		// Same single-slot read as for the result method handle. The pointer is not owned by the
 		// caller and becomes invalid on reset.
-		var __ret = *(global::IMeshDecimationManager.IEditableSelectionType**)pPtr;
+		var result = *(global::IMeshDecimationManager.IEditableSelectionType**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
     }
 
     [SpecialName]
     public global::IMeshDecimationManager.IEditableSelectionType* op_MemberSelection()
     {
-		var __ret = *(global::IMeshDecimationManager.IEditableSelectionType**)pPtr;
+		var result = *(global::IMeshDecimationManager.IEditableSelectionType**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
     }
 
     /// <summary>
@@ -840,9 +840,9 @@ namespace ManagedUI.Interop
         {
             get
             {
-				var __ret = m_spNativeModel.GetNativeSelectionType();
+				var result = m_spNativeModel.GetNativeSelectionType();
 				GC.KeepAlive(this);
-				return __ret;
+				return result;
             }
         }
 

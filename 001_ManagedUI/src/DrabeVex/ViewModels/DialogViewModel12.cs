@@ -60,10 +60,10 @@ namespace DrabeVex.ViewModels
 		private void DestroyOKCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			ICommand t = this.m_OKCommand;
+			ICommand oldValue = this.m_OKCommand;
 			this.m_OKCommand = null;
 			this.RaisePropertyChanged("OKCommand");
-			IDisposable disposable = t as IDisposable;
+			IDisposable disposable = oldValue as IDisposable;
 			if (disposable != null)
 			{
 				disposable.Dispose();
@@ -84,10 +84,10 @@ namespace DrabeVex.ViewModels
 		private void DestroyApplyCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			ICommand t = this.m_ApplyCommand;
+			ICommand oldValue = this.m_ApplyCommand;
 			this.m_ApplyCommand = null;
 			this.RaisePropertyChanged("ApplyCommand");
-			IDisposable disposable = t as IDisposable;
+			IDisposable disposable = oldValue as IDisposable;
 			if (disposable != null)
 			{
 				disposable.Dispose();
@@ -108,10 +108,10 @@ namespace DrabeVex.ViewModels
 		private void DestroyCancelCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			ICommand t = this.m_CancelCommand;
+			ICommand oldValue = this.m_CancelCommand;
 			this.m_CancelCommand = null;
 			this.RaisePropertyChanged("CancelCommand");
-			IDisposable disposable = t as IDisposable;
+			IDisposable disposable = oldValue as IDisposable;
 			if (disposable != null)
 			{
 				disposable.Dispose();
@@ -132,10 +132,10 @@ namespace DrabeVex.ViewModels
 		private void DestroyHelpCommandProperty()
 		{
 			this.m_InPropertyDestroyer = true;
-			ICommand t = this.m_HelpCommand;
+			ICommand oldValue = this.m_HelpCommand;
 			this.m_HelpCommand = null;
 			this.RaisePropertyChanged("HelpCommand");
-			IDisposable disposable = t as IDisposable;
+			IDisposable disposable = oldValue as IDisposable;
 			if (disposable != null)
 			{
 				disposable.Dispose();

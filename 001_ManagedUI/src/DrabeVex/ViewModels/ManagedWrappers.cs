@@ -787,19 +787,19 @@ namespace ManagedUI.Interop
         {
             // Reads the pointer stored at pPtr rather than returning pPtr itself. The result can
             // change after reset, so callers should not cache it across a reset.
-            IXformRotateManager* local = *(IXformRotateManager**) this.pPtr;
+            IXformRotateManager* result = *(IXformRotateManager**) this.pPtr;
             // Keeps this handle reachable until the read is done, so a finalizer cannot release
             // the native storage while it is being read.
             GC.KeepAlive(this);
-            return local;
+            return result;
         }
 
         [System.Runtime.CompilerServices.SpecialName]
         public unsafe IXformRotateManager* op_MemberSelection()
         {
-            IXformRotateManager* local = *(IXformRotateManager**) this.pPtr;
+            IXformRotateManager* result = *(IXformRotateManager**) this.pPtr;
             GC.KeepAlive(this);
-            return local;
+            return result;
         }
 
         /// <summary>

@@ -209,13 +209,13 @@ namespace DrabeVex.ViewModels
     private void DestroySplitDisjointedMeshProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_SplitDisjointedMesh;
+      EditableBoolViewModel oldValue = m_SplitDisjointedMesh;
       m_SplitDisjointedMesh = null;
       RaisePropertyChanged("SplitDisjointedMesh");
       // A child that was never created or was already destroyed stays null, so calling the method
       // twice is harmless.
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -225,11 +225,11 @@ namespace DrabeVex.ViewModels
     private void DestroyResultUsingProperty()
     {
       m_InPropertyDestroyer = true;
-      MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel t = m_ResultUsing;
+      MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel oldValue = m_ResultUsing;
       m_ResultUsing = null;
       RaisePropertyChanged("ResultUsing");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -240,66 +240,66 @@ namespace DrabeVex.ViewModels
     private void DestroyFlatnessProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableDoubleViewModel t = m_Flatness;
+      EditableDoubleViewModel oldValue = m_Flatness;
       m_Flatness = null;
       RaisePropertyChanged("Flatness");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyEdgeAngleToleranceProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableDoubleViewModel t = m_EdgeAngleTolerance;
+      EditableDoubleViewModel oldValue = m_EdgeAngleTolerance;
       m_EdgeAngleTolerance = null;
       RaisePropertyChanged("EdgeAngleTolerance");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyMergePercentageProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableDoubleViewModel t = m_MergePercentage;
+      EditableDoubleViewModel oldValue = m_MergePercentage;
       m_MergePercentage = null;
       RaisePropertyChanged("MergePercentage");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeLevelProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_UseNewAttributeLevel;
+      EditableBoolViewModel oldValue = m_UseNewAttributeLevel;
       m_UseNewAttributeLevel = null;
       RaisePropertyChanged("UseNewAttributeLevel");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeColorProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_UseNewAttributeColor;
+      EditableBoolViewModel oldValue = m_UseNewAttributeColor;
       m_UseNewAttributeColor = null;
       RaisePropertyChanged("UseNewAttributeColor");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyPreviewProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_Preview;
+      EditableBoolViewModel oldValue = m_Preview;
       m_Preview = null;
       RaisePropertyChanged("Preview");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -309,22 +309,22 @@ namespace DrabeVex.ViewModels
     private void DestroyLevelProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableIntViewModel t = m_Level;
+      EditableIntViewModel oldValue = m_Level;
       m_Level = null;
       RaisePropertyChanged("Level");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroySeparateByLevelProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_SeparateByLevel;
+      EditableBoolViewModel oldValue = m_SeparateByLevel;
       m_SeparateByLevel = null;
       RaisePropertyChanged("SeparateByLevel");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -335,11 +335,11 @@ namespace DrabeVex.ViewModels
     private void DestroyResultColorProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableColorViewModel t = m_ResultColor;
+      EditableColorViewModel oldValue = m_ResultColor;
       m_ResultColor = null;
       RaisePropertyChanged("ResultColor");
-      if (t != null)
-        t.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -359,10 +359,10 @@ namespace DrabeVex.ViewModels
     private void DestroySelectColorCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_SelectColorCommand;
+      ICommand oldValue = m_SelectColorCommand;
       m_SelectColorCommand = null;
       RaisePropertyChanged("SelectColorCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -380,10 +380,10 @@ namespace DrabeVex.ViewModels
     private void DestroySelectLevelCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_SelectLevelCommand;
+      ICommand oldValue = m_SelectLevelCommand;
       m_SelectLevelCommand = null;
       RaisePropertyChanged("SelectLevelCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -401,10 +401,10 @@ namespace DrabeVex.ViewModels
     private void DestroySelectMeshCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_SelectMeshCommand;
+      ICommand oldValue = m_SelectMeshCommand;
       m_SelectMeshCommand = null;
       RaisePropertyChanged("SelectMeshCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -425,10 +425,10 @@ namespace DrabeVex.ViewModels
     private void DestroyPreviewCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_PreviewCommand;
+      ICommand oldValue = m_PreviewCommand;
       m_PreviewCommand = null;
       RaisePropertyChanged("PreviewCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -450,10 +450,10 @@ namespace DrabeVex.ViewModels
     private void DestroyFlatnessSliderDragCompletedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_FlatnessSliderDragCompletedCommand;
+      ICommand oldValue = m_FlatnessSliderDragCompletedCommand;
       m_FlatnessSliderDragCompletedCommand = null;
       RaisePropertyChanged("FlatnessSliderDragCompletedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -471,10 +471,10 @@ namespace DrabeVex.ViewModels
     private void DestroyFlatnessSliderDragStartedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_FlatnessSliderDragStartedCommand;
+      ICommand oldValue = m_FlatnessSliderDragStartedCommand;
       m_FlatnessSliderDragStartedCommand = null;
       RaisePropertyChanged("FlatnessSliderDragStartedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -492,10 +492,10 @@ namespace DrabeVex.ViewModels
     private void DestroyEdgeAngleToleranceSliderDragCompletedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_EdgeAngleToleranceSliderDragCompletedCommand;
+      ICommand oldValue = m_EdgeAngleToleranceSliderDragCompletedCommand;
       m_EdgeAngleToleranceSliderDragCompletedCommand = null;
       RaisePropertyChanged("EdgeAngleToleranceSliderDragCompletedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -513,10 +513,10 @@ namespace DrabeVex.ViewModels
     private void DestroyEdgeAngleToleranceSliderDragStartedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_EdgeAngleToleranceSliderDragStartedCommand;
+      ICommand oldValue = m_EdgeAngleToleranceSliderDragStartedCommand;
       m_EdgeAngleToleranceSliderDragStartedCommand = null;
       RaisePropertyChanged("EdgeAngleToleranceSliderDragStartedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -534,10 +534,10 @@ namespace DrabeVex.ViewModels
     private void DestroyMergePercentageSliderDragCompletedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_MergePercentageSliderDragCompletedCommand;
+      ICommand oldValue = m_MergePercentageSliderDragCompletedCommand;
       m_MergePercentageSliderDragCompletedCommand = null;
       RaisePropertyChanged("MergePercentageSliderDragCompletedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -555,10 +555,10 @@ namespace DrabeVex.ViewModels
     private void DestroyMergePercentageSliderDragStartedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_MergePercentageSliderDragStartedCommand;
+      ICommand oldValue = m_MergePercentageSliderDragStartedCommand;
       m_MergePercentageSliderDragStartedCommand = null;
       RaisePropertyChanged("MergePercentageSliderDragStartedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);

@@ -88,13 +88,13 @@ namespace DrabeVex.ViewModels
       // The flag is set and never cleared here. Code in the base can read it to tell teardown
       // apart from ordinary property changes.
       this.m_InPropertyDestroyer = true;
-      MeshFillHolesManagerViewModel.EditableEntityMethodViewModel Item = this.m_EntityMethodAs;
+      MeshFillHolesManagerViewModel.EditableEntityMethodViewModel oldValue = this.m_EntityMethodAs;
       this.m_EntityMethodAs = null;
       this.RaisePropertyChanged("EntityMethodAs");
       // A null field means the property was never created or has already been destroyed, so a
       // second call only raises another notification.
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       // Keeps this reachable until the native-backed work above has finished.
       GC.KeepAlive(this);
     }
@@ -102,132 +102,132 @@ namespace DrabeVex.ViewModels
     private void DestroyCalculationTypeAsProperty()
     {
       this.m_InPropertyDestroyer = true;
-      MeshFillHolesManagerViewModel.EditableCalculationTypeViewModel Item = this.m_CalculationTypeAs;
+      MeshFillHolesManagerViewModel.EditableCalculationTypeViewModel oldValue = this.m_CalculationTypeAs;
       this.m_CalculationTypeAs = null;
       this.RaisePropertyChanged("CalculationTypeAs");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyProjectionTypeAsProperty()
     {
       this.m_InPropertyDestroyer = true;
-      MeshFillHolesManagerViewModel.EditableProjectionTypeViewModel Item = this.m_ProjectionTypeAs;
+      MeshFillHolesManagerViewModel.EditableProjectionTypeViewModel oldValue = this.m_ProjectionTypeAs;
       this.m_ProjectionTypeAs = null;
       this.RaisePropertyChanged("ProjectionTypeAs");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroySmoothingMethodAsProperty()
     {
       this.m_InPropertyDestroyer = true;
-      MeshFillHolesManagerViewModel.EditableSmoothingMethodViewModel Item = this.m_SmoothingMethodAs;
+      MeshFillHolesManagerViewModel.EditableSmoothingMethodViewModel oldValue = this.m_SmoothingMethodAs;
       this.m_SmoothingMethodAs = null;
       this.RaisePropertyChanged("SmoothingMethodAs");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyHeightProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableDoubleViewModel Item = this.m_Height;
+      EditableDoubleViewModel oldValue = this.m_Height;
       this.m_Height = null;
       this.RaisePropertyChanged("Height");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyAngleProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableDoubleViewModel Item = this.m_Angle;
+      EditableDoubleViewModel oldValue = this.m_Angle;
       this.m_Angle = null;
       this.RaisePropertyChanged("Angle");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyPointsProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableIntViewModel Item = this.m_Points;
+      EditableIntViewModel oldValue = this.m_Points;
       this.m_Points = null;
       this.RaisePropertyChanged("Points");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyMaximumIterationsProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableIntViewModel Item = this.m_MaximumIterations;
+      EditableIntViewModel oldValue = this.m_MaximumIterations;
       this.m_MaximumIterations = null;
       this.RaisePropertyChanged("MaximumIterations");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroySmoothingProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableBoolViewModel Item = this.m_Smoothing;
+      EditableBoolViewModel oldValue = this.m_Smoothing;
       this.m_Smoothing = null;
       this.RaisePropertyChanged("Smoothing");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeColorProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableBoolViewModel Item = this.m_UseNewAttributeColor;
+      EditableBoolViewModel oldValue = this.m_UseNewAttributeColor;
       this.m_UseNewAttributeColor = null;
       this.RaisePropertyChanged("UseNewAttributeColor");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeLevelProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableBoolViewModel Item = this.m_UseNewAttributeLevel;
+      EditableBoolViewModel oldValue = this.m_UseNewAttributeLevel;
       this.m_UseNewAttributeLevel = null;
       this.RaisePropertyChanged("UseNewAttributeLevel");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyLevelProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableIntViewModel Item = this.m_Level;
+      EditableIntViewModel oldValue = this.m_Level;
       this.m_Level = null;
       this.RaisePropertyChanged("Level");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyAutomaticallyPreviewResultsProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableBoolViewModel Item = this.m_AutomaticallyPreviewResults;
+      EditableBoolViewModel oldValue = this.m_AutomaticallyPreviewResults;
       this.m_AutomaticallyPreviewResults = null;
       this.RaisePropertyChanged("AutomaticallyPreviewResults");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -246,22 +246,22 @@ namespace DrabeVex.ViewModels
     private void DestroyEntityReferencesProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EntityReferenceViewModelCollection Item = this.m_EntityReferences;
+      EntityReferenceViewModelCollection oldValue = this.m_EntityReferences;
       this.m_EntityReferences = (EntityReferenceViewModelCollection) null;
       this.RaisePropertyChanged("EntityReferences");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
     private void DestroyResultColorProperty()
     {
       this.m_InPropertyDestroyer = true;
-      EditableColorViewModel Item = this.m_ResultColor;
+      EditableColorViewModel oldValue = this.m_ResultColor;
       this.m_ResultColor = null;
       this.RaisePropertyChanged("ResultColor");
-      if (Item != null)
-        Item.Dispose();
+      if (oldValue != null)
+        oldValue.Dispose();
       GC.KeepAlive(this);
     }
 
@@ -282,10 +282,10 @@ namespace DrabeVex.ViewModels
     private void DestroySelectCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_SelectCommand;
+      ICommand oldValue = this.m_SelectCommand;
       this.m_SelectCommand = null;
       this.RaisePropertyChanged("SelectCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);
@@ -304,10 +304,10 @@ namespace DrabeVex.ViewModels
     private void DestroySelectColorCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_SelectColorCommand;
+      ICommand oldValue = this.m_SelectColorCommand;
       this.m_SelectColorCommand = null;
       this.RaisePropertyChanged("SelectColorCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);
@@ -326,10 +326,10 @@ namespace DrabeVex.ViewModels
     private void DestroySelectLevelCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_SelectLevelCommand;
+      ICommand oldValue = this.m_SelectLevelCommand;
       this.m_SelectLevelCommand = null;
       this.RaisePropertyChanged("SelectLevelCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);
@@ -348,10 +348,10 @@ namespace DrabeVex.ViewModels
     private void DestroyRemoveHolesCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_RemoveHolesCommand;
+      ICommand oldValue = this.m_RemoveHolesCommand;
       this.m_RemoveHolesCommand = null;
       this.RaisePropertyChanged("RemoveHolesCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);
@@ -370,10 +370,10 @@ namespace DrabeVex.ViewModels
     private void DestroySelectHolesCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_SelectHolesCommand;
+      ICommand oldValue = this.m_SelectHolesCommand;
       this.m_SelectHolesCommand = null;
       this.RaisePropertyChanged("SelectHolesCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);
@@ -392,10 +392,10 @@ namespace DrabeVex.ViewModels
     private void DestroyReselectHolesCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_ReselectHolesCommand;
+      ICommand oldValue = this.m_ReselectHolesCommand;
       this.m_ReselectHolesCommand = null;
       this.RaisePropertyChanged("ReselectHolesCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);
@@ -414,10 +414,10 @@ namespace DrabeVex.ViewModels
     private void DestroyListGotFocusCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_ListGotFocusCommand;
+      ICommand oldValue = this.m_ListGotFocusCommand;
       this.m_ListGotFocusCommand = null;
       this.RaisePropertyChanged("ListGotFocusCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);
@@ -436,10 +436,10 @@ namespace DrabeVex.ViewModels
     private void DestroyListLostFocusCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_ListLostFocusCommand;
+      ICommand oldValue = this.m_ListLostFocusCommand;
       this.m_ListLostFocusCommand = null;
       this.RaisePropertyChanged("ListLostFocusCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);
@@ -458,10 +458,10 @@ namespace DrabeVex.ViewModels
     private void DestroyPreviewCommandProperty()
     {
       this.m_InPropertyDestroyer = true;
-      ICommand Item = this.m_PreviewCommand;
+      ICommand oldValue = this.m_PreviewCommand;
       this.m_PreviewCommand = null;
       this.RaisePropertyChanged("PreviewCommand");
-      IDisposable disposable = Item as IDisposable;
+      IDisposable disposable = oldValue as IDisposable;
       if (disposable != null)
         disposable.Dispose();
       GC.KeepAlive(this);

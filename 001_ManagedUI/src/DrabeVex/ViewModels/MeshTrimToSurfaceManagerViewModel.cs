@@ -157,10 +157,10 @@ namespace DrabeVex.ViewModels
 			
 			GC.KeepAlive(this);
 			// Commands need not be disposable; only those that implement IDisposable are disposed.
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ReverseTargetMeshCommand")]
@@ -179,10 +179,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ReverseTargetMeshCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ReverseAllCommand")]
@@ -201,10 +201,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ReverseAllCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("AddSelectionCommand")]
@@ -223,10 +223,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("AddSelectionCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ReselectAllCommand")]
@@ -245,10 +245,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ReselectAllCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("TrimToolCommand")]
@@ -267,10 +267,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("TrimToolCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("TrimToolGotFocusCommand")]
@@ -289,10 +289,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("TrimToolGotFocusCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("TrimToolLostFocusCommand")]
@@ -311,10 +311,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("TrimToolLostFocusCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ListGotFocusCommand")]
@@ -333,10 +333,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ListGotFocusCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ListLostFocusCommand")]
@@ -355,10 +355,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ListLostFocusCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 	}

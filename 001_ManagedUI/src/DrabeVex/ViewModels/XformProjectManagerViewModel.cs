@@ -377,12 +377,12 @@ namespace DrabeVex.ViewModels
             // Marks that teardown is under way; the flag is set here and is never reset in the
             // code shown.
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SetCreateResultByCommand;
+            ICommand oldValue = this.m_SetCreateResultByCommand;
             this.m_SetCreateResultByCommand = null;
             this.RaisePropertyChanged("SetCreateResultByCommand");
             // A command is disposed only if it implements IDisposable; plain ICommand instances
             // are just dropped.
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -401,10 +401,10 @@ namespace DrabeVex.ViewModels
         private void DestroySelectGeometryCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SelectGeometryCommand;
+            ICommand oldValue = this.m_SelectGeometryCommand;
             this.m_SelectGeometryCommand = null;
             this.RaisePropertyChanged("SelectGeometryCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -419,10 +419,10 @@ namespace DrabeVex.ViewModels
         private void DestroyReselectGeometryCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_ReselectGeometryCommand;
+            ICommand oldValue = this.m_ReselectGeometryCommand;
             this.m_ReselectGeometryCommand = null;
             this.RaisePropertyChanged("ReselectGeometryCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -437,10 +437,10 @@ namespace DrabeVex.ViewModels
         private void DestroyRemoveGeometryCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_RemoveGeometryCommand;
+            ICommand oldValue = this.m_RemoveGeometryCommand;
             this.m_RemoveGeometryCommand = null;
             this.RaisePropertyChanged("RemoveGeometryCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -455,10 +455,10 @@ namespace DrabeVex.ViewModels
         private void DestroyListGotFocusCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_ListGotFocusCommand;
+            ICommand oldValue = this.m_ListGotFocusCommand;
             this.m_ListGotFocusCommand = null;
             this.RaisePropertyChanged("ListGotFocusCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -473,10 +473,10 @@ namespace DrabeVex.ViewModels
         private void DestroyListLostFocusCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_ListLostFocusCommand;
+            ICommand oldValue = this.m_ListLostFocusCommand;
             this.m_ListLostFocusCommand = null;
             this.RaisePropertyChanged("ListLostFocusCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -494,10 +494,10 @@ namespace DrabeVex.ViewModels
         private void DestroySetProjectByCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SetProjectByCommand;
+            ICommand oldValue = this.m_SetProjectByCommand;
             this.m_SetProjectByCommand = null;
             this.RaisePropertyChanged("SetProjectByCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -512,10 +512,10 @@ namespace DrabeVex.ViewModels
         private void DestroySelectDistanceCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SelectDistanceCommand;
+            ICommand oldValue = this.m_SelectDistanceCommand;
             this.m_SelectDistanceCommand = null;
             this.RaisePropertyChanged("SelectDistanceCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -530,10 +530,10 @@ namespace DrabeVex.ViewModels
         private void DestroySelectSurfaceCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SelectSurfaceCommand;
+            ICommand oldValue = this.m_SelectSurfaceCommand;
             this.m_SelectSurfaceCommand = null;
             this.RaisePropertyChanged("SelectSurfaceCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -548,10 +548,10 @@ namespace DrabeVex.ViewModels
         private void DestroySetDirectionCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SetDirectionCommand;
+            ICommand oldValue = this.m_SetDirectionCommand;
             this.m_SetDirectionCommand = null;
             this.RaisePropertyChanged("SetDirectionCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -569,10 +569,10 @@ namespace DrabeVex.ViewModels
         private void DestroySetCreateProjectByCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SetCreateProjectByCommand;
+            ICommand oldValue = this.m_SetCreateProjectByCommand;
             this.m_SetCreateProjectByCommand = null;
             this.RaisePropertyChanged("SetCreateProjectByCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -590,10 +590,10 @@ namespace DrabeVex.ViewModels
         private void DestroyReverseAllLinesCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_ReverseAllLinesCommand;
+            ICommand oldValue = this.m_ReverseAllLinesCommand;
             this.m_ReverseAllLinesCommand = null;
             this.RaisePropertyChanged("ReverseAllLinesCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -610,10 +610,10 @@ namespace DrabeVex.ViewModels
         private void DestroySetFormatCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SetFormatCommand;
+            ICommand oldValue = this.m_SetFormatCommand;
             this.m_SetFormatCommand = null;
             this.RaisePropertyChanged("SetFormatCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -631,10 +631,10 @@ namespace DrabeVex.ViewModels
         private void DestroyPreviewCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_PreviewCommand;
+            ICommand oldValue = this.m_PreviewCommand;
             this.m_PreviewCommand = null;
             this.RaisePropertyChanged("PreviewCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -649,10 +649,10 @@ namespace DrabeVex.ViewModels
         private void DestroyFitCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_FitCommand;
+            ICommand oldValue = this.m_FitCommand;
             this.m_FitCommand = null;
             this.RaisePropertyChanged("FitCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -669,10 +669,10 @@ namespace DrabeVex.ViewModels
         private void DestroySelectColorCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SelectColorCommand;
+            ICommand oldValue = this.m_SelectColorCommand;
             this.m_SelectColorCommand = null;
             this.RaisePropertyChanged("SelectColorCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -687,10 +687,10 @@ namespace DrabeVex.ViewModels
         private void DestroySelectLevelCommandProperty()
         {
             m_InPropertyDestroyer = true;
-            ICommand local = this.m_SelectLevelCommand;
+            ICommand oldValue = this.m_SelectLevelCommand;
             this.m_SelectLevelCommand = null;
             this.RaisePropertyChanged("SelectLevelCommand");
-            IDisposable disposable = local as IDisposable;
+            IDisposable disposable = oldValue as IDisposable;
             if (disposable != null)
             {
                 disposable.Dispose();
@@ -748,14 +748,14 @@ namespace DrabeVex.ViewModels
         private void DestroyDistanceProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableDoubleViewModel local = this.m_Distance;
+            EditableDoubleViewModel oldValue = this.m_Distance;
             this.m_Distance = null;
             this.RaisePropertyChanged("Distance");
             // A null field, whether never created or already destroyed, is skipped, so a second
             // call only raises a change notification.
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -763,12 +763,12 @@ namespace DrabeVex.ViewModels
         private void DestroyToleranceProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableDoubleViewModel local = this.m_Tolerance;
+            EditableDoubleViewModel oldValue = this.m_Tolerance;
             this.m_Tolerance = null;
             this.RaisePropertyChanged("Tolerance");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -776,12 +776,12 @@ namespace DrabeVex.ViewModels
         private void DestroyFindMultiplesProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_FindMultiples;
+            EditableBoolViewModel oldValue = this.m_FindMultiples;
             this.m_FindMultiples = null;
             this.RaisePropertyChanged("FindMultiples");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -789,12 +789,12 @@ namespace DrabeVex.ViewModels
         private void DestroyUseMaximumDistanceProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_UseMaximumDistance;
+            EditableBoolViewModel oldValue = this.m_UseMaximumDistance;
             this.m_UseMaximumDistance = null;
             this.RaisePropertyChanged("UseMaximumDistance");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -802,12 +802,12 @@ namespace DrabeVex.ViewModels
         private void DestroyMaximumDistanceProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableDoubleViewModel local = this.m_MaximumDistance;
+            EditableDoubleViewModel oldValue = this.m_MaximumDistance;
             this.m_MaximumDistance = null;
             this.RaisePropertyChanged("MaximumDistance");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -815,12 +815,12 @@ namespace DrabeVex.ViewModels
         private void DestroyJoinResultsProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_JoinResults;
+            EditableBoolViewModel oldValue = this.m_JoinResults;
             this.m_JoinResults = null;
             this.RaisePropertyChanged("JoinResults");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -828,12 +828,12 @@ namespace DrabeVex.ViewModels
         private void DestroyJoinEnabledProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_JoinEnabled;
+            EditableBoolViewModel oldValue = this.m_JoinEnabled;
             this.m_JoinEnabled = null;
             this.RaisePropertyChanged("JoinEnabled");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -841,12 +841,12 @@ namespace DrabeVex.ViewModels
         private void DestroyDirectionEnabledProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_DirectionEnabled;
+            EditableBoolViewModel oldValue = this.m_DirectionEnabled;
             this.m_DirectionEnabled = null;
             this.RaisePropertyChanged("DirectionEnabled");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -854,12 +854,12 @@ namespace DrabeVex.ViewModels
         private void DestroyProjectByEnabledProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_ProjectByEnabled;
+            EditableBoolViewModel oldValue = this.m_ProjectByEnabled;
             this.m_ProjectByEnabled = null;
             this.RaisePropertyChanged("ProjectByEnabled");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -867,12 +867,12 @@ namespace DrabeVex.ViewModels
         private void DestroyJoinToleranceProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableDoubleViewModel local = this.m_JoinTolerance;
+            EditableDoubleViewModel oldValue = this.m_JoinTolerance;
             this.m_JoinTolerance = null;
             this.RaisePropertyChanged("JoinTolerance");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -880,12 +880,12 @@ namespace DrabeVex.ViewModels
         private void DestroyProjectPointsProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_ProjectPoints;
+            EditableBoolViewModel oldValue = this.m_ProjectPoints;
             this.m_ProjectPoints = null;
             this.RaisePropertyChanged("ProjectPoints");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -893,12 +893,12 @@ namespace DrabeVex.ViewModels
         private void DestroyProjectLinesProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_ProjectLines;
+            EditableBoolViewModel oldValue = this.m_ProjectLines;
             this.m_ProjectLines = null;
             this.RaisePropertyChanged("ProjectLines");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -906,12 +906,12 @@ namespace DrabeVex.ViewModels
         private void DestroyLineLengthProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableDoubleViewModel local = this.m_LineLength;
+            EditableDoubleViewModel oldValue = this.m_LineLength;
             this.m_LineLength = null;
             this.RaisePropertyChanged("LineLength");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -919,12 +919,12 @@ namespace DrabeVex.ViewModels
         private void DestroyOutputToFileProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_OutputToFile;
+            EditableBoolViewModel oldValue = this.m_OutputToFile;
             this.m_OutputToFile = null;
             this.RaisePropertyChanged("OutputToFile");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -932,12 +932,12 @@ namespace DrabeVex.ViewModels
         private void DestroyAutoPreviewProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_AutoPreview;
+            EditableBoolViewModel oldValue = this.m_AutoPreview;
             this.m_AutoPreview = null;
             this.RaisePropertyChanged("AutoPreview");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -945,12 +945,12 @@ namespace DrabeVex.ViewModels
         private void DestroyPlaneSelectorProperty()
         {
             m_InPropertyDestroyer = true;
-            PlaneSelectionViewModel local = this.m_PlaneSelector;
+            PlaneSelectionViewModel oldValue = this.m_PlaneSelector;
             this.m_PlaneSelector = null;
             this.RaisePropertyChanged("PlaneSelector");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -960,12 +960,12 @@ namespace DrabeVex.ViewModels
         private void DestroyUseNewAttributeLevelProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_UseNewAttributeLevel;
+            EditableBoolViewModel oldValue = this.m_UseNewAttributeLevel;
             this.m_UseNewAttributeLevel = null;
             this.RaisePropertyChanged("UseNewAttributeLevel");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -973,12 +973,12 @@ namespace DrabeVex.ViewModels
         private void DestroyUseNewAttributeColorProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableBoolViewModel local = this.m_UseNewAttributeColor;
+            EditableBoolViewModel oldValue = this.m_UseNewAttributeColor;
             this.m_UseNewAttributeColor = null;
             this.RaisePropertyChanged("UseNewAttributeColor");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -986,12 +986,12 @@ namespace DrabeVex.ViewModels
         private void DestroyLevelProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableIntViewModel local = this.m_Level;
+            EditableIntViewModel oldValue = this.m_Level;
             this.m_Level = null;
             this.RaisePropertyChanged("Level");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -1009,12 +1009,12 @@ namespace DrabeVex.ViewModels
         private void DestroyEntityReferencesProperty()
         {
             m_InPropertyDestroyer = true;
-            EntityReferenceViewModelCollection local = this.m_EntityReferences;
+            EntityReferenceViewModelCollection oldValue = this.m_EntityReferences;
             this.m_EntityReferences = null;
             this.RaisePropertyChanged("EntityReferences");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -1027,12 +1027,12 @@ namespace DrabeVex.ViewModels
         private void DestroyModalContentStackProperty()
         {
             m_InPropertyDestroyer = true;
-            ModalContentBaseViewModelStack local = this.m_ModalContentStack;
+            ModalContentBaseViewModelStack oldValue = this.m_ModalContentStack;
             this.m_ModalContentStack = null;
             this.RaisePropertyChanged("ModalContentStack");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }
@@ -1040,12 +1040,12 @@ namespace DrabeVex.ViewModels
         private void DestroyResultColorProperty()
         {
             m_InPropertyDestroyer = true;
-            EditableColorViewModel local = this.m_ResultColor;
+            EditableColorViewModel oldValue = this.m_ResultColor;
             this.m_ResultColor = null;
             this.RaisePropertyChanged("ResultColor");
-            if (local != null)
+            if (oldValue != null)
             {
-                local.Dispose();
+                oldValue.Dispose();
             }
             GC.KeepAlive(this);
         }

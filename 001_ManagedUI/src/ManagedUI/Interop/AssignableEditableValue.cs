@@ -49,10 +49,10 @@ namespace ManagedUI.Interop
     private void DestroyAssignValueCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_AssignValueCommand;
+      ICommand oldValue = m_AssignValueCommand;
       m_AssignValueCommand = null;
       RaisePropertyChanged("AssignValueCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);

@@ -91,11 +91,11 @@ namespace ManagedUI.Interop
       // Marks that a property is being torn down, so handlers reacting to this change can tell
       // teardown from a normal edit.
       m_InPropertyDestroyer = true;
-      ICommand t = m_EnterKeyCommand;
+      ICommand oldValue = m_EnterKeyCommand;
       m_EnterKeyCommand = null;
       RaisePropertyChanged("EnterKeyCommand");
       // Only commands that implement IDisposable are disposed; any other command is just dropped.
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
       GC.KeepAlive(this);
@@ -230,8 +230,7 @@ namespace ManagedUI.Interop
       get
       {
         // An undefined enum value prints as its number, for example {5}.
-        MeshExplodeMeshManagerViewModel.ResultMethod local = (MeshExplodeMeshManagerViewModel.ResultMethod) Value;
-        string str = "{" + ((Enum) local).ToString() + "}";
+        string str = "{" + Value.ToString() + "}";
         GC.KeepAlive(this);
         return str;
       }

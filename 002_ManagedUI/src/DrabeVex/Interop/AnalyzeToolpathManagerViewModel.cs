@@ -102,13 +102,13 @@ namespace DrabeVex.Interop
                 ICommand prevValue = this.m_EnumDisplayAsCommand;
                 if (!object.ReferenceEquals(prevValue, value))
                 {
-                    ICommand prevValue0 = this.m_EnumDisplayAsCommand;
+                    ICommand oldValue = this.m_EnumDisplayAsCommand;
                     this.m_EnumDisplayAsCommand = value;
                     this.RaisePropertyChanged("EnumDisplayAsCommand");
 
                     // The previous command is disposed only after PropertyChanged fires, so bound
                     // listeners can switch away from it first.
-                    System.IDisposable prevValueAsIDisposable = prevValue0 as System.IDisposable;
+                    System.IDisposable prevValueAsIDisposable = oldValue as System.IDisposable;
                     if (prevValueAsIDisposable != null)
                     {
                         prevValueAsIDisposable.Dispose();
@@ -146,15 +146,15 @@ namespace DrabeVex.Interop
                 ManagedUI.Interop.EditableBoolViewModel prevValue = this.m_DisplayTool;
                 if (!object.ReferenceEquals(prevValue, value))
                 {
-                    ManagedUI.Interop.EditableBoolViewModel prevValue0 = this.m_DisplayTool;
+                    ManagedUI.Interop.EditableBoolViewModel oldValue = this.m_DisplayTool;
                     this.m_DisplayTool = value;
                     this.RaisePropertyChanged("DisplayTool");
 
                     // The old view model is disposed after the change notification, so bindings
                     // stop using it before it goes away.
-                    if (prevValue0 != null)
+                    if (oldValue != null)
                     {
-                        prevValue0.Dispose();
+                        oldValue.Dispose();
                     }
                 }
             }
@@ -175,13 +175,13 @@ namespace DrabeVex.Interop
                 ManagedUI.Interop.EditableBoolViewModel prevValue = this.m_DisplayHolder;
                 if (!object.ReferenceEquals(prevValue, value))
                 {
-                    ManagedUI.Interop.EditableBoolViewModel prevValue0 = this.m_DisplayHolder;
+                    ManagedUI.Interop.EditableBoolViewModel oldValue = this.m_DisplayHolder;
                     this.m_DisplayHolder = value;
                     this.RaisePropertyChanged("DisplayHolder");
 
-                    if (prevValue0 != null)
+                    if (oldValue != null)
                     {
-                        prevValue0.Dispose();
+                        oldValue.Dispose();
                     }
                 }
             }
@@ -202,13 +202,13 @@ namespace DrabeVex.Interop
                 ManagedUI.Interop.EditableDoubleViewModel prevValue = this.m_Opacity;
                 if (!object.ReferenceEquals(prevValue, value))
                 {
-                    ManagedUI.Interop.EditableDoubleViewModel prevValue0 = this.m_Opacity;
+                    ManagedUI.Interop.EditableDoubleViewModel oldValue = this.m_Opacity;
                     this.m_Opacity = value;
                     this.RaisePropertyChanged("Opacity");
 
-                    if (prevValue0 != null)
+                    if (oldValue != null)
                     {
-                        prevValue0.Dispose();
+                        oldValue.Dispose();
                     }
                 }
             }
@@ -281,13 +281,13 @@ namespace DrabeVex.Interop
                 ICommand prevValue = this.m_OKCommand;
                 if (!ReferenceEquals(prevValue, value))
                 {
-                	ICommand prevValue0 = this.m_OKCommand;
+                	ICommand oldValue = this.m_OKCommand;
                 	this.m_OKCommand = value;
                 	this.RaisePropertyChanged("OKCommand");
 
                     // The old command is disposed after subscribers are told, and only if it
                     // implements IDisposable.
-                    System.IDisposable prevValueAsIDisposable = prevValue0 as System.IDisposable;
+                    System.IDisposable prevValueAsIDisposable = oldValue as System.IDisposable;
                 	if(prevValueAsIDisposable != null)
                 	{
                 		prevValueAsIDisposable.Dispose();
@@ -314,11 +314,11 @@ namespace DrabeVex.Interop
                 ICommand prevValue = this.m_ApplyCommand;
                 if (!ReferenceEquals(prevValue, value))
                 {
-                    ICommand prevValue0 = this.m_ApplyCommand;
+                    ICommand oldValue = this.m_ApplyCommand;
                     this.m_ApplyCommand = value;
                     this.RaisePropertyChanged("ApplyCommand");
 
-                    System.IDisposable prevValueAsIDisposable = prevValue0 as System.IDisposable;
+                    System.IDisposable prevValueAsIDisposable = oldValue as System.IDisposable;
                     if (prevValueAsIDisposable != null)
                     {
                         prevValueAsIDisposable.Dispose();
@@ -344,11 +344,11 @@ namespace DrabeVex.Interop
                 ICommand prevValue = this.m_CancelCommand;
                 if (!ReferenceEquals(prevValue, value))
                 {
-                    ICommand prevValue0 = this.m_CancelCommand;
+                    ICommand oldValue = this.m_CancelCommand;
                     this.m_CancelCommand = value;
                     this.RaisePropertyChanged("CancelCommand");
 
-                    System.IDisposable prevValueAsIDisposable = prevValue0 as System.IDisposable;
+                    System.IDisposable prevValueAsIDisposable = oldValue as System.IDisposable;
                     if (prevValueAsIDisposable != null)
                     {
                         prevValueAsIDisposable.Dispose();
@@ -374,11 +374,11 @@ namespace DrabeVex.Interop
                 ICommand prevValue = this.m_HelpCommand;
                 if (!ReferenceEquals(prevValue, value))
                 {
-                    ICommand prevValue0 = this.m_HelpCommand;
+                    ICommand oldValue = this.m_HelpCommand;
                     this.m_HelpCommand = value;
                     this.RaisePropertyChanged("HelpCommand");
 
-                    System.IDisposable prevValueAsIDisposable = prevValue0 as System.IDisposable;
+                    System.IDisposable prevValueAsIDisposable = oldValue as System.IDisposable;
                     if (prevValueAsIDisposable != null)
                     {
                         prevValueAsIDisposable.Dispose();

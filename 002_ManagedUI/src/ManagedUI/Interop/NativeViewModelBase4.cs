@@ -36,10 +36,10 @@ namespace ManagedUI.Interop
   {
    // Copying the field first means a handler removed on another thread between the null check and
    // the call cannot cause a null invocation.
-   PropertyChangedEventHandler local1 = m_PropertyChangedHandler;
-   if (local1 == null)
+   PropertyChangedEventHandler handler = m_PropertyChangedHandler;
+   if (handler == null)
     return;
-   local1(value0, value1);
+   handler(value0, value1);
   }
 
   /// <summary>
@@ -69,10 +69,10 @@ namespace ManagedUI.Interop
   [SpecialName]
   protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
   {
-   EventHandler<DataErrorsChangedEventArgs> local1 = m_ErrorsChangedHandler;
-   if (local1 == null)
+   EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChangedHandler;
+   if (handler == null)
     return;
-   local1(value0, value1);
+   handler(value0, value1);
   }
 
   public bool HasErrors
@@ -101,9 +101,9 @@ namespace ManagedUI.Interop
   {
    get
    {
-    IMeshModifyFacetColorManager* local = m_spNativeModel.GetManagerPointer();
+    IMeshModifyFacetColorManager* result = m_spNativeModel.GetManagerPointer();
     GC.KeepAlive(this);
-    return local;
+    return result;
    }
   }
 

@@ -30,10 +30,10 @@ namespace ManagedUI.Interop
   [SpecialName]
   protected virtual void raise_PropertyChanged(object value0, PropertyChangedEventArgs value1)
   {
-   PropertyChangedEventHandler local1 = m_PropertyChangedHandler;
-   if (local1 == null)
+   PropertyChangedEventHandler handler = m_PropertyChangedHandler;
+   if (handler == null)
     return;
-   local1(value0, value1);
+   handler(value0, value1);
   }
 
   public virtual void RaisePropertyChanged(string propertyName)
@@ -66,10 +66,10 @@ namespace ManagedUI.Interop
   [SpecialName]
   protected virtual void raise_ErrorsChanged(object value0, DataErrorsChangedEventArgs value1)
   {
-   EventHandler<DataErrorsChangedEventArgs> local1 = m_ErrorsChangedHandler;
-   if (local1 == null)
+   EventHandler<DataErrorsChangedEventArgs> handler = m_ErrorsChangedHandler;
+   if (handler == null)
     return;
-   local1(value0, value1);
+   handler(value0, value1);
   }
 
   public System.Collections.IEnumerable GetErrors(string propertyName)

@@ -24,7 +24,7 @@ public sealed partial class NativeObserverHandle8 : IDisposable
 
     public unsafe void reset()
     {
-        NativeModule.aave(pPtr);
+        NativeModule.ResetScaleObserver(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -39,7 +39,7 @@ public sealed partial class NativeXformScaleHandle : IDisposable
 
     public unsafe void reset()
     {
-        NativeModule.aavg(pPtr);
+        NativeModule.ResetScaleManager(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -43,7 +43,7 @@ public sealed unsafe partial class ModeCollectionHandle : IDisposable
 	/// </summary>
 	public void reset()
 	{
-		Module1.xvf(pPtr);
+		Module1.ResetPointStringValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

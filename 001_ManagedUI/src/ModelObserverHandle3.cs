@@ -24,7 +24,7 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.vcb(pPtr);
+		Module1.ResetAreaSmoothingObserver(pPtr);
 	}
 
 	/// <summary>

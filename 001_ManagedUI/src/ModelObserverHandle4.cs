@@ -88,7 +88,7 @@ public sealed partial class ModelObserverHandle4 : global::System.IDisposable
    {
       // Hands the record to native code; KeepAlive stops the handle being collected during the
       // call.
-      global::Module1.vyf(pPtr);
+      global::Module1.ResetPlaneSelectMethodObserver(pPtr);
       GC.KeepAlive(this);
    }
    #endregion

@@ -32,7 +32,7 @@ public sealed unsafe partial class ModelObserverHandle5 : IDisposable
 
 	public void reset()
 	{
-		Module1.xuq(pPtr);
+		Module1.ResetPointGridObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -337,14 +337,14 @@ internal partial class Module1
 
 	internal static unsafe void TransferAmm(NativeInterop.Blob16N56* self, NativeInterop.Blob16N56* other)
 	{
-		// Both sides are cast to the element type voy expects; the copy itself is done there.
-		voy((NativeInterop.NativeBlock16Item02*)self, (NativeInterop.NativeBlock16Item02*)other);
+		// Both sides are cast to the element type CopyChainsObserverPointer expects; the copy itself is done there.
+		CopyChainsObserverPointer((NativeInterop.NativeBlock16Item02*)self, (NativeInterop.NativeBlock16Item02*)other);
 	}
 
 	internal static unsafe void TransferAml(NativeInterop.NativeRecord56* self, NativeInterop.NativeRecord56* other)
 	{
-		// Both holders are viewed as Slot004 so that voz receives the manager pointer slot.
-		voz((NativeInterop.Slot004*)self, (NativeInterop.Slot004*)other);
+		// Both holders are viewed as Slot004 so that CopyChainsManagerPointer receives the manager pointer slot.
+		CopyChainsManagerPointer((NativeInterop.Slot004*)self, (NativeInterop.Slot004*)other);
 	}
 
 	internal static unsafe NativeInterop.NativeRecord56* IdentityAml(NativeInterop.NativeRecord56* arg)
@@ -518,13 +518,13 @@ internal partial class Module1
 
 	internal static unsafe void ForwardAniCopy(NativeInterop.Blob16N55* self, NativeInterop.Blob16N55* other)
 	{
-		// Forwards to vth with the buffers viewed as the item type it takes.
-		vth((NativeInterop.NativeBlock16Item01*)self, (NativeInterop.NativeBlock16Item01*)other);
+		// Forwards to CopyHoleEdgesObserverPointer with the buffers viewed as the item type it takes.
+		CopyHoleEdgesObserverPointer((NativeInterop.NativeBlock16Item01*)self, (NativeInterop.NativeBlock16Item01*)other);
 	}
 
 	internal static unsafe void ForwardAnlCopy(NativeInterop.Blob16N54* self, NativeInterop.Blob16N54* other)
 	{
-		vti((NativeInterop.Slot134*)self, (NativeInterop.Slot134*)other);
+		CopyResultMethodObserverPointer((NativeInterop.Slot134*)self, (NativeInterop.Slot134*)other);
 	}
 
 	internal static unsafe HoleEdgesGcHandle* AllocateAnzHandle(HoleEdgesGcHandle* self, ManagedUI.Interop.EditableValueBase2 value)
@@ -539,17 +539,17 @@ internal partial class Module1
 
 	internal static unsafe void ForwardAnnCopy(NativeInterop.Blob16N14* self, NativeInterop.Blob16N14* other)
 	{
-		vtj((NativeInterop.Slot094*)self, (NativeInterop.Slot094*)other);
+		CopyResultValuesObserverPointer((NativeInterop.Slot094*)self, (NativeInterop.Slot094*)other);
 	}
 
 	internal static unsafe void ForwardAnkCopy(NativeInterop.NativeRecord54* self, NativeInterop.NativeRecord54* other)
 	{
-		vtk((NativeInterop.Slot002*)self, (NativeInterop.Slot002*)other);
+		CopyResultMethodPointer((NativeInterop.Slot002*)self, (NativeInterop.Slot002*)other);
 	}
 
 	internal static unsafe void ForwardAnhCopy(NativeInterop.NativeRecord55* self, NativeInterop.NativeRecord55* other)
 	{
-		vtl((NativeInterop.Slot003*)self, (NativeInterop.Slot003*)other);
+		CopyHoleEdgesManagerPointer((NativeInterop.Slot003*)self, (NativeInterop.Slot003*)other);
 	}
 
 	[SecuritySafeCritical]
@@ -874,12 +874,12 @@ internal partial class Module1
 
 	internal static unsafe void ForwardApiCopy(NativeInterop.Blob16N58* self, NativeInterop.Blob16N58* other)
 	{
-		vzy((NativeInterop.NativeBlock16Item04*)self, (NativeInterop.NativeBlock16Item04*)other);
+		CopyPlaneObserverPointer((NativeInterop.NativeBlock16Item04*)self, (NativeInterop.NativeBlock16Item04*)other);
 	}
 
 	internal static unsafe void ForwardAplCopy(NativeInterop.Blob16N57* self, NativeInterop.Blob16N57* other)
 	{
-		vzz((NativeInterop.NativeBlock16Item03*)self, (NativeInterop.NativeBlock16Item03*)other);
+		CopySelectMethodObserverPointer((NativeInterop.NativeBlock16Item03*)self, (NativeInterop.NativeBlock16Item03*)other);
 	}
 
 	internal static unsafe PlaneSelectGcHandle* AllocateApzHandle(PlaneSelectGcHandle* self, ManagedUI.Interop.EditableSelectMethodViewModel2 value)
@@ -894,17 +894,17 @@ internal partial class Module1
 
 	internal static unsafe void ForwardApnCopy(NativeInterop.Blob16N15* self, NativeInterop.Blob16N15* other)
 	{
-		waa((NativeInterop.Slot095*)self, (NativeInterop.Slot095*)other);
+		CopySelectValuesObserverPointer((NativeInterop.Slot095*)self, (NativeInterop.Slot095*)other);
 	}
 
 	internal static unsafe void ForwardApkCopy(NativeInterop.NativeRecord57* self, NativeInterop.NativeRecord57* other)
 	{
-		wab((NativeInterop.Slot005*)self, (NativeInterop.Slot005*)other);
+		CopySelectMethodPointer((NativeInterop.Slot005*)self, (NativeInterop.Slot005*)other);
 	}
 
 	internal static unsafe void ForwardAphCopy(NativeInterop.NativeRecord58* self, NativeInterop.NativeRecord58* other)
 	{
-		wac((NativeInterop.Slot006*)self, (NativeInterop.Slot006*)other);
+		CopyPlaneManagerPointer((NativeInterop.Slot006*)self, (NativeInterop.Slot006*)other);
 	}
 
 	[SecuritySafeCritical]

@@ -594,9 +594,9 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void CopyNodeRange(Blob16N32* self, Blob16N32* _Other) => uly((Slot112*) self, (Slot112*) _Other);
+    internal static unsafe void CopyNodeRange(Blob16N32* self, Blob16N32* _Other) => CopyNodeRangePointer((Slot112*) self, (Slot112*) _Other);
 
-    internal static unsafe void CopyEdgeRange(Blob16N30* self, Blob16N30* _Other) => ulz((Slot110*) self, (Slot110*) _Other);
+    internal static unsafe void CopyEdgeRange(Blob16N30* self, Blob16N30* _Other) => CopyEdgeRangePointer((Slot110*) self, (Slot110*) _Other);
 
     /// <summary>
     /// Pair this with FreeShapeDataHandle. Allocating into a slot that already holds a handle leaks
@@ -609,9 +609,9 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void CopyVertexRange(NativeRecord130* self, NativeRecord130* _Other) => uma((Slot078*) self, (Slot078*) _Other);
+    internal static unsafe void CopyVertexRange(NativeRecord130* self, NativeRecord130* _Other) => CopyVertexRangePointer((Slot078*) self, (Slot078*) _Other);
 
-    internal static unsafe void CopyShapeRange(Blob16N31* self, Blob16N31* _Other) => umb((Slot111*) self, (Slot111*) _Other);
+    internal static unsafe void CopyShapeRange(Blob16N31* self, Blob16N31* _Other) => CopyShapeRangePointer((Slot111*) self, (Slot111*) _Other);
 
     /// <summary>
     /// Pair this with FreeSurfaceDataHandle, the same one-Alloc-one-Free rule as the other handle
@@ -624,13 +624,13 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void CopyPatchRange(NativeRecord131* self, NativeRecord131* _Other) => umc((Slot079*) self, (Slot079*) _Other);
+    internal static unsafe void CopyPatchRange(NativeRecord131* self, NativeRecord131* _Other) => CopyPatchRangePointer((Slot079*) self, (Slot079*) _Other);
 
-    internal static unsafe void CopyDecimationSelectionRange(NativeRecord31* self, NativeRecord31* _Other) => umd((DecimationSelectionCursor*) self, (DecimationSelectionCursor*) _Other);
+    internal static unsafe void CopyDecimationSelectionRange(NativeRecord31* self, NativeRecord31* _Other) => CopyDecimationSelectionPointer((DecimationSelectionCursor*) self, (DecimationSelectionCursor*) _Other);
 
-    internal static unsafe void CopyDecimationResultRange(NativeRecord30* self, NativeRecord30* _Other) => ume((DecimationResultMethodSlot*) self, (DecimationResultMethodSlot*) _Other);
+    internal static unsafe void CopyDecimationResultRange(NativeRecord30* self, NativeRecord30* _Other) => CopyDecimationResultPointer((DecimationResultMethodSlot*) self, (DecimationResultMethodSlot*) _Other);
 
-    internal static unsafe void CopyDecimationManagerRange(NativeRecord32* self, NativeRecord32* _Other) => umf((DecimationManagerHolder*) self, (DecimationManagerHolder*) _Other);
+    internal static unsafe void CopyDecimationManagerRange(NativeRecord32* self, NativeRecord32* _Other) => CopyDecimationManagerPointer((DecimationManagerHolder*) self, (DecimationManagerHolder*) _Other);
 
     /// <summary>
     /// The cast requires a ResultMethodViewModelBase target.

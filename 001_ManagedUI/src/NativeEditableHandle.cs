@@ -39,7 +39,7 @@ public sealed partial class NativeEditableHandle : IDisposable
     public unsafe void reset()
     {
         // Releases the native reference held in pPtr.
-        Module1.vrt(this.pPtr);
+        Module1.ResetHoleEdgesResultValuesObserver(this.pPtr);
         GC.KeepAlive((object) this);
     }
 

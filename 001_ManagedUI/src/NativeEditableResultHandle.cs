@@ -50,7 +50,7 @@ public sealed partial class NativeEditableResultHandle : IDisposable
     public unsafe void reset()
     {
         // Releases the held native reference; pointers read earlier become stale.
-        Module1.vry(this.pPtr);
+        Module1.ResetHoleEdgesResultMethod(this.pPtr);
         GC.KeepAlive(this);
     }
 

@@ -28,7 +28,7 @@ public sealed partial class NativeEditableResultObserver : IDisposable
     public unsafe void reset()
     {
         // Drops the observer registration held in pPtr.
-        Module1.vro(this.pPtr);
+        Module1.ResetHoleEdgesResultObserver(this.pPtr);
         GC.KeepAlive(this);
     }
 

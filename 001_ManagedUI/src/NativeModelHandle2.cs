@@ -37,7 +37,7 @@ public sealed partial class NativeModelHandle2 : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.vcl(pPtr);
+		Module1.ResetAreaSmoothingMethod(pPtr);
 	}
 
 	/// <summary>

@@ -52,7 +52,7 @@ public sealed partial class NativeModelHandle4 : IDisposable
     {
         // Releases the native reference through pPtr; the pointers read earlier must not be used
         // after this.
-        Module1.vsa(this.pPtr);
+        Module1.ResetHoleEdgesManager(this.pPtr);
         GC.KeepAlive(this);
     }
 

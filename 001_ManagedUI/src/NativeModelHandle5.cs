@@ -113,7 +113,7 @@ public sealed partial class NativeModelHandle5 : global::System.IDisposable
    public unsafe void reset()
    {
       // Passes the record to native code and keeps the handle alive until that call returns.
-      global::Module1.vyp(pPtr);
+      global::Module1.ResetPlaneSelectMethod(pPtr);
       GC.KeepAlive(this);
    }
    #endregion

@@ -28,7 +28,7 @@ public sealed partial class NativeModelObserver : IDisposable
     public unsafe void reset()
     {
         // Drops the observer registration held in pPtr.
-        Module1.vrm(this.pPtr);
+        Module1.ResetHoleEdgesObserver(this.pPtr);
         GC.KeepAlive((object) this);
     }
 

@@ -43,7 +43,7 @@ public sealed partial class EditableSmoothingMethodHandle : IDisposable
     {
         // Releases the held native object through pPtr; the handle itself stays usable until it is
         // disposed.
-        Module1.soq(this.pPtr);
+        Module1.ResetSmoothingMethod(this.pPtr);
         GC.KeepAlive(this);
     }
 
@@ -92,7 +92,7 @@ public sealed partial class ModelObserverHandle12 : IDisposable
 
     public unsafe void reset()
     {
-        Module1.sog(this.pPtr);
+        Module1.ResetSmoothingObserver(this.pPtr);
         GC.KeepAlive(this);
     }
 

@@ -26,9 +26,9 @@ public sealed unsafe partial class NativeObserverHandle7 : IDisposable
 	}
 
 	/// <summary>
-	/// Forwards to Module1.aalb with the blob pointer.
+	/// Forwards to Module1.ResetProjectObserver with the blob pointer.
 	/// </summary>
-	public void reset() { Module1.aalb(pPtr); GC.KeepAlive(this); }
+	public void reset() { Module1.ResetProjectObserver(pPtr); GC.KeepAlive(this); }
 
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)

@@ -32,9 +32,9 @@ public sealed unsafe partial class NativeProjectHandle : IDisposable
 	[System.Runtime.CompilerServices.SpecialName]
 	public IXformProjectManager* op_MemberSelection() { IXformProjectManager* result = *(IXformProjectManager**)pPtr; GC.KeepAlive(this); return result; }
 	/// <summary>
-	/// Forwards to Module1.aald with the record pointer.
+	/// Forwards to Module1.ResetProjectManager with the record pointer.
 	/// </summary>
-	public void reset() { Module1.aald(pPtr); GC.KeepAlive(this); }
+	public void reset() { Module1.ResetProjectManager(pPtr); GC.KeepAlive(this); }
 
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.I1)] bool disposing)

@@ -54,7 +54,7 @@ public sealed unsafe partial class PointGridModeHandle : IDisposable
 	/// </summary>
 	public void reset()
 	{
-		Module1.xvy(pPtr);
+		Module1.ResetPointGridMode(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -51,7 +51,7 @@ public sealed unsafe partial class PointStringModeHandle : IDisposable
 	/// </summary>
 	public void reset()
 	{
-		Module1.xvw(pPtr);
+		Module1.ResetPointStringMode(pPtr);
 		GC.KeepAlive(this);
 	}
 

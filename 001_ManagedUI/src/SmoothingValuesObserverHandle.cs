@@ -33,7 +33,7 @@ public sealed partial class SmoothingValuesObserverHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.vcg(pPtr);
+		Module1.ResetAreaSmoothingValuesObserver(pPtr);
 	}
 
 	/// <summary>

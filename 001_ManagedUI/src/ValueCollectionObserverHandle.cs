@@ -43,7 +43,7 @@ public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
 	/// </summary>
 	public void reset()
 	{
-		Module1.xuv(pPtr);
+		Module1.ResetPointGridValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

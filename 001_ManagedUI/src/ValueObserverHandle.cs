@@ -35,7 +35,7 @@ public sealed unsafe partial class ValueObserverHandle : IDisposable
 	/// </summary>
 	public void reset()
 	{
-		Module1.xva(pPtr);
+		Module1.ResetPointStringObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -89,7 +89,7 @@ public sealed partial class ValuesObserverHandle : global::System.IDisposable
 
    public unsafe void reset()
    {
-      global::Module1.vyk(pPtr);
+      global::Module1.ResetPlaneSelectValuesObserver(pPtr);
       GC.KeepAlive(this);
    }
    #endregion

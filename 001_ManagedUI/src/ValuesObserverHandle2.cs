@@ -31,7 +31,7 @@ public sealed partial class ValuesObserverHandle2 : IDisposable
     public unsafe void reset()
     {
         // Drops the native observer that this handle points to.
-        Module1.sol(this.pPtr);
+        Module1.ResetSmoothingValueObserver(this.pPtr);
         GC.KeepAlive(this);
     }
 

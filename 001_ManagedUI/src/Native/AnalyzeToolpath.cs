@@ -28,37 +28,37 @@ internal unsafe partial class Module1
 {
 	internal static int IsExitRegistered;
 	internal static int ExitGuardFlag;
-	internal static int rde;
+	internal static int AllDomainsCount;
 	internal static int LockDepth;
 	internal static void* ManagedValueHandle;
-	internal static delegate*<void>* rfh;
-	internal static delegate*<void>* rfl;
-	internal static ulong rfi;
+	internal static delegate*<void>* __onexitbegin_m;
+	internal static delegate*<void>* __onexitend_m;
+	internal static ulong __exit_list_size;
 	internal static delegate*<void>* __onexitbegin_app_domain;
 	internal static delegate*<void>* __onexitend_app_domain;
 	internal static ulong __exit_list_size_app_domain;
 
-	internal static void abfa(b.LanguageSupport* languageSupport) { }
+	internal static void InitializeLanguageSupport(b.LanguageSupport* languageSupport) { }
 
-	internal static void abfb() { }
+	internal static void UninitializeAppDomain() { }
 
-	internal static void abfd() { }
+	internal static void UninitializeDefaultDomain() { }
 
-	internal static void abec(string message, System.Exception innerException) => throw new System.InvalidOperationException(message, innerException);
+	internal static void ThrowModuleLoadException(string message, System.Exception innerException) => throw new System.InvalidOperationException(message, innerException);
 
-	internal static void abeb(System.Exception innerException, System.Exception nestedException) => throw new System.InvalidOperationException("The C++ module failed to unload.", nestedException ?? innerException);
+	internal static void ThrowNestedModuleLoadException(System.Exception innerException, System.Exception nestedException) => throw new System.InvalidOperationException("The C++ module failed to unload.", nestedException ?? innerException);
 
-	internal static void abfp(object value) => ManagedValueHandle = (void*)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(value));
+	internal static void AllocateManagedValueHandle(object value) => ManagedValueHandle = (void*)System.Runtime.InteropServices.GCHandle.ToIntPtr(System.Runtime.InteropServices.GCHandle.Alloc(value));
 
-	internal static object abfq() => ManagedValueHandle == null ? null : System.Runtime.InteropServices.GCHandle.FromIntPtr((System.IntPtr)ManagedValueHandle).Target;
+	internal static object GetManagedValueTarget() => ManagedValueHandle == null ? null : System.Runtime.InteropServices.GCHandle.FromIntPtr((System.IntPtr)ManagedValueHandle).Target;
 
-	internal static void abfr() { System.Runtime.InteropServices.GCHandle.FromIntPtr((System.IntPtr)ManagedValueHandle).Free(); ManagedValueHandle = null; }
+	internal static void FreeManagedValueHandle() { System.Runtime.InteropServices.GCHandle.FromIntPtr((System.IntPtr)ManagedValueHandle).Free(); ManagedValueHandle = null; }
 
 	internal static void* EncodePointer(void* pointer) => pointer;
 
-	internal static void abge(void* buffer) => System.Runtime.InteropServices.NativeMemory.Free(buffer);
+	internal static void FreeNativeBuffer(void* buffer) => System.Runtime.InteropServices.NativeMemory.Free(buffer);
 
-	internal static void rrg(NativeInterop.NativeRecord15* block) => NativeBlock.Reset(block);
+	internal static void ResetAnalyzeToolpathManager(NativeInterop.NativeRecord15* block) => NativeBlock.Reset(block);
 
-	internal static void rra(NativeInterop.Blob16N23* block) => NativeBlock.Reset(block);
+	internal static void ResetAnalyzeToolpathObserver(NativeInterop.Blob16N23* block) => NativeBlock.Reset(block);
 }

@@ -9,7 +9,7 @@ namespace NativeInterop
 
 internal partial class Module1
 {
-	internal static unsafe void rtb(NativeInterop.NativeRecord16* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetAutoCursorManager(NativeInterop.NativeRecord16* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void rsv(NativeInterop.Blob16N24* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetAutoCursorObserver(NativeInterop.Blob16N24* block) => NativeBlock.Reset(block);
 }

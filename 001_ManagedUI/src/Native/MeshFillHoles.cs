@@ -50,15 +50,15 @@ internal partial class Module1
 
 	internal static unsafe void ResetEntityObserver(NativeInterop.Blob16N36* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void soq(NativeInterop.NativeRecord38* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetSmoothingMethod(NativeInterop.NativeRecord38* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void sog(NativeInterop.Blob16N38* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetSmoothingObserver(NativeInterop.Blob16N38* block) => NativeBlock.Reset(block);
 
 	internal static unsafe void ResetValueObserver(NativeInterop.Blob16N02* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void sol(NativeInterop.Blob16N04* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetSmoothingValueObserver(NativeInterop.Blob16N04* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void slv(ManagedUI.Interop.qp* observer) => NativeBlock.Reset(observer);
+	internal static unsafe void DetachFillHolesSmoothingValuesObserver(ManagedUI.Interop.qp* observer) => NativeBlock.Reset(observer);
 
 	/// <summary>The stand-in core keeps no value lists, so there is nothing to sync back.</summary>
 	internal static unsafe void pvSyncListWithObservableCollection(ManagedUI.Interop.NativeValueList* list) { }

@@ -80,16 +80,16 @@ internal static unsafe partial class NativeModule
 	internal static void UnregisterChildObserver(ManagedUI.Interop.AreaEntityHandle* observer) { }
 }
 
-/// <summary>uzx and vae unregister a values observer: the stand-in core keeps no observer list, so there is nothing to unregister.</summary>
+/// <summary>UnregisterAreaSelectionValuesObserver and UnregisterAreaSmoothingValuesObserver unregister a values observer: the stand-in core keeps no observer list, so there is nothing to unregister.</summary>
 internal partial class Module1
 {
-	internal static unsafe void vcl(NativeInterop.NativeRecord52* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetAreaSmoothingMethod(NativeInterop.NativeRecord52* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vcb(NativeInterop.Blob16N52* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetAreaSmoothingObserver(NativeInterop.Blob16N52* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vcg(NativeInterop.Blob16N13* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetAreaSmoothingValuesObserver(NativeInterop.Blob16N13* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void uzx(ManagedUI.Interop.AreaSmoothingOptionsHandle* observer) { }
+	internal static unsafe void UnregisterAreaSelectionValuesObserver(ManagedUI.Interop.AreaSmoothingOptionsHandle* observer) { }
 
-	internal static unsafe void vae(ManagedUI.Interop.AreaManagerOptionsHandle* observer) { }
+	internal static unsafe void UnregisterAreaSmoothingValuesObserver(ManagedUI.Interop.AreaManagerOptionsHandle* observer) { }
 }

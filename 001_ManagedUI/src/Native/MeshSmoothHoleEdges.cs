@@ -27,15 +27,15 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void vsa(NativeInterop.NativeRecord55* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetHoleEdgesManager(NativeInterop.NativeRecord55* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vrm(NativeInterop.Blob16N55* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetHoleEdgesObserver(NativeInterop.Blob16N55* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vry(NativeInterop.NativeRecord54* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetHoleEdgesResultMethod(NativeInterop.NativeRecord54* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vro(NativeInterop.Blob16N54* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetHoleEdgesResultObserver(NativeInterop.Blob16N54* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vrt(NativeInterop.Blob16N14* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetHoleEdgesResultValuesObserver(NativeInterop.Blob16N14* block) => NativeBlock.Reset(block);
 }
 
 /// <summary>DetachObserver: the stand-in core keeps no observer list, so there is nothing to unregister.</summary>

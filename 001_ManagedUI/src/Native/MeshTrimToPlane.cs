@@ -32,14 +32,14 @@ internal static unsafe partial class NativeModule
 	internal static void ResetObserverPointer(NativeInterop.Blob16N58* block) => NativeBlock.Reset(block);
 }
 
-/// <summary>vxn unregisters a values observer: the stand-in core keeps no observer list, so there is nothing to unregister.</summary>
+/// <summary>UnregisterSelectMethodValuesObserver unregisters a values observer: the stand-in core keeps no observer list, so there is nothing to unregister.</summary>
 internal partial class Module1
 {
-	internal static unsafe void vyp(NativeInterop.NativeRecord57* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPlaneSelectMethod(NativeInterop.NativeRecord57* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vyf(NativeInterop.Blob16N57* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPlaneSelectMethodObserver(NativeInterop.Blob16N57* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vyk(NativeInterop.Blob16N15* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPlaneSelectValuesObserver(NativeInterop.Blob16N15* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void vxn(ManagedUI.Interop.NativeValueSet* observer) { }
+	internal static unsafe void UnregisterSelectMethodValuesObserver(ManagedUI.Interop.NativeValueSet* observer) { }
 }

@@ -96,24 +96,24 @@ namespace ManagedUI.Interop
 	public struct RegionRef { }
 }
 
-/// <summary>The copies of a smart pointer (uly to umf): the block takes the other's pointer.</summary>
+/// <summary>The copies of a smart pointer (CopyNodeRangePointer to CopyDecimationManagerPointer): the block takes the other's pointer.</summary>
 internal partial class Module1
 {
-	internal static unsafe void uly(NativeInterop.Slot112* self, NativeInterop.Slot112* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyNodeRangePointer(NativeInterop.Slot112* self, NativeInterop.Slot112* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void ulz(NativeInterop.Slot110* self, NativeInterop.Slot110* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyEdgeRangePointer(NativeInterop.Slot110* self, NativeInterop.Slot110* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void uma(NativeInterop.Slot078* self, NativeInterop.Slot078* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyVertexRangePointer(NativeInterop.Slot078* self, NativeInterop.Slot078* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void umb(NativeInterop.Slot111* self, NativeInterop.Slot111* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyShapeRangePointer(NativeInterop.Slot111* self, NativeInterop.Slot111* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void umc(NativeInterop.Slot079* self, NativeInterop.Slot079* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyPatchRangePointer(NativeInterop.Slot079* self, NativeInterop.Slot079* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void umd(NativeInterop.DecimationSelectionCursor* self, NativeInterop.DecimationSelectionCursor* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyDecimationSelectionPointer(NativeInterop.DecimationSelectionCursor* self, NativeInterop.DecimationSelectionCursor* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void ume(NativeInterop.DecimationResultMethodSlot* self, NativeInterop.DecimationResultMethodSlot* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyDecimationResultPointer(NativeInterop.DecimationResultMethodSlot* self, NativeInterop.DecimationResultMethodSlot* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void umf(NativeInterop.DecimationManagerHolder* self, NativeInterop.DecimationManagerHolder* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyDecimationManagerPointer(NativeInterop.DecimationManagerHolder* self, NativeInterop.DecimationManagerHolder* other) => NativeBlock.Reset(self, other->Target);
 
 	internal static unsafe void ResetCalculationType(NativeInterop.NativeRecord35* block) => NativeBlock.Reset(block);
 

@@ -107,30 +107,30 @@ namespace ManagedUI.Interop
 	public struct PlaneSelectionHandle { }
 }
 
-/// <summary>The copies of a smart pointer (voy to wac): the block takes the other's pointer.</summary>
+/// <summary>The copies of a smart pointer (CopyChainsObserverPointer to CopyPlaneManagerPointer): the block takes the other's pointer.</summary>
 internal partial class Module1
 {
-	internal static unsafe void voy(NativeInterop.NativeBlock16Item02* self, NativeInterop.NativeBlock16Item02* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyChainsObserverPointer(NativeInterop.NativeBlock16Item02* self, NativeInterop.NativeBlock16Item02* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void voz(NativeInterop.Slot004* self, NativeInterop.Slot004* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyChainsManagerPointer(NativeInterop.Slot004* self, NativeInterop.Slot004* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vth(NativeInterop.NativeBlock16Item01* self, NativeInterop.NativeBlock16Item01* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyHoleEdgesObserverPointer(NativeInterop.NativeBlock16Item01* self, NativeInterop.NativeBlock16Item01* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vti(NativeInterop.Slot134* self, NativeInterop.Slot134* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyResultMethodObserverPointer(NativeInterop.Slot134* self, NativeInterop.Slot134* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vtj(NativeInterop.Slot094* self, NativeInterop.Slot094* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyResultValuesObserverPointer(NativeInterop.Slot094* self, NativeInterop.Slot094* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vtk(NativeInterop.Slot002* self, NativeInterop.Slot002* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyResultMethodPointer(NativeInterop.Slot002* self, NativeInterop.Slot002* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vtl(NativeInterop.Slot003* self, NativeInterop.Slot003* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyHoleEdgesManagerPointer(NativeInterop.Slot003* self, NativeInterop.Slot003* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vzy(NativeInterop.NativeBlock16Item04* self, NativeInterop.NativeBlock16Item04* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyPlaneObserverPointer(NativeInterop.NativeBlock16Item04* self, NativeInterop.NativeBlock16Item04* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vzz(NativeInterop.NativeBlock16Item03* self, NativeInterop.NativeBlock16Item03* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopySelectMethodObserverPointer(NativeInterop.NativeBlock16Item03* self, NativeInterop.NativeBlock16Item03* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void waa(NativeInterop.Slot095* self, NativeInterop.Slot095* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopySelectValuesObserverPointer(NativeInterop.Slot095* self, NativeInterop.Slot095* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void wab(NativeInterop.Slot005* self, NativeInterop.Slot005* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopySelectMethodPointer(NativeInterop.Slot005* self, NativeInterop.Slot005* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void wac(NativeInterop.Slot006* self, NativeInterop.Slot006* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyPlaneManagerPointer(NativeInterop.Slot006* self, NativeInterop.Slot006* other) => NativeBlock.Reset(self, other->Target);
 }

@@ -66,30 +66,30 @@ internal static unsafe partial class NativeModule
 
 internal partial class Module1
 {
-	internal static unsafe void xvy(NativeInterop.NativeRecord98* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPointGridMode(NativeInterop.NativeRecord98* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void xvw(NativeInterop.NativeRecord99* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPointStringMode(NativeInterop.NativeRecord99* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void xvu(NativeInterop.NativeRecord97* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetDeviationModes(NativeInterop.NativeRecord97* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void xuq(NativeInterop.Blob16N64* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPointGridObserver(NativeInterop.Blob16N64* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void xva(NativeInterop.Blob16N65* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPointStringObserver(NativeInterop.Blob16N65* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void xvk(NativeInterop.Blob16N63* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetDeviationModesObserver(NativeInterop.Blob16N63* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void xuv(NativeInterop.Blob16N17* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPointGridValuesObserver(NativeInterop.Blob16N17* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void xvf(NativeInterop.Blob16N18* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetPointStringValuesObserver(NativeInterop.Blob16N18* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void xvp(NativeInterop.Blob16N16* block) => NativeBlock.Reset(block);
-
-	/// <summary>Detaches a values observer from its collection; the stand-in core keeps no observer list.</summary>
-	internal static unsafe void xta(ManagedUI.Interop.NativeValueCollection* observer) { }
+	internal static unsafe void ResetDeviationModesValuesObserver(NativeInterop.Blob16N16* block) => NativeBlock.Reset(block);
 
 	/// <summary>Detaches a values observer from its collection; the stand-in core keeps no observer list.</summary>
-	internal static unsafe void xth(ManagedUI.Interop.NativeModeItem* observer) { }
+	internal static unsafe void DetachPointGridValuesObserver(ManagedUI.Interop.NativeValueCollection* observer) { }
 
 	/// <summary>Detaches a values observer from its collection; the stand-in core keeps no observer list.</summary>
-	internal static unsafe void xto(DeviationModesNativeHandle* observer) { }
+	internal static unsafe void DetachPointStringValuesObserver(ManagedUI.Interop.NativeModeItem* observer) { }
+
+	/// <summary>Detaches a values observer from its collection; the stand-in core keeps no observer list.</summary>
+	internal static unsafe void DetachDeviationModesValuesObserver(DeviationModesNativeHandle* observer) { }
 }

@@ -9,7 +9,7 @@ namespace NativeInterop
 
 internal partial class Module1
 {
-	internal static unsafe void aald(NativeInterop.NativeRecord120* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetProjectManager(NativeInterop.NativeRecord120* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void aalb(NativeInterop.Blob16N86* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetProjectObserver(NativeInterop.Blob16N86* block) => NativeBlock.Reset(block);
 }

@@ -9,7 +9,7 @@ namespace NativeInterop
 
 internal static unsafe partial class NativeModule
 {
-	internal static void aavg(NativeInterop.NativeRecord124* block) => NativeBlock.Reset(block);
+	internal static void ResetScaleManager(NativeInterop.NativeRecord124* block) => NativeBlock.Reset(block);
 
-	internal static void aave(NativeInterop.Blob16N90* block) => NativeBlock.Reset(block);
+	internal static void ResetScaleObserver(NativeInterop.Blob16N90* block) => NativeBlock.Reset(block);
 }

@@ -18,7 +18,7 @@ using ManagedUI.Interop;
 public sealed partial class DeviationModesObserver : IDisposable
 {
 	/// <summary>
-	/// Native observer record; the first slot is read as the handle that Module1.xto works on.
+	/// Native observer record; the first slot is read as the handle that Module1.DetachDeviationModesValuesObserver works on.
 	/// </summary>
 	private unsafe Blob16N16* pPtr;
 
@@ -49,7 +49,7 @@ public sealed partial class DeviationModesObserver : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.xvp(pPtr);
+		Module1.ResetDeviationModesValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -267,7 +267,7 @@ namespace ManagedUI.Interop
 		protected unsafe abstract void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue);
 
 		/// <summary>
-		/// Each observer's handle is passed to Module1.xto before reset, while the handle can still
+		/// Each observer's handle is passed to Module1.DetachDeviationModesValuesObserver before reset, while the handle can still
 		/// be read.
 		/// </summary>
 		private unsafe void DisposeManaged()
@@ -276,9 +276,9 @@ namespace ManagedUI.Interop
 			{
 				return;
 			}
-			Module1.xto(m_spStandardValuesObserver.op_MemberSelection());
+			Module1.DetachDeviationModesValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
-			Module1.xto(m_spRecentValuesObserver.op_MemberSelection());
+			Module1.DetachDeviationModesValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
 			if (!m_IsDisposed)
 			{

@@ -62,9 +62,9 @@ namespace ManagedUI.Interop {
                   {
                      // Each value set is passed to native code before its observer is reset,
                      // because the reset would drop the record that op_MemberSelection reads.
-                     global::Module1.vxn(m_spStandardValuesObserver.op_MemberSelection());
+                     global::Module1.UnregisterSelectMethodValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
                      this.m_spStandardValuesObserver.reset();
-                     global::Module1.vxn(m_spRecentValuesObserver.op_MemberSelection());
+                     global::Module1.UnregisterSelectMethodValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
                      this.m_spRecentValuesObserver.reset();
                   }
                   if (!m_IsDisposed)

@@ -33,11 +33,11 @@ namespace ManagedUI.Interop
             {
                 return;
             }
-            // Each collection observer is detached through Module1.slv and then reset before any
+            // Each collection observer is detached through Module1.DetachFillHolesSmoothingValuesObserver and then reset before any
             // disposal, so native code raises no collection callbacks during teardown.
-            Module1.slv(this.m_spStandardValuesObserver.op_MemberSelection());
+            Module1.DetachFillHolesSmoothingValuesObserver(this.m_spStandardValuesObserver.op_MemberSelection());
             this.m_spStandardValuesObserver.reset();
-            Module1.slv(this.m_spRecentValuesObserver.op_MemberSelection());
+            Module1.DetachFillHolesSmoothingValuesObserver(this.m_spRecentValuesObserver.op_MemberSelection());
             this.m_spRecentValuesObserver.reset();
 
             if (!this.m_IsDisposed)

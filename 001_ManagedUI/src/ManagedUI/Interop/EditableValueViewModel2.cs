@@ -35,9 +35,9 @@ namespace ManagedUI.Interop
                 {
                     // Each collection is detached through its observer before that observer is
                     // reset, so no callbacks arrive during teardown.
-                    global::Module1.xta(this.m_spStandardValuesObserver.op_MemberSelection());
+                    global::Module1.DetachPointGridValuesObserver(this.m_spStandardValuesObserver.op_MemberSelection());
                     m_spStandardValuesObserver.reset();
-                    global::Module1.xta(this.m_spRecentValuesObserver.op_MemberSelection());
+                    global::Module1.DetachPointGridValuesObserver(this.m_spRecentValuesObserver.op_MemberSelection());
                     m_spRecentValuesObserver.reset();
 
                     if (!m_IsDisposed)

@@ -56,12 +56,12 @@ public sealed partial class NativeDeviationModel : IDisposable
 	}
 
 	/// <summary>
-	/// Releases the held native object through Module1.xvu; the accessors must not be used after
+	/// Releases the held native object through Module1.ResetDeviationModes; the accessors must not be used after
 	/// this.
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.xvu(pPtr);
+		Module1.ResetDeviationModes(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -279,8 +279,8 @@ namespace ManagedUI.Interop
 		protected unsafe abstract void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue);
 
 		/// <summary>
-		/// Each observer is passed to Module1.xth before it is reset, so the native handle is still
-		/// valid when xth reads it.
+		/// Each observer is passed to Module1.DetachPointStringValuesObserver before it is reset, so the native handle is still
+		/// valid when DetachPointStringValuesObserver reads it.
 		/// </summary>
 		private unsafe void DisposeManaged()
 		{
@@ -288,9 +288,9 @@ namespace ManagedUI.Interop
 			{
 				return;
 			}
-			Module1.xth(m_spStandardValuesObserver.op_MemberSelection());
+			Module1.DetachPointStringValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
-			Module1.xth(m_spRecentValuesObserver.op_MemberSelection());
+			Module1.DetachPointStringValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
 			// The flag records that teardown happened; the observer calls above run only on the
 			// first disposing call.

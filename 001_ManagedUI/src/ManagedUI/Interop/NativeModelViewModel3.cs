@@ -14,7 +14,7 @@ using DrabeVex.ViewModels;
 public sealed partial class NativeModelObserver2 : IDisposable
 {
 	/// <summary>
-	/// Native observer record released through Module1.xvk on reset.
+	/// Native observer record released through Module1.ResetDeviationModesObserver on reset.
 	/// </summary>
 	private unsafe Blob16N63* pPtr;
 
@@ -36,7 +36,7 @@ public sealed partial class NativeModelObserver2 : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.xvk(pPtr);
+		Module1.ResetDeviationModesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -126,7 +126,7 @@ public abstract class SelectionEditorBase : SelectionViewModelBase, IDisposable
 	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<MeshSmoothAreaManagerViewModel.SelectionType> collection, NativeRecord84* spValue);
 
 	/// <summary>
-	/// Each observer is passed to Module1.uzx before its handle is reset, so the pointer is read
+	/// Each observer is passed to Module1.UnregisterAreaSelectionValuesObserver before its handle is reset, so the pointer is read
 	/// while the handle still holds it.
 	/// </summary>
 	private unsafe void OnDispose()
@@ -135,9 +135,9 @@ public abstract class SelectionEditorBase : SelectionViewModelBase, IDisposable
 		{
 			return;
 		}
-		Module1.uzx(m_spStandardValuesObserver.op_MemberSelection());
+		Module1.UnregisterAreaSelectionValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 		m_spStandardValuesObserver.reset();
-		Module1.uzx(m_spRecentValuesObserver.op_MemberSelection());
+		Module1.UnregisterAreaSelectionValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 		m_spRecentValuesObserver.reset();
 		if (!m_IsDisposed)
 		{

@@ -125,7 +125,7 @@ public abstract class SmoothingMethodEditorBase : NativeModelViewModel, IDisposa
 	protected abstract unsafe void RemoveCollectionValue(ObservableCollection<MeshSmoothAreaManagerViewModel.SmoothingMethod> collection, NativeRecord85* spValue);
 
 	/// <summary>
-	/// Each observer is passed to Module1.vae before its handle is reset, so the pointer is read
+	/// Each observer is passed to Module1.UnregisterAreaSmoothingValuesObserver before its handle is reset, so the pointer is read
 	/// while the handle still holds it.
 	/// </summary>
 	private unsafe void OnDispose()
@@ -134,9 +134,9 @@ public abstract class SmoothingMethodEditorBase : NativeModelViewModel, IDisposa
 		{
 			return;
 		}
-		Module1.vae(m_spStandardValuesObserver.op_MemberSelection());
+		Module1.UnregisterAreaSmoothingValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 		m_spStandardValuesObserver.reset();
-		Module1.vae(m_spRecentValuesObserver.op_MemberSelection());
+		Module1.UnregisterAreaSmoothingValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 		m_spRecentValuesObserver.reset();
 		if (!m_IsDisposed)
 		{

@@ -25,14 +25,14 @@ internal partial class Module1
 		// past, and nothing happens unless exit handling was registered.
 		if (IsExitRegistered != 0 && Interlocked.Exchange(ref ExitGuardFlag, 1) == 0)
 		{
-			// The count is decremented before abfb runs, but only the caller that takes rde to
-			// zero goes on to abfd, so the final step happens once even when several paths release
+			// The count is decremented before UninitializeAppDomain runs, but only the caller that takes AllDomainsCount to
+			// zero goes on to UninitializeDefaultDomain, so the final step happens once even when several paths release
 			// a reference.
-			bool lastReference = Interlocked.Decrement(ref rde) == 0;
-			abfb();
+			bool lastReference = Interlocked.Decrement(ref AllDomainsCount) == 0;
+			UninitializeAppDomain();
 			if (lastReference)
 			{
-				abfd();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -42,26 +42,26 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void DecrementAndCleanup(b.LanguageSupport* s, global::System.Exception innerException)
 	{
-		// Any exception thrown during cleanup is handed to abeb together with the exception that
+		// Any exception thrown during cleanup is handed to ThrowNestedModuleLoadException together with the exception that
 		// caused the cleanup, so neither one is lost.
 		try
 		{
-			// Same release order as OnProcessExit: decrement, run abfb, then abfd only when this
+			// Same release order as OnProcessExit: decrement, run UninitializeAppDomain, then UninitializeDefaultDomain only when this
 			// was the last reference.
-			bool lastReference = Interlocked.Decrement(ref rde) == 0;
-			abfb();
+			bool lastReference = Interlocked.Decrement(ref AllDomainsCount) == 0;
+			UninitializeAppDomain();
 			if (lastReference)
 			{
-				abfd();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (global::System.Exception innerException2)
 		{
-			abeb(innerException, innerException2);
+			ThrowNestedModuleLoadException(innerException, innerException2);
 		}
 		catch
 		{
-			abeb(innerException, null);
+			ThrowNestedModuleLoadException(innerException, null);
 		}
 	}
 
@@ -87,27 +87,27 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void InitializeSafely(b.LanguageSupport* s)
 	{
-		// Records whether rde was incremented, so a failed start-up releases only a reference it
+		// Records whether AllDomainsCount was incremented, so a failed start-up releases only a reference it
 		// actually took.
 		bool incremented = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
 			// The message is stored before any work starts, so the catch blocks can always read a
-			// text to report, even if abfa fails at once.
+			// text to report, even if InitializeLanguageSupport fails at once.
 			WriteHandleString((GcHandleCell*)s, "The C++ module failed to load.\n");
 			// The increment and the flag sit in an empty try's finally, so a thread abort cannot
-			// separate them and leave rde counted without incremented being set.
+			// separate them and leave AllDomainsCount counted without incremented being set.
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref rde);
+				Interlocked.Increment(ref AllDomainsCount);
 				incremented = true;
 			}
-			abfa(s);
+			InitializeLanguageSupport(s);
 		}
 		catch (global::System.Exception ex)
 		{
@@ -117,7 +117,7 @@ internal partial class Module1
 			{
 				DecrementAndCleanup(s, ex);
 			}
-			abec(ReadHandleString((GcHandleCell*)s), ex);
+			ThrowModuleLoadException(ReadHandleString((GcHandleCell*)s), ex);
 		}
 		catch
 		{
@@ -125,7 +125,7 @@ internal partial class Module1
 			{
 				DecrementAndCleanup(s, null);
 			}
-			abec(ReadHandleString((GcHandleCell*)s), (global::System.Exception)null);
+			ThrowModuleLoadException(ReadHandleString((GcHandleCell*)s), (global::System.Exception)null);
 		}
 	}
 
@@ -190,9 +190,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void SetManagedValue(object value)
 	{
-		// The stored handle is cleared before abfp stores the new value.
+		// The stored handle is cleared before AllocateManagedValueHandle stores the new value.
 		ManagedValueHandle = null;
-		abfp(value);
+		AllocateManagedValueHandle(value);
 	}
 
 	[DebuggerStepThrough]
@@ -200,7 +200,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasLockObject()
 	{
-		return abfq() != null;
+		return GetManagedValueTarget() != null;
 	}
 
 	[SecurityCritical]
@@ -222,11 +222,11 @@ internal partial class Module1
 	internal static void ExitLockDepth()
 	{
 		// Every ExitLockDepth must match an earlier EnterLockDepth; when the depth returns to 0,
-		// abfr is called.
+		// FreeManagedValueHandle is called.
 		LockDepth = LockDepth - 1;
 		if (LockDepth == 0)
 		{
-			abfr();
+			FreeManagedValueHandle();
 		}
 	}
 
@@ -234,14 +234,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(abfq());
+		Monitor.Enter(GetManagedValueTarget());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(abfq());
+		Monitor.Exit(GetManagedValueTarget());
 	}
 
 	[SecurityCritical]
@@ -300,13 +300,13 @@ internal partial class Module1
 		int result = 0;
 		if (EnsureLockObject() == expected)
 		{
-			// 256 bytes hold 32 eight-byte entries, which is why rfi is set to 32; the begin and
+			// 256 bytes hold 32 eight-byte entries, which is why __exit_list_size is set to 32; the begin and
 			// end pointers start equal, meaning an empty list.
 			IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
 			// The block's address is stored encoded, so it must be decoded before use.
-			rfh = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			rfl = rfh;
-			rfi = 32uL;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32uL;
 			result = 1;
 		}
 		return result;
@@ -359,14 +359,14 @@ namespace msclr.interop
 		private unsafe sbyte* _ptr;
 		private unsafe void DisposeManaged()
 		{
-			// No null check is done here; whatever abge does with a null _ptr applies.
-			global::Module1.abge((void*)_ptr);
+			// No null check is done here; whatever FreeNativeBuffer does with a null _ptr applies.
+			global::Module1.FreeNativeBuffer((void*)_ptr);
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void DisposeNative()
 		{
-			global::Module1.abge((void*)_ptr);
+			global::Module1.FreeNativeBuffer((void*)_ptr);
 			GC.KeepAlive(this);
 		}
 
@@ -375,7 +375,7 @@ namespace msclr.interop
 		{
 			if (disposing)
 			{
-				global::Module1.abge((void*)_ptr);
+				global::Module1.FreeNativeBuffer((void*)_ptr);
 				GC.KeepAlive(this);
 				return;
 			}
@@ -505,7 +505,7 @@ public sealed partial class NativeModelHandle11 : IDisposable
 
 	public unsafe void reset()
 	{
-		global::Module1.rrg(pPtr);
+		global::Module1.ResetAnalyzeToolpathManager(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -543,7 +543,7 @@ public sealed partial class ModelObserverHandle10 : IDisposable
 
 	public unsafe void reset()
 	{
-		global::Module1.rra(pPtr);
+		global::Module1.ResetAnalyzeToolpathObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -1043,7 +1043,7 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		global::Module1.rtb(pPtr);
+		global::Module1.ResetAutoCursorManager(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -1081,7 +1081,7 @@ public sealed partial class RelativeNativeHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		global::Module1.rsv(pPtr);
+		global::Module1.ResetAutoCursorObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 

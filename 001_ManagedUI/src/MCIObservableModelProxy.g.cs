@@ -12,12 +12,12 @@ public sealed partial class NativeObserverHandle8 : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N90>(null);
     }
 
-    private unsafe void agbu()
+    private unsafe void DestroyHandle()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private unsafe void agbt()
+    private unsafe void FinalizeHandle()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -33,11 +33,11 @@ public sealed partial class NativeObserverHandle8 : IDisposable
     {
         if (disposing)
         {
-            agbu();
+            DestroyHandle();
         }
         else
         {
-            agbt();
+            FinalizeHandle();
         }
     }
 

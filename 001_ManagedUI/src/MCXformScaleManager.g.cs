@@ -12,12 +12,12 @@ public sealed partial class NativeXformScaleHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord124>(scaleManager);
     }
 
-    private unsafe void agbs()
+    private unsafe void DestroyHandle()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private unsafe void agbr()
+    private unsafe void FinalizeHandle()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -48,11 +48,11 @@ public sealed partial class NativeXformScaleHandle : IDisposable
     {
         if (disposing)
         {
-            agbs();
+            DestroyHandle();
         }
         else
         {
-            agbr();
+            FinalizeHandle();
         }
     }
 

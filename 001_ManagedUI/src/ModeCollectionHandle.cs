@@ -19,12 +19,12 @@ public sealed unsafe partial class ModeCollectionHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N18>(null);
     }
 
-    private void aeqr()
+    private void DisposeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void aeqq()
+    private void FinalizeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -52,11 +52,11 @@ public sealed unsafe partial class ModeCollectionHandle : IDisposable
     {
         if (disposing)
         {
-            this.aeqr();
+            this.DisposeNative();
         }
         else
         {
-            this.aeqq();
+            this.FinalizeNative();
         }
     }
 

@@ -12,12 +12,12 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 		pPtr = NativeBlock.New<Blob16N52>(null);
 	}
 
-	private unsafe void adeb()
+	private unsafe void DestroyHandle()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void adea()
+	private unsafe void FinalizeHandle()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -35,11 +35,11 @@ public sealed partial class ModelObserverHandle3 : IDisposable
 	{
 		if (disposing)
 		{
-			adeb();
+			DestroyHandle();
 		}
 		else
 		{
-			adea();
+			FinalizeHandle();
 		}
 	}
 

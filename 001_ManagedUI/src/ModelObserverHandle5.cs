@@ -20,12 +20,12 @@ public sealed unsafe partial class ModelObserverHandle5 : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N64>(null);
     }
 
-    private void aepu()
+    private void DisposeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void aept()
+    private void FinalizeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -41,11 +41,11 @@ public sealed unsafe partial class ModelObserverHandle5 : IDisposable
     {
         if (disposing)
         {
-            this.aepu();
+            this.DisposeNative();
         }
         else
         {
-            this.aept();
+            this.FinalizeNative();
         }
     }
 

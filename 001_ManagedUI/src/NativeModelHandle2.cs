@@ -11,12 +11,12 @@ public sealed partial class NativeModelHandle2 : IDisposable
 		pPtr = NativeBlock.New<NativeRecord52>(smoothingMethod);
 	}
 
-	private unsafe void addz()
+	private unsafe void DestroyHandle()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void addy()
+	private unsafe void FinalizeHandle()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -48,11 +48,11 @@ public sealed partial class NativeModelHandle2 : IDisposable
 	{
 		if (disposing)
 		{
-			addz();
+			DestroyHandle();
 		}
 		else
 		{
-			addy();
+			FinalizeHandle();
 		}
 	}
 

@@ -18,12 +18,12 @@ public sealed unsafe partial class PointGridModeHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord98>(pointGridMode);
     }
 
-    private void aeps()
+    private void DisposeNative()
     {
     	NativeBlock.Free(ref pPtr);
     }
 
-    private void aepr()
+    private void FinalizeNative()
     {
     	NativeBlock.Free(ref pPtr);
     }
@@ -63,11 +63,11 @@ public sealed unsafe partial class PointGridModeHandle : IDisposable
     {
         if (disposing)
         {
-            this.aeps();
+            this.DisposeNative();
         }
         else
         {
-            this.aepr();
+            this.FinalizeNative();
         }
     }
 

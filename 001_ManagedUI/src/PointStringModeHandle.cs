@@ -18,12 +18,12 @@ public sealed unsafe partial class PointStringModeHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord99>(pointStringMode);
     }
 
-    private void aeqj()
+    private void DisposeNative()
     {
     	NativeBlock.Free(ref pPtr);
     }
 
-    private void aeqi()
+    private void FinalizeNative()
     {
     	NativeBlock.Free(ref pPtr);
     }
@@ -60,11 +60,11 @@ public sealed unsafe partial class PointStringModeHandle : IDisposable
     {
         if (disposing)
         {
-            this.aeqj();
+            this.DisposeNative();
         }
         else
         {
-            this.aeqi();
+            this.FinalizeNative();
         }
     }
 

@@ -13,12 +13,12 @@ public sealed partial class SmoothingValuesObserverHandle : IDisposable
 		pPtr = NativeBlock.New<Blob16N13>(null);
 	}
 
-	private unsafe void adeh()
+	private unsafe void DestroyHandle()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void adeg()
+	private unsafe void FinalizeHandle()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -44,11 +44,11 @@ public sealed partial class SmoothingValuesObserverHandle : IDisposable
 	{
 		if (disposing)
 		{
-			adeh();
+			DestroyHandle();
 		}
 		else
 		{
-			adeg();
+			FinalizeHandle();
 		}
 	}
 

@@ -19,12 +19,12 @@ public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N17>(null);
     }
 
-    private void aeqa()
+    private void DisposeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void aepz()
+    private void FinalizeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -52,11 +52,11 @@ public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
     {
         if (disposing)
         {
-            this.aeqa();
+            this.DisposeNative();
         }
         else
         {
-            this.aepz();
+            this.FinalizeNative();
         }
     }
 

@@ -19,12 +19,12 @@ public sealed unsafe partial class ValueObserverHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N65>(null);
     }
 
-    private void aeql()
+    private void DisposeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void aeqk()
+    private void FinalizeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -44,11 +44,11 @@ public sealed unsafe partial class ValueObserverHandle : IDisposable
     {
         if (disposing)
         {
-            this.aeql();
+            this.DisposeNative();
         }
         else
         {
-            this.aeqk();
+            this.FinalizeNative();
         }
     }
 

@@ -28,12 +28,12 @@ public sealed partial class DeviationModesObserver : IDisposable
 		pPtr = NativeBlock.New<Blob16N16>(null);
 	}
 
-	private unsafe void aeri()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void aerh()
+	private unsafe void FinalizeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -54,17 +54,17 @@ public sealed partial class DeviationModesObserver : IDisposable
 	}
 
 	/// <summary>
-	/// Explicit disposal runs aeri; the finalizer runs aerh.
+	/// Explicit disposal runs DisposeNative; the finalizer runs FinalizeNative.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 	{
 		if (A_0)
 		{
-			aeri();
+			DisposeNative();
 			return;
 		}
-		aerh();
+		FinalizeNative();
 	}
 
 	public void Dispose()

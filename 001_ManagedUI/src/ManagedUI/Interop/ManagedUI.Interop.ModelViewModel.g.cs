@@ -116,7 +116,7 @@ namespace ManagedUI.Interop
         }
 
         /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
-        private void agbx()
+        private void OnDispose()
         {
             Action destroyer = m_PropertyDestroyer;
             m_PropertyDestroyer = null;
@@ -134,7 +134,7 @@ namespace ManagedUI.Interop
             {
                 try
                 {
-                    agbx();
+                    OnDispose();
                 }
                 finally
                 {

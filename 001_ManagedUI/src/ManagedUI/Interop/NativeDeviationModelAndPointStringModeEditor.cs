@@ -27,12 +27,12 @@ public sealed partial class NativeDeviationModel : IDisposable
 		pPtr = NativeBlock.New<NativeRecord97>(deviationModes);
 	}
 
-	private unsafe void aera()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void aeqz()
+	private unsafe void FinalizeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -66,7 +66,7 @@ public sealed partial class NativeDeviationModel : IDisposable
 	}
 
 	/// <summary>
-	/// Disposing from Dispose() runs aera; the finalizer path runs aeqz instead, with managed
+	/// Disposing from Dispose() runs DisposeNative; the finalizer path runs FinalizeNative instead, with managed
 	/// objects left alone.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
@@ -74,10 +74,10 @@ public sealed partial class NativeDeviationModel : IDisposable
 	{
 		if (A_0)
 		{
-			aera();
+			DisposeNative();
 			return;
 		}
-		aeqz();
+		FinalizeNative();
 	}
 
 	/// <summary>

@@ -40,7 +40,7 @@ public partial class NativeModelViewModel : IViewModelBase, IDisposable
 	}
 
 	/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
-	private void adee()
+	private void OnDispose()
 	{
 		Action destroyer = m_PropertyDestroyer;
 		m_PropertyDestroyer = null;
@@ -134,7 +134,7 @@ public partial class NativeModelViewModel : IViewModelBase, IDisposable
 			// released while the model it watches still exists.
 			try
 			{
-				adee();
+				OnDispose();
 			}
 			finally
 			{

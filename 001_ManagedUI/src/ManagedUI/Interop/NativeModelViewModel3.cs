@@ -24,12 +24,12 @@ public sealed partial class NativeModelObserver2 : IDisposable
 		pPtr = NativeBlock.New<Blob16N63>(null);
 	}
 
-	private unsafe void aerc()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void aerb()
+	private unsafe void FinalizeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -41,17 +41,17 @@ public sealed partial class NativeModelObserver2 : IDisposable
 	}
 
 	/// <summary>
-	/// aerc runs on explicit disposal and aerb on finalization.
+	/// DisposeNative runs on explicit disposal and FinalizeNative on finalization.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 	{
 		if (A_0)
 		{
-			aerc();
+			DisposeNative();
 			return;
 		}
-		aerb();
+		FinalizeNative();
 	}
 
 	public void Dispose()
@@ -104,7 +104,7 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
-		private void aerf()
+		private void DisposeManaged()
 		{
 			Action destroyer = m_PropertyDestroyer;
 			m_PropertyDestroyer = null;
@@ -207,7 +207,7 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// aerf runs first; the finally chain then disposes the observer before the native model.
+		/// DisposeManaged runs first; the finally chain then disposes the observer before the native model.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
 		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
@@ -216,7 +216,7 @@ namespace ManagedUI.Interop
 			{
 				try
 				{
-					aerf();
+					DisposeManaged();
 				}
 				finally
 				{

@@ -158,7 +158,7 @@ namespace ManagedUI.Interop
                 {
                     // Runs first; the nested finally blocks still release the observer and then
                     // the model if it throws.
-                    this.aeqo();
+                    this.OnDispose();
                 }
                 finally
                 {
@@ -195,7 +195,7 @@ namespace ManagedUI.Interop
         private System.Action m_PropertyDestroyer;
 
         /// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
-        private void aeqo()
+        private void OnDispose()
         {
             System.Action destroyer = m_PropertyDestroyer;
             m_PropertyDestroyer = null;

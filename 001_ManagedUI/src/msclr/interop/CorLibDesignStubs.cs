@@ -476,12 +476,12 @@ public sealed partial class NativeModelHandle11 : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord15* pPtr;
 
-	private unsafe void abgo()
+	private unsafe void DisposeManaged()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void abgn()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -514,10 +514,10 @@ public sealed partial class NativeModelHandle11 : IDisposable
 	{
 		if (disposing)
 		{
-			abgo();
+			DisposeManaged();
 			return;
 		}
-		abgn();
+		DisposeNative();
 	}
 
 	public void Dispose()
@@ -531,12 +531,12 @@ public sealed partial class ModelObserverHandle10 : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N23* pPtr;
 
-	private unsafe void abgq()
+	private unsafe void DisposeManaged()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void abgp()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -552,10 +552,10 @@ public sealed partial class ModelObserverHandle10 : IDisposable
 	{
 		if (disposing)
 		{
-			abgq();
+			DisposeManaged();
 			return;
 		}
-		abgp();
+		DisposeNative();
 	}
 
 	public void Dispose()
@@ -595,7 +595,7 @@ namespace ManagedUI.Interop
 		private Action m_PropertyDestroyer = null;
 
 		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
-		private void abgt()
+		private void DisposeManaged()
 		{
 			Action destroyer = m_PropertyDestroyer;
 			m_PropertyDestroyer = null;
@@ -698,11 +698,11 @@ namespace ManagedUI.Interop
 		{
 			if (disposing)
 			{
-				// The nested finally blocks make sure both handles are disposed even if abgt or
+				// The nested finally blocks make sure both handles are disposed even if DisposeManaged or
 				// the observer dispose throws; the observer is disposed before the native model.
 				try
 				{
-					abgt();
+					DisposeManaged();
 				}
 				finally
 				{
@@ -1014,12 +1014,12 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord16* pPtr;
 
-	private unsafe void abhc()
+	private unsafe void DisposeManaged()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void abhb()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -1052,10 +1052,10 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 	{
 		if (disposing)
 		{
-			abhc();
+			DisposeManaged();
 			return;
 		}
-		abhb();
+		DisposeNative();
 	}
 
 	public void Dispose()
@@ -1069,12 +1069,12 @@ public sealed partial class RelativeNativeHandle : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N24* pPtr;
 
-	private unsafe void abhe()
+	private unsafe void DisposeManaged()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void abhd()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -1090,10 +1090,10 @@ public sealed partial class RelativeNativeHandle : IDisposable
 	{
 		if (disposing)
 		{
-			abhe();
+			DisposeManaged();
 			return;
 		}
-		abhd();
+		DisposeNative();
 	}
 
 	public void Dispose()

@@ -58,19 +58,19 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe AreaSelectionRef* ReadAkkPointer(NativeInterop.Slot031* self)
+	internal static unsafe AreaSelectionRef* ReadAreaSelectionRefPointer(NativeInterop.Slot031* self)
 	{
 		// Reinterprets the slot's first 8 bytes as a pointer. A zero slot yields a null pointer,
 		// which callers must check before dereferencing.
 		return (AreaSelectionRef*)(*(long*)self);
 	}
 
-	internal static unsafe AreaSmoothingRef* ReadAklPointer(NativeInterop.Slot032* self)
+	internal static unsafe AreaSmoothingRef* ReadAreaSmoothingRefPointer(NativeInterop.Slot032* self)
 	{
 		return (AreaSmoothingRef*)(*(long*)self);
 	}
 
-	internal static unsafe AreaEntityRef* ReadAkmPointer(NativeInterop.Slot033* self)
+	internal static unsafe AreaEntityRef* ReadAreaEntityRefPointer(NativeInterop.Slot033* self)
 	{
 		return (AreaEntityRef*)(*(long*)self);
 	}
@@ -79,20 +79,20 @@ internal partial class Module1
 	/// Marshalled as a one-byte bool so native callers read 0 or 1.
 	/// </summary>
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsPointerSetAjh(NativeInterop.NativeRecord52* self)
+	internal static unsafe bool IsSmoothingMethodPointerSet(NativeInterop.NativeRecord52* self)
 	{
 		// Returns true once a pointer has been stored. A zeroed holder reads as unset.
 		return *(long*)self != 0L;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsPointerSetAjg(NativeInterop.NativeRecord51* self)
+	internal static unsafe bool IsSelectionTypePointerSet(NativeInterop.NativeRecord51* self)
 	{
 		return *(long*)self != 0L;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsPointerSetAjf(NativeInterop.NativeRecord50* self)
+	internal static unsafe bool IsEntityMethodPointerSet(NativeInterop.NativeRecord50* self)
 	{
 		return *(long*)self != 0L;
 	}
@@ -100,24 +100,24 @@ internal partial class Module1
 	/// <summary>
 	/// Does nothing: the stored pointer is neither released nor cleared here.
 	/// </summary>
-	internal static unsafe void DestroyAlh(NativeInterop.NativeBlock24Item31* self)
+	internal static unsafe void DestroyAreaBlock31(NativeInterop.NativeBlock24Item31* self)
 	{
 	}
 
-	internal static unsafe void DestroyAlj(NativeInterop.NativeBlock24Item30* self)
+	internal static unsafe void DestroyAreaBlock30(NativeInterop.NativeBlock24Item30* self)
 	{
 	}
 
-	internal static unsafe void DestroyAll(NativeInterop.NativeBlock24Item29* self)
+	internal static unsafe void DestroyAreaBlock29(NativeInterop.NativeBlock24Item29* self)
 	{
 	}
 
-	internal static unsafe void DestroyAln(NativeInterop.NativeBlock24Item28* self)
+	internal static unsafe void DestroyAreaBlock28(NativeInterop.NativeBlock24Item28* self)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ComparePointerAjf(NativeInterop.NativeRecord62* left, NativeInterop.NativeRecord50* right)
+	internal static unsafe bool CompareEntityMethodPointer(NativeInterop.NativeRecord62* left, NativeInterop.NativeRecord50* right)
 	{
 		// Compares stored addresses only; two distinct objects with equal contents compare
 		// unequal.
@@ -125,49 +125,49 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ComparePointerAjg(NativeInterop.NativeRecord62* left, NativeInterop.NativeRecord51* right)
+	internal static unsafe bool CompareSelectionTypePointer(NativeInterop.NativeRecord62* left, NativeInterop.NativeRecord51* right)
 	{
 		return *(long*)left == *(long*)right;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ComparePointerAjh(NativeInterop.NativeRecord62* left, NativeInterop.NativeRecord52* right)
+	internal static unsafe bool CompareSmoothingMethodPointer(NativeInterop.NativeRecord62* left, NativeInterop.NativeRecord52* right)
 	{
 		return *(long*)left == *(long*)right;
 	}
 
-	internal static unsafe ManagedUI.Interop.AreaSmoothingHandle** IdentityAjePtr(ManagedUI.Interop.AreaSmoothingHandle** arg)
+	internal static unsafe ManagedUI.Interop.AreaSmoothingHandle** IdentityAreaSmoothingHandlePtr(ManagedUI.Interop.AreaSmoothingHandle** arg)
 	{
 		// Returns its argument unchanged.
 		return arg;
 	}
 
-	internal static unsafe ManagedUI.Interop.AreaSelectionHandle** IdentityAjjPtr(ManagedUI.Interop.AreaSelectionHandle** arg)
+	internal static unsafe ManagedUI.Interop.AreaSelectionHandle** IdentityAreaSelectionHandlePtr(ManagedUI.Interop.AreaSelectionHandle** arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe ManagedUI.Interop.AreaEntityHandle** IdentityAjlPtr(ManagedUI.Interop.AreaEntityHandle** arg)
+	internal static unsafe ManagedUI.Interop.AreaEntityHandle** IdentityAreaEntityHandlePtr(ManagedUI.Interop.AreaEntityHandle** arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe ManagedUI.Interop.AreaSmoothingMethodHandle** IdentityAjpPtr(ManagedUI.Interop.AreaSmoothingMethodHandle** arg)
+	internal static unsafe ManagedUI.Interop.AreaSmoothingMethodHandle** IdentityAreaSmoothingMethodHandlePtr(ManagedUI.Interop.AreaSmoothingMethodHandle** arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe ManagedUI.Interop.AreaSmoothingOptionsHandle** IdentityAjrPtr(ManagedUI.Interop.AreaSmoothingOptionsHandle** arg)
+	internal static unsafe ManagedUI.Interop.AreaSmoothingOptionsHandle** IdentityAreaSmoothingOptionsHandlePtr(ManagedUI.Interop.AreaSmoothingOptionsHandle** arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe ManagedUI.Interop.AreaSelectionOptionsHandle** IdentityAjvPtr(ManagedUI.Interop.AreaSelectionOptionsHandle** arg)
+	internal static unsafe ManagedUI.Interop.AreaSelectionOptionsHandle** IdentityAreaSelectionOptionsHandlePtr(ManagedUI.Interop.AreaSelectionOptionsHandle** arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe ManagedUI.Interop.AreaManagerOptionsHandle** IdentityAjxPtr(ManagedUI.Interop.AreaManagerOptionsHandle** arg)
+	internal static unsafe ManagedUI.Interop.AreaManagerOptionsHandle** IdentityAreaManagerOptionsHandlePtr(ManagedUI.Interop.AreaManagerOptionsHandle** arg)
 	{
 		return arg;
 	}
@@ -192,73 +192,73 @@ internal partial class Module1
 		return arg;
 	}
 
-	internal static unsafe NativeInterop.SpruceCleat* StoreAjjPointer(NativeInterop.SpruceCleat* self, ManagedUI.Interop.AreaSelectionHandle* pointer)
+	internal static unsafe NativeInterop.SpruceCleat* StoreAreaSelectionHandlePointer(NativeInterop.SpruceCleat* self, ManagedUI.Interop.AreaSelectionHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.TeakBushing* StoreAjpPointer(NativeInterop.TeakBushing* self, ManagedUI.Interop.AreaSmoothingMethodHandle* pointer)
+	internal static unsafe NativeInterop.TeakBushing* StoreAreaSmoothingMethodHandlePointer(NativeInterop.TeakBushing* self, ManagedUI.Interop.AreaSmoothingMethodHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.ThornGuide* StoreAjvPointer(NativeInterop.ThornGuide* self, ManagedUI.Interop.AreaSelectionOptionsHandle* pointer)
+	internal static unsafe NativeInterop.ThornGuide* StoreAreaSelectionOptionsHandlePointer(NativeInterop.ThornGuide* self, ManagedUI.Interop.AreaSelectionOptionsHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.UmbelStud* StoreAjePointer(NativeInterop.UmbelStud* self, ManagedUI.Interop.AreaSmoothingHandle* pointer)
+	internal static unsafe NativeInterop.UmbelStud* StoreAreaSmoothingHandlePointer(NativeInterop.UmbelStud* self, ManagedUI.Interop.AreaSmoothingHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.EchoSpindle* StoreAjlPointer(NativeInterop.EchoSpindle* self, ManagedUI.Interop.AreaEntityHandle* pointer)
+	internal static unsafe NativeInterop.EchoSpindle* StoreAreaEntityHandlePointer(NativeInterop.EchoSpindle* self, ManagedUI.Interop.AreaEntityHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.FallowCrate* StoreAjrPointer(NativeInterop.FallowCrate* self, ManagedUI.Interop.AreaSmoothingOptionsHandle* pointer)
+	internal static unsafe NativeInterop.FallowCrate* StoreAreaSmoothingOptionsHandlePointer(NativeInterop.FallowCrate* self, ManagedUI.Interop.AreaSmoothingOptionsHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.GarnetShim* StoreAjxPointer(NativeInterop.GarnetShim* self, ManagedUI.Interop.AreaManagerOptionsHandle* pointer)
+	internal static unsafe NativeInterop.GarnetShim* StoreAreaManagerOptionsHandlePointer(NativeInterop.GarnetShim* self, ManagedUI.Interop.AreaManagerOptionsHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe void DestroyAlp(NativeInterop.alp* self)
+	internal static unsafe void DestroyAreaBuffer1(NativeInterop.alp* self)
 	{
 	}
 
-	internal static unsafe void DestroyAlr(NativeInterop.alr* self)
+	internal static unsafe void DestroyAreaBuffer2(NativeInterop.alr* self)
 	{
 	}
 
-	internal static unsafe void DestroyAlt(NativeInterop.alt* self)
+	internal static unsafe void DestroyAreaBuffer3(NativeInterop.alt* self)
 	{
 	}
 
-	internal static unsafe void DestroyAlv(NativeInterop.alv* self)
+	internal static unsafe void DestroyAreaBuffer4(NativeInterop.alv* self)
 	{
 	}
 
-	internal static unsafe void DestroyAlx(NativeInterop.NativeBlock24Item87* self)
+	internal static unsafe void DestroyAreaBlock87(NativeInterop.NativeBlock24Item87* self)
 	{
 	}
 
-	internal static unsafe void DestroyAlz(NativeInterop.NativeBlock24Item88* self)
+	internal static unsafe void DestroyAreaBlock88(NativeInterop.NativeBlock24Item88* self)
 	{
 	}
 
-	internal static unsafe void DestroyAmb(NativeInterop.NativeBlock24Item89* self)
+	internal static unsafe void DestroyAreaBlock89(NativeInterop.NativeBlock24Item89* self)
 	{
 	}
 
@@ -282,10 +282,10 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.ViewModelBase3 ResolveAmjHandle(GcHandleRef* self)
+	internal static unsafe ManagedUI.Interop.ViewModelBase3 ResolveChainsModelHandle(GcHandleRef* self)
 	{
-		// The holder's first 8 bytes hold a GCHandle value stored by AllocateAmjHandle; this file
-		// targets AMD64, so a long is pointer-sized. If FreeAmjHandle has already zeroed the slot,
+		// The holder's first 8 bytes hold a GCHandle value stored by AllocateChainsModelHandle; this file
+		// targets AMD64, so a long is pointer-sized. If FreeChainsModelHandle has already zeroed the slot,
 		// reading Target throws InvalidOperationException.
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -293,7 +293,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.ViewModelBase3 ReadAmjHandle(GcHandleRef* self)
+	internal static unsafe ManagedUI.Interop.ViewModelBase3 ReadChainsModelHandle(GcHandleRef* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -302,7 +302,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe GcHandleRef* AssignAmjHandleTarget(GcHandleRef* self, ManagedUI.Interop.ViewModelBase3 value)
+	internal static unsafe GcHandleRef* AssignChainsModelHandleTarget(GcHandleRef* self, ManagedUI.Interop.ViewModelBase3 value)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -314,7 +314,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeAmjHandle(GcHandleRef* self)
+	internal static unsafe void FreeChainsModelHandle(GcHandleRef* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -324,9 +324,9 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe GcHandleRef* AllocateAmjHandle(GcHandleRef* self, ManagedUI.Interop.ViewModelBase3 value)
+	internal static unsafe GcHandleRef* AllocateChainsModelHandle(GcHandleRef* self, ManagedUI.Interop.ViewModelBase3 value)
 	{
-		// A Normal handle keeps the view model alive until FreeAmjHandle runs, but it does not pin
+		// A Normal handle keeps the view model alive until FreeChainsModelHandle runs, but it does not pin
 		// it: the object can still move. Native code should keep and pass back only the handle
 		// value, never an object address.
 		GCHandle gCHandle = GCHandle.Alloc(value);
@@ -335,19 +335,19 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void TransferAmm(NativeInterop.Blob16N56* self, NativeInterop.Blob16N56* other)
+	internal static unsafe void TransferChainsObserver(NativeInterop.Blob16N56* self, NativeInterop.Blob16N56* other)
 	{
 		// Both sides are cast to the element type CopyChainsObserverPointer expects; the copy itself is done there.
 		CopyChainsObserverPointer((NativeInterop.NativeBlock16Item02*)self, (NativeInterop.NativeBlock16Item02*)other);
 	}
 
-	internal static unsafe void TransferAml(NativeInterop.NativeRecord56* self, NativeInterop.NativeRecord56* other)
+	internal static unsafe void TransferChainsManager(NativeInterop.NativeRecord56* self, NativeInterop.NativeRecord56* other)
 	{
 		// Both holders are viewed as Slot004 so that CopyChainsManagerPointer receives the manager pointer slot.
 		CopyChainsManagerPointer((NativeInterop.Slot004*)self, (NativeInterop.Slot004*)other);
 	}
 
-	internal static unsafe NativeInterop.NativeRecord56* IdentityAml(NativeInterop.NativeRecord56* arg)
+	internal static unsafe NativeInterop.NativeRecord56* IdentityChainsManagerRecord(NativeInterop.NativeRecord56* arg)
 	{
 		return arg;
 	}
@@ -373,11 +373,11 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void DestroyAmr(NativeInterop.NativeBlock24Item34* self)
+	internal static unsafe void DestroyChainsBlock34(NativeInterop.NativeBlock24Item34* self)
 	{
 	}
 
-	internal static unsafe ManagedUI.Interop.ChainsOptionsHandle** IdentityAmnPtr(ManagedUI.Interop.ChainsOptionsHandle** arg)
+	internal static unsafe ManagedUI.Interop.ChainsOptionsHandle** IdentityChainsOptionsHandlePtr(ManagedUI.Interop.ChainsOptionsHandle** arg)
 	{
 		return arg;
 	}
@@ -387,13 +387,13 @@ internal partial class Module1
 		return arg;
 	}
 
-	internal static unsafe NativeInterop.YarrowKnob* StoreAmnPointer(NativeInterop.YarrowKnob* self, ManagedUI.Interop.ChainsOptionsHandle* pointer)
+	internal static unsafe NativeInterop.YarrowKnob* StoreChainsOptionsHandlePointer(NativeInterop.YarrowKnob* self, ManagedUI.Interop.ChainsOptionsHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe void DestroyAmt(NativeInterop.amt* self)
+	internal static unsafe void DestroyChainsBuffer(NativeInterop.amt* self)
 	{
 	}
 
@@ -414,19 +414,19 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsSameAnwPosition(NativeInterop.anw* self, NativeInterop.anw* right)
+	internal static unsafe bool IsSameResultValuePosition(NativeInterop.anw* self, NativeInterop.anw* right)
 	{
 		// Compares the raw addresses stored in the two cursors; only the first 8 bytes take part.
 		return *(long*)self == *(long*)right;
 	}
 
-	internal static unsafe NativeInterop.anw* AdvanceAnw(NativeInterop.anw* self)
+	internal static unsafe NativeInterop.anw* AdvanceResultValueIterator(NativeInterop.anw* self)
 	{
 		*(long*)self += 16L;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.NativeRecord86* ReadAnqFromAnw(NativeInterop.anw* self)
+	internal static unsafe NativeInterop.NativeRecord86* ReadResultValueFromIterator(NativeInterop.anw* self)
 	{
 		// The cursor's current value is the record address; it is only valid while the cursor lies
 		// before the end position.
@@ -434,7 +434,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.EditableValueBase2 ResolveAnfHandle(HoleEdgesGcHandle* self)
+	internal static unsafe ManagedUI.Interop.EditableValueBase2 ResolveResultMethodValueHandle(HoleEdgesGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -443,17 +443,17 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeAnzHandle(HoleEdgesGcHandle* self)
+	internal static unsafe void FreeResultMethodValueHandle(HoleEdgesGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
-		// Same release rule as FreeAmjHandle: the slot is zeroed after Free so a second call or a
+		// Same release rule as FreeChainsModelHandle: the slot is zeroed after Free so a second call or a
 		// null check does not reuse a dead handle.
 		gCHandle.Free();
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe ManagedUI.Interop.HoleEdgesResultHandle* ReadAnoPointer(NativeInterop.Slot094* self)
+	internal static unsafe ManagedUI.Interop.HoleEdgesResultHandle* ReadHoleEdgesResultHandlePointer(NativeInterop.Slot094* self)
 	{
 		return (ManagedUI.Interop.HoleEdgesResultHandle*)(*(long*)self);
 	}
@@ -464,7 +464,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.NativeModelViewModel2 ResolveAmyHandle(ChainsGcHandle* self)
+	internal static unsafe ManagedUI.Interop.NativeModelViewModel2 ResolveHoleEdgesModelHandle(ChainsGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -472,7 +472,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.NativeModelViewModel2 ReadAmyHandle(ChainsGcHandle* self)
+	internal static unsafe ManagedUI.Interop.NativeModelViewModel2 ReadHoleEdgesModelHandle(ChainsGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -481,7 +481,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe ChainsGcHandle* AssignAmyHandleTarget(ChainsGcHandle* self, ManagedUI.Interop.NativeModelViewModel2 value)
+	internal static unsafe ChainsGcHandle* AssignHoleEdgesModelHandleTarget(ChainsGcHandle* self, ManagedUI.Interop.NativeModelViewModel2 value)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -493,7 +493,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeAocHandle(ChainsGcHandle* self)
+	internal static unsafe void FreeHoleEdgesModelHandle(ChainsGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -502,34 +502,34 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe ChainsGcHandle* AllocateAocHandle(ChainsGcHandle* self, ManagedUI.Interop.NativeModelViewModel2 value)
+	internal static unsafe ChainsGcHandle* AllocateHoleEdgesModelHandle(ChainsGcHandle* self, ManagedUI.Interop.NativeModelViewModel2 value)
 	{
 		// A Normal handle keeps the model alive for as long as native code holds the slot. It must
-		// be paired with exactly one FreeAocHandle.
+		// be paired with exactly one FreeHoleEdgesModelHandle.
 		GCHandle gCHandle = GCHandle.Alloc(value);
 		IntPtr intPtr = (IntPtr)gCHandle;
 		*(long*)self = (long)intPtr.ToPointer();
 		return self;
 	}
 
-	internal static unsafe void NoOpAnwCopy(NativeInterop.anw* self, NativeInterop.anw* right)
+	internal static unsafe void NoOpResultValueIteratorCopy(NativeInterop.anw* self, NativeInterop.anw* right)
 	{
 	}
 
-	internal static unsafe void ForwardAniCopy(NativeInterop.Blob16N55* self, NativeInterop.Blob16N55* other)
+	internal static unsafe void ForwardHoleEdgesObserverCopy(NativeInterop.Blob16N55* self, NativeInterop.Blob16N55* other)
 	{
 		// Forwards to CopyHoleEdgesObserverPointer with the buffers viewed as the item type it takes.
 		CopyHoleEdgesObserverPointer((NativeInterop.NativeBlock16Item01*)self, (NativeInterop.NativeBlock16Item01*)other);
 	}
 
-	internal static unsafe void ForwardAnlCopy(NativeInterop.Blob16N54* self, NativeInterop.Blob16N54* other)
+	internal static unsafe void ForwardResultMethodObserverCopy(NativeInterop.Blob16N54* self, NativeInterop.Blob16N54* other)
 	{
 		CopyResultMethodObserverPointer((NativeInterop.Slot134*)self, (NativeInterop.Slot134*)other);
 	}
 
-	internal static unsafe HoleEdgesGcHandle* AllocateAnzHandle(HoleEdgesGcHandle* self, ManagedUI.Interop.EditableValueBase2 value)
+	internal static unsafe HoleEdgesGcHandle* AllocateResultMethodValueHandle(HoleEdgesGcHandle* self, ManagedUI.Interop.EditableValueBase2 value)
 	{
-		// Allocated here and released only by FreeAnzHandle. Until then, the GC keeps the value
+		// Allocated here and released only by FreeResultMethodValueHandle. Until then, the GC keeps the value
 		// alive.
 		GCHandle gCHandle = GCHandle.Alloc(value);
 		IntPtr intPtr = (IntPtr)gCHandle;
@@ -537,23 +537,23 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void ForwardAnnCopy(NativeInterop.Blob16N14* self, NativeInterop.Blob16N14* other)
+	internal static unsafe void ForwardResultValuesObserverCopy(NativeInterop.Blob16N14* self, NativeInterop.Blob16N14* other)
 	{
 		CopyResultValuesObserverPointer((NativeInterop.Slot094*)self, (NativeInterop.Slot094*)other);
 	}
 
-	internal static unsafe void ForwardAnkCopy(NativeInterop.NativeRecord54* self, NativeInterop.NativeRecord54* other)
+	internal static unsafe void ForwardResultMethodCopy(NativeInterop.NativeRecord54* self, NativeInterop.NativeRecord54* other)
 	{
 		CopyResultMethodPointer((NativeInterop.Slot002*)self, (NativeInterop.Slot002*)other);
 	}
 
-	internal static unsafe void ForwardAnhCopy(NativeInterop.NativeRecord55* self, NativeInterop.NativeRecord55* other)
+	internal static unsafe void ForwardHoleEdgesManagerCopy(NativeInterop.NativeRecord55* self, NativeInterop.NativeRecord55* other)
 	{
 		CopyHoleEdgesManagerPointer((NativeInterop.Slot003*)self, (NativeInterop.Slot003*)other);
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.EditableResultViewModel ResolveAncHandle(ResultGcHandle* self)
+	internal static unsafe ManagedUI.Interop.EditableResultViewModel ResolveResultMethodModelHandle(ResultGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -561,7 +561,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.EditableResultViewModel ReadAncHandle(ResultGcHandle* self)
+	internal static unsafe ManagedUI.Interop.EditableResultViewModel ReadResultMethodModelHandle(ResultGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -570,7 +570,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe ResultGcHandle* AssignAncHandleTarget(ResultGcHandle* self, ManagedUI.Interop.EditableResultViewModel value)
+	internal static unsafe ResultGcHandle* AssignResultMethodModelHandleTarget(ResultGcHandle* self, ManagedUI.Interop.EditableResultViewModel value)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -580,7 +580,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeAodHandle(ResultGcHandle* self)
+	internal static unsafe void FreeResultMethodModelHandle(ResultGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -588,62 +588,62 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe ResultGcHandle* AllocateAodHandle(ResultGcHandle* self, ManagedUI.Interop.EditableResultViewModel value)
+	internal static unsafe ResultGcHandle* AllocateResultMethodModelHandle(ResultGcHandle* self, ManagedUI.Interop.EditableResultViewModel value)
 	{
-		// Must be paired with one FreeAodHandle; until then the result view model stays reachable.
+		// Must be paired with one FreeResultMethodModelHandle; until then the result view model stays reachable.
 		GCHandle gCHandle = GCHandle.Alloc(value);
 		IntPtr intPtr = (IntPtr)gCHandle;
 		*(long*)self = (long)intPtr.ToPointer();
 		return self;
 	}
 
-	internal static unsafe NativeInterop.NativeRecord54* IdentityAnk(NativeInterop.NativeRecord54* arg)
+	internal static unsafe NativeInterop.NativeRecord54* IdentityResultMethodRecord(NativeInterop.NativeRecord54* arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe HoleEdgesCursor* ReadAnvPointer(NativeInterop.NativeRecord86* self)
+	internal static unsafe HoleEdgesCursor* ReadHoleEdgesCursorPointer(NativeInterop.NativeRecord86* self)
 	{
 		return (HoleEdgesCursor*)(*(long*)self);
 	}
 
-	internal static unsafe NativeInterop.NativeRecord55* IdentityAnh(NativeInterop.NativeRecord55* arg)
+	internal static unsafe NativeInterop.NativeRecord55* IdentityHoleEdgesManagerRecord(NativeInterop.NativeRecord55* arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe IMeshSmoothHoleEdgesManager.IEditableResultMethod* ReadResultMethodFromAnk(NativeInterop.NativeRecord54* self)
+	internal static unsafe IMeshSmoothHoleEdgesManager.IEditableResultMethod* ReadResultMethodFromRecord(NativeInterop.NativeRecord54* self)
 	{
 		return (IMeshSmoothHoleEdgesManager.IEditableResultMethod*)(*(long*)self);
 	}
 
-	internal static unsafe NativeInterop.NativeRecord86* IdentityAnq(NativeInterop.NativeRecord86* arg)
+	internal static unsafe NativeInterop.NativeRecord86* IdentityResultValue(NativeInterop.NativeRecord86* arg)
 	{
 		return arg;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsAnqNull(NativeInterop.NativeRecord86* left, void* unused)
+	internal static unsafe bool IsResultValueNull(NativeInterop.NativeRecord86* left, void* unused)
 	{
 		// Only the first argument is examined; the second parameter is ignored.
 		return *(long*)left == 0L;
 	}
 
-	internal static unsafe void SwapAnjHandles(ManagedUI.Interop.HoleEdgesOptionsHandle** left, ManagedUI.Interop.HoleEdgesOptionsHandle** right)
+	internal static unsafe void SwapHoleEdgesOptionsHandles(ManagedUI.Interop.HoleEdgesOptionsHandle** left, ManagedUI.Interop.HoleEdgesOptionsHandle** right)
 	{
 		ManagedUI.Interop.HoleEdgesOptionsHandle* temp = *left;
 		*left = *right;
 		*right = temp;
 	}
 
-	internal static unsafe void SwapAnmHandles(ManagedUI.Interop.HoleEdgesSelectionHandle** left, ManagedUI.Interop.HoleEdgesSelectionHandle** right)
+	internal static unsafe void SwapHoleEdgesSelectionHandles(ManagedUI.Interop.HoleEdgesSelectionHandle** left, ManagedUI.Interop.HoleEdgesSelectionHandle** right)
 	{
 		ManagedUI.Interop.HoleEdgesSelectionHandle* temp = *left;
 		*left = *right;
 		*right = temp;
 	}
 
-	internal static unsafe void SwapAnoHandles(ManagedUI.Interop.HoleEdgesResultHandle** left, ManagedUI.Interop.HoleEdgesResultHandle** right)
+	internal static unsafe void SwapHoleEdgesResultHandles(ManagedUI.Interop.HoleEdgesResultHandle** left, ManagedUI.Interop.HoleEdgesResultHandle** right)
 	{
 		ManagedUI.Interop.HoleEdgesResultHandle* temp = *left;
 		*left = *right;
@@ -676,43 +676,43 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe HoleEdgesCursor* ReadAnvFromAob(NativeInterop.Slot034* self)
+	internal static unsafe HoleEdgesCursor* ReadHoleEdgesCursorFromSlot(NativeInterop.Slot034* self)
 	{
 		return (HoleEdgesCursor*)(*(long*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsAnkSet(NativeInterop.NativeRecord54* self)
+	internal static unsafe bool IsResultMethodSet(NativeInterop.NativeRecord54* self)
 	{
 		// A non-zero first slot means a result method pointer has been stored.
 		return *(long*)self != 0L;
 	}
 
-	internal static unsafe void DestroyAoe(NativeInterop.NativeBlock24Item33* self)
+	internal static unsafe void DestroyHoleEdgesBlock33(NativeInterop.NativeBlock24Item33* self)
 	{
 	}
 
-	internal static unsafe void DestroyAog(NativeInterop.NativeBlock24Item32* self)
+	internal static unsafe void DestroyHoleEdgesBlock32(NativeInterop.NativeBlock24Item32* self)
 	{
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool ComparePointerAnk(NativeInterop.NativeRecord62* left, NativeInterop.NativeRecord54* right)
+	internal static unsafe bool CompareResultMethodPointer(NativeInterop.NativeRecord62* left, NativeInterop.NativeRecord54* right)
 	{
 		return *(long*)left == *(long*)right;
 	}
 
-	internal static unsafe ManagedUI.Interop.HoleEdgesOptionsHandle** IdentityAnjPtr(ManagedUI.Interop.HoleEdgesOptionsHandle** arg)
+	internal static unsafe ManagedUI.Interop.HoleEdgesOptionsHandle** IdentityHoleEdgesOptionsHandlePtr(ManagedUI.Interop.HoleEdgesOptionsHandle** arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe ManagedUI.Interop.HoleEdgesSelectionHandle** IdentityAnmPtr(ManagedUI.Interop.HoleEdgesSelectionHandle** arg)
+	internal static unsafe ManagedUI.Interop.HoleEdgesSelectionHandle** IdentityHoleEdgesSelectionHandlePtr(ManagedUI.Interop.HoleEdgesSelectionHandle** arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe ManagedUI.Interop.HoleEdgesResultHandle** IdentityAnoPtr(ManagedUI.Interop.HoleEdgesResultHandle** arg)
+	internal static unsafe ManagedUI.Interop.HoleEdgesResultHandle** IdentityHoleEdgesResultHandlePtr(ManagedUI.Interop.HoleEdgesResultHandle** arg)
 	{
 		return arg;
 	}
@@ -727,33 +727,33 @@ internal partial class Module1
 		return arg;
 	}
 
-	internal static unsafe NativeInterop.VetchSleeve* StoreAnmPointer(NativeInterop.VetchSleeve* self, ManagedUI.Interop.HoleEdgesSelectionHandle* pointer)
+	internal static unsafe NativeInterop.VetchSleeve* StoreHoleEdgesSelectionHandlePointer(NativeInterop.VetchSleeve* self, ManagedUI.Interop.HoleEdgesSelectionHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.WillowBoss* StoreAnjPointer(NativeInterop.WillowBoss* self, ManagedUI.Interop.HoleEdgesOptionsHandle* pointer)
+	internal static unsafe NativeInterop.WillowBoss* StoreHoleEdgesOptionsHandlePointer(NativeInterop.WillowBoss* self, ManagedUI.Interop.HoleEdgesOptionsHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.HollowSpur* StoreAnoPointer(NativeInterop.HollowSpur* self, ManagedUI.Interop.HoleEdgesResultHandle* pointer)
+	internal static unsafe NativeInterop.HollowSpur* StoreHoleEdgesResultHandlePointer(NativeInterop.HollowSpur* self, ManagedUI.Interop.HoleEdgesResultHandle* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe void DestroyAoi(NativeInterop.aoi* self)
+	internal static unsafe void DestroyHoleEdgesBuffer1(NativeInterop.aoi* self)
 	{
 	}
 
-	internal static unsafe void DestroyAok(NativeInterop.aok* self)
+	internal static unsafe void DestroyHoleEdgesBuffer2(NativeInterop.aok* self)
 	{
 	}
 
-	internal static unsafe void DestroyAom(NativeInterop.NativeBlock24Item90* self)
+	internal static unsafe void DestroyHoleEdgesBlock90(NativeInterop.NativeBlock24Item90* self)
 	{
 	}
 
@@ -775,20 +775,20 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsSameApwPosition(NativeInterop.apw* self, NativeInterop.apw* right)
+	internal static unsafe bool IsSameSelectValuePosition(NativeInterop.apw* self, NativeInterop.apw* right)
 	{
 		// Position equality is address equality of the first 8 bytes; it says nothing about the
 		// elements' contents.
 		return *(long*)self == *(long*)right;
 	}
 
-	internal static unsafe NativeInterop.apw* AdvanceApw(NativeInterop.apw* self)
+	internal static unsafe NativeInterop.apw* AdvanceSelectValueIterator(NativeInterop.apw* self)
 	{
 		*(long*)self += 16L;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.NativeRecord87* ReadApqFromApw(NativeInterop.apw* self)
+	internal static unsafe NativeInterop.NativeRecord87* ReadSelectValueFromIterator(NativeInterop.apw* self)
 	{
 		// Returns the address the cursor points at. Callers must compare against the end cursor
 		// first.
@@ -805,7 +805,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeApzHandle(PlaneSelectGcHandle* self)
+	internal static unsafe void FreePlaneSelectHandle(PlaneSelectGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -813,7 +813,7 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe ManagedUI.Interop.NativeValueSet* ReadApoPointer(NativeInterop.Slot095* self)
+	internal static unsafe ManagedUI.Interop.NativeValueSet* ReadNativeValueSetPointer(NativeInterop.Slot095* self)
 	{
 		return (ManagedUI.Interop.NativeValueSet*)(*(long*)self);
 	}
@@ -824,7 +824,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.ViewModelBase4 ResolveAozHandle(PlaneGcHandle* self)
+	internal static unsafe ManagedUI.Interop.ViewModelBase4 ResolvePlaneModelHandle(PlaneGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -832,7 +832,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.ViewModelBase4 ReadAozHandle(PlaneGcHandle* self)
+	internal static unsafe ManagedUI.Interop.ViewModelBase4 ReadPlaneModelHandle(PlaneGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -841,7 +841,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe PlaneGcHandle* AssignAozHandleTarget(PlaneGcHandle* self, ManagedUI.Interop.ViewModelBase4 value)
+	internal static unsafe PlaneGcHandle* AssignPlaneModelHandleTarget(PlaneGcHandle* self, ManagedUI.Interop.ViewModelBase4 value)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -851,7 +851,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeAqcHandle(PlaneGcHandle* self)
+	internal static unsafe void FreePlaneModelHandle(PlaneGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -859,32 +859,32 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe PlaneGcHandle* AllocateAqcHandle(PlaneGcHandle* self, ManagedUI.Interop.ViewModelBase4 value)
+	internal static unsafe PlaneGcHandle* AllocatePlaneModelHandle(PlaneGcHandle* self, ManagedUI.Interop.ViewModelBase4 value)
 	{
-		// Must be paired with one FreeAqcHandle; the handle is Normal, not pinned.
+		// Must be paired with one FreePlaneModelHandle; the handle is Normal, not pinned.
 		GCHandle gCHandle = GCHandle.Alloc(value);
 		IntPtr intPtr = (IntPtr)gCHandle;
 		*(long*)self = (long)intPtr.ToPointer();
 		return self;
 	}
 
-	internal static unsafe void NoOpApwCopy(NativeInterop.apw* self, NativeInterop.apw* right)
+	internal static unsafe void NoOpSelectValueIteratorCopy(NativeInterop.apw* self, NativeInterop.apw* right)
 	{
 	}
 
-	internal static unsafe void ForwardApiCopy(NativeInterop.Blob16N58* self, NativeInterop.Blob16N58* other)
+	internal static unsafe void ForwardPlaneObserverCopy(NativeInterop.Blob16N58* self, NativeInterop.Blob16N58* other)
 	{
 		CopyPlaneObserverPointer((NativeInterop.NativeBlock16Item04*)self, (NativeInterop.NativeBlock16Item04*)other);
 	}
 
-	internal static unsafe void ForwardAplCopy(NativeInterop.Blob16N57* self, NativeInterop.Blob16N57* other)
+	internal static unsafe void ForwardSelectMethodObserverCopy(NativeInterop.Blob16N57* self, NativeInterop.Blob16N57* other)
 	{
 		CopySelectMethodObserverPointer((NativeInterop.NativeBlock16Item03*)self, (NativeInterop.NativeBlock16Item03*)other);
 	}
 
-	internal static unsafe PlaneSelectGcHandle* AllocateApzHandle(PlaneSelectGcHandle* self, ManagedUI.Interop.EditableSelectMethodViewModel2 value)
+	internal static unsafe PlaneSelectGcHandle* AllocatePlaneSelectHandle(PlaneSelectGcHandle* self, ManagedUI.Interop.EditableSelectMethodViewModel2 value)
 	{
-		// Must be paired with one FreeApzHandle; overwriting the slot first would leave the old
+		// Must be paired with one FreePlaneSelectHandle; overwriting the slot first would leave the old
 		// handle unreleased.
 		GCHandle gCHandle = GCHandle.Alloc(value);
 		IntPtr intPtr = (IntPtr)gCHandle;
@@ -892,23 +892,23 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void ForwardApnCopy(NativeInterop.Blob16N15* self, NativeInterop.Blob16N15* other)
+	internal static unsafe void ForwardSelectValuesObserverCopy(NativeInterop.Blob16N15* self, NativeInterop.Blob16N15* other)
 	{
 		CopySelectValuesObserverPointer((NativeInterop.Slot095*)self, (NativeInterop.Slot095*)other);
 	}
 
-	internal static unsafe void ForwardApkCopy(NativeInterop.NativeRecord57* self, NativeInterop.NativeRecord57* other)
+	internal static unsafe void ForwardSelectMethodCopy(NativeInterop.NativeRecord57* self, NativeInterop.NativeRecord57* other)
 	{
 		CopySelectMethodPointer((NativeInterop.Slot005*)self, (NativeInterop.Slot005*)other);
 	}
 
-	internal static unsafe void ForwardAphCopy(NativeInterop.NativeRecord58* self, NativeInterop.NativeRecord58* other)
+	internal static unsafe void ForwardPlaneManagerCopy(NativeInterop.NativeRecord58* self, NativeInterop.NativeRecord58* other)
 	{
 		CopyPlaneManagerPointer((NativeInterop.Slot006*)self, (NativeInterop.Slot006*)other);
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.ObservableViewModelBase ResolveApdHandle(PlaneResultGcHandle* self)
+	internal static unsafe ManagedUI.Interop.ObservableViewModelBase ResolveSelectMethodModelHandle(PlaneResultGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -916,7 +916,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.ObservableViewModelBase ReadApdHandle(PlaneResultGcHandle* self)
+	internal static unsafe ManagedUI.Interop.ObservableViewModelBase ReadSelectMethodModelHandle(PlaneResultGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -925,7 +925,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe PlaneResultGcHandle* AssignApdHandleTarget(PlaneResultGcHandle* self, ManagedUI.Interop.ObservableViewModelBase value)
+	internal static unsafe PlaneResultGcHandle* AssignSelectMethodModelHandleTarget(PlaneResultGcHandle* self, ManagedUI.Interop.ObservableViewModelBase value)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -935,7 +935,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeAqdHandle(PlaneResultGcHandle* self)
+	internal static unsafe void FreeSelectMethodModelHandle(PlaneResultGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -945,9 +945,9 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe PlaneResultGcHandle* AllocateAqdHandle(PlaneResultGcHandle* self, ManagedUI.Interop.ObservableViewModelBase value)
+	internal static unsafe PlaneResultGcHandle* AllocateSelectMethodModelHandle(PlaneResultGcHandle* self, ManagedUI.Interop.ObservableViewModelBase value)
 	{
-		// Must be paired with one FreeAqdHandle; Read and Resolve rely on the slot holding this
+		// Must be paired with one FreeSelectMethodModelHandle; Read and Resolve rely on the slot holding this
 		// value.
 		GCHandle gCHandle = GCHandle.Alloc(value);
 		IntPtr intPtr = (IntPtr)gCHandle;
@@ -955,53 +955,53 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe NativeInterop.NativeRecord57* IdentityApk(NativeInterop.NativeRecord57* arg)
+	internal static unsafe NativeInterop.NativeRecord57* IdentitySelectMethodRecord(NativeInterop.NativeRecord57* arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe PlaneCursor* ReadApvPointer(NativeInterop.NativeRecord87* self)
+	internal static unsafe PlaneCursor* ReadPlaneCursorPointer(NativeInterop.NativeRecord87* self)
 	{
 		return (PlaneCursor*)(*(long*)self);
 	}
 
-	internal static unsafe NativeInterop.NativeRecord58* IdentityAph(NativeInterop.NativeRecord58* arg)
+	internal static unsafe NativeInterop.NativeRecord58* IdentityPlaneManagerRecord(NativeInterop.NativeRecord58* arg)
 	{
 		return arg;
 	}
 
-	internal static unsafe IMeshTrimToPlaneManager.IEditableSelectMethod* ReadSelectMethodFromApk(NativeInterop.NativeRecord57* self)
+	internal static unsafe IMeshTrimToPlaneManager.IEditableSelectMethod* ReadSelectMethodFromRecord(NativeInterop.NativeRecord57* self)
 	{
 		return (IMeshTrimToPlaneManager.IEditableSelectMethod*)(*(long*)self);
 	}
 
-	internal static unsafe NativeInterop.NativeRecord87* IdentityApq(NativeInterop.NativeRecord87* arg)
+	internal static unsafe NativeInterop.NativeRecord87* IdentitySelectValue(NativeInterop.NativeRecord87* arg)
 	{
 		return arg;
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsApqNull(NativeInterop.NativeRecord87* left, void* unused)
+	internal static unsafe bool IsSelectValueNull(NativeInterop.NativeRecord87* left, void* unused)
 	{
 		// Tests whether the record's first 8 bytes are zero; the second parameter is ignored.
 		return *(long*)left == 0L;
 	}
 
-	internal static unsafe void SwapApjHandles(ManagedUI.Interop.PlaneOptionsHandle** left, ManagedUI.Interop.PlaneOptionsHandle** right)
+	internal static unsafe void SwapPlaneOptionsHandles(ManagedUI.Interop.PlaneOptionsHandle** left, ManagedUI.Interop.PlaneOptionsHandle** right)
 	{
 		ManagedUI.Interop.PlaneOptionsHandle* temp = *left;
 		*left = *right;
 		*right = temp;
 	}
 
-	internal static unsafe void SwapApmHandles(ManagedUI.Interop.PlaneSelectionHandle** left, ManagedUI.Interop.PlaneSelectionHandle** right)
+	internal static unsafe void SwapPlaneSelectionHandles(ManagedUI.Interop.PlaneSelectionHandle** left, ManagedUI.Interop.PlaneSelectionHandle** right)
 	{
 		ManagedUI.Interop.PlaneSelectionHandle* temp = *left;
 		*left = *right;
 		*right = temp;
 	}
 
-	internal static unsafe void SwapApoHandles(ManagedUI.Interop.NativeValueSet** left, ManagedUI.Interop.NativeValueSet** right)
+	internal static unsafe void SwapNativeValueSetHandles(ManagedUI.Interop.NativeValueSet** left, ManagedUI.Interop.NativeValueSet** right)
 	{
 		ManagedUI.Interop.NativeValueSet* temp = *left;
 		*left = *right;
@@ -1034,13 +1034,13 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe PlaneCursor* ReadApvFromAqb(NativeInterop.Slot035* self)
+	internal static unsafe PlaneCursor* ReadPlaneCursorFromSlot(NativeInterop.Slot035* self)
 	{
 		return (PlaneCursor*)(*(long*)self);
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsApkSet(NativeInterop.NativeRecord57* self)
+	internal static unsafe bool IsSelectMethodSet(NativeInterop.NativeRecord57* self)
 	{
 		// A non-zero first slot means a select method pointer has been stored.
 		return *(long*)self != 0L;

@@ -12,7 +12,7 @@ internal partial class Module1
     /// a CalculationModelBase.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe CalculationModelBase ReadZiFromHandle(NodeHandleSlot* self)
+    internal static unsafe CalculationModelBase ReadCalculationModelFromHandle(NodeHandleSlot* self)
     {
         // The slot holds a GCHandle stored as a 64-bit integer. The cast back to GCHandle needs
         // that value to have come from an Alloc that is still live. A zeroed slot, such as one
@@ -24,7 +24,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe NodeHandleSlot* WriteZiToHandle(NodeHandleSlot* self, CalculationModelBase value)
+    internal static unsafe NodeHandleSlot* WriteCalculationModelToHandle(NodeHandleSlot* self, CalculationModelBase value)
     {
         // This replaces the target of the existing handle rather than allocating a new one. The
         // slot value stays the same, so native copies of the slot see the new model. The slot must
@@ -37,7 +37,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeZiHandle(NodeHandleSlot* self)
+    internal static unsafe void FreeCalculationModelHandle(NodeHandleSlot* self)
     {
         // Free releases the GCHandle, and the slot is then zeroed. Has-style checks and null
         // comparisons then see an empty slot rather than a stale handle. Calling this on a slot
@@ -54,7 +54,7 @@ internal partial class Module1
     /// side does with the slot. If an earlier handle is overwritten without being freed, that model
     /// stays rooted for good.
     /// </summary>
-    internal static unsafe NodeHandleSlot* AllocateZiHandle(NodeHandleSlot* self, CalculationModelBase value)
+    internal static unsafe NodeHandleSlot* AllocateCalculationModelHandle(NodeHandleSlot* self, CalculationModelBase value)
     {
         IntPtr ptr = (IntPtr) GCHandle.Alloc((object) value);
         *(long*) self = ptr.ToInt64();
@@ -65,7 +65,7 @@ internal partial class Module1
     /// Like the calculation slot, this needs a live handle whose target is a SelectionModelBase.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe SelectionModelBase ReadZoFromHandle(EdgeHandleSlot* self)
+    internal static unsafe SelectionModelBase ReadSelectionModelFromHandle(EdgeHandleSlot* self)
     {
         IntPtr ptr = new IntPtr(*(long*) self);
         GCHandle handle = (GCHandle) ptr;
@@ -73,11 +73,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The body is identical to ReadZoFromHandle. The checked variant does no extra validation
+    /// The body is identical to ReadSelectionModelFromHandle. The checked variant does no extra validation
     /// here.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe SelectionModelBase ReadZoFromHandleChecked(EdgeHandleSlot* self)
+    internal static unsafe SelectionModelBase ReadSelectionModelFromHandleChecked(EdgeHandleSlot* self)
     {
         IntPtr ptr = new IntPtr(*(long*) self);
         GCHandle handle = (GCHandle) ptr;
@@ -86,7 +86,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe EdgeHandleSlot* WriteZoToHandle(EdgeHandleSlot* self, SelectionModelBase value)
+    internal static unsafe EdgeHandleSlot* WriteSelectionModelToHandle(EdgeHandleSlot* self, SelectionModelBase value)
     {
         IntPtr ptr = new IntPtr(*(long*) self);
         GCHandle handle = (GCHandle) ptr;
@@ -96,7 +96,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeZoHandle(EdgeHandleSlot* self)
+    internal static unsafe void FreeSelectionModelHandle(EdgeHandleSlot* self)
     {
         // Zeroing after Free keeps the slot testable for emptiness, because a freed handle value
         // must never be reused.
@@ -110,7 +110,7 @@ internal partial class Module1
     /// Each Allocate call must be paired with exactly one Free call on the same slot. Otherwise the
     /// handle, and the model it roots, is never collected.
     /// </summary>
-    internal static unsafe EdgeHandleSlot* AllocateZoHandle(EdgeHandleSlot* self, SelectionModelBase value)
+    internal static unsafe EdgeHandleSlot* AllocateSelectionModelHandle(EdgeHandleSlot* self, SelectionModelBase value)
     {
         IntPtr ptr = (IntPtr) GCHandle.Alloc((object) value);
         *(long*) self = ptr.ToInt64();

@@ -34,25 +34,25 @@ internal partial class Module1
 		*right = temp;
 	}
 
-	internal static unsafe NativeInterop.ali* StoreAreaManagerPointer(NativeInterop.ali* self, IMeshSmoothAreaManager* pointer)
+	internal static unsafe NativeInterop.AreaManagerPointer* StoreAreaManagerPointer(NativeInterop.AreaManagerPointer* self, IMeshSmoothAreaManager* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.alk* StoreSmoothingMethodPointer(NativeInterop.alk* self, IMeshSmoothAreaManager.IEditableSmoothingMethod* pointer)
+	internal static unsafe NativeInterop.AreaSmoothingMethodPointer* StoreSmoothingMethodPointer(NativeInterop.AreaSmoothingMethodPointer* self, IMeshSmoothAreaManager.IEditableSmoothingMethod* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.alm* StoreSelectionTypePointer(NativeInterop.alm* self, IMeshSmoothAreaManager.IEditableSelectionType* pointer)
+	internal static unsafe NativeInterop.AreaSelectionTypePointer* StoreSelectionTypePointer(NativeInterop.AreaSelectionTypePointer* self, IMeshSmoothAreaManager.IEditableSelectionType* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.alo* StoreEntityMethodPointer(NativeInterop.alo* self, IMeshSmoothAreaManager.IEditableEntityMethod* pointer)
+	internal static unsafe NativeInterop.AreaEntityMethodPointer* StoreEntityMethodPointer(NativeInterop.AreaEntityMethodPointer* self, IMeshSmoothAreaManager.IEditableEntityMethod* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
@@ -234,19 +234,19 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void DestroyAreaBuffer1(NativeInterop.alp* self)
+	internal static unsafe void DestroyAreaBuffer1(NativeInterop.AreaBuffer1* self)
 	{
 	}
 
-	internal static unsafe void DestroyAreaBuffer2(NativeInterop.alr* self)
+	internal static unsafe void DestroyAreaBuffer2(NativeInterop.AreaBuffer2* self)
 	{
 	}
 
-	internal static unsafe void DestroyAreaBuffer3(NativeInterop.alt* self)
+	internal static unsafe void DestroyAreaBuffer3(NativeInterop.AreaBuffer3* self)
 	{
 	}
 
-	internal static unsafe void DestroyAreaBuffer4(NativeInterop.alv* self)
+	internal static unsafe void DestroyAreaBuffer4(NativeInterop.AreaBuffer4* self)
 	{
 	}
 
@@ -262,7 +262,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void* PlacementNew(ulong size, void* where, ap.__clr_placement_new_t tag)
+	internal static unsafe void* PlacementNew(ulong size, void* where, ChainsPlacementNew.__clr_placement_new_t tag)
 	{
 		// Construction happens in place at 'where'. The size and tag arguments are ignored, and no
 		// memory is allocated.
@@ -393,11 +393,11 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void DestroyChainsBuffer(NativeInterop.amt* self)
+	internal static unsafe void DestroyChainsBuffer(NativeInterop.ChainsBuffer* self)
 	{
 	}
 
-	internal static unsafe void* PlacementNew(ulong size, void* where, z.__clr_placement_new_t tag)
+	internal static unsafe void* PlacementNew(ulong size, void* where, HoleEdgesPlacementNew.__clr_placement_new_t tag)
 	{
 		return where;
 	}
@@ -414,19 +414,19 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsSameResultValuePosition(NativeInterop.anw* self, NativeInterop.anw* right)
+	internal static unsafe bool IsSameResultValuePosition(NativeInterop.ResultValueIterator* self, NativeInterop.ResultValueIterator* right)
 	{
 		// Compares the raw addresses stored in the two cursors; only the first 8 bytes take part.
 		return *(long*)self == *(long*)right;
 	}
 
-	internal static unsafe NativeInterop.anw* AdvanceResultValueIterator(NativeInterop.anw* self)
+	internal static unsafe NativeInterop.ResultValueIterator* AdvanceResultValueIterator(NativeInterop.ResultValueIterator* self)
 	{
 		*(long*)self += 16L;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.NativeRecord86* ReadResultValueFromIterator(NativeInterop.anw* self)
+	internal static unsafe NativeInterop.NativeRecord86* ReadResultValueFromIterator(NativeInterop.ResultValueIterator* self)
 	{
 		// The cursor's current value is the record address; it is only valid while the cursor lies
 		// before the end position.
@@ -512,7 +512,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void NoOpResultValueIteratorCopy(NativeInterop.anw* self, NativeInterop.anw* right)
+	internal static unsafe void NoOpResultValueIteratorCopy(NativeInterop.ResultValueIterator* self, NativeInterop.ResultValueIterator* right)
 	{
 	}
 
@@ -664,13 +664,13 @@ internal partial class Module1
 		*right = temp;
 	}
 
-	internal static unsafe NativeInterop.aof* StoreHoleEdgesManagerPointer(NativeInterop.aof* self, IMeshSmoothHoleEdgesManager* pointer)
+	internal static unsafe NativeInterop.HoleEdgesManagerPointer* StoreHoleEdgesManagerPointer(NativeInterop.HoleEdgesManagerPointer* self, IMeshSmoothHoleEdgesManager* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.aoh* StoreResultMethodPointer(NativeInterop.aoh* self, IMeshSmoothHoleEdgesManager.IEditableResultMethod* pointer)
+	internal static unsafe NativeInterop.HoleEdgesResultMethodPointer* StoreResultMethodPointer(NativeInterop.HoleEdgesResultMethodPointer* self, IMeshSmoothHoleEdgesManager.IEditableResultMethod* pointer)
 	{
 		*(long*)self = (long)pointer;
 		return self;
@@ -745,11 +745,11 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void DestroyHoleEdgesBuffer1(NativeInterop.aoi* self)
+	internal static unsafe void DestroyHoleEdgesBuffer1(NativeInterop.HoleEdgesBuffer1* self)
 	{
 	}
 
-	internal static unsafe void DestroyHoleEdgesBuffer2(NativeInterop.aok* self)
+	internal static unsafe void DestroyHoleEdgesBuffer2(NativeInterop.HoleEdgesBuffer2* self)
 	{
 	}
 
@@ -757,7 +757,7 @@ internal partial class Module1
 	{
 	}
 
-	internal static unsafe void* PlacementNew(ulong size, void* where, v.__clr_placement_new_t tag)
+	internal static unsafe void* PlacementNew(ulong size, void* where, PlanePlacementNew.__clr_placement_new_t tag)
 	{
 		return where;
 	}
@@ -775,20 +775,20 @@ internal partial class Module1
 	}
 
 	[return: MarshalAs(UnmanagedType.U1)]
-	internal static unsafe bool IsSameSelectValuePosition(NativeInterop.apw* self, NativeInterop.apw* right)
+	internal static unsafe bool IsSameSelectValuePosition(NativeInterop.SelectValueIterator* self, NativeInterop.SelectValueIterator* right)
 	{
 		// Position equality is address equality of the first 8 bytes; it says nothing about the
 		// elements' contents.
 		return *(long*)self == *(long*)right;
 	}
 
-	internal static unsafe NativeInterop.apw* AdvanceSelectValueIterator(NativeInterop.apw* self)
+	internal static unsafe NativeInterop.SelectValueIterator* AdvanceSelectValueIterator(NativeInterop.SelectValueIterator* self)
 	{
 		*(long*)self += 16L;
 		return self;
 	}
 
-	internal static unsafe NativeInterop.NativeRecord87* ReadSelectValueFromIterator(NativeInterop.apw* self)
+	internal static unsafe NativeInterop.NativeRecord87* ReadSelectValueFromIterator(NativeInterop.SelectValueIterator* self)
 	{
 		// Returns the address the cursor points at. Callers must compare against the end cursor
 		// first.
@@ -868,7 +868,7 @@ internal partial class Module1
 		return self;
 	}
 
-	internal static unsafe void NoOpSelectValueIteratorCopy(NativeInterop.apw* self, NativeInterop.apw* right)
+	internal static unsafe void NoOpSelectValueIteratorCopy(NativeInterop.SelectValueIterator* self, NativeInterop.SelectValueIterator* right)
 	{
 	}
 

@@ -424,7 +424,7 @@ internal partial class Module1
     /// Placement form: no memory is allocated, and the given address is returned as the object's
     /// storage. Size is ignored, so the caller must supply a large enough block.
     /// </summary>
-    internal static unsafe void* PlacementNew(ulong _Size, void* _Where, w.__clr_placement_new_t __formal) => _Where;
+    internal static unsafe void* PlacementNew(ulong _Size, void* _Where, DecimationPlacementNew.__clr_placement_new_t __formal) => _Where;
 
     /// <summary>
     /// This reinterprets the proxy's address as the slot record, so the proxy must begin with the

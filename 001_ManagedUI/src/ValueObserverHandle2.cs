@@ -17,8 +17,8 @@ public sealed unsafe partial class ValueObserverHandle2 : IDisposable
   }
 
   /// <summary />
-  public ManagedUI.Interop.DynamicTrimBxxSlot* op_MemberSelection()
-    => *(ManagedUI.Interop.DynamicTrimBxxSlot**)pPtr;
+  public ManagedUI.Interop.DynamicTrimValuesObserverSlot* op_MemberSelection()
+    => *(ManagedUI.Interop.DynamicTrimValuesObserverSlot**)pPtr;
 
   /// <summary />
   public void reset()

@@ -6,7 +6,7 @@ using System;
 public sealed partial class ValuesObserverHandle2 : IDisposable
 {
     /// <summary>
-    /// Its first native field holds a qp pointer, which is returned through op_MemberSelection.
+    /// Its first native field holds a SmoothingValueList pointer, which is returned through op_MemberSelection.
     /// </summary>
     private unsafe Blob16N04* pPtr;
 
@@ -21,9 +21,9 @@ public sealed partial class ValuesObserverHandle2 : IDisposable
     }
 
     [System.Runtime.CompilerServices.SpecialName]
-    public unsafe ManagedUI.Interop.qp* op_MemberSelection()
+    public unsafe ManagedUI.Interop.SmoothingValueList* op_MemberSelection()
     {
-        var ptr = *(ManagedUI.Interop.qp**)pPtr;
+        var ptr = *(ManagedUI.Interop.SmoothingValueList**)pPtr;
         GC.KeepAlive(this);
         return ptr;
     }

@@ -7,7 +7,7 @@ namespace NativeInterop
 	public unsafe struct Blob16N23 { public void* Target; public void* Count; }
 }
 
-namespace b
+namespace CrtImplementationDetails
 {
 	/// <summary>The module's language support: a gcroot slot that holds its start-up message.</summary>
 	public struct LanguageSupport { public long Handle; }
@@ -38,7 +38,7 @@ internal unsafe partial class Module1
 	internal static delegate*<void>* __onexitend_app_domain;
 	internal static ulong __exit_list_size_app_domain;
 
-	internal static void InitializeLanguageSupport(b.LanguageSupport* languageSupport) { }
+	internal static void InitializeLanguageSupport(CrtImplementationDetails.LanguageSupport* languageSupport) { }
 
 	internal static void UninitializeAppDomain() { }
 

@@ -22,7 +22,7 @@ namespace NativeInterop
 	public unsafe struct Blob16N02 { public ManagedUI.Interop.NativeValueList* Target; public void* Count; }
 
 	/// <summary>The smart pointer to an observer of the smoothing method's standard or recent values.</summary>
-	public unsafe struct Blob16N04 { public ManagedUI.Interop.qp* Target; public void* Count; }
+	public unsafe struct Blob16N04 { public ManagedUI.Interop.SmoothingValueList* Target; public void* Count; }
 
 	/// <summary>The smart pointer to one native entity method value (the enum as int).</summary>
 	public unsafe struct NativeRecord74 { public int* Target; public void* Count; }
@@ -37,7 +37,7 @@ namespace ManagedUI.Interop
 	public struct NativeValueList { }
 
 	/// <summary>The native observer of the smoothing method's value collections.</summary>
-	public struct qp { }
+	public struct SmoothingValueList { }
 }
 
 internal partial class Module1
@@ -58,7 +58,7 @@ internal partial class Module1
 
 	internal static unsafe void ResetSmoothingValueObserver(NativeInterop.Blob16N04* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void DetachFillHolesSmoothingValuesObserver(ManagedUI.Interop.qp* observer) => NativeBlock.Reset(observer);
+	internal static unsafe void DetachFillHolesSmoothingValuesObserver(ManagedUI.Interop.SmoothingValueList* observer) => NativeBlock.Reset(observer);
 
 	/// <summary>The stand-in core keeps no value lists, so there is nothing to sync back.</summary>
 	internal static unsafe void pvSyncListWithObservableCollection(ManagedUI.Interop.NativeValueList* list) { }

@@ -81,7 +81,7 @@ namespace NativeInterop
 	public struct IMeshDecimationManagerProxy { }
 
 	/// <summary>The tag of the placement new that Module1.PlacementNew stands for.</summary>
-	public struct w { public struct __clr_placement_new_t { } }
+	public struct DecimationPlacementNew { public struct __clr_placement_new_t { } }
 }
 
 namespace ManagedUI.Interop

@@ -12,10 +12,10 @@ namespace NativeInterop
 	public struct PlaneResultGcHandle { public long Handle; }
 
 	// The pointer a smart pointer holds: the object pointer first.
-	public unsafe struct ali { public global::IMeshSmoothAreaManager* Target; }
-	public unsafe struct alk { public global::IMeshSmoothAreaManager.IEditableSmoothingMethod* Target; }
-	public unsafe struct alm { public global::IMeshSmoothAreaManager.IEditableSelectionType* Target; }
-	public unsafe struct alo { public global::IMeshSmoothAreaManager.IEditableEntityMethod* Target; }
+	public unsafe struct AreaManagerPointer { public global::IMeshSmoothAreaManager* Target; }
+	public unsafe struct AreaSmoothingMethodPointer { public global::IMeshSmoothAreaManager.IEditableSmoothingMethod* Target; }
+	public unsafe struct AreaSelectionTypePointer { public global::IMeshSmoothAreaManager.IEditableSelectionType* Target; }
+	public unsafe struct AreaEntityMethodPointer { public global::IMeshSmoothAreaManager.IEditableEntityMethod* Target; }
 	public unsafe struct SpruceCleat { public ManagedUI.Interop.AreaSelectionHandle* Target; }
 	public unsafe struct TeakBushing { public ManagedUI.Interop.AreaSmoothingMethodHandle* Target; }
 	public unsafe struct ThornGuide { public ManagedUI.Interop.AreaSelectionOptionsHandle* Target; }
@@ -29,8 +29,8 @@ namespace NativeInterop
 	public unsafe struct ArgonTag { public global::IMeshTrimToChainsManager* Target; }
 	public unsafe struct YarrowKnob { public ManagedUI.Interop.ChainsOptionsHandle* Target; }
 	public unsafe struct Slot004 { public global::IMeshTrimToChainsManager* Target; }
-	public unsafe struct aof { public global::IMeshSmoothHoleEdgesManager* Target; }
-	public unsafe struct aoh { public global::IMeshSmoothHoleEdgesManager.IEditableResultMethod* Target; }
+	public unsafe struct HoleEdgesManagerPointer { public global::IMeshSmoothHoleEdgesManager* Target; }
+	public unsafe struct HoleEdgesResultMethodPointer { public global::IMeshSmoothHoleEdgesManager.IEditableResultMethod* Target; }
 	public unsafe struct VetchSleeve { public ManagedUI.Interop.HoleEdgesSelectionHandle* Target; }
 	public unsafe struct WillowBoss { public ManagedUI.Interop.HoleEdgesOptionsHandle* Target; }
 	public unsafe struct HollowSpur { public ManagedUI.Interop.HoleEdgesResultHandle* Target; }
@@ -53,19 +53,19 @@ namespace NativeInterop
 	public unsafe struct NativeBlock16Item04 { public void* Target; public void* Count; }
 
 	// Iterators over a values list: each step moves by one 16-byte value record.
-	public unsafe struct anw { public NativeRecord86* Current; }
-	public unsafe struct apw { public NativeRecord87* Current; }
+	public unsafe struct ResultValueIterator { public NativeRecord86* Current; }
+	public unsafe struct SelectValueIterator { public NativeRecord87* Current; }
 
 	// Opaque native objects and buffers that only travel as pointers.
 	public struct HoleEdgesCursor { }
 	public struct PlaneCursor { }
-	public struct alp { }
-	public struct alr { }
-	public struct alt { }
-	public struct alv { }
-	public struct amt { }
-	public struct aoi { }
-	public struct aok { }
+	public struct AreaBuffer1 { }
+	public struct AreaBuffer2 { }
+	public struct AreaBuffer3 { }
+	public struct AreaBuffer4 { }
+	public struct ChainsBuffer { }
+	public struct HoleEdgesBuffer1 { }
+	public struct HoleEdgesBuffer2 { }
 	public struct NativeBlock24Item28 { }
 	public struct NativeBlock24Item29 { }
 	public struct NativeBlock24Item30 { }
@@ -84,9 +84,9 @@ namespace NativeInterop
 	public struct IMeshTrimToPlaneManagerProxy { }
 
 	// The tags of the placement news that Module1.PlacementNew stands for.
-	public struct ap { public struct __clr_placement_new_t { } }
-	public struct z { public struct __clr_placement_new_t { } }
-	public struct v { public struct __clr_placement_new_t { } }
+	public struct ChainsPlacementNew { public struct __clr_placement_new_t { } }
+	public struct HoleEdgesPlacementNew { public struct __clr_placement_new_t { } }
+	public struct PlanePlacementNew { public struct __clr_placement_new_t { } }
 }
 
 namespace ManagedUI.Interop

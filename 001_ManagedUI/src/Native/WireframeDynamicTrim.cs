@@ -16,13 +16,13 @@ namespace NativeInterop
 	public unsafe struct NativeRecord91 { public int* Target; public void* Count; }
 
 	/// <summary>The smart pointer to a values observer of the editable trim method.</summary>
-	public unsafe struct Blob16N19 { public ManagedUI.Interop.DynamicTrimBxxSlot* Target; public void* Count; }
+	public unsafe struct Blob16N19 { public ManagedUI.Interop.DynamicTrimValuesObserverSlot* Target; public void* Count; }
 }
 
 namespace ManagedUI.Interop
 {
 	/// <summary>The gcroot slot of a managed values observer.</summary>
-	public struct DynamicTrimBxxSlot { public long Handle; }
+	public struct DynamicTrimValuesObserverSlot { public long Handle; }
 }
 
 internal static unsafe partial class NativeMethods
@@ -37,5 +37,5 @@ internal static unsafe partial class NativeMethods
 
 	internal static void ResetValueObserver(NativeInterop.Blob16N19* block) => NativeBlock.Reset(block);
 
-	internal static void DestroyManagedObserver(ManagedUI.Interop.DynamicTrimBxxSlot* observer) => System.Runtime.InteropServices.NativeMemory.Free(observer);
+	internal static void DestroyManagedObserver(ManagedUI.Interop.DynamicTrimValuesObserverSlot* observer) => System.Runtime.InteropServices.NativeMemory.Free(observer);
 }

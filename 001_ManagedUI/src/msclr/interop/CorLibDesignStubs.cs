@@ -40,7 +40,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
-	internal unsafe static void DecrementAndCleanup(b.LanguageSupport* s, global::System.Exception innerException)
+	internal unsafe static void DecrementAndCleanup(CrtImplementationDetails.LanguageSupport* s, global::System.Exception innerException)
 	{
 		// Any exception thrown during cleanup is handed to ThrowNestedModuleLoadException together with the exception that
 		// caused the cleanup, so neither one is lost.
@@ -70,14 +70,14 @@ internal partial class Module1
 	/// be chained.
 	/// </summary>
 	[SecurityCritical]
-	internal static unsafe b.LanguageSupport* AllocateHandle(b.LanguageSupport* s)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateHandle(CrtImplementationDetails.LanguageSupport* s)
 	{
 		AllocGcHandle((GcHandleCell*)s);
 		return s;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void ReleaseHandle(b.LanguageSupport* s)
+	internal static unsafe void ReleaseHandle(CrtImplementationDetails.LanguageSupport* s)
 	{
 		FreeGcHandle((GcHandleCell*)s);
 	}
@@ -85,7 +85,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
-	internal unsafe static void InitializeSafely(b.LanguageSupport* s)
+	internal unsafe static void InitializeSafely(CrtImplementationDetails.LanguageSupport* s)
 	{
 		// Records whether AllDomainsCount was incremented, so a failed start-up releases only a reference it
 		// actually took.
@@ -332,7 +332,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]

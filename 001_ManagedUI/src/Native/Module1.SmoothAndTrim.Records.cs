@@ -1,4 +1,4 @@
-// The native records that Module1.2.cs (the smooth area, trim to chains, smooth hole edges and
+// The native records that Module1.SmoothAndTrim.cs (the smooth area, trim to chains, smooth hole edges and
 // trim to plane helpers) names. Only the fields the code reads are laid out.
 namespace NativeInterop
 {

@@ -19,12 +19,12 @@ public sealed unsafe partial class ModeCollectionHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N18>(null);
     }
 
-    private void aeqr()
+    private void DisposeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void aeqq()
+    private void FinalizeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -43,7 +43,7 @@ public sealed unsafe partial class ModeCollectionHandle : IDisposable
 	/// </summary>
 	public void reset()
 	{
-		Module1.xvf(pPtr);
+		Module1.ResetPointStringValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -52,11 +52,11 @@ public sealed unsafe partial class ModeCollectionHandle : IDisposable
     {
         if (disposing)
         {
-            this.aeqr();
+            this.DisposeNative();
         }
         else
         {
-            this.aeqq();
+            this.FinalizeNative();
         }
     }
 

@@ -19,12 +19,12 @@ public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.Blob16N17>(null);
     }
 
-    private void aeqa()
+    private void DisposeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void aepz()
+    private void FinalizeNative()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -43,7 +43,7 @@ public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
 	/// </summary>
 	public void reset()
 	{
-		Module1.xuv(pPtr);
+		Module1.ResetPointGridValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -52,11 +52,11 @@ public sealed unsafe partial class ValueCollectionObserverHandle : IDisposable
     {
         if (disposing)
         {
-            this.aeqa();
+            this.DisposeNative();
         }
         else
         {
-            this.aepz();
+            this.FinalizeNative();
         }
     }
 

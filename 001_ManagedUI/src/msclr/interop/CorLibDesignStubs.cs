@@ -25,14 +25,14 @@ internal partial class Module1
 		// past, and nothing happens unless exit handling was registered.
 		if (IsExitRegistered != 0 && Interlocked.Exchange(ref ExitGuardFlag, 1) == 0)
 		{
-			// The count is decremented before abfb runs, but only the caller that takes rde to
-			// zero goes on to abfd, so the final step happens once even when several paths release
+			// The count is decremented before UninitializeAppDomain runs, but only the caller that takes AllDomainsCount to
+			// zero goes on to UninitializeDefaultDomain, so the final step happens once even when several paths release
 			// a reference.
-			bool lastReference = Interlocked.Decrement(ref rde) == 0;
-			abfb();
+			bool lastReference = Interlocked.Decrement(ref AllDomainsCount) == 0;
+			UninitializeAppDomain();
 			if (lastReference)
 			{
-				abfd();
+				UninitializeDefaultDomain();
 			}
 		}
 	}
@@ -40,28 +40,28 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
-	internal unsafe static void DecrementAndCleanup(b.LanguageSupport* s, global::System.Exception innerException)
+	internal unsafe static void DecrementAndCleanup(CrtImplementationDetails.LanguageSupport* s, global::System.Exception innerException)
 	{
-		// Any exception thrown during cleanup is handed to abeb together with the exception that
+		// Any exception thrown during cleanup is handed to ThrowNestedModuleLoadException together with the exception that
 		// caused the cleanup, so neither one is lost.
 		try
 		{
-			// Same release order as OnProcessExit: decrement, run abfb, then abfd only when this
+			// Same release order as OnProcessExit: decrement, run UninitializeAppDomain, then UninitializeDefaultDomain only when this
 			// was the last reference.
-			bool lastReference = Interlocked.Decrement(ref rde) == 0;
-			abfb();
+			bool lastReference = Interlocked.Decrement(ref AllDomainsCount) == 0;
+			UninitializeAppDomain();
 			if (lastReference)
 			{
-				abfd();
+				UninitializeDefaultDomain();
 			}
 		}
 		catch (global::System.Exception innerException2)
 		{
-			abeb(innerException, innerException2);
+			ThrowNestedModuleLoadException(innerException, innerException2);
 		}
 		catch
 		{
-			abeb(innerException, null);
+			ThrowNestedModuleLoadException(innerException, null);
 		}
 	}
 
@@ -70,14 +70,14 @@ internal partial class Module1
 	/// be chained.
 	/// </summary>
 	[SecurityCritical]
-	internal static unsafe b.LanguageSupport* AllocateHandle(b.LanguageSupport* s)
+	internal static unsafe CrtImplementationDetails.LanguageSupport* AllocateHandle(CrtImplementationDetails.LanguageSupport* s)
 	{
 		AllocGcHandle((GcHandleCell*)s);
 		return s;
 	}
 
 	[SecurityCritical]
-	internal static unsafe void ReleaseHandle(b.LanguageSupport* s)
+	internal static unsafe void ReleaseHandle(CrtImplementationDetails.LanguageSupport* s)
 	{
 		FreeGcHandle((GcHandleCell*)s);
 	}
@@ -85,29 +85,29 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	[ReliabilityContract(Consistency.WillNotCorruptState, Cer.Success)]
 	[SecurityCritical]
-	internal unsafe static void InitializeSafely(b.LanguageSupport* s)
+	internal unsafe static void InitializeSafely(CrtImplementationDetails.LanguageSupport* s)
 	{
-		// Records whether rde was incremented, so a failed start-up releases only a reference it
+		// Records whether AllDomainsCount was incremented, so a failed start-up releases only a reference it
 		// actually took.
 		bool incremented = false;
 		RuntimeHelpers.PrepareConstrainedRegions();
 		try
 		{
 			// The message is stored before any work starts, so the catch blocks can always read a
-			// text to report, even if abfa fails at once.
+			// text to report, even if InitializeLanguageSupport fails at once.
 			WriteHandleString((GcHandleCell*)s, "The C++ module failed to load.\n");
 			// The increment and the flag sit in an empty try's finally, so a thread abort cannot
-			// separate them and leave rde counted without incremented being set.
+			// separate them and leave AllDomainsCount counted without incremented being set.
 			RuntimeHelpers.PrepareConstrainedRegions();
 			try
 			{
 			}
 			finally
 			{
-				Interlocked.Increment(ref rde);
+				Interlocked.Increment(ref AllDomainsCount);
 				incremented = true;
 			}
-			abfa(s);
+			InitializeLanguageSupport(s);
 		}
 		catch (global::System.Exception ex)
 		{
@@ -117,7 +117,7 @@ internal partial class Module1
 			{
 				DecrementAndCleanup(s, ex);
 			}
-			abec(ReadHandleString((GcHandleCell*)s), ex);
+			ThrowModuleLoadException(ReadHandleString((GcHandleCell*)s), ex);
 		}
 		catch
 		{
@@ -125,7 +125,7 @@ internal partial class Module1
 			{
 				DecrementAndCleanup(s, null);
 			}
-			abec(ReadHandleString((GcHandleCell*)s), (global::System.Exception)null);
+			ThrowModuleLoadException(ReadHandleString((GcHandleCell*)s), (global::System.Exception)null);
 		}
 	}
 
@@ -190,9 +190,9 @@ internal partial class Module1
 	[SecurityCritical]
 	internal unsafe static void SetManagedValue(object value)
 	{
-		// The stored handle is cleared before abfp stores the new value.
+		// The stored handle is cleared before AllocateManagedValueHandle stores the new value.
 		ManagedValueHandle = null;
-		abfp(value);
+		AllocateManagedValueHandle(value);
 	}
 
 	[DebuggerStepThrough]
@@ -200,7 +200,7 @@ internal partial class Module1
 	[return: MarshalAs(UnmanagedType.U1)]
 	internal static bool HasLockObject()
 	{
-		return abfq() != null;
+		return GetManagedValueTarget() != null;
 	}
 
 	[SecurityCritical]
@@ -222,11 +222,11 @@ internal partial class Module1
 	internal static void ExitLockDepth()
 	{
 		// Every ExitLockDepth must match an earlier EnterLockDepth; when the depth returns to 0,
-		// abfr is called.
+		// FreeManagedValueHandle is called.
 		LockDepth = LockDepth - 1;
 		if (LockDepth == 0)
 		{
-			abfr();
+			FreeManagedValueHandle();
 		}
 	}
 
@@ -234,14 +234,14 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static void EnterLock()
 	{
-		Monitor.Enter(abfq());
+		Monitor.Enter(GetManagedValueTarget());
 	}
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
 	internal static void ExitLock()
 	{
-		Monitor.Exit(abfq());
+		Monitor.Exit(GetManagedValueTarget());
 	}
 
 	[SecurityCritical]
@@ -300,13 +300,13 @@ internal partial class Module1
 		int result = 0;
 		if (EnsureLockObject() == expected)
 		{
-			// 256 bytes hold 32 eight-byte entries, which is why rfi is set to 32; the begin and
+			// 256 bytes hold 32 eight-byte entries, which is why __exit_list_size is set to 32; the begin and
 			// end pointers start equal, meaning an empty list.
 			IntPtr intPtr = global::System.Runtime.InteropServices.Marshal.AllocHGlobal(256);
 			// The block's address is stored encoded, so it must be decoded before use.
-			rfh = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
-			rfl = rfh;
-			rfi = 32uL;
+			__onexitbegin_m = (delegate*<void>*)EncodePointer(intPtr.ToPointer());
+			__onexitend_m = __onexitbegin_m;
+			__exit_list_size = 32uL;
 			result = 1;
 		}
 		return result;
@@ -332,7 +332,7 @@ internal partial class Module1
 	[DebuggerStepThrough]
 	internal static ModuleHandle GetThisModuleHandle()
 	{
-		return typeof(b.ThisModule).Module.ModuleHandle;
+		return typeof(CrtImplementationDetails.ThisModule).Module.ModuleHandle;
 	}
 
 	[DebuggerStepThrough]
@@ -359,14 +359,14 @@ namespace msclr.interop
 		private unsafe sbyte* _ptr;
 		private unsafe void DisposeManaged()
 		{
-			// No null check is done here; whatever abge does with a null _ptr applies.
-			global::Module1.abge((void*)_ptr);
+			// No null check is done here; whatever FreeNativeBuffer does with a null _ptr applies.
+			global::Module1.FreeNativeBuffer((void*)_ptr);
 			GC.KeepAlive(this);
 		}
 
 		private unsafe void DisposeNative()
 		{
-			global::Module1.abge((void*)_ptr);
+			global::Module1.FreeNativeBuffer((void*)_ptr);
 			GC.KeepAlive(this);
 		}
 
@@ -375,7 +375,7 @@ namespace msclr.interop
 		{
 			if (disposing)
 			{
-				global::Module1.abge((void*)_ptr);
+				global::Module1.FreeNativeBuffer((void*)_ptr);
 				GC.KeepAlive(this);
 				return;
 			}
@@ -476,12 +476,12 @@ public sealed partial class NativeModelHandle11 : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord15* pPtr;
 
-	private unsafe void abgo()
+	private unsafe void DisposeManaged()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void abgn()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -505,7 +505,7 @@ public sealed partial class NativeModelHandle11 : IDisposable
 
 	public unsafe void reset()
 	{
-		global::Module1.rrg(pPtr);
+		global::Module1.ResetAnalyzeToolpathManager(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -514,10 +514,10 @@ public sealed partial class NativeModelHandle11 : IDisposable
 	{
 		if (disposing)
 		{
-			abgo();
+			DisposeManaged();
 			return;
 		}
-		abgn();
+		DisposeNative();
 	}
 
 	public void Dispose()
@@ -531,19 +531,19 @@ public sealed partial class ModelObserverHandle10 : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N23* pPtr;
 
-	private unsafe void abgq()
+	private unsafe void DisposeManaged()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void abgp()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
 	public unsafe void reset()
 	{
-		global::Module1.rra(pPtr);
+		global::Module1.ResetAnalyzeToolpathObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -552,10 +552,10 @@ public sealed partial class ModelObserverHandle10 : IDisposable
 	{
 		if (disposing)
 		{
-			abgq();
+			DisposeManaged();
 			return;
 		}
-		abgp();
+		DisposeNative();
 	}
 
 	public void Dispose()
@@ -595,7 +595,7 @@ namespace ManagedUI.Interop
 		private Action m_PropertyDestroyer = null;
 
 		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
-		private void abgt()
+		private void DisposeManaged()
 		{
 			Action destroyer = m_PropertyDestroyer;
 			m_PropertyDestroyer = null;
@@ -698,11 +698,11 @@ namespace ManagedUI.Interop
 		{
 			if (disposing)
 			{
-				// The nested finally blocks make sure both handles are disposed even if abgt or
+				// The nested finally blocks make sure both handles are disposed even if DisposeManaged or
 				// the observer dispose throws; the observer is disposed before the native model.
 				try
 				{
-					abgt();
+					DisposeManaged();
 				}
 				finally
 				{
@@ -1014,12 +1014,12 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 {
 	private unsafe global::NativeInterop.NativeRecord16* pPtr;
 
-	private unsafe void abhc()
+	private unsafe void DisposeManaged()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void abhb()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -1043,7 +1043,7 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		global::Module1.rtb(pPtr);
+		global::Module1.ResetAutoCursorManager(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -1052,10 +1052,10 @@ public sealed partial class AutoCursorNativeHandle : IDisposable
 	{
 		if (disposing)
 		{
-			abhc();
+			DisposeManaged();
 			return;
 		}
-		abhb();
+		DisposeNative();
 	}
 
 	public void Dispose()
@@ -1069,19 +1069,19 @@ public sealed partial class RelativeNativeHandle : IDisposable
 {
 	private unsafe global::NativeInterop.Blob16N24* pPtr;
 
-	private unsafe void abhe()
+	private unsafe void DisposeManaged()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void abhd()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
 	public unsafe void reset()
 	{
-		global::Module1.rsv(pPtr);
+		global::Module1.ResetAutoCursorObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -1090,10 +1090,10 @@ public sealed partial class RelativeNativeHandle : IDisposable
 	{
 		if (disposing)
 		{
-			abhe();
+			DisposeManaged();
 			return;
 		}
-		abhd();
+		DisposeNative();
 	}
 
 	public void Dispose()

@@ -1,4 +1,4 @@
-// The native records that Module1.2.cs (the smooth area, trim to chains, smooth hole edges and
+// The native records that Module1.SmoothAndTrim.cs (the smooth area, trim to chains, smooth hole edges and
 // trim to plane helpers) names. Only the fields the code reads are laid out.
 namespace NativeInterop
 {
@@ -12,10 +12,10 @@ namespace NativeInterop
 	public struct PlaneResultGcHandle { public long Handle; }
 
 	// The pointer a smart pointer holds: the object pointer first.
-	public unsafe struct ali { public global::IMeshSmoothAreaManager* Target; }
-	public unsafe struct alk { public global::IMeshSmoothAreaManager.IEditableSmoothingMethod* Target; }
-	public unsafe struct alm { public global::IMeshSmoothAreaManager.IEditableSelectionType* Target; }
-	public unsafe struct alo { public global::IMeshSmoothAreaManager.IEditableEntityMethod* Target; }
+	public unsafe struct AreaManagerPointer { public global::IMeshSmoothAreaManager* Target; }
+	public unsafe struct AreaSmoothingMethodPointer { public global::IMeshSmoothAreaManager.IEditableSmoothingMethod* Target; }
+	public unsafe struct AreaSelectionTypePointer { public global::IMeshSmoothAreaManager.IEditableSelectionType* Target; }
+	public unsafe struct AreaEntityMethodPointer { public global::IMeshSmoothAreaManager.IEditableEntityMethod* Target; }
 	public unsafe struct SpruceCleat { public ManagedUI.Interop.AreaSelectionHandle* Target; }
 	public unsafe struct TeakBushing { public ManagedUI.Interop.AreaSmoothingMethodHandle* Target; }
 	public unsafe struct ThornGuide { public ManagedUI.Interop.AreaSelectionOptionsHandle* Target; }
@@ -29,8 +29,8 @@ namespace NativeInterop
 	public unsafe struct ArgonTag { public global::IMeshTrimToChainsManager* Target; }
 	public unsafe struct YarrowKnob { public ManagedUI.Interop.ChainsOptionsHandle* Target; }
 	public unsafe struct Slot004 { public global::IMeshTrimToChainsManager* Target; }
-	public unsafe struct aof { public global::IMeshSmoothHoleEdgesManager* Target; }
-	public unsafe struct aoh { public global::IMeshSmoothHoleEdgesManager.IEditableResultMethod* Target; }
+	public unsafe struct HoleEdgesManagerPointer { public global::IMeshSmoothHoleEdgesManager* Target; }
+	public unsafe struct HoleEdgesResultMethodPointer { public global::IMeshSmoothHoleEdgesManager.IEditableResultMethod* Target; }
 	public unsafe struct VetchSleeve { public ManagedUI.Interop.HoleEdgesSelectionHandle* Target; }
 	public unsafe struct WillowBoss { public ManagedUI.Interop.HoleEdgesOptionsHandle* Target; }
 	public unsafe struct HollowSpur { public ManagedUI.Interop.HoleEdgesResultHandle* Target; }
@@ -53,19 +53,19 @@ namespace NativeInterop
 	public unsafe struct NativeBlock16Item04 { public void* Target; public void* Count; }
 
 	// Iterators over a values list: each step moves by one 16-byte value record.
-	public unsafe struct anw { public NativeRecord86* Current; }
-	public unsafe struct apw { public NativeRecord87* Current; }
+	public unsafe struct ResultValueIterator { public NativeRecord86* Current; }
+	public unsafe struct SelectValueIterator { public NativeRecord87* Current; }
 
 	// Opaque native objects and buffers that only travel as pointers.
 	public struct HoleEdgesCursor { }
 	public struct PlaneCursor { }
-	public struct alp { }
-	public struct alr { }
-	public struct alt { }
-	public struct alv { }
-	public struct amt { }
-	public struct aoi { }
-	public struct aok { }
+	public struct AreaBuffer1 { }
+	public struct AreaBuffer2 { }
+	public struct AreaBuffer3 { }
+	public struct AreaBuffer4 { }
+	public struct ChainsBuffer { }
+	public struct HoleEdgesBuffer1 { }
+	public struct HoleEdgesBuffer2 { }
 	public struct NativeBlock24Item28 { }
 	public struct NativeBlock24Item29 { }
 	public struct NativeBlock24Item30 { }
@@ -84,9 +84,9 @@ namespace NativeInterop
 	public struct IMeshTrimToPlaneManagerProxy { }
 
 	// The tags of the placement news that Module1.PlacementNew stands for.
-	public struct ap { public struct __clr_placement_new_t { } }
-	public struct z { public struct __clr_placement_new_t { } }
-	public struct v { public struct __clr_placement_new_t { } }
+	public struct ChainsPlacementNew { public struct __clr_placement_new_t { } }
+	public struct HoleEdgesPlacementNew { public struct __clr_placement_new_t { } }
+	public struct PlanePlacementNew { public struct __clr_placement_new_t { } }
 }
 
 namespace ManagedUI.Interop
@@ -107,30 +107,30 @@ namespace ManagedUI.Interop
 	public struct PlaneSelectionHandle { }
 }
 
-/// <summary>The copies of a smart pointer (voy to wac): the block takes the other's pointer.</summary>
+/// <summary>The copies of a smart pointer (CopyChainsObserverPointer to CopyPlaneManagerPointer): the block takes the other's pointer.</summary>
 internal partial class Module1
 {
-	internal static unsafe void voy(NativeInterop.NativeBlock16Item02* self, NativeInterop.NativeBlock16Item02* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyChainsObserverPointer(NativeInterop.NativeBlock16Item02* self, NativeInterop.NativeBlock16Item02* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void voz(NativeInterop.Slot004* self, NativeInterop.Slot004* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyChainsManagerPointer(NativeInterop.Slot004* self, NativeInterop.Slot004* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vth(NativeInterop.NativeBlock16Item01* self, NativeInterop.NativeBlock16Item01* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyHoleEdgesObserverPointer(NativeInterop.NativeBlock16Item01* self, NativeInterop.NativeBlock16Item01* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vti(NativeInterop.Slot134* self, NativeInterop.Slot134* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyResultMethodObserverPointer(NativeInterop.Slot134* self, NativeInterop.Slot134* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vtj(NativeInterop.Slot094* self, NativeInterop.Slot094* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyResultValuesObserverPointer(NativeInterop.Slot094* self, NativeInterop.Slot094* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vtk(NativeInterop.Slot002* self, NativeInterop.Slot002* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyResultMethodPointer(NativeInterop.Slot002* self, NativeInterop.Slot002* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vtl(NativeInterop.Slot003* self, NativeInterop.Slot003* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyHoleEdgesManagerPointer(NativeInterop.Slot003* self, NativeInterop.Slot003* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vzy(NativeInterop.NativeBlock16Item04* self, NativeInterop.NativeBlock16Item04* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyPlaneObserverPointer(NativeInterop.NativeBlock16Item04* self, NativeInterop.NativeBlock16Item04* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void vzz(NativeInterop.NativeBlock16Item03* self, NativeInterop.NativeBlock16Item03* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopySelectMethodObserverPointer(NativeInterop.NativeBlock16Item03* self, NativeInterop.NativeBlock16Item03* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void waa(NativeInterop.Slot095* self, NativeInterop.Slot095* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopySelectValuesObserverPointer(NativeInterop.Slot095* self, NativeInterop.Slot095* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void wab(NativeInterop.Slot005* self, NativeInterop.Slot005* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopySelectMethodPointer(NativeInterop.Slot005* self, NativeInterop.Slot005* other) => NativeBlock.Reset(self, other->Target);
 
-	internal static unsafe void wac(NativeInterop.Slot006* self, NativeInterop.Slot006* other) => NativeBlock.Reset(self, other->Target);
+	internal static unsafe void CopyPlaneManagerPointer(NativeInterop.Slot006* self, NativeInterop.Slot006* other) => NativeBlock.Reset(self, other->Target);
 }

@@ -282,7 +282,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.ViewModelBase3 ResolveChainsModelHandle(GcHandleRef* self)
+	internal static unsafe ManagedUI.Interop.ViewModelBase3 ResolveChainsModelHandle(ChainsModelGcHandle* self)
 	{
 		// The holder's first 8 bytes hold a GCHandle value stored by AllocateChainsModelHandle; this file
 		// targets AMD64, so a long is pointer-sized. If FreeChainsModelHandle has already zeroed the slot,
@@ -293,7 +293,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.ViewModelBase3 ReadChainsModelHandle(GcHandleRef* self)
+	internal static unsafe ManagedUI.Interop.ViewModelBase3 ReadChainsModelHandle(ChainsModelGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -302,7 +302,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe GcHandleRef* AssignChainsModelHandleTarget(GcHandleRef* self, ManagedUI.Interop.ViewModelBase3 value)
+	internal static unsafe ChainsModelGcHandle* AssignChainsModelHandleTarget(ChainsModelGcHandle* self, ManagedUI.Interop.ViewModelBase3 value)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -314,7 +314,7 @@ internal partial class Module1
 
 	[SecurityCritical]
 	[DebuggerStepThrough]
-	internal static unsafe void FreeChainsModelHandle(GcHandleRef* self)
+	internal static unsafe void FreeChainsModelHandle(ChainsModelGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -324,7 +324,7 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe GcHandleRef* AllocateChainsModelHandle(GcHandleRef* self, ManagedUI.Interop.ViewModelBase3 value)
+	internal static unsafe ChainsModelGcHandle* AllocateChainsModelHandle(ChainsModelGcHandle* self, ManagedUI.Interop.ViewModelBase3 value)
 	{
 		// A Normal handle keeps the view model alive until FreeChainsModelHandle runs, but it does not pin
 		// it: the object can still move. Native code should keep and pass back only the handle
@@ -464,7 +464,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.NativeModelViewModel2 ResolveHoleEdgesModelHandle(ChainsGcHandle* self)
+	internal static unsafe ManagedUI.Interop.NativeModelViewModel2 ResolveHoleEdgesModelHandle(HoleEdgesModelGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -472,7 +472,7 @@ internal partial class Module1
 	}
 
 	[SecuritySafeCritical]
-	internal static unsafe ManagedUI.Interop.NativeModelViewModel2 ReadHoleEdgesModelHandle(ChainsGcHandle* self)
+	internal static unsafe ManagedUI.Interop.NativeModelViewModel2 ReadHoleEdgesModelHandle(HoleEdgesModelGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -481,7 +481,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe ChainsGcHandle* AssignHoleEdgesModelHandleTarget(ChainsGcHandle* self, ManagedUI.Interop.NativeModelViewModel2 value)
+	internal static unsafe HoleEdgesModelGcHandle* AssignHoleEdgesModelHandleTarget(HoleEdgesModelGcHandle* self, ManagedUI.Interop.NativeModelViewModel2 value)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -493,7 +493,7 @@ internal partial class Module1
 
 	[DebuggerStepThrough]
 	[SecurityCritical]
-	internal static unsafe void FreeHoleEdgesModelHandle(ChainsGcHandle* self)
+	internal static unsafe void FreeHoleEdgesModelHandle(HoleEdgesModelGcHandle* self)
 	{
 		IntPtr intPtr = new IntPtr(*(long*)self);
 		GCHandle gCHandle = (GCHandle)intPtr;
@@ -502,7 +502,7 @@ internal partial class Module1
 		*(long*)self = 0L;
 	}
 
-	internal static unsafe ChainsGcHandle* AllocateHoleEdgesModelHandle(ChainsGcHandle* self, ManagedUI.Interop.NativeModelViewModel2 value)
+	internal static unsafe HoleEdgesModelGcHandle* AllocateHoleEdgesModelHandle(HoleEdgesModelGcHandle* self, ManagedUI.Interop.NativeModelViewModel2 value)
 	{
 		// A Normal handle keeps the model alive for as long as native code holds the slot. It must
 		// be paired with exactly one FreeHoleEdgesModelHandle.

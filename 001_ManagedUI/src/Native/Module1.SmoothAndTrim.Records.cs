@@ -3,8 +3,8 @@
 namespace NativeInterop
 {
 	// gcroot slots: a GCHandle of the managed object as a 64-bit integer.
-	public struct GcHandleRef { public long Handle; }
-	public struct ChainsGcHandle { public long Handle; }
+	public struct ChainsModelGcHandle { public long Handle; }
+	public struct HoleEdgesModelGcHandle { public long Handle; }
 	public struct HoleEdgesGcHandle { public long Handle; }
 	public struct ResultGcHandle { public long Handle; }
 	public struct PlaneSelectGcHandle { public long Handle; }

@@ -42,7 +42,7 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  /// </summary>
  public unsafe void reset()
  {
-  Module1.lih(pPtr);
+  Module1.ResetModifyFacetsManager(pPtr);
   GC.KeepAlive((object) this);
  }
 

@@ -23,7 +23,7 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
  /// </summary>
  public unsafe void reset(qr* ptr)
  {
-  Module1.ljn(this.pPtr, ptr);
+  Module1.ResetModifyFacetsObserver(this.pPtr, ptr);
   GC.KeepAlive((object) this);
  }
 

@@ -23,7 +23,7 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
  /// </summary>
  public unsafe void reset(oz* ptr)
  {
-  Module1.lff(pPtr, ptr);
+  Module1.ResetFacetColorOperationTypeObserver(pPtr, ptr);
   GC.KeepAlive((object) this);
  }
 

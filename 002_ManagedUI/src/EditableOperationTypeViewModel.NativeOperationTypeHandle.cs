@@ -44,7 +44,7 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  /// </summary>
  public unsafe void reset()
  {
-  Module1.ldr(pPtr);
+  Module1.ResetFacetColorOperationType(pPtr);
   GC.KeepAlive((object) this);
  }
 

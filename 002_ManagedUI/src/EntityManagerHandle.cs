@@ -42,7 +42,7 @@ public sealed partial class EntityManagerHandle : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.pdp(pPtr);
+		Module1.ResetOffsetEntityManager(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -34,9 +34,9 @@ public sealed unsafe partial class ModelHandleWrapper : IDisposable {
     ///     Resets the value of this smart pointer to ptr.
     /// </summary>
     public void reset(NativeModelData* ptr) {
-        // Hands ptr to the native smart pointer through Module1.mxr, which then owns it; callers
-        // must not free ptr themselves.
-        Module1.mxr(pPtr,
+        // Hands ptr to the native smart pointer through Module1.ResetTrimToSurfaceObserver, which
+        // then owns it; callers must not free ptr themselves.
+        Module1.ResetTrimToSurfaceObserver(pPtr,
                     ptr);
         GC.KeepAlive(this);
     }

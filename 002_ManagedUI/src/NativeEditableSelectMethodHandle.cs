@@ -45,7 +45,7 @@ public sealed partial class NativeEditableSelectMethodHandle : IDisposable
 	{
 		// Releases the held select-method object. Pointers obtained earlier are no longer valid
 		// after this call.
-		Module1.mti(pPtr);
+		Module1.ResetTrimToPlaneSelectMethod(pPtr);
 		GC.KeepAlive(this);
 	}
 

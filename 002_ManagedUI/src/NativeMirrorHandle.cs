@@ -35,7 +35,7 @@ public sealed partial class NativeMirrorHandle : System.IDisposable
     public unsafe void reset()
     {
         // Resets the held mirror pointer; GetMirrorPointer should not be relied on afterwards.
-        Module1.ozl(pPtr);
+        Module1.ResetXformMirrorManager(pPtr);
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -24,7 +24,7 @@ public sealed partial class NativeModelHandle : IDisposable {
     }
 
     public unsafe void reset() {
-        Module1.mph(pPtr);
+        Module1.ResetSmoothHoleEdgesManager(pPtr);
     }
 
     /// <summary>

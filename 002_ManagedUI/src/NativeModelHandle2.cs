@@ -39,7 +39,7 @@ public sealed partial class NativeModelHandle2 : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.nqe(pPtr);
+		Module1.ResetBreakManyPiecesManager(pPtr);
 		GC.KeepAlive(this);
 	}
 

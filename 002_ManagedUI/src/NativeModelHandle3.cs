@@ -35,7 +35,7 @@ public sealed partial class NativeModelHandle3 : System.IDisposable
 
     public unsafe void reset()
     {
-        Module1.oxj(pPtr);
+        Module1.ResetXformDynamicManager(pPtr);
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

@@ -41,7 +41,7 @@ public sealed partial class NativeModelHolder : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.mmv(pPtr);
+		Module1.ResetTrimToChainsManager(pPtr);
 		GC.KeepAlive(this);
 	}
 

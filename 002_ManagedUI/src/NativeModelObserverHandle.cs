@@ -27,7 +27,7 @@ public sealed partial class NativeModelObserverHandle : IDisposable
 	/// </summary>
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver* ptr)
 	{
-		Module1.mup(pPtr, ptr);
+		Module1.ResetTrimToPlaneObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 

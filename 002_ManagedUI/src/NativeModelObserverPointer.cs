@@ -28,7 +28,7 @@ public sealed partial class NativeModelObserverPointer : IDisposable
 	/// </summary>
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserverState* ptr)
 	{
-		Module1.ocd(pPtr, ptr);
+		Module1.ResetModifyVectorObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 

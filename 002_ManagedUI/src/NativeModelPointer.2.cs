@@ -48,7 +48,7 @@ public sealed partial class NativeModelPointer : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.oay(pPtr);
+		Module1.ResetModifyVectorManager(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -33,7 +33,7 @@ public sealed partial class MeshOffsetModelPointer : IDisposable
     /// </summary>
     public unsafe void reset()
     {
-        Module1.mzp(pPtr);
+        Module1.ResetMeshOffsetManager(pPtr);
     }
 
     private void Dispose(bool disposing)

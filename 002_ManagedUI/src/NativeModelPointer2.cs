@@ -42,12 +42,12 @@ public unsafe sealed partial class NativeModelPointer2 : IDisposable
     }
 
     /// <summary>
-    /// Hands the native block to native code through Module1.oer. GC.KeepAlive keeps this wrapper,
-    /// and its block, alive until that call returns.
+    /// Hands the native block to native code through Module1.ResetSplineRefitManager. GC.KeepAlive
+    /// keeps this wrapper, and its block, alive until that call returns.
     /// </summary>
     public unsafe void reset()
     {
-        Module1.oer(pPtr);
+        Module1.ResetSplineRefitManager(pPtr);
         GC.KeepAlive(this);
     }
 

@@ -19,7 +19,7 @@ public sealed partial class MeshOffsetObserverHandle : IDisposable
 
     public unsafe void reset(ManagedUI.Interop.MeshOffsetNativeObserver* ptr)
     {
-        Module1.nau(pPtr, ptr);
+        Module1.ResetMeshOffsetObserver(pPtr, ptr);
     }
 
     private void Dispose(bool disposing)

@@ -15,7 +15,7 @@ public sealed partial class NativeObserverHandle : IDisposable {
     /// Passes the new observer data pointer to the native holder together with this handle's block.
     /// </summary>
     public unsafe void reset(ManagedUI.Interop.NativeObserverData* ptr) {
-        Module1.mqm(pPtr, ptr);
+        Module1.ResetSmoothHoleEdgesObserver(pPtr, ptr);
     }
 
     /// <summary>

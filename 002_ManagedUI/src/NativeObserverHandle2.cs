@@ -24,7 +24,7 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver2* ptr)
 	{
-		Module1.nqs(pPtr, ptr);
+		Module1.ResetBreakManyPiecesObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 

@@ -20,7 +20,7 @@ public sealed partial class NativeObserverHandle3 : System.IDisposable
 
     public unsafe void reset(ManagedUI.Interop.NativeObserverTable* ptr)
     {
-        Module1.oxx(pPtr, ptr);
+        Module1.ResetXformDynamicObserver(pPtr, ptr);
     }
 
     [System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]

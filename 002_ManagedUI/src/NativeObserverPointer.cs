@@ -23,11 +23,12 @@ public unsafe sealed partial class NativeObserverPointer : IDisposable
     }
 
     /// <summary>
-    /// Passes the new pointer, together with the native block, to native code through Module1.off.
+    /// Passes the new pointer, together with the native block, to native code through
+    /// Module1.ResetSplineRefitObserver.
     /// </summary>
     public unsafe void reset(global::ManagedUI.Interop.avn* ptr)
     {
-        Module1.off(pPtr, ptr);
+        Module1.ResetSplineRefitObserver(pPtr, ptr);
         GC.KeepAlive(this);
     }
 

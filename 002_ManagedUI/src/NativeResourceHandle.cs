@@ -22,7 +22,7 @@ public sealed partial class NativeResourceHandle : IDisposable
 	/// </summary>
 	public unsafe void reset(bcr* ptr)
 	{
-		Module1.ped(pPtr, ptr);
+		Module1.ResetOffsetEntityObserver(pPtr, ptr);
 		// Keeps this handle reachable until the native call returns, so the finalizer cannot run
 		// during the call.
 		GC.KeepAlive(this);

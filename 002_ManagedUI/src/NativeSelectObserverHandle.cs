@@ -28,7 +28,7 @@ public sealed partial class NativeSelectObserverHandle : IDisposable
 	/// </summary>
 	public unsafe void reset(ManagedUI.Interop.NativeSelectObserver* ptr)
 	{
-		Module1.muq(pPtr, ptr);
+		Module1.ResetTrimToPlaneSelectMethodObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 

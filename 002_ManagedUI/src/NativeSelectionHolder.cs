@@ -27,7 +27,7 @@ public sealed partial class NativeSelectionHolder : IDisposable
 	/// </summary>
 	public unsafe void reset(ManagedUI.Interop.NativeHandle* ptr)
 	{
-		Module1.mnj(pPtr, ptr);
+		Module1.ResetTrimToChainsObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 

@@ -45,7 +45,7 @@ public sealed partial class NativeTrimToPlaneModelHandle : IDisposable
 	{
 		// Releases the held native model. After this call GetModelPointer reads whatever the
 		// native side left in the block.
-		Module1.mtk(pPtr);
+		Module1.ResetTrimToPlaneManager(pPtr);
 		GC.KeepAlive(this);
 	}
 

@@ -27,7 +27,7 @@ public sealed partial class NativeVectorModelObserverPointer : IDisposable
 	/// </summary>
 	public unsafe void reset(ManagedUI.Interop.NativeVectorModelObserverState* ptr)
 	{
-		Module1.oce(pPtr, ptr);
+		Module1.ResetLineDirectionMethodObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 

@@ -47,7 +47,7 @@ public sealed partial class NativeVectorModelPointer : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.oaw(pPtr);
+		Module1.ResetLineDirectionMethod(pPtr);
 		GC.KeepAlive(this);
 	}
 

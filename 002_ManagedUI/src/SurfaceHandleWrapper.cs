@@ -57,8 +57,9 @@ public sealed unsafe partial class SurfaceHandleWrapper : IDisposable {
     ///     Resets the value of this smart pointer.
     /// </summary>
     public void reset() {
-        // Releases the held native manager through Module1.mxd; the wrapper itself stays usable.
-        Module1.mxd(pPtr);
+        // Releases the held native manager through Module1.ResetTrimToSurfaceManager; the wrapper
+        // itself stays usable.
+        Module1.ResetTrimToSurfaceManager(pPtr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]

@@ -53,7 +53,7 @@ public sealed partial class WireframeModifyLengthModelHandle : IDisposable
     /// </summary>
     public unsafe void reset()
     {
-        Module1.nym(pPtr);
+        Module1.ResetModifyLengthManager(pPtr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]
@@ -108,7 +108,7 @@ public sealed partial class WireframeModifyLengthObserverHandle : IDisposable
     /// <param name="ptr">交換後のスマートポインタが管理するインターフェースへのポインタです。</param>
     public unsafe void reset(ManagedUI.Interop.NativeWireframeModifyLengthObserverCallbacks* ptr)
     {
-        Module1.nza(pPtr, ptr);
+        Module1.ResetModifyLengthObserver(pPtr, ptr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]

@@ -11,7 +11,7 @@ internal partial class Module1
 	/// <summary>
 	/// Returns s unchanged; _Al is accepted only to match the expected signature and is never read.
 	/// </summary>
-	internal static unsafe NativeLayouts.AllocatorBlock* PassThroughFlPointer(NativeLayouts.AllocatorBlock* s, NativeLayouts.AllocatorBlock* _Al)
+	internal static unsafe NativeLayouts.AllocatorBlock* PassThroughAllocatorPointer(NativeLayouts.AllocatorBlock* s, NativeLayouts.AllocatorBlock* _Al)
 	{
 		return s;
 	}
@@ -24,12 +24,12 @@ internal partial class Module1
 		return _It;
 	}
 
-	internal static unsafe NativeLayouts.IteratorBlock* PassThroughFePointer(NativeLayouts.IteratorBlock* _Arg)
+	internal static unsafe NativeLayouts.IteratorBlock* PassThroughIteratorPointer(NativeLayouts.IteratorBlock* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe NativeLayouts.NodeBlock** PassThroughFfPointerPointer(NativeLayouts.NodeBlock** _Arg)
+	internal static unsafe NativeLayouts.NodeBlock** PassThroughNodePointerPointer(NativeLayouts.NodeBlock** _Arg)
 	{
 		return _Arg;
 	}
@@ -39,43 +39,43 @@ internal partial class Module1
 	/// original entry.
 	/// </summary>
 	[SpecialName]
-	internal static unsafe LocalScope2.Frame.Entry* ReturnLeftAlnPointer(LocalScope2.Frame.Entry* s, LocalScope2.Frame.Entry* other)
+	internal static unsafe LocalScope2.Frame.Entry* ReturnLeftLocalScope2EntryPointer(LocalScope2.Frame.Entry* s, LocalScope2.Frame.Entry* other)
 	{
 		return s;
 	}
 
 	[SpecialName]
-	internal static unsafe LocalScope3.Frame.Entry* ReturnLeftAlmPointer(LocalScope3.Frame.Entry* s, LocalScope3.Frame.Entry* other)
+	internal static unsafe LocalScope3.Frame.Entry* ReturnLeftLocalScope3EntryPointer(LocalScope3.Frame.Entry* s, LocalScope3.Frame.Entry* other)
 	{
 		return s;
 	}
 
 	[SpecialName]
-	internal static unsafe LocalScope7.Frame.Entry* ReturnLeftAllPointer(LocalScope7.Frame.Entry* s, LocalScope7.Frame.Entry* other)
+	internal static unsafe LocalScope7.Frame.Entry* ReturnLeftLocalScope7EntryPointer(LocalScope7.Frame.Entry* s, LocalScope7.Frame.Entry* other)
 	{
 		return s;
 	}
 
 	[SpecialName]
-	internal static unsafe LocalScope4.Frame.Entry* ReturnLeftAliPointer(LocalScope4.Frame.Entry* s, LocalScope4.Frame.Entry* other)
+	internal static unsafe LocalScope4.Frame.Entry* ReturnLeftLocalScope4EntryPointer(LocalScope4.Frame.Entry* s, LocalScope4.Frame.Entry* other)
 	{
 		return s;
 	}
 
 	[SpecialName]
-	internal static unsafe LocalScope5.Frame.Entry* ReturnLeftAlhPointer(LocalScope5.Frame.Entry* s, LocalScope5.Frame.Entry* other)
+	internal static unsafe LocalScope5.Frame.Entry* ReturnLeftLocalScope5EntryPointer(LocalScope5.Frame.Entry* s, LocalScope5.Frame.Entry* other)
 	{
 		return s;
 	}
 
 	[SpecialName]
-	internal static unsafe LocalScope6.Frame.Entry* ReturnLeftAlgPointer(LocalScope6.Frame.Entry* s, LocalScope6.Frame.Entry* other)
+	internal static unsafe LocalScope6.Frame.Entry* ReturnLeftLocalScope6EntryPointer(LocalScope6.Frame.Entry* s, LocalScope6.Frame.Entry* other)
 	{
 		return s;
 	}
 
 	[SpecialName]
-	internal static unsafe LocalScope1.Frame.Entry* ReturnLeftAlfPointer(LocalScope1.Frame.Entry* s, LocalScope1.Frame.Entry* other)
+	internal static unsafe LocalScope1.Frame.Entry* ReturnLeftLocalScope1EntryPointer(LocalScope1.Frame.Entry* s, LocalScope1.Frame.Entry* other)
 	{
 		return s;
 	}
@@ -132,7 +132,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_63* PassThroughApnPointer(NativeLayouts.NativeBlock16_63* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_63* PassThroughSurfaceNormalOrientSmartPointer(NativeLayouts.NativeBlock16_63* _Arg)
 	{
 		return _Arg;
 	}
@@ -160,7 +160,7 @@ internal partial class Module1
 	/// <summary>
 	/// Intentionally does nothing; the block needs no reset on the managed side.
 	/// </summary>
-	internal static unsafe void ResetAptIterator(NativeLayouts.TwentyFourByteBlock39* s)
+	internal static unsafe void ResetSurfaceNormalOrientManagerIterator(NativeLayouts.TwentyFourByteBlock39* s)
 	{
 	}
 
@@ -173,7 +173,7 @@ internal partial class Module1
 	/// Same exchange as SwapSurfaceNormalOrientManagers, applied to observer pointers. Neither
 	/// observer is destroyed.
 	/// </summary>
-	internal static unsafe void SwapAppPointers(SurfaceNormalOrientObserverImpl** _Left, SurfaceNormalOrientObserverImpl** _Right)
+	internal static unsafe void SwapSurfaceNormalOrientObservers(SurfaceNormalOrientObserverImpl** _Left, SurfaceNormalOrientObserverImpl** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
@@ -184,17 +184,17 @@ internal partial class Module1
 	/// Stores the observer pointer in the pair's first slot. The previous observer, if any, is not
 	/// released here.
 	/// </summary>
-	internal static unsafe NativeLayouts.OrientObserverPair* AssignAppPointer(NativeLayouts.OrientObserverPair* s, SurfaceNormalOrientObserverImpl* _Ptr_)
+	internal static unsafe NativeLayouts.OrientObserverPair* AssignSurfaceNormalOrientObserver(NativeLayouts.OrientObserverPair* s, SurfaceNormalOrientObserverImpl* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetApvIterator(NativeLayouts.OrientObserverBlock* s)
+	internal static unsafe void ResetSurfaceNormalOrientObserverIterator(NativeLayouts.OrientObserverBlock* s)
 	{
 	}
 
-	internal static unsafe SurfaceNormalOrientObserverImpl** PassThroughAppPointerPointer(SurfaceNormalOrientObserverImpl** _Arg)
+	internal static unsafe SurfaceNormalOrientObserverImpl** PassThroughSurfaceNormalOrientObserverPointer(SurfaceNormalOrientObserverImpl** _Arg)
 	{
 		return _Arg;
 	}
@@ -251,7 +251,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_64* PassThroughAqcPointer(NativeLayouts.NativeBlock16_64* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_64* PassThroughSurfaceNormalSetSmartPointer(NativeLayouts.NativeBlock16_64* _Arg)
 	{
 		return _Arg;
 	}
@@ -269,7 +269,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetAqiIterator(NativeLayouts.TwentyFourByteBlock40* s)
+	internal static unsafe void ResetSurfaceNormalSetManagerIterator(NativeLayouts.TwentyFourByteBlock40* s)
 	{
 	}
 
@@ -278,24 +278,24 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapAqePointers(SurfaceNormalSetObserverImpl** _Left, SurfaceNormalSetObserverImpl** _Right)
+	internal static unsafe void SwapSurfaceNormalSetObservers(SurfaceNormalSetObserverImpl** _Left, SurfaceNormalSetObserverImpl** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.SetObserverPair* AssignAqePointer(NativeLayouts.SetObserverPair* s, SurfaceNormalSetObserverImpl* _Ptr_)
+	internal static unsafe NativeLayouts.SetObserverPair* AssignSurfaceNormalSetObserver(NativeLayouts.SetObserverPair* s, SurfaceNormalSetObserverImpl* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetAqkIterator(NativeLayouts.SetObserverBlock* s)
+	internal static unsafe void ResetSurfaceNormalSetObserverIterator(NativeLayouts.SetObserverBlock* s)
 	{
 	}
 
-	internal static unsafe SurfaceNormalSetObserverImpl** PassThroughAqePointerPointer(SurfaceNormalSetObserverImpl** _Arg)
+	internal static unsafe SurfaceNormalSetObserverImpl** PassThroughSurfaceNormalSetObserverPointer(SurfaceNormalSetObserverImpl** _Arg)
 	{
 		return _Arg;
 	}
@@ -345,7 +345,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_65* PassThroughAqqPointer(NativeLayouts.NativeBlock16_65* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_65* PassThroughDeviationAnalysisSmartPointer(NativeLayouts.NativeBlock16_65* _Arg)
 	{
 		return _Arg;
 	}
@@ -363,7 +363,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetAqwIterator(NativeLayouts.TwentyFourByteBlock41* s)
+	internal static unsafe void ResetDeviationAnalysisManagerIterator(NativeLayouts.TwentyFourByteBlock41* s)
 	{
 	}
 
@@ -372,24 +372,24 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapAqsPointers(SurfaceDeviationObserverImpl** _Left, SurfaceDeviationObserverImpl** _Right)
+	internal static unsafe void SwapDeviationAnalysisObservers(SurfaceDeviationObserverImpl** _Left, SurfaceDeviationObserverImpl** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.DeviationObserverPair* AssignAqsPointer(NativeLayouts.DeviationObserverPair* s, SurfaceDeviationObserverImpl* _Ptr_)
+	internal static unsafe NativeLayouts.DeviationObserverPair* AssignDeviationAnalysisObserver(NativeLayouts.DeviationObserverPair* s, SurfaceDeviationObserverImpl* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetAqyIterator(NativeLayouts.DeviationObserverBlock* s)
+	internal static unsafe void ResetDeviationAnalysisObserverIterator(NativeLayouts.DeviationObserverBlock* s)
 	{
 	}
 
-	internal static unsafe SurfaceDeviationObserverImpl** PassThroughAqsPointerPointer(SurfaceDeviationObserverImpl** _Arg)
+	internal static unsafe SurfaceDeviationObserverImpl** PassThroughDeviationAnalysisObserverPointer(SurfaceDeviationObserverImpl** _Arg)
 	{
 		return _Arg;
 	}
@@ -440,7 +440,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_66* PassThroughArfPointer(NativeLayouts.NativeBlock16_66* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_66* PassThroughWireframeBreakSmartPointer(NativeLayouts.NativeBlock16_66* _Arg)
 	{
 		return _Arg;
 	}
@@ -458,7 +458,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetArlIterator(NativeLayouts.TwentyFourByteBlock42* s)
+	internal static unsafe void ResetWireframeBreakManagerIterator(NativeLayouts.TwentyFourByteBlock42* s)
 	{
 	}
 
@@ -467,24 +467,24 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapArhPointers(ManagedUI.Interop.NativeModelObserver2** _Left, ManagedUI.Interop.NativeModelObserver2** _Right)
+	internal static unsafe void SwapWireframeBreakObservers(ManagedUI.Interop.NativeModelObserver2** _Left, ManagedUI.Interop.NativeModelObserver2** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.BreakObserverPair* AssignArhPointer(NativeLayouts.BreakObserverPair* s, ManagedUI.Interop.NativeModelObserver2* _Ptr_)
+	internal static unsafe NativeLayouts.BreakObserverPair* AssignWireframeBreakObserver(NativeLayouts.BreakObserverPair* s, ManagedUI.Interop.NativeModelObserver2* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetArnIterator(NativeLayouts.BreakObserverBlock* s)
+	internal static unsafe void ResetWireframeBreakObserverIterator(NativeLayouts.BreakObserverBlock* s)
 	{
 	}
 
-	internal static unsafe ManagedUI.Interop.NativeModelObserver2** PassThroughArhPointerPointer(ManagedUI.Interop.NativeModelObserver2** _Arg)
+	internal static unsafe ManagedUI.Interop.NativeModelObserver2** PassThroughWireframeBreakObserverPointer(ManagedUI.Interop.NativeModelObserver2** _Arg)
 	{
 		return _Arg;
 	}
@@ -533,7 +533,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_21* PassThroughArwPointer(NativeLayouts.NativeBlock16_21* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_21* PassThroughFileMergePatternSmartPointer(NativeLayouts.NativeBlock16_21* _Arg)
 	{
 		return _Arg;
 	}
@@ -551,7 +551,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetAscIterator(NativeLayouts.TwentyFourByteBlock06* s)
+	internal static unsafe void ResetFileMergePatternManagerIterator(NativeLayouts.TwentyFourByteBlock06* s)
 	{
 	}
 
@@ -560,24 +560,24 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapAryPointers(FileMergeObserverImpl** _Left, FileMergeObserverImpl** _Right)
+	internal static unsafe void SwapFileMergePatternObservers(FileMergeObserverImpl** _Left, FileMergeObserverImpl** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.FileMergeObserverPair* AssignAryPointer(NativeLayouts.FileMergeObserverPair* s, FileMergeObserverImpl* _Ptr_)
+	internal static unsafe NativeLayouts.FileMergeObserverPair* AssignFileMergePatternObserver(NativeLayouts.FileMergeObserverPair* s, FileMergeObserverImpl* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetAseIterator(NativeLayouts.FileMergeObserverBlock* s)
+	internal static unsafe void ResetFileMergePatternObserverIterator(NativeLayouts.FileMergeObserverBlock* s)
 	{
 	}
 
-	internal static unsafe FileMergeObserverImpl** PassThroughAryPointerPointer(FileMergeObserverImpl** _Arg)
+	internal static unsafe FileMergeObserverImpl** PassThroughFileMergePatternObserverPointer(FileMergeObserverImpl** _Arg)
 	{
 		return _Arg;
 	}
@@ -626,7 +626,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_57* PassThroughAskPointer(NativeLayouts.NativeBlock16_57* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_57* PassThroughPasteModifySmartPointer(NativeLayouts.NativeBlock16_57* _Arg)
 	{
 		return _Arg;
 	}
@@ -644,7 +644,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetAsqIterator(NativeLayouts.TwentyFourByteBlock38* s)
+	internal static unsafe void ResetPasteModifyManagerIterator(NativeLayouts.TwentyFourByteBlock38* s)
 	{
 	}
 
@@ -653,24 +653,24 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapAsmPointers(NativeObserverCallbacks** _Left, NativeObserverCallbacks** _Right)
+	internal static unsafe void SwapPasteModifyObservers(NativeObserverCallbacks** _Left, NativeObserverCallbacks** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.PasteModifyObserverPair* AssignAsmPointer(NativeLayouts.PasteModifyObserverPair* s, NativeObserverCallbacks* _Ptr_)
+	internal static unsafe NativeLayouts.PasteModifyObserverPair* AssignPasteModifyObserver(NativeLayouts.PasteModifyObserverPair* s, NativeObserverCallbacks* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetAssIterator(NativeLayouts.PasteModifyObserverBlock* s)
+	internal static unsafe void ResetPasteModifyObserverIterator(NativeLayouts.PasteModifyObserverBlock* s)
 	{
 	}
 
-	internal static unsafe NativeObserverCallbacks** PassThroughAsmPointerPointer(NativeObserverCallbacks** _Arg)
+	internal static unsafe NativeObserverCallbacks** PassThroughPasteModifyObserverPointer(NativeObserverCallbacks** _Arg)
 	{
 		return _Arg;
 	}
@@ -719,7 +719,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_67* PassThroughAsyPointer(NativeLayouts.NativeBlock16_67* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_67* PassThroughWireframeDivideSmartPointer(NativeLayouts.NativeBlock16_67* _Arg)
 	{
 		return _Arg;
 	}
@@ -737,7 +737,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetAteIterator(NativeLayouts.TwentyFourByteBlock43* s)
+	internal static unsafe void ResetWireframeDivideManagerIterator(NativeLayouts.TwentyFourByteBlock43* s)
 	{
 	}
 
@@ -746,24 +746,24 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapAtaPointers(NativeWireframeDivideObserverCallbacks** _Left, NativeWireframeDivideObserverCallbacks** _Right)
+	internal static unsafe void SwapWireframeDivideObservers(NativeWireframeDivideObserverCallbacks** _Left, NativeWireframeDivideObserverCallbacks** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.DivideObserverPair* AssignAtaPointer(NativeLayouts.DivideObserverPair* s, NativeWireframeDivideObserverCallbacks* _Ptr_)
+	internal static unsafe NativeLayouts.DivideObserverPair* AssignWireframeDivideObserver(NativeLayouts.DivideObserverPair* s, NativeWireframeDivideObserverCallbacks* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetAtgIterator(NativeLayouts.DivideObserverBlock* s)
+	internal static unsafe void ResetWireframeDivideObserverIterator(NativeLayouts.DivideObserverBlock* s)
 	{
 	}
 
-	internal static unsafe NativeWireframeDivideObserverCallbacks** PassThroughAtaPointerPointer(NativeWireframeDivideObserverCallbacks** _Arg)
+	internal static unsafe NativeWireframeDivideObserverCallbacks** PassThroughWireframeDivideObserverPointer(NativeWireframeDivideObserverCallbacks** _Arg)
 	{
 		return _Arg;
 	}
@@ -812,7 +812,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_71* PassThroughAtnPointer(NativeLayouts.NativeBlock16_71* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_71* PassThroughModifyLengthSmartPointer(NativeLayouts.NativeBlock16_71* _Arg)
 	{
 		return _Arg;
 	}
@@ -830,7 +830,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetAttIterator(NativeLayouts.TwentyFourByteBlock47* s)
+	internal static unsafe void ResetModifyLengthManagerIterator(NativeLayouts.TwentyFourByteBlock47* s)
 	{
 	}
 
@@ -839,24 +839,24 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapAtpPointers(NativeWireframeModifyLengthObserverCallbacks** _Left, NativeWireframeModifyLengthObserverCallbacks** _Right)
+	internal static unsafe void SwapModifyLengthObservers(NativeWireframeModifyLengthObserverCallbacks** _Left, NativeWireframeModifyLengthObserverCallbacks** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.ModifyLengthObserverPair* AssignAtpPointer(NativeLayouts.ModifyLengthObserverPair* s, NativeWireframeModifyLengthObserverCallbacks* _Ptr_)
+	internal static unsafe NativeLayouts.ModifyLengthObserverPair* AssignModifyLengthObserver(NativeLayouts.ModifyLengthObserverPair* s, NativeWireframeModifyLengthObserverCallbacks* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetAtvIterator(NativeLayouts.ModifyLengthObserverBlock* s)
+	internal static unsafe void ResetModifyLengthObserverIterator(NativeLayouts.ModifyLengthObserverBlock* s)
 	{
 	}
 
-	internal static unsafe NativeWireframeModifyLengthObserverCallbacks** PassThroughAtpPointerPointer(NativeWireframeModifyLengthObserverCallbacks** _Arg)
+	internal static unsafe NativeWireframeModifyLengthObserverCallbacks** PassThroughModifyLengthObserverPointer(NativeWireframeModifyLengthObserverCallbacks** _Arg)
 	{
 		return _Arg;
 	}
@@ -946,12 +946,12 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_72* PassThroughAukPointer(NativeLayouts.NativeBlock16_72* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_72* PassThroughEditableLineDirectionMethodSmartPointer(NativeLayouts.NativeBlock16_72* _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_73* PassThroughAuhPointer(NativeLayouts.NativeBlock16_73* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_73* PassThroughModifyVectorSmartPointer(NativeLayouts.NativeBlock16_73* _Arg)
 	{
 		return _Arg;
 	}
@@ -988,11 +988,11 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetAuvIterator(NativeLayouts.TwentyFourByteBlock48* s)
+	internal static unsafe void ResetEditableLineDirectionMethodIterator(NativeLayouts.TwentyFourByteBlock48* s)
 	{
 	}
 
-	internal static unsafe void ResetAuxIterator(NativeLayouts.TwentyFourByteBlock49* s)
+	internal static unsafe void ResetModifyVectorManagerIterator(NativeLayouts.TwentyFourByteBlock49* s)
 	{
 	}
 
@@ -1006,14 +1006,14 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapAujPointers(NativeModelObserverState** _Left, NativeModelObserverState** _Right)
+	internal static unsafe void SwapModifyVectorObservers(NativeModelObserverState** _Left, NativeModelObserverState** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe void SwapAumPointers(NativeVectorModelObserverState** _Left, NativeVectorModelObserverState** _Right)
+	internal static unsafe void SwapEditableLineDirectionObservers(NativeVectorModelObserverState** _Left, NativeVectorModelObserverState** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
@@ -1023,35 +1023,36 @@ internal partial class Module1
 	/// <summary>
 	/// Stores the vector observer state pointer; any earlier value is dropped, not released.
 	/// </summary>
-	internal static unsafe NativeLayouts.VectorObserverStatePair* AssignAumPointer(NativeLayouts.VectorObserverStatePair* s, NativeVectorModelObserverState* _Ptr_)
+	internal static unsafe NativeLayouts.VectorObserverStatePair* AssignEditableLineDirectionObserver(NativeLayouts.VectorObserverStatePair* s, NativeVectorModelObserverState* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
 	/// <summary>
-	/// Stores the model observer state pointer, with the same overwrite rule as AssignAumPointer.
+	/// Stores the model observer state pointer, with the same overwrite rule as
+	/// AssignEditableLineDirectionObserver.
 	/// </summary>
-	internal static unsafe NativeLayouts.ModelObserverStatePair* AssignAujPointer(NativeLayouts.ModelObserverStatePair* s, NativeModelObserverState* _Ptr_)
+	internal static unsafe NativeLayouts.ModelObserverStatePair* AssignModifyVectorObserver(NativeLayouts.ModelObserverStatePair* s, NativeModelObserverState* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetAuzIterator(NativeLayouts.VectorObserverStateBlock* s)
+	internal static unsafe void ResetEditableLineDirectionObserverIterator(NativeLayouts.VectorObserverStateBlock* s)
 	{
 	}
 
-	internal static unsafe void ResetAvbIterator(NativeLayouts.ModelObserverStateBlock* s)
+	internal static unsafe void ResetModifyVectorObserverIterator(NativeLayouts.ModelObserverStateBlock* s)
 	{
 	}
 
-	internal static unsafe NativeModelObserverState** PassThroughAujPointerPointer(NativeModelObserverState** _Arg)
+	internal static unsafe NativeModelObserverState** PassThroughModifyVectorObserverPointer(NativeModelObserverState** _Arg)
 	{
 		return _Arg;
 	}
 
-	internal static unsafe NativeVectorModelObserverState** PassThroughAumPointerPointer(NativeVectorModelObserverState** _Arg)
+	internal static unsafe NativeVectorModelObserverState** PassThroughEditableLineDirectionObserverPointer(NativeVectorModelObserverState** _Arg)
 	{
 		return _Arg;
 	}
@@ -1100,7 +1101,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe NativeLayouts.NativeBlock16_74* PassThroughAvlPointer(NativeLayouts.NativeBlock16_74* _Arg)
+	internal static unsafe NativeLayouts.NativeBlock16_74* PassThroughSplineRefitSmartPointer(NativeLayouts.NativeBlock16_74* _Arg)
 	{
 		return _Arg;
 	}
@@ -1118,7 +1119,7 @@ internal partial class Module1
 		return s;
 	}
 
-	internal static unsafe void ResetAvrIterator(NativeLayouts.TwentyFourByteBlock50* s)
+	internal static unsafe void ResetSplineRefitManagerIterator(NativeLayouts.TwentyFourByteBlock50* s)
 	{
 	}
 
@@ -1127,24 +1128,24 @@ internal partial class Module1
 		return _Arg;
 	}
 
-	internal static unsafe void SwapAvnPointers(SplineRefitObserverImpl** _Left, SplineRefitObserverImpl** _Right)
+	internal static unsafe void SwapSplineRefitObservers(SplineRefitObserverImpl** _Left, SplineRefitObserverImpl** _Right)
 	{
 		ulong num = *(ulong*)(void*)_Left;
 		*(ulong*)(void*)_Left = *(ulong*)(void*)_Right;
 		*(ulong*)(void*)_Right = num;
 	}
 
-	internal static unsafe NativeLayouts.SplineRefitObserverPair* AssignAvnPointer(NativeLayouts.SplineRefitObserverPair* s, SplineRefitObserverImpl* _Ptr_)
+	internal static unsafe NativeLayouts.SplineRefitObserverPair* AssignSplineRefitObserver(NativeLayouts.SplineRefitObserverPair* s, SplineRefitObserverImpl* _Ptr_)
 	{
 		*(ulong*)(void*)s = (ulong)_Ptr_;
 		return s;
 	}
 
-	internal static unsafe void ResetAvtIterator(NativeLayouts.SplineRefitObserverBlock* s)
+	internal static unsafe void ResetSplineRefitObserverIterator(NativeLayouts.SplineRefitObserverBlock* s)
 	{
 	}
 
-	internal static unsafe SplineRefitObserverImpl** PassThroughAvnPointerPointer(SplineRefitObserverImpl** _Arg)
+	internal static unsafe SplineRefitObserverImpl** PassThroughSplineRefitObserverPointer(SplineRefitObserverImpl** _Arg)
 	{
 		return _Arg;
 	}

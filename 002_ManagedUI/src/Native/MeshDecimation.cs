@@ -37,11 +37,11 @@ internal partial class Module1
 
 	internal static unsafe void ResetAttributeVector(NativeLayouts.NativeBlock16_102* block, ManagedUI.Interop.AttributeValue* observer) => NativeBlock.Reset(block, observer);
 
-	internal static unsafe void luz(NativeLayouts.NativeBlock16_23* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetDecimationResultMethod(NativeLayouts.NativeBlock16_23* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void lxa(NativeLayouts.NativeBlock16_100* block, ManagedUI.Interop.ResultMethodObserverImpl* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetDecimationResultMethodObserver(NativeLayouts.NativeBlock16_100* block, ManagedUI.Interop.ResultMethodObserverImpl* observer) => NativeBlock.Reset(block, observer);
 
-	internal static unsafe void lux(NativeLayouts.NativeBlock16_24* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetDecimationSelectionType(NativeLayouts.NativeBlock16_24* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void lwz(NativeLayouts.NativeBlock16_101* block, ManagedUI.Interop.SelectionTypeObserverImpl* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetDecimationSelectionTypeObserver(NativeLayouts.NativeBlock16_101* block, ManagedUI.Interop.SelectionTypeObserverImpl* observer) => NativeBlock.Reset(block, observer);
 }

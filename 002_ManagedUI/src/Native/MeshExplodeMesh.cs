@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void maw(NativeLayouts.NativeBlock16_27* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetExplodeMeshManager(NativeLayouts.NativeBlock16_27* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void mcb(NativeLayouts.NativeBlock16_104* block, ManagedUI.Interop.NativeObserverTarget2* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetExplodeMeshObserver(NativeLayouts.NativeBlock16_104* block, ManagedUI.Interop.NativeObserverTarget2* observer) => NativeBlock.Reset(block, observer);
 }

@@ -28,7 +28,7 @@ internal partial class Module1
 
 	internal static unsafe void ResetSharedPointer(NativeLayouts.NativeBlock16_111* block, ManagedUI.Interop.NativeEntityState* observer) => NativeBlock.Reset(block, observer);
 
-	internal static unsafe void ldr(NativeLayouts.NativeBlock16_33* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetFacetColorOperationType(NativeLayouts.NativeBlock16_33* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void lff(NativeLayouts.NativeBlock16_110* block, ManagedUI.Interop.oz* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetFacetColorOperationTypeObserver(NativeLayouts.NativeBlock16_110* block, ManagedUI.Interop.oz* observer) => NativeBlock.Reset(block, observer);
 }

@@ -24,9 +24,9 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void lih(NativeLayouts.NativeBlock16_36* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetModifyFacetsManager(NativeLayouts.NativeBlock16_36* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void ljn(NativeLayouts.NativeBlock16_113* block, ManagedUI.Interop.qr* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetModifyFacetsObserver(NativeLayouts.NativeBlock16_113* block, ManagedUI.Interop.qr* observer) => NativeBlock.Reset(block, observer);
 
 	internal static unsafe void _Reset_T_EditableOperationType(NativeLayouts.NativeBlock16_35* block) => NativeBlock.Reset(block);
 

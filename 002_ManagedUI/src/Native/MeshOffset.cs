@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void mzp(NativeLayouts.NativeBlock16_38* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetMeshOffsetManager(NativeLayouts.NativeBlock16_38* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void nau(NativeLayouts.NativeBlock16_115* block, ManagedUI.Interop.MeshOffsetNativeObserver* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetMeshOffsetObserver(NativeLayouts.NativeBlock16_115* block, ManagedUI.Interop.MeshOffsetNativeObserver* observer) => NativeBlock.Reset(block, observer);
 }

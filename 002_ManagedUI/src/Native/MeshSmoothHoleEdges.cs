@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void mph(NativeLayouts.NativeBlock16_48* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetSmoothHoleEdgesManager(NativeLayouts.NativeBlock16_48* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void mqm(NativeLayouts.NativeBlock16_125* block, ManagedUI.Interop.NativeObserverData* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetSmoothHoleEdgesObserver(NativeLayouts.NativeBlock16_125* block, ManagedUI.Interop.NativeObserverData* observer) => NativeBlock.Reset(block, observer);
 }

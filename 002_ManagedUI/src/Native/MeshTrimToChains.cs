@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void mmv(NativeLayouts.NativeBlock16_49* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetTrimToChainsManager(NativeLayouts.NativeBlock16_49* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void mnj(NativeLayouts.NativeBlock16_126* block, ManagedUI.Interop.NativeHandle* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetTrimToChainsObserver(NativeLayouts.NativeBlock16_126* block, ManagedUI.Interop.NativeHandle* observer) => NativeBlock.Reset(block, observer);
 }

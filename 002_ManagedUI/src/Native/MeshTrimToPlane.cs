@@ -21,11 +21,11 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void mtk(NativeLayouts.NativeBlock16_51* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetTrimToPlaneManager(NativeLayouts.NativeBlock16_51* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void mup(NativeLayouts.NativeBlock16_128* block, ManagedUI.Interop.NativeModelObserver* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetTrimToPlaneObserver(NativeLayouts.NativeBlock16_128* block, ManagedUI.Interop.NativeModelObserver* observer) => NativeBlock.Reset(block, observer);
 
-	internal static unsafe void mti(NativeLayouts.NativeBlock16_50* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetTrimToPlaneSelectMethod(NativeLayouts.NativeBlock16_50* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void muq(NativeLayouts.NativeBlock16_127* block, ManagedUI.Interop.NativeSelectObserver* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetTrimToPlaneSelectMethodObserver(NativeLayouts.NativeBlock16_127* block, ManagedUI.Interop.NativeSelectObserver* observer) => NativeBlock.Reset(block, observer);
 }

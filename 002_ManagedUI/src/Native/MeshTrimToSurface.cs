@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void mxd(NativeLayouts.NativeBlock16_52* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetTrimToSurfaceManager(NativeLayouts.NativeBlock16_52* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void mxr(NativeLayouts.NativeBlock16_129* block, ManagedUI.Interop.NativeModelData* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetTrimToSurfaceObserver(NativeLayouts.NativeBlock16_129* block, ManagedUI.Interop.NativeModelData* observer) => NativeBlock.Reset(block, observer);
 }

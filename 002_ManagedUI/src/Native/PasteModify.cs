@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal unsafe partial class Module1
 {
-	internal static void nui(NativeLayouts.NativeBlock16_57* block) => NativeBlock.Reset(block);
+	internal static void ResetPasteModifyManager(NativeLayouts.NativeBlock16_57* block) => NativeBlock.Reset(block);
 
-	internal static void nuw(NativeLayouts.NativeBlock16_130* block, ManagedUI.Interop.NativeObserverCallbacks* observer) => NativeBlock.Reset(block, observer);
+	internal static void ResetPasteModifyObserver(NativeLayouts.NativeBlock16_130* block, ManagedUI.Interop.NativeObserverCallbacks* observer) => NativeBlock.Reset(block, observer);
 }

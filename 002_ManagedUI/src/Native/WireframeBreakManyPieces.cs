@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void nqe(NativeLayouts.NativeBlock16_66* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetBreakManyPiecesManager(NativeLayouts.NativeBlock16_66* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void nqs(NativeLayouts.NativeBlock16_134* block, ManagedUI.Interop.NativeModelObserver2* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetBreakManyPiecesObserver(NativeLayouts.NativeBlock16_134* block, ManagedUI.Interop.NativeModelObserver2* observer) => NativeBlock.Reset(block, observer);
 }

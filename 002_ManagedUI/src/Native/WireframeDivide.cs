@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void nwk(NativeLayouts.NativeBlock16_67* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetWireframeDivideManager(NativeLayouts.NativeBlock16_67* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void nwy(NativeLayouts.NativeBlock16_135* block, ManagedUI.Interop.NativeWireframeDivideObserverCallbacks* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetWireframeDivideObserver(NativeLayouts.NativeBlock16_135* block, ManagedUI.Interop.NativeWireframeDivideObserverCallbacks* observer) => NativeBlock.Reset(block, observer);
 }

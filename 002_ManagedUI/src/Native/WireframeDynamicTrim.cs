@@ -24,9 +24,9 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void ojf(NativeLayouts.NativeBlock16_69* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetDynamicTrimManager(NativeLayouts.NativeBlock16_69* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void okk(NativeLayouts.OpaqueBlock16B* block, ManagedUI.Interop.DynamicTrimObserverTarget* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetDynamicTrimObserver(NativeLayouts.OpaqueBlock16B* block, ManagedUI.Interop.DynamicTrimObserverTarget* observer) => NativeBlock.Reset(block, observer);
 }
 
 internal static unsafe partial class NativeMethods

@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void nym(NativeLayouts.NativeBlock16_71* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetModifyLengthManager(NativeLayouts.NativeBlock16_71* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void nza(NativeLayouts.OpaqueBlock16D* block, ManagedUI.Interop.NativeWireframeModifyLengthObserverCallbacks* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetModifyLengthObserver(NativeLayouts.OpaqueBlock16D* block, ManagedUI.Interop.NativeWireframeModifyLengthObserverCallbacks* observer) => NativeBlock.Reset(block, observer);
 }

@@ -24,11 +24,11 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void oay(NativeLayouts.NativeBlock16_73* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetModifyVectorManager(NativeLayouts.NativeBlock16_73* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void oaw(NativeLayouts.NativeBlock16_72* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetLineDirectionMethod(NativeLayouts.NativeBlock16_72* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void ocd(NativeLayouts.OpaqueBlock16F* block, ManagedUI.Interop.NativeModelObserverState* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetModifyVectorObserver(NativeLayouts.OpaqueBlock16F* block, ManagedUI.Interop.NativeModelObserverState* observer) => NativeBlock.Reset(block, observer);
 
-	internal static unsafe void oce(NativeLayouts.OpaqueBlock16E* block, ManagedUI.Interop.NativeVectorModelObserverState* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetLineDirectionMethodObserver(NativeLayouts.OpaqueBlock16E* block, ManagedUI.Interop.NativeVectorModelObserverState* observer) => NativeBlock.Reset(block, observer);
 }

@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void oer(NativeLayouts.NativeBlock16_74* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetSplineRefitManager(NativeLayouts.NativeBlock16_74* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void off(NativeLayouts.OpaqueBlock16G* block, ManagedUI.Interop.avn* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetSplineRefitObserver(NativeLayouts.OpaqueBlock16G* block, ManagedUI.Interop.avn* observer) => NativeBlock.Reset(block, observer);
 }

@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void ogt(NativeLayouts.NativeBlock16_75* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetTrimManyManager(NativeLayouts.NativeBlock16_75* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void ohh(NativeLayouts.OpaqueBlock16H* block, ManagedUI.Interop.TrimManyObserverTarget* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetTrimManyObserver(NativeLayouts.OpaqueBlock16H* block, ManagedUI.Interop.TrimManyObserverTarget* observer) => NativeBlock.Reset(block, observer);
 }

@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void oxj(NativeLayouts.NativeBlock16_81* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetXformDynamicManager(NativeLayouts.NativeBlock16_81* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void oxx(NativeLayouts.OpaqueBlock16N* block, ManagedUI.Interop.NativeObserverTable* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetXformDynamicObserver(NativeLayouts.OpaqueBlock16N* block, ManagedUI.Interop.NativeObserverTable* observer) => NativeBlock.Reset(block, observer);
 }

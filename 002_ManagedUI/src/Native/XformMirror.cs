@@ -6,5 +6,5 @@ namespace NativeLayouts
 
 internal partial class Module1
 {
-	internal static unsafe void ozl(NativeLayouts.NativeBlock16_82* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetXformMirrorManager(NativeLayouts.NativeBlock16_82* block) => NativeBlock.Reset(block);
 }

@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void pdp(NativeLayouts.NativeBlock16_84* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetOffsetEntityManager(NativeLayouts.NativeBlock16_84* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void ped(NativeLayouts.OpaqueBlock16Q* block, ManagedUI.Interop.bcr* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetOffsetEntityObserver(NativeLayouts.OpaqueBlock16Q* block, ManagedUI.Interop.bcr* observer) => NativeBlock.Reset(block, observer);
 }

@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void pil(NativeLayouts.NativeBlock16_86* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetRectangularArrayManager(NativeLayouts.NativeBlock16_86* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void piz(NativeLayouts.OpaqueBlock16S* block, ManagedUI.Interop.NativeObserverCallback* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetRectangularArrayObserver(NativeLayouts.OpaqueBlock16S* block, ManagedUI.Interop.NativeObserverCallback* observer) => NativeBlock.Reset(block, observer);
 }

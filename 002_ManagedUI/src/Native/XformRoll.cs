@@ -15,7 +15,7 @@ namespace ManagedUI.Interop
 
 internal partial class Module1
 {
-	internal static unsafe void pkn(NativeLayouts.NativeBlock16_87* block) => NativeBlock.Reset(block);
+	internal static unsafe void ResetXformRollManager(NativeLayouts.NativeBlock16_87* block) => NativeBlock.Reset(block);
 }
 
 internal static unsafe partial class NativeModule

@@ -57,7 +57,7 @@ public sealed partial class WireframeDivideModelHandle : IDisposable
     {
         // Releases the held manager through the native helper; the handle stays usable and must
         // still be disposed.
-        Module1.nwk(pPtr);
+        Module1.ResetWireframeDivideManager(pPtr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]
@@ -112,7 +112,7 @@ public sealed partial class WireframeDivideObserverHandle : IDisposable
     /// <param name="ptr">交換後のスマートポインタが管理するインターフェースへのポインタです。</param>
     public unsafe void reset(ManagedUI.Interop.NativeWireframeDivideObserverCallbacks* ptr)
     {
-        Module1.nwy(pPtr, ptr);
+        Module1.ResetWireframeDivideObserver(pPtr, ptr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]

@@ -205,7 +205,7 @@ public sealed partial class NativeModelHolder2 : IDisposable
 		return localValue;
 	}
 	public unsafe void reset() {
-		Module1.pil(this.pPtr);
+		Module1.ResetRectangularArrayManager(this.pPtr);
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
@@ -240,7 +240,7 @@ public sealed partial class NativeObserverHolder : IDisposable
 	}
 
 	public unsafe void reset(ManagedUI.Interop.NativeObserverCallback* ptr) {
-		Module1.piz(this.pPtr, ptr);
+		Module1.ResetRectangularArrayObserver(this.pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
@@ -285,7 +285,7 @@ public sealed partial class NativeRollHolder : IDisposable
 		return localValue;
 	}
 	public unsafe void reset() {
-		Module1.pkn(this.pPtr);
+		Module1.ResetXformRollManager(this.pPtr);
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]

@@ -68,7 +68,7 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     /// </summary>
     public unsafe void reset()
     {
-        Module1.nui(pPtr);
+        Module1.ResetPasteModifyManager(pPtr);
         GC.KeepAlive(this);
     }
     /// <summary>
@@ -136,7 +136,7 @@ public sealed partial class ModelObserverHandle : IDisposable
     /// <param name="ptr">交換後のスマートポインタが管理するインターフェースへのポインタです。</param>
     public unsafe void reset(ManagedUI.Interop.NativeObserverCallbacks* ptr)
     {
-        Module1.nuw(pPtr, ptr);
+        Module1.ResetPasteModifyObserver(pPtr, ptr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]

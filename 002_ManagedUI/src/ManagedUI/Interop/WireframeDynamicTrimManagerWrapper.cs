@@ -76,7 +76,7 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
       public unsafe void reset()
       {
             // Releases the model held in the block; the block itself stays owned until Dispose.
-            Module1.ojf(pPtr);
+            Module1.ResetDynamicTrimManager(pPtr);
             GC.KeepAlive(this);
       }
 
@@ -154,7 +154,7 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
       public unsafe void reset(DynamicTrimObserverTarget* ptr)
       {
             // Replaces the observed target; the observer's hold on the previous target is dropped.
-            Module1.okk(pPtr, ptr);
+            Module1.ResetDynamicTrimObserver(pPtr, ptr);
             GC.KeepAlive(this);
       }
 

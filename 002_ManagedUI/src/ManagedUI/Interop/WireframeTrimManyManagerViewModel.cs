@@ -82,7 +82,7 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
       {
             // Hands the native block to the module to release the model it holds; the block itself
             // stays owned by this handle until Dispose.
-            Module1.ogt(pPtr);
+            Module1.ResetTrimManyManager(pPtr);
             GC.KeepAlive(this);
       }
 
@@ -164,7 +164,7 @@ public sealed partial class ModelObserverHandle2 : IDisposable
       {
             // Replaces the observed target in place; passing a new target drops the observer's
             // hold on the previous one.
-            Module1.ohh(pPtr, ptr);
+            Module1.ResetTrimManyObserver(pPtr, ptr);
             GC.KeepAlive(this);
       }
 

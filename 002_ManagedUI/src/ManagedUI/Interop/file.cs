@@ -365,7 +365,7 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     /// </summary>
     public void reset()
     {
-        Module1.luz(pPtr);
+        Module1.ResetDecimationResultMethod(pPtr);
 		GC.KeepAlive(this);
     }
 
@@ -414,7 +414,7 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
     /// </summary>
     public void reset(global::ManagedUI.Interop.ResultMethodObserverImpl* ptr)
     {
-        Module1.lxa(pPtr, ptr);
+        Module1.ResetDecimationResultMethodObserver(pPtr, ptr);
 		GC.KeepAlive(this);
     }
 
@@ -717,7 +717,7 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
     /// </summary>
     public void reset()
     {
-        Module1.lux(pPtr);
+        Module1.ResetDecimationSelectionType(pPtr);
 		GC.KeepAlive(this);
     }
 
@@ -761,7 +761,7 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
     /// </summary>
     public void reset(global::ManagedUI.Interop.SelectionTypeObserverImpl* ptr)
     {
-        Module1.lwz(pPtr, ptr);
+        Module1.ResetDecimationSelectionTypeObserver(pPtr, ptr);
 		GC.KeepAlive(this);
     }
 

@@ -46,7 +46,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe void reset()
         {
-            Module1.maw(pPtr);
+            Module1.ResetExplodeMeshManager(pPtr);
             GC.KeepAlive(this);
         }
 
@@ -105,7 +105,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe void reset(NativeObserverTarget2* ptr)
         {
-            Module1.mcb(pPtr, ptr);
+            Module1.ResetExplodeMeshObserver(pPtr, ptr);
             GC.KeepAlive(this);
         }
 

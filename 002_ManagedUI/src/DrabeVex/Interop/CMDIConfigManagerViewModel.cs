@@ -601,7 +601,8 @@ namespace DrabeVex.Interop
         #region properties
         /// <summary>
         /// The editable values below follow the command pattern, but register through the typed
-        /// helpers the, thg or thf, which match the bool, int or double value model.
+        /// helpers RegisterBoolPropertyDestroyer, RegisterIntPropertyDestroyer or
+        /// RegisterDoublePropertyDestroyer, which match the bool, int or double value model.
         /// </summary>
         private EditableBoolViewModel m_EnableSlot;
 
@@ -617,7 +618,7 @@ namespace DrabeVex.Interop
                 {
                     // The callback writes back through this setter so teardown goes through the
                     // same notify and dispose path.
-                    the(model => EnableSlot = model);
+                    RegisterBoolPropertyDestroyer(model => EnableSlot = model);
                 }
 
                 EditableBoolViewModel old = m_EnableSlot;
@@ -650,7 +651,7 @@ namespace DrabeVex.Interop
                 {
                     // Number uses the int registration helper; its callback assigns back through
                     // this setter on teardown.
-                    thg(model => Number = model);
+                    RegisterIntPropertyDestroyer(model => Number = model);
                 }
 
                 EditableIntViewModel old = m_Number;
@@ -681,9 +682,9 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    // Double-valued models register through thf; Depth, Angle, Tolerance and
-                    // MaximumDepth below do the same.
-                    thf(model => Distance = model);
+                    // Double-valued models register through RegisterDoublePropertyDestroyer; Depth,
+                    // Angle, Tolerance and MaximumDepth below do the same.
+                    RegisterDoublePropertyDestroyer(model => Distance = model);
                 }
 
                 EditableDoubleViewModel old = m_Distance;
@@ -714,7 +715,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    thf(model => Depth = model);
+                    RegisterDoublePropertyDestroyer(model => Depth = model);
                 }
 
                 EditableDoubleViewModel old = m_Depth;
@@ -745,7 +746,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    thf(model => Angle = model);
+                    RegisterDoublePropertyDestroyer(model => Angle = model);
                 }
 
                 EditableDoubleViewModel old = m_Angle;
@@ -776,7 +777,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    the(model => FilletCorners = model);
+                    RegisterBoolPropertyDestroyer(model => FilletCorners = model);
                 }
 
                 EditableBoolViewModel old = m_FilletCorners;
@@ -807,7 +808,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    the(model => InfiniteLookAhead = model);
+                    RegisterBoolPropertyDestroyer(model => InfiniteLookAhead = model);
                 }
 
                 EditableBoolViewModel old = m_InfiniteLookAhead;
@@ -838,7 +839,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    thf(model => Tolerance = model);
+                    RegisterDoublePropertyDestroyer(model => Tolerance = model);
                 }
 
                 EditableDoubleViewModel old = m_Tolerance;
@@ -869,7 +870,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    thf(model => MaximumDepth = model);
+                    RegisterDoublePropertyDestroyer(model => MaximumDepth = model);
                 }
 
                 EditableDoubleViewModel old = m_MaximumDepth;
@@ -900,7 +901,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    the(model => AutoPreview = model);
+                    RegisterBoolPropertyDestroyer(model => AutoPreview = model);
                 }
 
                 EditableBoolViewModel old = m_AutoPreview;
@@ -931,7 +932,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    the(model => UseNewAttributeLevel = model);
+                    RegisterBoolPropertyDestroyer(model => UseNewAttributeLevel = model);
                 }
 
                 EditableBoolViewModel old = m_UseNewAttributeLevel;
@@ -962,7 +963,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    the(model => UseNewAttributeColor = model);
+                    RegisterBoolPropertyDestroyer(model => UseNewAttributeColor = model);
                 }
 
                 EditableBoolViewModel old = m_UseNewAttributeColor;
@@ -993,7 +994,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    thg(model => Level = model);
+                    RegisterIntPropertyDestroyer(model => Level = model);
                 }
 
                 EditableIntViewModel old = m_Level;
@@ -1024,7 +1025,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    the(model => SeparateByLevel = model);
+                    RegisterBoolPropertyDestroyer(model => SeparateByLevel = model);
                 }
 
                 EditableBoolViewModel old = m_SeparateByLevel;

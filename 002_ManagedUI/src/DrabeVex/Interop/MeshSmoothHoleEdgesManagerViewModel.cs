@@ -50,32 +50,32 @@ namespace DrabeVex.Interop
 
 		private ICommand m_ListLostFocusCommand;
 
-		private void rps(Action<ManagedUI.Interop.EditableBoolViewModel> setter)
+		private void AddBoolDestroyer(Action<ManagedUI.Interop.EditableBoolViewModel> setter)
 		{
 			RegisterBoolDestroyer(setter);
 		}
 
-		private void rpt(Action<ManagedUI.Interop.EditableDoubleViewModel> setter)
+		private void AddDoubleDestroyer(Action<ManagedUI.Interop.EditableDoubleViewModel> setter)
 		{
 			RegisterDoubleDestroyer(setter);
 		}
 
-		private void rpu(Action<EditableResultMethodViewModel> setter)
+		private void AddResultMethodDestroyer(Action<EditableResultMethodViewModel> setter)
 		{
 			RegisterResultMethodDestroyer(setter);
 		}
 
-		private void rpv(Action<ManagedUI.Interop.EditableStringViewModel> setter)
+		private void AddStringDestroyer(Action<ManagedUI.Interop.EditableStringViewModel> setter)
 		{
 			RegisterStringDestroyer(setter);
 		}
 
-		private void rpw(Action<ManagedUI.Interop.EntityReferenceViewModelCollection> setter)
+		private void AddCollectionDestroyer(Action<ManagedUI.Interop.EntityReferenceViewModelCollection> setter)
 		{
 			RegisterCollectionDestroyer(setter);
 		}
 
-		private void rpx(Action<ManagedUI.Interop.EditableIntViewModel> setter)
+		private void AddIntDestroyer(Action<ManagedUI.Interop.EditableIntViewModel> setter)
 		{
 			RegisterIntDestroyer(setter);
 		}
@@ -92,7 +92,7 @@ namespace DrabeVex.Interop
 				// null does not register another one while the list is being walked.
 				if (value != null)
 				{
-					rpu(newValue => ResultUsing = newValue);
+					AddResultMethodDestroyer(newValue => ResultUsing = newValue);
 				}
 				EditableResultMethodViewModel val = m_ResultUsing;
 				EditableResultMethodViewModel val2 = val;
@@ -124,7 +124,7 @@ namespace DrabeVex.Interop
 				{
 					// The destroyer later calls this setter with null, which disposes the current
 					// value and raises a change notification for it.
-					rpt(newValue => LimitAngle = newValue);
+					AddDoubleDestroyer(newValue => LimitAngle = newValue);
 				}
 				ManagedUI.Interop.EditableDoubleViewModel val = m_LimitAngle;
 				ManagedUI.Interop.EditableDoubleViewModel val2 = val;
@@ -149,7 +149,7 @@ namespace DrabeVex.Interop
 			{
 				if (value != null)
 				{
-					rpv(newValue => SelectionTarget = newValue);
+					AddStringDestroyer(newValue => SelectionTarget = newValue);
 				}
 				ManagedUI.Interop.EditableStringViewModel val = m_SelectionTarget;
 				ManagedUI.Interop.EditableStringViewModel val2 = val;
@@ -176,7 +176,7 @@ namespace DrabeVex.Interop
 				{
 					// Passing null through this lambda at teardown disposes the collection and
 					// clears the field.
-					rpw(newValue => EntityReferences = newValue);
+					AddCollectionDestroyer(newValue => EntityReferences = newValue);
 				}
 				ManagedUI.Interop.EntityReferenceViewModelCollection val = m_EntityReferences;
 				ManagedUI.Interop.EntityReferenceViewModelCollection val2 = val;
@@ -204,7 +204,7 @@ namespace DrabeVex.Interop
 					// The same bool registration is shared by AutomaticallyPreviewResults,
 					// UseNewAttributeLevel, UseNewAttributeColor and SeparateByLevel, so each of
 					// them gets its own destroyer entry.
-					rps(newValue => AutomaticallyPreviewResults = newValue);
+					AddBoolDestroyer(newValue => AutomaticallyPreviewResults = newValue);
 				}
 				ManagedUI.Interop.EditableBoolViewModel val = m_AutomaticallyPreviewResults;
 				ManagedUI.Interop.EditableBoolViewModel val2 = val;
@@ -229,7 +229,7 @@ namespace DrabeVex.Interop
 			{
 				if (value != null)
 				{
-					rps(newValue => UseNewAttributeLevel = newValue);
+					AddBoolDestroyer(newValue => UseNewAttributeLevel = newValue);
 				}
 				ManagedUI.Interop.EditableBoolViewModel val = m_UseNewAttributeLevel;
 				ManagedUI.Interop.EditableBoolViewModel val2 = val;
@@ -254,7 +254,7 @@ namespace DrabeVex.Interop
 			{
 				if (value != null)
 				{
-					rps(newValue => UseNewAttributeColor = newValue);
+					AddBoolDestroyer(newValue => UseNewAttributeColor = newValue);
 				}
 				ManagedUI.Interop.EditableBoolViewModel val = m_UseNewAttributeColor;
 				ManagedUI.Interop.EditableBoolViewModel val2 = val;
@@ -279,7 +279,7 @@ namespace DrabeVex.Interop
 			{
 				if (value != null)
 				{
-					rpx(newValue => Level = newValue);
+					AddIntDestroyer(newValue => Level = newValue);
 				}
 				ManagedUI.Interop.EditableIntViewModel val = m_Level;
 				ManagedUI.Interop.EditableIntViewModel val2 = val;
@@ -304,7 +304,7 @@ namespace DrabeVex.Interop
 			{
 				if (value != null)
 				{
-					rps(newValue => SeparateByLevel = newValue);
+					AddBoolDestroyer(newValue => SeparateByLevel = newValue);
 				}
 				ManagedUI.Interop.EditableBoolViewModel val = m_SeparateByLevel;
 				ManagedUI.Interop.EditableBoolViewModel val2 = val;

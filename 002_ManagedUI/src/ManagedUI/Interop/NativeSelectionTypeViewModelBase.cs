@@ -116,9 +116,9 @@ namespace ManagedUI.Interop
 
     protected virtual void raise_PropertyChanged( object value0, System.ComponentModel.PropertyChangedEventArgs value1 )
     {
-      var rel = PropertyChanged;
-      if ( rel != null )
-        rel( value0, value1 );
+      var handler = PropertyChanged;
+      if ( handler != null )
+        handler( value0, value1 );
     }
 
     public virtual void RaisePropertyChanged( string propertyName )
@@ -131,9 +131,9 @@ namespace ManagedUI.Interop
 
     protected virtual void raise_ErrorsChanged( object value0, System.ComponentModel.DataErrorsChangedEventArgs value1 )
     {
-      var rel = ErrorsChanged;
-      if ( rel != null )
-        rel( value0, value1 );
+      var handler = ErrorsChanged;
+      if ( handler != null )
+        handler( value0, value1 );
     }
 
     public virtual bool HasErrors 

@@ -10,7 +10,8 @@ namespace ManagedUI.Interop
 	/// The base of this part's copy of the Xform offset chains dialog, which no file of the part
 	/// holds. It keeps the manager's handle and model observer (the offset chains handles of
 	/// ManagedUI.001), raises property changes, and on Dispose clears the registered commands and
-	/// editable values before it releases the manager. the, thg and thf register the destroyers of
+	/// editable values before it releases the manager. RegisterBoolPropertyDestroyer,
+	/// RegisterIntPropertyDestroyer and RegisterDoublePropertyDestroyer register the destroyers of
 	/// the bool, int and double values.
 	/// </summary>
 	public class bby : INotifyPropertyChanged, IDisposable
@@ -61,17 +62,17 @@ namespace ManagedUI.Interop
 			m_CommandDestroyer = (Action<ICommand>)Delegate.Combine(m_CommandDestroyer, setter);
 		}
 
-		protected void the(Action<EditableBoolViewModel> setter)
+		protected void RegisterBoolPropertyDestroyer(Action<EditableBoolViewModel> setter)
 		{
 			m_PropertyDestroyers.Add(setter);
 		}
 
-		protected void thg(Action<EditableIntViewModel> setter)
+		protected void RegisterIntPropertyDestroyer(Action<EditableIntViewModel> setter)
 		{
 			m_PropertyDestroyers.Add(setter);
 		}
 
-		protected void thf(Action<EditableDoubleViewModel> setter)
+		protected void RegisterDoublePropertyDestroyer(Action<EditableDoubleViewModel> setter)
 		{
 			m_PropertyDestroyers.Add(setter);
 		}

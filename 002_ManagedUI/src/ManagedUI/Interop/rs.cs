@@ -267,37 +267,37 @@ namespace DrabeVex.Interop
 
         private ICommand m_PreviewCommand;
 
-        private void rdi(Action<MeshDecimationManagerViewModel.EditableSelectionTypeViewModel> setter)
+        private void AddSelectionTypeDestroyer(Action<MeshDecimationManagerViewModel.EditableSelectionTypeViewModel> setter)
         {
             RegisterSelectionTypePropertyDestroyer(setter);
         }
 
-        private void rdj(Action<EditableStringViewModel> setter)
+        private void AddStringDestroyer(Action<EditableStringViewModel> setter)
         {
             RegisterStringPropertyDestroyer(setter);
         }
 
-        private void rdk(Action<ModalContentBaseViewModelStack> setter)
+        private void AddModalStackDestroyer(Action<ModalContentBaseViewModelStack> setter)
         {
             RegisterModalStackPropertyDestroyer(setter);
         }
 
-        private void rdl(Action<MeshDecimationManagerViewModel.EditableResultMethodViewModel> setter)
+        private void AddResultMethodDestroyer(Action<MeshDecimationManagerViewModel.EditableResultMethodViewModel> setter)
         {
             RegisterResultMethodPropertyDestroyer(setter);
         }
 
-        private void rdh(Action<EditableDoubleViewModel> setter)
+        private void AddDoubleDestroyer(Action<EditableDoubleViewModel> setter)
         {
             RegisterDoublePropertyDestroyer(setter);
         }
 
-        private void rdg(Action<EditableBoolViewModel> setter)
+        private void AddBoolDestroyer(Action<EditableBoolViewModel> setter)
         {
             RegisterBoolPropertyDestroyer(setter);
         }
 
-        private void rdm(Action<EditableIntViewModel> setter)
+        private void AddIntDestroyer(Action<EditableIntViewModel> setter)
         {
             RegisterIntPropertyDestroyer(setter);
         }
@@ -308,13 +308,13 @@ namespace DrabeVex.Interop
             {
                 return m_SelectionTypeAs;
             }
-            // Registering through rdi lets the base reset this property to null during teardown. A
-            // new lambda is registered on every non-null assignment.
+            // Registering through AddSelectionTypeDestroyer lets the base reset this property to
+            // null during teardown. A new lambda is registered on every non-null assignment.
             private set
             {
                 if (value != null)
                 {
-                    rdi(v => SelectionTypeAs = v);
+                    AddSelectionTypeDestroyer(v => SelectionTypeAs = v);
                 }
                 MeshDecimationManagerViewModel.EditableSelectionTypeViewModel editableSelectionTypeViewModel = m_SelectionTypeAs;
                 if (editableSelectionTypeViewModel != value)
@@ -346,7 +346,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdj(v => SelectionTarget = v);
+                    AddStringDestroyer(v => SelectionTarget = v);
                 }
                 EditableStringViewModel editableStringViewModel = m_SelectionTarget;
                 if (editableStringViewModel != value)
@@ -373,7 +373,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdk(v => ModalContentStack = v);
+                    AddModalStackDestroyer(v => ModalContentStack = v);
                 }
                 ModalContentBaseViewModelStack modalContentStack = m_ModalContentStack;
                 if (modalContentStack != value)
@@ -400,7 +400,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdl(v => ResultUsing = v);
+                    AddResultMethodDestroyer(v => ResultUsing = v);
                 }
                 MeshDecimationManagerViewModel.EditableResultMethodViewModel editableResultMethodViewModel = m_ResultUsing;
                 if (editableResultMethodViewModel != value)
@@ -427,9 +427,9 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    // rdh is used for all three double editors, so each one registers its own
-                    // reset lambda under the same hook.
-                    rdh(v => PreservationAngle = v);
+                    // AddDoubleDestroyer is used for all three double editors, so each one registers
+                    // its own reset lambda under the same hook.
+                    AddDoubleDestroyer(v => PreservationAngle = v);
                 }
                 EditableDoubleViewModel editableDoubleViewModel = m_PreservationAngle;
                 if (editableDoubleViewModel != value)
@@ -456,7 +456,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdh(v => ReductionGoal = v);
+                    AddDoubleDestroyer(v => ReductionGoal = v);
                 }
                 EditableDoubleViewModel editableDoubleViewModel = m_ReductionGoal;
                 if (editableDoubleViewModel != value)
@@ -483,7 +483,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdh(v => ApproximateFacetShift = v);
+                    AddDoubleDestroyer(v => ApproximateFacetShift = v);
                 }
                 EditableDoubleViewModel editableDoubleViewModel = m_ApproximateFacetShift;
                 if (editableDoubleViewModel != value)
@@ -510,7 +510,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdg(v => UseNewAttributeLevel = v);
+                    AddBoolDestroyer(v => UseNewAttributeLevel = v);
                 }
                 EditableBoolViewModel editableBoolViewModel = m_UseNewAttributeLevel;
                 if (editableBoolViewModel != value)
@@ -537,7 +537,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdg(v => UseNewAttributeColor = v);
+                    AddBoolDestroyer(v => UseNewAttributeColor = v);
                 }
                 EditableBoolViewModel editableBoolViewModel = m_UseNewAttributeColor;
                 if (editableBoolViewModel != value)
@@ -564,7 +564,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdg(v => Preview = v);
+                    AddBoolDestroyer(v => Preview = v);
                 }
                 EditableBoolViewModel editableBoolViewModel = m_Preview;
                 if (editableBoolViewModel != value)
@@ -591,8 +591,8 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    // Level is the only int editor and uses rdm.
-                    rdm(v => Level = v);
+                    // Level is the only int editor and uses AddIntDestroyer.
+                    AddIntDestroyer(v => Level = v);
                 }
                 EditableIntViewModel editableIntViewModel = m_Level;
                 if (editableIntViewModel != value)
@@ -619,7 +619,7 @@ namespace DrabeVex.Interop
             {
                 if (value != null)
                 {
-                    rdg(v => SeparateByLevel = v);
+                    AddBoolDestroyer(v => SeparateByLevel = v);
                 }
                 EditableBoolViewModel editableBoolViewModel = m_SeparateByLevel;
                 if (editableBoolViewModel != value)

@@ -8,12 +8,12 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
 {
  private unsafe NativeBlock16_36* pPtr;
 
- private unsafe void quz()
+ private unsafe void ReleaseModel()
  {
   NativeBlock.Free(ref this.pPtr);
  }
 
- private unsafe void quy()
+ private unsafe void FinalizeModel()
  {
   NativeBlock.Free(ref this.pPtr);
  }
@@ -53,10 +53,10 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
  {
   if (disposing)
-   quz();
+   ReleaseModel();
   else
   {
-   quy();
+   FinalizeModel();
   }
  }
 

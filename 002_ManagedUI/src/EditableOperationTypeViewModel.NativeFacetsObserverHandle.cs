@@ -8,12 +8,12 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
 {
  private unsafe NativeBlock16_113* pPtr;
 
- private unsafe void qvb()
+ private unsafe void ReleaseObserver()
  {
   NativeBlock.Free(ref this.pPtr);
  }
 
- private unsafe void qva()
+ private unsafe void FinalizeObserver()
  {
   NativeBlock.Free(ref this.pPtr);
  }
@@ -35,11 +35,11 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
  {
   if (disposing)
   {
-   this.qvb();
+   this.ReleaseObserver();
   }
   else
   {
-   this.qva();
+   this.FinalizeObserver();
   }
  }
 

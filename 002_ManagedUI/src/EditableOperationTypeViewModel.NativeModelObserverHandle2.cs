@@ -8,12 +8,12 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
 {
  private unsafe NativeBlock16_110* pPtr;
 
- private unsafe void qsn()
+ private unsafe void ReleaseObserver()
  {
   NativeBlock.Free(ref this.pPtr);
  }
 
- private unsafe void qsm()
+ private unsafe void FinalizeObserver()
  {
   NativeBlock.Free(ref this.pPtr);
  }
@@ -34,10 +34,10 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
  {
   if (disposing)
-   qsn();
+   ReleaseObserver();
   else
   {
-   qsm();
+   FinalizeObserver();
   }
  }
 

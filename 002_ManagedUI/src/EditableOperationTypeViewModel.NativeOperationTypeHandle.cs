@@ -8,12 +8,12 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
 {
  private unsafe NativeBlock16_33* pPtr;
 
- private unsafe void qsl()
+ private unsafe void ReleaseModel()
  {
   NativeBlock.Free(ref this.pPtr);
  }
 
- private unsafe void qsk()
+ private unsafe void FinalizeModel()
  {
   NativeBlock.Free(ref this.pPtr);
  }
@@ -56,9 +56,9 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
  {
   if (disposing)
-   qsl();
+   ReleaseModel();
   else
-   qsk();
+   FinalizeModel();
  }
 
  public void Dispose()

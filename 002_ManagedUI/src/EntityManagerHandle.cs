@@ -11,12 +11,12 @@ public sealed partial class EntityManagerHandle : IDisposable
 	/// </summary>
 	private unsafe NativeLayouts.NativeBlock16_84* pPtr;
 
-	private unsafe void tid()
+	private unsafe void ReleaseModel()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void tic()
+	private unsafe void FinalizeModel()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -51,10 +51,10 @@ public sealed partial class EntityManagerHandle : IDisposable
 	{
 		if (disposing)
 		{
-			tid();
+			ReleaseModel();
 			return;
 		}
-		tic();
+		FinalizeModel();
 	}
 
 	public void Dispose()

@@ -3,11 +3,11 @@ using System;
 public sealed partial class NativeModelHandle : IDisposable {
     private unsafe NativeLayouts.NativeBlock16_48* pPtr;
 
-    private unsafe void rpl() {
+    private unsafe void ReleaseModel() {
         NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void rpk() {
+    private unsafe void FinalizeModel() {
         NativeBlock.Free(ref this.pPtr);
     }
 
@@ -32,9 +32,9 @@ public sealed partial class NativeModelHandle : IDisposable {
     /// </summary>
     protected void Dispose(bool disposing_) {
         if(disposing_) {
-            rpl();
+            ReleaseModel();
         } else {
-            rpk();
+            FinalizeModel();
         }
     }
 

@@ -11,12 +11,12 @@ public sealed partial class NativeModelHandle2 : IDisposable
 		this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_66>(nativeModel);
 	}
 
-	private unsafe void slx()
+	private unsafe void ReleaseModel()
 	{
 		global::NativeBlock.Free(ref this.pPtr);
 	}
 
-	private unsafe void slw()
+	private unsafe void FinalizeModel()
 	{
 		global::NativeBlock.Free(ref this.pPtr);
 	}
@@ -45,18 +45,18 @@ public sealed partial class NativeModelHandle2 : IDisposable
 
 
 	/// <summary>
-	/// True releases through slx, false through slw, so the managed and finalizer paths end in
-	/// different native calls.
+	/// True releases through ReleaseModel, false through FinalizeModel, so the managed and
+	/// finalizer paths end in different native calls.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
 	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
 	{
 		if (A_0)
 		{
-			slx();
+			ReleaseModel();
 			return;
 		}
-		slw();
+		FinalizeModel();
 	}
 
 	public  void Dispose()

@@ -12,12 +12,12 @@ public sealed partial class NativeModelHolder : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_49>(trimToChainsManager);
 	}
 
-	private unsafe void rof()
+	private unsafe void ReleaseModel()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void roe()
+	private unsafe void FinalizeModel()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -52,11 +52,11 @@ public sealed partial class NativeModelHolder : IDisposable
 		// disposing flag.
 		if (disposing)
 		{
-			rof();
+			ReleaseModel();
 		}
 		else
 		{
-			roe();
+			FinalizeModel();
 		}
 	}
 

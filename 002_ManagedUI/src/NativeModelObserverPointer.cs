@@ -12,12 +12,12 @@ public sealed partial class NativeModelObserverPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16F>(null);
 	}
 
-	private unsafe void srv()
+	private unsafe void ReleaseObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void sru()
+	private unsafe void FinalizeObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -40,11 +40,11 @@ public sealed partial class NativeModelObserverPointer : IDisposable
 	{
 		if (disposing)
 		{
-			srv();
+			ReleaseObserver();
 		}
 		else
 		{
-			sru();
+			FinalizeObserver();
 		}
 	}
 

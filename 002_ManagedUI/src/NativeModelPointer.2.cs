@@ -12,12 +12,12 @@ public sealed partial class NativeModelPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_73>(nativeModel);
 	}
 
-	private unsafe void srt()
+	private unsafe void ReleaseModel()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void srs()
+	private unsafe void FinalizeModel()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -60,11 +60,11 @@ public sealed partial class NativeModelPointer : IDisposable
 	{
 		if (disposing)
 		{
-			srt();
+			ReleaseModel();
 		}
 		else
 		{
-			srs();
+			FinalizeModel();
 		}
 	}
 

@@ -8,12 +8,12 @@ public sealed partial class MeshOffsetModelPointer : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_38* pPtr;
 
-    private unsafe void rvz()
+    private unsafe void ReleaseModel()
     {
         NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void rvy()
+    private unsafe void FinalizeModel()
     {
         NativeBlock.Free(ref this.pPtr);
     }
@@ -40,11 +40,11 @@ public sealed partial class MeshOffsetModelPointer : IDisposable
     {
         if (disposing)
         {
-            rvz();
+            ReleaseModel();
         }
         else
         {
-            rvy();
+            FinalizeModel();
         }
     }
 

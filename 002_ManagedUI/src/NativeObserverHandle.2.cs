@@ -7,12 +7,12 @@ public sealed partial class MeshOffsetObserverHandle : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_115* pPtr;
 
-    private unsafe void rwb()
+    private unsafe void ReleaseObserver()
     {
         NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void rwa()
+    private unsafe void FinalizeObserver()
     {
         NativeBlock.Free(ref this.pPtr);
     }
@@ -26,11 +26,11 @@ public sealed partial class MeshOffsetObserverHandle : IDisposable
     {
         if (disposing)
         {
-            rwb();
+            ReleaseObserver();
         }
         else
         {
-            rwa();
+            FinalizeObserver();
         }
     }
 

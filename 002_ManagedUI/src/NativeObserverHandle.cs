@@ -3,11 +3,11 @@ using System;
 public sealed partial class NativeObserverHandle : IDisposable {
     private unsafe NativeLayouts.NativeBlock16_125* pPtr;
 
-    private unsafe void rpn() {
+    private unsafe void ReleaseObserver() {
         NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void rpm() {
+    private unsafe void FinalizeObserver() {
         NativeBlock.Free(ref this.pPtr);
     }
 
@@ -23,9 +23,9 @@ public sealed partial class NativeObserverHandle : IDisposable {
     /// </summary>
     protected void Dispose(bool disposing_) {
         if(disposing_) {
-            rpn();
+            ReleaseObserver();
         } else {
-            rpm();
+            FinalizeObserver();
         }
     }
 

@@ -12,12 +12,12 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 		this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_134>(null);
 	}
 
-	private unsafe void slz()
+	private unsafe void ReleaseObserver()
 	{
 		global::NativeBlock.Free(ref this.pPtr);
 	}
 
-	private unsafe void sly()
+	private unsafe void FinalizeObserver()
 	{
 		global::NativeBlock.Free(ref this.pPtr);
 	}
@@ -34,10 +34,10 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 	{
 		if (A_0)
 		{
-			slz();
+			ReleaseObserver();
 			return;
 		}
-		sly();
+		FinalizeObserver();
 	}
 
 	public  void Dispose()

@@ -7,12 +7,12 @@ public sealed partial class NativeResourceHandle : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16Q* pPtr;
 
-	private unsafe void tif()
+	private unsafe void ReleaseObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void tie()
+	private unsafe void FinalizeObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -33,10 +33,10 @@ public sealed partial class NativeResourceHandle : IDisposable
 	{
 		if (disposing)
 		{
-			tif();
+			ReleaseObserver();
 			return;
 		}
-		tie();
+		FinalizeObserver();
 	}
 
 	public void Dispose()

@@ -12,12 +12,12 @@ public sealed partial class NativeSelectionHolder : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_126>(null);
 	}
 
-	private unsafe void roh()
+	private unsafe void ReleaseObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void rog()
+	private unsafe void FinalizeObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -38,11 +38,11 @@ public sealed partial class NativeSelectionHolder : IDisposable
 		// chosen by the disposing flag.
 		if (disposing)
 		{
-			roh();
+			ReleaseObserver();
 		}
 		else
 		{
-			rog();
+			FinalizeObserver();
 		}
 	}
 

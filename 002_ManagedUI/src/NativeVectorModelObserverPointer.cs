@@ -12,12 +12,12 @@ public sealed partial class NativeVectorModelObserverPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16E>(null);
 	}
 
-	private unsafe void ssh()
+	private unsafe void ReleaseObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void ssg()
+	private unsafe void FinalizeObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -39,11 +39,11 @@ public sealed partial class NativeVectorModelObserverPointer : IDisposable
 	{
 		if (disposing)
 		{
-			ssh();
+			ReleaseObserver();
 		}
 		else
 		{
-			ssg();
+			FinalizeObserver();
 		}
 	}
 

@@ -12,12 +12,12 @@ public sealed partial class NativeVectorModelPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_72>(nativeModel);
 	}
 
-	private unsafe void ssf()
+	private unsafe void ReleaseModel()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void sse()
+	private unsafe void FinalizeModel()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -59,11 +59,11 @@ public sealed partial class NativeVectorModelPointer : IDisposable
 	{
 		if (disposing)
 		{
-			ssf();
+			ReleaseModel();
 		}
 		else
 		{
-			sse();
+			FinalizeModel();
 		}
 	}
 

@@ -18,12 +18,12 @@ public sealed partial class WireframeModifyLengthModelHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_71>(nativeModel);
     }
 
-    private unsafe void sqo()
+    private unsafe void ReleaseModel()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void sqn()
+    private unsafe void FinalizeModel()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
@@ -61,11 +61,11 @@ public sealed partial class WireframeModifyLengthModelHandle : IDisposable
     {
         if (disposing)
         {
-            sqo();
+            ReleaseModel();
         }
         else
         {
-            sqn();
+            FinalizeModel();
         }
     }
     public void Dispose()
@@ -92,12 +92,12 @@ public sealed partial class WireframeModifyLengthObserverHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.OpaqueBlock16D>(null);
     }
 
-    private unsafe void sqq()
+    private unsafe void ReleaseObserver()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void sqp()
+    private unsafe void FinalizeObserver()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
@@ -116,11 +116,11 @@ public sealed partial class WireframeModifyLengthObserverHandle : IDisposable
     {
         if (disposing)
         {
-            sqq();
+            ReleaseObserver();
         }
         else
         {
-            sqp();
+            FinalizeObserver();
         }
     }
     public void Dispose()

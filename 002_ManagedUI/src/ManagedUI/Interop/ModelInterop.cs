@@ -24,12 +24,12 @@ public sealed partial class WireframeDivideModelHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_67>(nativeModel);
     }
 
-    private unsafe void spm()
+    private unsafe void ReleaseModel()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void spl()
+    private unsafe void FinalizeModel()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
@@ -65,11 +65,11 @@ public sealed partial class WireframeDivideModelHandle : IDisposable
     {
         if (disposing)
         {
-            spm();
+            ReleaseModel();
         }
         else
         {
-            spl();
+            FinalizeModel();
         }
     }
     public void Dispose()
@@ -96,12 +96,12 @@ public sealed partial class WireframeDivideObserverHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_135>(null);
     }
 
-    private unsafe void spo()
+    private unsafe void ReleaseObserver()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void spn()
+    private unsafe void FinalizeObserver()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
@@ -120,11 +120,11 @@ public sealed partial class WireframeDivideObserverHandle : IDisposable
     {
         if (disposing)
         {
-            spo();
+            ReleaseObserver();
         }
         else
         {
-            spn();
+            FinalizeObserver();
         }
     }
     public void Dispose()

@@ -184,10 +184,10 @@ public sealed partial class NativeModelHolder2 : IDisposable
 	public unsafe NativeModelHolder2(IXformRectangularArrayManager* nativeModel) {
 		this.pPtr = NativeBlock.New<NativeBlock16_86>(nativeModel);
 	}
-	unsafe void tli() {
+	unsafe void ReleaseModel() {
 		NativeBlock.Free(ref this.pPtr);
 	}
-	unsafe void tlh() {
+	unsafe void FinalizeModel() {
 		NativeBlock.Free(ref this.pPtr);
 	}
 
@@ -212,10 +212,10 @@ public sealed partial class NativeModelHolder2 : IDisposable
 	void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
 		// The true path runs during explicit disposal; the false path is used for finalization.
 		if (A_0) {
-			this.tli();
+			this.ReleaseModel();
 		}
 		else {
-			this.tlh();
+			this.FinalizeModel();
 		}
 	}
 	public void Dispose() {
@@ -232,10 +232,10 @@ public sealed partial class NativeObserverHolder : IDisposable
 	public unsafe NativeObserverHolder() {
 		this.pPtr = NativeBlock.New<OpaqueBlock16S>(null);
 	}
-	unsafe void tlk() {
+	unsafe void ReleaseObserver() {
 		NativeBlock.Free(ref this.pPtr);
 	}
-	unsafe void tlj() {
+	unsafe void FinalizeObserver() {
 		NativeBlock.Free(ref this.pPtr);
 	}
 
@@ -246,10 +246,10 @@ public sealed partial class NativeObserverHolder : IDisposable
 	[HandleProcessCorruptedStateExceptions]
 	void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
 		if (A_0) {
-			this.tlk();
+			this.ReleaseObserver();
 		}
 		else {
-			this.tlj();
+			this.FinalizeObserver();
 		}
 	}
 	public void Dispose() {
@@ -266,10 +266,10 @@ public sealed partial class NativeRollHolder : IDisposable
 	public unsafe NativeRollHolder(IXformRollManager* nativeModel) {
 		this.pPtr = NativeBlock.New<NativeBlock16_87>(nativeModel);
 	}
-	unsafe void tmo() {
+	unsafe void ReleaseModel() {
 		NativeBlock.Free(ref this.pPtr);
 	}
-	unsafe void tmn() {
+	unsafe void FinalizeModel() {
 		NativeBlock.Free(ref this.pPtr);
 	}
 
@@ -291,10 +291,10 @@ public sealed partial class NativeRollHolder : IDisposable
 	[HandleProcessCorruptedStateExceptions]
 	void Dispose([MarshalAs(UnmanagedType.U1)]bool A_0) {
 		if (A_0) {
-			this.tmo();
+			this.ReleaseModel();
 		}
 		else {
-			this.tmn();
+			this.FinalizeModel();
 		}
 	}
 	public void Dispose() {

@@ -28,14 +28,14 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     /// <summary>
     /// Frees the native block on the explicit dispose path.
     /// </summary>
-    private unsafe void sok()
+    private unsafe void ReleaseModel()
     {
         global::NativeBlock.Free(ref pPtr);
     }
     /// <summary>
     /// Frees the native block on the finalizer path.
     /// </summary>
-    private unsafe void soj()
+    private unsafe void FinalizeModel()
     {
         global::NativeBlock.Free(ref pPtr);
     }
@@ -82,11 +82,11 @@ public sealed partial class PasteModifyModelHandle : IDisposable
         // flag must reflect who is calling.
         if (disposing)
         {
-            sok();
+            ReleaseModel();
         }
         else
         {
-            soj();
+            FinalizeModel();
         }
     }
     public void Dispose()
@@ -119,14 +119,14 @@ public sealed partial class ModelObserverHandle : IDisposable
     /// <summary>
     /// Frees the native block on the explicit dispose path.
     /// </summary>
-    private unsafe void som()
+    private unsafe void ReleaseObserver()
     {
         global::NativeBlock.Free(ref pPtr);
     }
     /// <summary>
     /// Frees the native block on the finalizer path.
     /// </summary>
-    private unsafe void sol()
+    private unsafe void FinalizeObserver()
     {
         global::NativeBlock.Free(ref pPtr);
     }
@@ -144,11 +144,11 @@ public sealed partial class ModelObserverHandle : IDisposable
     {
         if (disposing)
         {
-            som();
+            ReleaseObserver();
         }
         else
         {
-            sol();
+            FinalizeObserver();
         }
     }
     public void Dispose()

@@ -28,12 +28,12 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
             this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_69>(nativeModel);
       }
 
-      private unsafe void swi()
+      private unsafe void ReleaseModel()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
 
-      private unsafe void swh()
+      private unsafe void FinalizeModel()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
@@ -93,11 +93,11 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
             // routine.
             if (A_0)
             {
-                  swi();
+                  ReleaseModel();
             }
             else
             {
-                  swh();
+                  FinalizeModel();
             }
       }
 
@@ -135,12 +135,12 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
             this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16B>(null);
       }
 
-      private unsafe void swk()
+      private unsafe void ReleaseObserver()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
 
-      private unsafe void swj()
+      private unsafe void FinalizeObserver()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
@@ -170,11 +170,11 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
             // True is the explicit Dispose path; false is the finalizer path.
             if (A_0)
             {
-                  swk();
+                  ReleaseObserver();
             }
             else
             {
-                  swj();
+                  FinalizeObserver();
             }
       }
 

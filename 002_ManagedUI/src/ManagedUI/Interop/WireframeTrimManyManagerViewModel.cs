@@ -29,12 +29,12 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
             pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_75>(nativeModel);
       }
 
-      private unsafe void svg()
+      private unsafe void ReleaseModel()
       {
             NativeBlock.Free(ref pPtr);
       }
 
-      private unsafe void svf()
+      private unsafe void FinalizeModel()
       {
             NativeBlock.Free(ref pPtr);
       }
@@ -99,11 +99,11 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
             // separate native routine.
             if (A_0)
             {
-                  svg();
+                  ReleaseModel();
             }
             else
             {
-                  svf();
+                  FinalizeModel();
             }
       }
 
@@ -144,12 +144,12 @@ public sealed partial class ModelObserverHandle2 : IDisposable
             pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16H>(null);
       }
 
-      private unsafe void svi()
+      private unsafe void ReleaseObserver()
       {
             NativeBlock.Free(ref pPtr);
       }
 
-      private unsafe void svh()
+      private unsafe void FinalizeObserver()
       {
             NativeBlock.Free(ref pPtr);
       }
@@ -181,11 +181,11 @@ public sealed partial class ModelObserverHandle2 : IDisposable
             // routine.
             if (A_0)
             {
-                  svi();
+                  ReleaseObserver();
             }
             else
             {
-                  svh();
+                  FinalizeObserver();
             }
       }
 

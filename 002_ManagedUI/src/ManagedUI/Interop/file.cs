@@ -327,12 +327,12 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_23* pPtr;
 
-    private void rdw()
+    private void ReleaseModel()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rdv()
+    private void FinalizeModel()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -378,11 +378,11 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     {
         if ((A_0))
         {
-            rdw();
+            ReleaseModel();
         }
         else
         {
-            rdv();
+            FinalizeModel();
         }
     }
 
@@ -398,12 +398,12 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_100* pPtr;
 
-    private void rdy()
+    private void ReleaseObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rdx()
+    private void FinalizeObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -423,11 +423,11 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
     {
         if ((A_0))
         {
-            rdy();
+            ReleaseObserver();
         }
         else
         {
-            rdx();
+            FinalizeObserver();
         }
     }
 
@@ -682,12 +682,12 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_24* pPtr;
 
-    private void rej()
+    private void ReleaseModel()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rei()
+    private void FinalizeModel()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -726,11 +726,11 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
     {
         if ((A_0))
         {
-            rej();
+            ReleaseModel();
         }
         else
         {
-            rei();
+            FinalizeModel();
         }
     }
 
@@ -746,12 +746,12 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
 {
     private NativeLayouts.NativeBlock16_101* pPtr;
 
-    private void rel()
+    private void ReleaseObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rek()
+    private void FinalizeObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -770,11 +770,11 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
     {
         if ((A_0))
         {
-            rel();
+            ReleaseObserver();
         }
         else
         {
-            rek();
+            FinalizeObserver();
         }
     }
 

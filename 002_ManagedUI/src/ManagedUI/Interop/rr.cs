@@ -11,12 +11,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeBlock16_27* pPtr;
 
-        private unsafe void rgw()
+        private unsafe void ReleaseModel()
         {
             NativeBlock.Free(ref pPtr);
         }
 
-        private unsafe void rgv()
+        private unsafe void FinalizeModel()
         {
             NativeBlock.Free(ref pPtr);
         }
@@ -60,10 +60,10 @@ namespace ManagedUI.Interop
         {
             if (A_0)
             {
-                rgw();
+                ReleaseModel();
                 return;
             }
-            rgv();
+            FinalizeModel();
         }
 
         /// <summary>
@@ -88,12 +88,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeBlock16_104* pPtr;
 
-        private unsafe void rgy()
+        private unsafe void ReleaseObserver()
         {
             NativeBlock.Free(ref pPtr);
         }
 
-        private unsafe void rgx()
+        private unsafe void FinalizeObserver()
         {
             NativeBlock.Free(ref pPtr);
         }
@@ -115,10 +115,10 @@ namespace ManagedUI.Interop
         {
             if (A_0)
             {
-                rgy();
+                ReleaseObserver();
                 return;
             }
-            rgx();
+            FinalizeObserver();
         }
 
 

@@ -21,7 +21,7 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
  /// <summary>
  /// Replaces the observed pointer in the native block with ptr.
  /// </summary>
- public unsafe void reset(qr* ptr)
+ public unsafe void reset(ModifyFacetsModelObserver* ptr)
  {
   Module1.ResetModifyFacetsObserver(this.pPtr, ptr);
   GC.KeepAlive((object) this);

@@ -21,7 +21,7 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
  /// <summary>
  /// Replaces the native observer pointer held in the block with ptr.
  /// </summary>
- public unsafe void reset(oz* ptr)
+ public unsafe void reset(FacetColorOperationTypeObserver* ptr)
  {
   Module1.ResetFacetColorOperationTypeObserver(pPtr, ptr);
   GC.KeepAlive((object) this);

@@ -26,7 +26,7 @@ public unsafe sealed partial class NativeObserverPointer : IDisposable
     /// Passes the new pointer, together with the native block, to native code through
     /// Module1.ResetSplineRefitObserver.
     /// </summary>
-    public unsafe void reset(global::ManagedUI.Interop.avn* ptr)
+    public unsafe void reset(global::ManagedUI.Interop.SplineRefitModelObserver* ptr)
     {
         Module1.ResetSplineRefitObserver(pPtr, ptr);
         GC.KeepAlive(this);

@@ -20,7 +20,7 @@ public sealed partial class NativeResourceHandle : IDisposable
 	/// <summary>
 	/// Hands the new pointer to native code, which replaces the held one.
 	/// </summary>
-	public unsafe void reset(bcr* ptr)
+	public unsafe void reset(OffsetEntityModelObserver* ptr)
 	{
 		Module1.ResetOffsetEntityObserver(pPtr, ptr);
 		// Keeps this handle reachable until the native call returns, so the finalizer cannot run

@@ -10,7 +10,7 @@ namespace NativeLayouts
 	public unsafe struct NativeBlock16_33 { public global::IMeshModifyFacetColorManager.IEditableOperationType* Target; public void* Count; }
 
 	/// <summary>The smart pointer to the operation type's model observer.</summary>
-	public unsafe struct NativeBlock16_110 { public ManagedUI.Interop.oz* Target; public void* Count; }
+	public unsafe struct NativeBlock16_110 { public ManagedUI.Interop.FacetColorOperationTypeObserver* Target; public void* Count; }
 }
 
 namespace ManagedUI.Interop
@@ -19,7 +19,7 @@ namespace ManagedUI.Interop
 	public struct NativeEntityState { }
 
 	/// <summary>The native observer of the facet color operation type.</summary>
-	public struct oz { }
+	public struct FacetColorOperationTypeObserver { }
 }
 
 internal partial class Module1
@@ -30,5 +30,5 @@ internal partial class Module1
 
 	internal static unsafe void ResetFacetColorOperationType(NativeLayouts.NativeBlock16_33* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void ResetFacetColorOperationTypeObserver(NativeLayouts.NativeBlock16_110* block, ManagedUI.Interop.oz* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetFacetColorOperationTypeObserver(NativeLayouts.NativeBlock16_110* block, ManagedUI.Interop.FacetColorOperationTypeObserver* observer) => NativeBlock.Reset(block, observer);
 }

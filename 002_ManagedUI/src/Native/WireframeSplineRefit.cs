@@ -4,18 +4,18 @@ namespace NativeLayouts
 	public unsafe struct NativeBlock16_74 { public global::IWireframeSplineRefitManager* Target; public void* Count; }
 
 	/// <summary>The smart pointer to the spline refit dialog's model observer.</summary>
-	public unsafe struct OpaqueBlock16G { public ManagedUI.Interop.avn* Target; public void* Count; }
+	public unsafe struct OpaqueBlock16G { public ManagedUI.Interop.SplineRefitModelObserver* Target; public void* Count; }
 }
 
 namespace ManagedUI.Interop
 {
 	/// <summary>The native observer of the spline refit dialog's model.</summary>
-	public struct avn { }
+	public struct SplineRefitModelObserver { }
 }
 
 internal partial class Module1
 {
 	internal static unsafe void ResetSplineRefitManager(NativeLayouts.NativeBlock16_74* block) => NativeBlock.Reset(block);
 
-	internal static unsafe void ResetSplineRefitObserver(NativeLayouts.OpaqueBlock16G* block, ManagedUI.Interop.avn* observer) => NativeBlock.Reset(block, observer);
+	internal static unsafe void ResetSplineRefitObserver(NativeLayouts.OpaqueBlock16G* block, ManagedUI.Interop.SplineRefitModelObserver* observer) => NativeBlock.Reset(block, observer);
 }

@@ -11,7 +11,7 @@ namespace DrabeVex.Interop
     /// Base for dialog view models that exposes the standard OK, Apply, Cancel and Help commands as
     /// bindable properties, each raising change notification when replaced.
     /// </summary>
-    public class DialogCommandsViewModelBase : bby, IDisposable
+    public class DialogCommandsViewModelBase : XformOffsetChainsViewModelBase, IDisposable
     {
         #region Commands
         private ICommand m_OKCommand;

@@ -14,7 +14,7 @@ namespace ManagedUI.Interop
 	/// RegisterIntPropertyDestroyer and RegisterDoublePropertyDestroyer register the destroyers of
 	/// the bool, int and double values.
 	/// </summary>
-	public class bby : INotifyPropertyChanged, IDisposable
+	public class XformOffsetChainsViewModelBase : INotifyPropertyChanged, IDisposable
 	{
 		private PropertyChangedEventHandler m_PropertyChanged;
 

@@ -5,8 +5,8 @@ namespace ModuleLoadErrors
 }
 
 /// <summary>
-/// The module's exit lists and their set-up state that Module1.2.cs calls. The stand-in host loads
-/// no native module and registers no exit functions, so the lists stay empty.
+/// The module's exit lists and their set-up state that Module1.AtExit.cs calls. The stand-in host
+/// loads no native module and registers no exit functions, so the lists stay empty.
 /// </summary>
 internal unsafe partial class Module1
 {

@@ -8,12 +8,12 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
 {
  private unsafe NativeBlock16_110* pPtr;
 
- private unsafe void qsn()
+ private unsafe void ReleaseObserver()
  {
   NativeBlock.Free(ref this.pPtr);
  }
 
- private unsafe void qsm()
+ private unsafe void FinalizeObserver()
  {
   NativeBlock.Free(ref this.pPtr);
  }
@@ -21,9 +21,9 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
  /// <summary>
  /// Replaces the native observer pointer held in the block with ptr.
  /// </summary>
- public unsafe void reset(oz* ptr)
+ public unsafe void reset(FacetColorOperationTypeObserver* ptr)
  {
-  Module1.lff(pPtr, ptr);
+  Module1.ResetFacetColorOperationTypeObserver(pPtr, ptr);
   GC.KeepAlive(this);
  }
 
@@ -34,10 +34,10 @@ public sealed partial class NativeModelObserverHandle2 : IDisposable
  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
  {
   if (disposing)
-   qsn();
+   ReleaseObserver();
   else
   {
-   qsm();
+   FinalizeObserver();
   }
  }
 

@@ -1,56 +1,77 @@
 using System;
+using System.Runtime.CompilerServices;
+using System.Runtime.ExceptionServices;
+using System.Runtime.InteropServices;
 
-public sealed partial class MeshOffsetModelPointer : IDisposable
+public sealed partial class NativeModelPointer : IDisposable
 {
-    /// <summary>
-    /// Points to native storage whose first field is the manager pointer read by get and
-    /// op_MemberSelection.
-    /// </summary>
-    private unsafe NativeLayouts.NativeBlock16_38* pPtr;
+	private unsafe NativeLayouts.NativeBlock16_73* pPtr;
 
-    private unsafe void rvz()
-    {
-        NativeBlock.Free(ref this.pPtr);
-    }
+	public unsafe NativeModelPointer(global::IWireframeModifyVectorManager* nativeModel)
+	{
+		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_73>(nativeModel);
+	}
 
-    private unsafe void rvy()
-    {
-        NativeBlock.Free(ref this.pPtr);
-    }
+	private unsafe void ReleaseModel()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-    public unsafe IMeshOffsetManager* get()
-    {
-        return *(IMeshOffsetManager**)pPtr;
-    }
+	private unsafe void FinalizeModel()
+	{
+		NativeBlock.Free(ref pPtr);
+	}
 
-    public unsafe IMeshOffsetManager* op_MemberSelection()
-    {
-        return *(IMeshOffsetManager**)pPtr;
-    }
+	/// <summary>
+	/// Reads the first 8 bytes of the native block as an address, which assumes a 64-bit process.
+	/// </summary>
+	public unsafe global::IWireframeModifyVectorManager* GetNative()
+	{
+		long address = *(long*)pPtr;
+		// Keeps the wrapper alive until the dereference is done, so the block cannot be freed
+		// underneath it.
+		GC.KeepAlive(this);
+		return (global::IWireframeModifyVectorManager*)address;
+	}
 
-    /// <summary>
-    /// Resets the held native pointer; after this, get no longer gives the earlier manager.
-    /// </summary>
-    public unsafe void reset()
-    {
-        Module1.mzp(pPtr);
-    }
+	/// <summary>
+	/// This is the managed form of the native -&gt; operator and returns the same pointer as
+	/// GetNative.
+	/// </summary>
+	[SpecialName]
+	public unsafe global::IWireframeModifyVectorManager* op_MemberSelection()
+	{
+		long address = *(long*)pPtr;
+		GC.KeepAlive(this);
+		return (global::IWireframeModifyVectorManager*)address;
+	}
 
-    private void Dispose(bool disposing)
-    {
-        if (disposing)
-        {
-            rvz();
-        }
-        else
-        {
-            rvy();
-        }
-    }
+	public unsafe void reset()
+	{
+		Module1.ResetModifyVectorManager(pPtr);
+		GC.KeepAlive(this);
+	}
 
-    public void Dispose()
-    {
-        Dispose(true);
-        GC.SuppressFinalize(this);
-    }
+	/// <summary>
+	/// Disposing and finalizing call different native helpers.
+	/// </summary>
+	[HandleProcessCorruptedStateExceptions]
+	protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
+	{
+		if (disposing)
+		{
+			ReleaseModel();
+		}
+		else
+		{
+			FinalizeModel();
+		}
+	}
+
+	public void Dispose()
+	{
+		Dispose(true);
+		GC.SuppressFinalize(this);
+		GC.KeepAlive(this);
+	}
 }

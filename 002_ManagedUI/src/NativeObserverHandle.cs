@@ -3,11 +3,11 @@ using System;
 public sealed partial class NativeObserverHandle : IDisposable {
     private unsafe NativeLayouts.NativeBlock16_125* pPtr;
 
-    private unsafe void rpn() {
+    private unsafe void ReleaseObserver() {
         NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void rpm() {
+    private unsafe void FinalizeObserver() {
         NativeBlock.Free(ref this.pPtr);
     }
 
@@ -15,7 +15,7 @@ public sealed partial class NativeObserverHandle : IDisposable {
     /// Passes the new observer data pointer to the native holder together with this handle's block.
     /// </summary>
     public unsafe void reset(ManagedUI.Interop.NativeObserverData* ptr) {
-        Module1.mqm(pPtr, ptr);
+        Module1.ResetSmoothHoleEdgesObserver(pPtr, ptr);
     }
 
     /// <summary>
@@ -23,9 +23,9 @@ public sealed partial class NativeObserverHandle : IDisposable {
     /// </summary>
     protected void Dispose(bool disposing_) {
         if(disposing_) {
-            rpn();
+            ReleaseObserver();
         } else {
-            rpm();
+            FinalizeObserver();
         }
     }
 

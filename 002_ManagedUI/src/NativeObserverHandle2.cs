@@ -12,19 +12,19 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 		this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_134>(null);
 	}
 
-	private unsafe void slz()
+	private unsafe void ReleaseObserver()
 	{
 		global::NativeBlock.Free(ref this.pPtr);
 	}
 
-	private unsafe void sly()
+	private unsafe void FinalizeObserver()
 	{
 		global::NativeBlock.Free(ref this.pPtr);
 	}
 
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver2* ptr)
 	{
-		Module1.nqs(pPtr, ptr);
+		Module1.ResetBreakManyPiecesObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 
@@ -34,10 +34,10 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 	{
 		if (disposing)
 		{
-			slz();
+			ReleaseObserver();
 			return;
 		}
-		sly();
+		FinalizeObserver();
 	}
 
 	public  void Dispose()

@@ -7,12 +7,12 @@ public sealed partial class NativeResourceHandle : IDisposable
 {
 	private unsafe NativeLayouts.OpaqueBlock16Q* pPtr;
 
-	private unsafe void tif()
+	private unsafe void ReleaseObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void tie()
+	private unsafe void FinalizeObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -20,9 +20,9 @@ public sealed partial class NativeResourceHandle : IDisposable
 	/// <summary>
 	/// Hands the new pointer to native code, which replaces the held one.
 	/// </summary>
-	public unsafe void reset(bcr* ptr)
+	public unsafe void reset(OffsetEntityModelObserver* ptr)
 	{
-		Module1.ped(pPtr, ptr);
+		Module1.ResetOffsetEntityObserver(pPtr, ptr);
 		// Keeps this handle reachable until the native call returns, so the finalizer cannot run
 		// during the call.
 		GC.KeepAlive(this);
@@ -33,10 +33,10 @@ public sealed partial class NativeResourceHandle : IDisposable
 	{
 		if (disposing)
 		{
-			tif();
+			ReleaseObserver();
 			return;
 		}
-		tie();
+		FinalizeObserver();
 	}
 
 	public void Dispose()

@@ -12,12 +12,12 @@ public sealed partial class NativeSelectionHolder : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_126>(null);
 	}
 
-	private unsafe void roh()
+	private unsafe void ReleaseObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void rog()
+	private unsafe void FinalizeObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -27,7 +27,7 @@ public sealed partial class NativeSelectionHolder : IDisposable
 	/// </summary>
 	public unsafe void reset(ManagedUI.Interop.NativeHandle* ptr)
 	{
-		Module1.mnj(pPtr, ptr);
+		Module1.ResetTrimToChainsObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 
@@ -38,11 +38,11 @@ public sealed partial class NativeSelectionHolder : IDisposable
 		// chosen by the disposing flag.
 		if (disposing)
 		{
-			roh();
+			ReleaseObserver();
 		}
 		else
 		{
-			rog();
+			FinalizeObserver();
 		}
 	}
 

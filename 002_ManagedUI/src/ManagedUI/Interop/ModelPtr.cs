@@ -184,10 +184,10 @@ public sealed partial class NativeModelHolder2 : IDisposable
 	public unsafe NativeModelHolder2(IXformRectangularArrayManager* nativeModel) {
 		this.pPtr = NativeBlock.New<NativeBlock16_86>(nativeModel);
 	}
-	unsafe void tli() {
+	unsafe void ReleaseModel() {
 		NativeBlock.Free(ref this.pPtr);
 	}
-	unsafe void tlh() {
+	unsafe void FinalizeModel() {
 		NativeBlock.Free(ref this.pPtr);
 	}
 
@@ -205,17 +205,17 @@ public sealed partial class NativeModelHolder2 : IDisposable
 		return localValue;
 	}
 	public unsafe void reset() {
-		Module1.pil(this.pPtr);
+		Module1.ResetRectangularArrayManager(this.pPtr);
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
 	void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
 		// The true path runs during explicit disposal; the false path is used for finalization.
 		if (disposing) {
-			this.tli();
+			this.ReleaseModel();
 		}
 		else {
-			this.tlh();
+			this.FinalizeModel();
 		}
 	}
 	public void Dispose() {
@@ -232,24 +232,24 @@ public sealed partial class NativeObserverHolder : IDisposable
 	public unsafe NativeObserverHolder() {
 		this.pPtr = NativeBlock.New<OpaqueBlock16S>(null);
 	}
-	unsafe void tlk() {
+	unsafe void ReleaseObserver() {
 		NativeBlock.Free(ref this.pPtr);
 	}
-	unsafe void tlj() {
+	unsafe void FinalizeObserver() {
 		NativeBlock.Free(ref this.pPtr);
 	}
 
 	public unsafe void reset(ManagedUI.Interop.NativeObserverCallback* ptr) {
-		Module1.piz(this.pPtr, ptr);
+		Module1.ResetRectangularArrayObserver(this.pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
 	void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
 		if (disposing) {
-			this.tlk();
+			this.ReleaseObserver();
 		}
 		else {
-			this.tlj();
+			this.FinalizeObserver();
 		}
 	}
 	public void Dispose() {
@@ -266,10 +266,10 @@ public sealed partial class NativeRollHolder : IDisposable
 	public unsafe NativeRollHolder(IXformRollManager* nativeModel) {
 		this.pPtr = NativeBlock.New<NativeBlock16_87>(nativeModel);
 	}
-	unsafe void tmo() {
+	unsafe void ReleaseModel() {
 		NativeBlock.Free(ref this.pPtr);
 	}
-	unsafe void tmn() {
+	unsafe void FinalizeModel() {
 		NativeBlock.Free(ref this.pPtr);
 	}
 
@@ -285,16 +285,16 @@ public sealed partial class NativeRollHolder : IDisposable
 		return localValue;
 	}
 	public unsafe void reset() {
-		Module1.pkn(this.pPtr);
+		Module1.ResetXformRollManager(this.pPtr);
 		GC.KeepAlive(this);
 	}
 	[HandleProcessCorruptedStateExceptions]
 	void Dispose([MarshalAs(UnmanagedType.U1)]bool disposing) {
 		if (disposing) {
-			this.tmo();
+			this.ReleaseModel();
 		}
 		else {
-			this.tmn();
+			this.FinalizeModel();
 		}
 	}
 	public void Dispose() {

@@ -28,12 +28,12 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
             this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_69>(nativeModel);
       }
 
-      private unsafe void swi()
+      private unsafe void ReleaseModel()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
 
-      private unsafe void swh()
+      private unsafe void FinalizeModel()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
@@ -76,7 +76,7 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
       public unsafe void reset()
       {
             // Releases the model held in the block; the block itself stays owned until Dispose.
-            Module1.ojf(pPtr);
+            Module1.ResetDynamicTrimManager(pPtr);
             GC.KeepAlive(this);
       }
 
@@ -93,11 +93,11 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
             // routine.
             if (disposing)
             {
-                  swi();
+                  ReleaseModel();
             }
             else
             {
-                  swh();
+                  FinalizeModel();
             }
       }
 
@@ -135,12 +135,12 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
             this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16B>(null);
       }
 
-      private unsafe void swk()
+      private unsafe void ReleaseObserver()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
 
-      private unsafe void swj()
+      private unsafe void FinalizeObserver()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
@@ -154,7 +154,7 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
       public unsafe void reset(DynamicTrimObserverTarget* ptr)
       {
             // Replaces the observed target; the observer's hold on the previous target is dropped.
-            Module1.okk(pPtr, ptr);
+            Module1.ResetDynamicTrimObserver(pPtr, ptr);
             GC.KeepAlive(this);
       }
 
@@ -170,11 +170,11 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
             // True is the explicit Dispose path; false is the finalizer path.
             if (disposing)
             {
-                  swk();
+                  ReleaseObserver();
             }
             else
             {
-                  swj();
+                  FinalizeObserver();
             }
       }
 

@@ -29,12 +29,12 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
             pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_75>(nativeModel);
       }
 
-      private unsafe void svg()
+      private unsafe void ReleaseModel()
       {
             NativeBlock.Free(ref pPtr);
       }
 
-      private unsafe void svf()
+      private unsafe void FinalizeModel()
       {
             NativeBlock.Free(ref pPtr);
       }
@@ -82,7 +82,7 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
       {
             // Hands the native block to the module to release the model it holds; the block itself
             // stays owned by this handle until Dispose.
-            Module1.ogt(pPtr);
+            Module1.ResetTrimManyManager(pPtr);
             GC.KeepAlive(this);
       }
 
@@ -99,11 +99,11 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
             // separate native routine.
             if (disposing)
             {
-                  svg();
+                  ReleaseModel();
             }
             else
             {
-                  svf();
+                  FinalizeModel();
             }
       }
 
@@ -144,12 +144,12 @@ public sealed partial class ModelObserverHandle2 : IDisposable
             pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16H>(null);
       }
 
-      private unsafe void svi()
+      private unsafe void ReleaseObserver()
       {
             NativeBlock.Free(ref pPtr);
       }
 
-      private unsafe void svh()
+      private unsafe void FinalizeObserver()
       {
             NativeBlock.Free(ref pPtr);
       }
@@ -164,7 +164,7 @@ public sealed partial class ModelObserverHandle2 : IDisposable
       {
             // Replaces the observed target in place; passing a new target drops the observer's
             // hold on the previous one.
-            Module1.ohh(pPtr, ptr);
+            Module1.ResetTrimManyObserver(pPtr, ptr);
             GC.KeepAlive(this);
       }
 
@@ -181,11 +181,11 @@ public sealed partial class ModelObserverHandle2 : IDisposable
             // routine.
             if (disposing)
             {
-                  svi();
+                  ReleaseObserver();
             }
             else
             {
-                  svh();
+                  FinalizeObserver();
             }
       }
 

@@ -11,12 +11,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeBlock16_27* pPtr;
 
-        private unsafe void rgw()
+        private unsafe void ReleaseModel()
         {
             NativeBlock.Free(ref pPtr);
         }
 
-        private unsafe void rgv()
+        private unsafe void FinalizeModel()
         {
             NativeBlock.Free(ref pPtr);
         }
@@ -46,7 +46,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe void reset()
         {
-            Module1.maw(pPtr);
+            Module1.ResetExplodeMeshManager(pPtr);
             GC.KeepAlive(this);
         }
 
@@ -60,10 +60,10 @@ namespace ManagedUI.Interop
         {
             if (disposing)
             {
-                rgw();
+                ReleaseModel();
                 return;
             }
-            rgv();
+            FinalizeModel();
         }
 
         /// <summary>
@@ -88,12 +88,12 @@ namespace ManagedUI.Interop
         /// </summary>
         private unsafe NativeBlock16_104* pPtr;
 
-        private unsafe void rgy()
+        private unsafe void ReleaseObserver()
         {
             NativeBlock.Free(ref pPtr);
         }
 
-        private unsafe void rgx()
+        private unsafe void FinalizeObserver()
         {
             NativeBlock.Free(ref pPtr);
         }
@@ -105,7 +105,7 @@ namespace ManagedUI.Interop
         /// </summary>
         public unsafe void reset(NativeObserverTarget2* ptr)
         {
-            Module1.mcb(pPtr, ptr);
+            Module1.ResetExplodeMeshObserver(pPtr, ptr);
             GC.KeepAlive(this);
         }
 
@@ -115,10 +115,10 @@ namespace ManagedUI.Interop
         {
             if (disposing)
             {
-                rgy();
+                ReleaseObserver();
                 return;
             }
-            rgx();
+            FinalizeObserver();
         }
 
 

@@ -327,12 +327,12 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_23* pPtr;
 
-    private void rdw()
+    private void ReleaseModel()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rdv()
+    private void FinalizeModel()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -365,7 +365,7 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     /// </summary>
     public void reset()
     {
-        Module1.luz(pPtr);
+        Module1.ResetDecimationResultMethod(pPtr);
 		GC.KeepAlive(this);
     }
 
@@ -378,11 +378,11 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     {
         if ((disposing))
         {
-            rdw();
+            ReleaseModel();
         }
         else
         {
-            rdv();
+            FinalizeModel();
         }
     }
 
@@ -398,12 +398,12 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_100* pPtr;
 
-    private void rdy()
+    private void ReleaseObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rdx()
+    private void FinalizeObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -414,7 +414,7 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
     /// </summary>
     public void reset(global::ManagedUI.Interop.ResultMethodObserverImpl* ptr)
     {
-        Module1.lxa(pPtr, ptr);
+        Module1.ResetDecimationResultMethodObserver(pPtr, ptr);
 		GC.KeepAlive(this);
     }
 
@@ -423,11 +423,11 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
     {
         if ((disposing))
         {
-            rdy();
+            ReleaseObserver();
         }
         else
         {
-            rdx();
+            FinalizeObserver();
         }
     }
 
@@ -682,12 +682,12 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_24* pPtr;
 
-    private void rej()
+    private void ReleaseModel()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rei()
+    private void FinalizeModel()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -717,7 +717,7 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
     /// </summary>
     public void reset()
     {
-        Module1.lux(pPtr);
+        Module1.ResetDecimationSelectionType(pPtr);
 		GC.KeepAlive(this);
     }
 
@@ -726,11 +726,11 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
     {
         if ((disposing))
         {
-            rej();
+            ReleaseModel();
         }
         else
         {
-            rei();
+            FinalizeModel();
         }
     }
 
@@ -746,12 +746,12 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
 {
     private NativeLayouts.NativeBlock16_101* pPtr;
 
-    private void rel()
+    private void ReleaseObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rek()
+    private void FinalizeObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -761,7 +761,7 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
     /// </summary>
     public void reset(global::ManagedUI.Interop.SelectionTypeObserverImpl* ptr)
     {
-        Module1.lwz(pPtr, ptr);
+        Module1.ResetDecimationSelectionTypeObserver(pPtr, ptr);
 		GC.KeepAlive(this);
     }
 
@@ -770,11 +770,11 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
     {
         if ((disposing))
         {
-            rel();
+            ReleaseObserver();
         }
         else
         {
-            rek();
+            FinalizeObserver();
         }
     }
 

@@ -7,30 +7,30 @@ public sealed partial class MeshOffsetObserverHandle : IDisposable
     /// </summary>
     private unsafe NativeLayouts.NativeBlock16_115* pPtr;
 
-    private unsafe void rwb()
+    private unsafe void ReleaseObserver()
     {
         NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void rwa()
+    private unsafe void FinalizeObserver()
     {
         NativeBlock.Free(ref this.pPtr);
     }
 
     public unsafe void reset(ManagedUI.Interop.MeshOffsetNativeObserver* ptr)
     {
-        Module1.nau(pPtr, ptr);
+        Module1.ResetMeshOffsetObserver(pPtr, ptr);
     }
 
     private void Dispose(bool disposing)
     {
         if (disposing)
         {
-            rwb();
+            ReleaseObserver();
         }
         else
         {
-            rwa();
+            FinalizeObserver();
         }
     }
 

@@ -12,7 +12,7 @@ internal partial class Module1
     /// a CalculationModelBase.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe CalculationModelBase ReadZiFromHandle(NodeHandleSlot* self)
+    internal static unsafe CalculationModelBase ReadCalculationModelFromHandle(NodeHandleSlot* self)
     {
         // The slot holds a GCHandle stored as a 64-bit integer. The cast back to GCHandle needs
         // that value to have come from an Alloc that is still live. A zeroed slot, such as one
@@ -24,7 +24,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe NodeHandleSlot* WriteZiToHandle(NodeHandleSlot* self, CalculationModelBase value)
+    internal static unsafe NodeHandleSlot* WriteCalculationModelToHandle(NodeHandleSlot* self, CalculationModelBase value)
     {
         // This replaces the target of the existing handle rather than allocating a new one. The
         // slot value stays the same, so native copies of the slot see the new model. The slot must
@@ -37,7 +37,7 @@ internal partial class Module1
 
     [DebuggerStepThrough]
     [SecurityCritical]
-    internal static unsafe void FreeZiHandle(NodeHandleSlot* self)
+    internal static unsafe void FreeCalculationModelHandle(NodeHandleSlot* self)
     {
         // Free releases the GCHandle, and the slot is then zeroed. Has-style checks and null
         // comparisons then see an empty slot rather than a stale handle. Calling this on a slot
@@ -54,7 +54,7 @@ internal partial class Module1
     /// side does with the slot. If an earlier handle is overwritten without being freed, that model
     /// stays rooted for good.
     /// </summary>
-    internal static unsafe NodeHandleSlot* AllocateZiHandle(NodeHandleSlot* self, CalculationModelBase value)
+    internal static unsafe NodeHandleSlot* AllocateCalculationModelHandle(NodeHandleSlot* self, CalculationModelBase value)
     {
         IntPtr ptr = (IntPtr) GCHandle.Alloc((object) value);
         *(long*) self = ptr.ToInt64();
@@ -65,7 +65,7 @@ internal partial class Module1
     /// Like the calculation slot, this needs a live handle whose target is a SelectionModelBase.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe SelectionModelBase ReadZoFromHandle(EdgeHandleSlot* self)
+    internal static unsafe SelectionModelBase ReadSelectionModelFromHandle(EdgeHandleSlot* self)
     {
         IntPtr ptr = new IntPtr(*(long*) self);
         GCHandle handle = (GCHandle) ptr;
@@ -73,11 +73,11 @@ internal partial class Module1
     }
 
     /// <summary>
-    /// The body is identical to ReadZoFromHandle. The checked variant does no extra validation
+    /// The body is identical to ReadSelectionModelFromHandle. The checked variant does no extra validation
     /// here.
     /// </summary>
     [SecuritySafeCritical]
-    internal static unsafe SelectionModelBase ReadZoFromHandleChecked(EdgeHandleSlot* self)
+    internal static unsafe SelectionModelBase ReadSelectionModelFromHandleChecked(EdgeHandleSlot* self)
     {
         IntPtr ptr = new IntPtr(*(long*) self);
         GCHandle handle = (GCHandle) ptr;
@@ -86,7 +86,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe EdgeHandleSlot* WriteZoToHandle(EdgeHandleSlot* self, SelectionModelBase value)
+    internal static unsafe EdgeHandleSlot* WriteSelectionModelToHandle(EdgeHandleSlot* self, SelectionModelBase value)
     {
         IntPtr ptr = new IntPtr(*(long*) self);
         GCHandle handle = (GCHandle) ptr;
@@ -96,7 +96,7 @@ internal partial class Module1
 
     [SecurityCritical]
     [DebuggerStepThrough]
-    internal static unsafe void FreeZoHandle(EdgeHandleSlot* self)
+    internal static unsafe void FreeSelectionModelHandle(EdgeHandleSlot* self)
     {
         // Zeroing after Free keeps the slot testable for emptiness, because a freed handle value
         // must never be reused.
@@ -110,7 +110,7 @@ internal partial class Module1
     /// Each Allocate call must be paired with exactly one Free call on the same slot. Otherwise the
     /// handle, and the model it roots, is never collected.
     /// </summary>
-    internal static unsafe EdgeHandleSlot* AllocateZoHandle(EdgeHandleSlot* self, SelectionModelBase value)
+    internal static unsafe EdgeHandleSlot* AllocateSelectionModelHandle(EdgeHandleSlot* self, SelectionModelBase value)
     {
         IntPtr ptr = (IntPtr) GCHandle.Alloc((object) value);
         *(long*) self = ptr.ToInt64();
@@ -424,7 +424,7 @@ internal partial class Module1
     /// Placement form: no memory is allocated, and the given address is returned as the object's
     /// storage. Size is ignored, so the caller must supply a large enough block.
     /// </summary>
-    internal static unsafe void* PlacementNew(ulong _Size, void* _Where, w.__clr_placement_new_t __formal) => _Where;
+    internal static unsafe void* PlacementNew(ulong _Size, void* _Where, DecimationPlacementNew.__clr_placement_new_t __formal) => _Where;
 
     /// <summary>
     /// This reinterprets the proxy's address as the slot record, so the proxy must begin with the
@@ -594,9 +594,9 @@ internal partial class Module1
     {
     }
 
-    internal static unsafe void CopyNodeRange(Blob16N32* self, Blob16N32* _Other) => uly((Slot112*) self, (Slot112*) _Other);
+    internal static unsafe void CopyNodeRange(Blob16N32* self, Blob16N32* _Other) => CopyNodeRangePointer((Slot112*) self, (Slot112*) _Other);
 
-    internal static unsafe void CopyEdgeRange(Blob16N30* self, Blob16N30* _Other) => ulz((Slot110*) self, (Slot110*) _Other);
+    internal static unsafe void CopyEdgeRange(Blob16N30* self, Blob16N30* _Other) => CopyEdgeRangePointer((Slot110*) self, (Slot110*) _Other);
 
     /// <summary>
     /// Pair this with FreeShapeDataHandle. Allocating into a slot that already holds a handle leaks
@@ -609,9 +609,9 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void CopyVertexRange(NativeRecord130* self, NativeRecord130* _Other) => uma((Slot078*) self, (Slot078*) _Other);
+    internal static unsafe void CopyVertexRange(NativeRecord130* self, NativeRecord130* _Other) => CopyVertexRangePointer((Slot078*) self, (Slot078*) _Other);
 
-    internal static unsafe void CopyShapeRange(Blob16N31* self, Blob16N31* _Other) => umb((Slot111*) self, (Slot111*) _Other);
+    internal static unsafe void CopyShapeRange(Blob16N31* self, Blob16N31* _Other) => CopyShapeRangePointer((Slot111*) self, (Slot111*) _Other);
 
     /// <summary>
     /// Pair this with FreeSurfaceDataHandle, the same one-Alloc-one-Free rule as the other handle
@@ -624,13 +624,13 @@ internal partial class Module1
         return self;
     }
 
-    internal static unsafe void CopyPatchRange(NativeRecord131* self, NativeRecord131* _Other) => umc((Slot079*) self, (Slot079*) _Other);
+    internal static unsafe void CopyPatchRange(NativeRecord131* self, NativeRecord131* _Other) => CopyPatchRangePointer((Slot079*) self, (Slot079*) _Other);
 
-    internal static unsafe void CopyDecimationSelectionRange(NativeRecord31* self, NativeRecord31* _Other) => umd((DecimationSelectionCursor*) self, (DecimationSelectionCursor*) _Other);
+    internal static unsafe void CopyDecimationSelectionRange(NativeRecord31* self, NativeRecord31* _Other) => CopyDecimationSelectionPointer((DecimationSelectionCursor*) self, (DecimationSelectionCursor*) _Other);
 
-    internal static unsafe void CopyDecimationResultRange(NativeRecord30* self, NativeRecord30* _Other) => ume((DecimationResultMethodSlot*) self, (DecimationResultMethodSlot*) _Other);
+    internal static unsafe void CopyDecimationResultRange(NativeRecord30* self, NativeRecord30* _Other) => CopyDecimationResultPointer((DecimationResultMethodSlot*) self, (DecimationResultMethodSlot*) _Other);
 
-    internal static unsafe void CopyDecimationManagerRange(NativeRecord32* self, NativeRecord32* _Other) => umf((DecimationManagerHolder*) self, (DecimationManagerHolder*) _Other);
+    internal static unsafe void CopyDecimationManagerRange(NativeRecord32* self, NativeRecord32* _Other) => CopyDecimationManagerPointer((DecimationManagerHolder*) self, (DecimationManagerHolder*) _Other);
 
     /// <summary>
     /// The cast requires a ResultMethodViewModelBase target.

@@ -32,15 +32,15 @@ public sealed partial class NativeEditableHandle : IDisposable
     public unsafe ManagedUI.Interop.HoleEdgesResultHandle* op_MemberSelection()
     {
         ManagedUI.Interop.HoleEdgesResultHandle* tempReturn53 = *(ManagedUI.Interop.HoleEdgesResultHandle**)this.pPtr;
-        GC.KeepAlive((object) this);
+        GC.KeepAlive(this);
         return tempReturn53;
     }
 
     public unsafe void reset()
     {
         // Releases the native reference held in pPtr.
-        Module1.vrt(this.pPtr);
-        GC.KeepAlive((object) this);
+        Module1.ResetHoleEdgesResultValuesObserver(this.pPtr);
+        GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
@@ -60,7 +60,7 @@ public sealed partial class NativeEditableHandle : IDisposable
     {
         this.Dispose(true);
         // Prevents a second release from the finalizer.
-        GC.SuppressFinalize((object) this);
-        GC.KeepAlive((object) this);
+        GC.SuppressFinalize(this);
+        GC.KeepAlive(this);
     }
 }

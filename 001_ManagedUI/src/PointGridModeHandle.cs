@@ -18,12 +18,12 @@ public sealed unsafe partial class PointGridModeHandle : IDisposable
         pPtr = NativeBlock.New<NativeInterop.NativeRecord98>(pointGridMode);
     }
 
-    private void aeps()
+    private void DisposeNative()
     {
     	NativeBlock.Free(ref pPtr);
     }
 
-    private void aepr()
+    private void FinalizeNative()
     {
     	NativeBlock.Free(ref pPtr);
     }
@@ -54,7 +54,7 @@ public sealed unsafe partial class PointGridModeHandle : IDisposable
 	/// </summary>
 	public void reset()
 	{
-		Module1.xvy(pPtr);
+		Module1.ResetPointGridMode(pPtr);
 		GC.KeepAlive(this);
 	}
 
@@ -63,11 +63,11 @@ public sealed unsafe partial class PointGridModeHandle : IDisposable
     {
         if (disposing)
         {
-            this.aeps();
+            this.DisposeNative();
         }
         else
         {
-            this.aepr();
+            this.FinalizeNative();
         }
     }
 

@@ -8,12 +8,12 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
 {
  private unsafe NativeBlock16_36* pPtr;
 
- private unsafe void quz()
+ private unsafe void ReleaseModel()
  {
   NativeBlock.Free(ref this.pPtr);
  }
 
- private unsafe void quy()
+ private unsafe void FinalizeModel()
  {
   NativeBlock.Free(ref this.pPtr);
  }
@@ -25,7 +25,7 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  public unsafe IMeshModifyFacetsManager* GetFacetsManager()
  {
   IMeshModifyFacetsManager* meshModifyFacetsManagerPtr = *(IMeshModifyFacetsManager**) pPtr;
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
   return meshModifyFacetsManagerPtr;
  }
 
@@ -33,7 +33,7 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  public unsafe IMeshModifyFacetsManager* op_MemberSelection()
  {
   IMeshModifyFacetsManager* meshModifyFacetsManagerPtr = *(IMeshModifyFacetsManager**) pPtr;
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
   return meshModifyFacetsManagerPtr;
  }
 
@@ -42,8 +42,8 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  /// </summary>
  public unsafe void reset()
  {
-  Module1.lih(pPtr);
-  GC.KeepAlive((object) this);
+  Module1.ResetModifyFacetsManager(pPtr);
+  GC.KeepAlive(this);
  }
 
  /// <summary>
@@ -53,17 +53,17 @@ public sealed partial class NativeFacetsManagerHandle : IDisposable
  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
  {
   if (disposing)
-   quz();
+   ReleaseModel();
   else
   {
-   quy();
+   FinalizeModel();
   }
  }
 
  public void Dispose()
  {
   Dispose(true);
-  GC.SuppressFinalize((object) this);
-  GC.KeepAlive((object) this);
+  GC.SuppressFinalize(this);
+  GC.KeepAlive(this);
  }
 }

@@ -8,12 +8,12 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
 {
  private unsafe NativeBlock16_113* pPtr;
 
- private unsafe void qvb()
+ private unsafe void ReleaseObserver()
  {
   NativeBlock.Free(ref this.pPtr);
  }
 
- private unsafe void qva()
+ private unsafe void FinalizeObserver()
  {
   NativeBlock.Free(ref this.pPtr);
  }
@@ -21,10 +21,10 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
  /// <summary>
  /// Replaces the observed pointer in the native block with ptr.
  /// </summary>
- public unsafe void reset(qr* ptr)
+ public unsafe void reset(ModifyFacetsModelObserver* ptr)
  {
-  Module1.ljn(this.pPtr, ptr);
-  GC.KeepAlive((object) this);
+  Module1.ResetModifyFacetsObserver(this.pPtr, ptr);
+  GC.KeepAlive(this);
  }
 
  /// <summary>
@@ -35,18 +35,18 @@ public sealed partial class NativeFacetsObserverHandle : IDisposable
  {
   if (disposing)
   {
-   this.qvb();
+   this.ReleaseObserver();
   }
   else
   {
-   this.qva();
+   this.FinalizeObserver();
   }
  }
 
  public void Dispose()
  {
   this.Dispose(true);
-  GC.SuppressFinalize((object) this);
-  GC.KeepAlive((object) this);
+  GC.SuppressFinalize(this);
+  GC.KeepAlive(this);
  }
 }

@@ -8,12 +8,12 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
 {
  private unsafe NativeBlock16_33* pPtr;
 
- private unsafe void qsl()
+ private unsafe void ReleaseModel()
  {
   NativeBlock.Free(ref this.pPtr);
  }
 
- private unsafe void qsk()
+ private unsafe void FinalizeModel()
  {
   NativeBlock.Free(ref this.pPtr);
  }
@@ -24,7 +24,7 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  public unsafe IMeshModifyFacetColorManager.IEditableOperationType* GetOperationType()
  {
   IMeshModifyFacetColorManager.IEditableOperationType* operationTypePtr = *(IMeshModifyFacetColorManager.IEditableOperationType**) pPtr;
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
   return operationTypePtr;
  }
 
@@ -35,7 +35,7 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  public unsafe IMeshModifyFacetColorManager.IEditableOperationType* op_MemberSelection()
  {
   IMeshModifyFacetColorManager.IEditableOperationType* operationTypePtr = *(IMeshModifyFacetColorManager.IEditableOperationType**) pPtr;
-  GC.KeepAlive((object) this);
+  GC.KeepAlive(this);
   return operationTypePtr;
  }
 
@@ -44,8 +44,8 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  /// </summary>
  public unsafe void reset()
  {
-  Module1.ldr(pPtr);
-  GC.KeepAlive((object) this);
+  Module1.ResetFacetColorOperationType(pPtr);
+  GC.KeepAlive(this);
  }
 
  /// <summary>
@@ -56,15 +56,15 @@ public sealed partial class NativeOperationTypeHandle : IDisposable
  protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
  {
   if (disposing)
-   qsl();
+   ReleaseModel();
   else
-   qsk();
+   FinalizeModel();
  }
 
  public void Dispose()
  {
   Dispose(true);
-  GC.SuppressFinalize((object) this);
-  GC.KeepAlive((object) this);
+  GC.SuppressFinalize(this);
+  GC.KeepAlive(this);
  }
 }

@@ -34,9 +34,9 @@ public sealed unsafe partial class ModelHandleWrapper : IDisposable {
     ///     Resets the value of this smart pointer to ptr.
     /// </summary>
     public void reset(NativeModelData* ptr) {
-        // Hands ptr to the native smart pointer through Module1.mxr, which then owns it; callers
-        // must not free ptr themselves.
-        Module1.mxr(pPtr,
+        // Hands ptr to the native smart pointer through Module1.ResetTrimToSurfaceObserver, which
+        // then owns it; callers must not free ptr themselves.
+        Module1.ResetTrimToSurfaceObserver(pPtr,
                     ptr);
         GC.KeepAlive(this);
     }
@@ -49,10 +49,10 @@ public sealed unsafe partial class ModelHandleWrapper : IDisposable {
     ///     after it has been disposed.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
         // With true, releases through ReleaseOnDispose; from the finalizer, through
         // ReleaseOnFinalize instead.
-        if ( A_0 ) {
+        if ( disposing ) {
             ReleaseOnDispose();
         }
         else {

@@ -12,32 +12,32 @@ public sealed partial class NativeObserverHandle2 : IDisposable
 		this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_134>(null);
 	}
 
-	private unsafe void slz()
+	private unsafe void ReleaseObserver()
 	{
 		global::NativeBlock.Free(ref this.pPtr);
 	}
 
-	private unsafe void sly()
+	private unsafe void FinalizeObserver()
 	{
 		global::NativeBlock.Free(ref this.pPtr);
 	}
 
 	public unsafe void reset(ManagedUI.Interop.NativeModelObserver2* ptr)
 	{
-		Module1.nqs(pPtr, ptr);
+		Module1.ResetBreakManyPiecesObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 
 
 	[HandleProcessCorruptedStateExceptions]
-	protected  void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected  void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			slz();
+			ReleaseObserver();
 			return;
 		}
-		sly();
+		FinalizeObserver();
 	}
 
 	public  void Dispose()

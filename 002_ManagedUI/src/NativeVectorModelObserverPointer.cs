@@ -12,12 +12,12 @@ public sealed partial class NativeVectorModelObserverPointer : IDisposable
 		pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16E>(null);
 	}
 
-	private unsafe void ssh()
+	private unsafe void ReleaseObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void ssg()
+	private unsafe void FinalizeObserver()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -27,7 +27,7 @@ public sealed partial class NativeVectorModelObserverPointer : IDisposable
 	/// </summary>
 	public unsafe void reset(ManagedUI.Interop.NativeVectorModelObserverState* ptr)
 	{
-		Module1.oce(pPtr, ptr);
+		Module1.ResetLineDirectionMethodObserver(pPtr, ptr);
 		GC.KeepAlive(this);
 	}
 
@@ -39,11 +39,11 @@ public sealed partial class NativeVectorModelObserverPointer : IDisposable
 	{
 		if (disposing)
 		{
-			ssh();
+			ReleaseObserver();
 		}
 		else
 		{
-			ssg();
+			FinalizeObserver();
 		}
 	}
 

@@ -57,15 +57,16 @@ public sealed unsafe partial class SurfaceHandleWrapper : IDisposable {
     ///     Resets the value of this smart pointer.
     /// </summary>
     public void reset() {
-        // Releases the held native manager through Module1.mxd; the wrapper itself stays usable.
-        Module1.mxd(pPtr);
+        // Releases the held native manager through Module1.ResetTrimToSurfaceManager; the wrapper
+        // itself stays usable.
+        Module1.ResetTrimToSurfaceManager(pPtr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0) {
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing) {
         // The disposing and finalizing paths use different release routines, so the finalizer path
         // never touches other managed objects.
-        if ( A_0 ) {
+        if ( disposing ) {
             ReleaseOnDispose();
         }
         else {

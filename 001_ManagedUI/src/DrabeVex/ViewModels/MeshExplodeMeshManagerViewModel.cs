@@ -209,14 +209,14 @@ namespace DrabeVex.ViewModels
     private void DestroySplitDisjointedMeshProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_SplitDisjointedMesh;
-      m_SplitDisjointedMesh = (EditableBoolViewModel) null;
+      EditableBoolViewModel oldValue = m_SplitDisjointedMesh;
+      m_SplitDisjointedMesh = null;
       RaisePropertyChanged("SplitDisjointedMesh");
       // A child that was never created or was already destroyed stays null, so calling the method
       // twice is harmless.
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -225,12 +225,12 @@ namespace DrabeVex.ViewModels
     private void DestroyResultUsingProperty()
     {
       m_InPropertyDestroyer = true;
-      MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel t = m_ResultUsing;
-      m_ResultUsing = (MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel) null;
+      MeshExplodeMeshManagerViewModel.EditableResultMethodViewModel oldValue = m_ResultUsing;
+      m_ResultUsing = null;
       RaisePropertyChanged("ResultUsing");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -240,67 +240,67 @@ namespace DrabeVex.ViewModels
     private void DestroyFlatnessProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableDoubleViewModel t = m_Flatness;
-      m_Flatness = (EditableDoubleViewModel) null;
+      EditableDoubleViewModel oldValue = m_Flatness;
+      m_Flatness = null;
       RaisePropertyChanged("Flatness");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     private void DestroyEdgeAngleToleranceProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableDoubleViewModel t = m_EdgeAngleTolerance;
-      m_EdgeAngleTolerance = (EditableDoubleViewModel) null;
+      EditableDoubleViewModel oldValue = m_EdgeAngleTolerance;
+      m_EdgeAngleTolerance = null;
       RaisePropertyChanged("EdgeAngleTolerance");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     private void DestroyMergePercentageProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableDoubleViewModel t = m_MergePercentage;
-      m_MergePercentage = (EditableDoubleViewModel) null;
+      EditableDoubleViewModel oldValue = m_MergePercentage;
+      m_MergePercentage = null;
       RaisePropertyChanged("MergePercentage");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeLevelProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_UseNewAttributeLevel;
-      m_UseNewAttributeLevel = (EditableBoolViewModel) null;
+      EditableBoolViewModel oldValue = m_UseNewAttributeLevel;
+      m_UseNewAttributeLevel = null;
       RaisePropertyChanged("UseNewAttributeLevel");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     private void DestroyUseNewAttributeColorProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_UseNewAttributeColor;
-      m_UseNewAttributeColor = (EditableBoolViewModel) null;
+      EditableBoolViewModel oldValue = m_UseNewAttributeColor;
+      m_UseNewAttributeColor = null;
       RaisePropertyChanged("UseNewAttributeColor");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     private void DestroyPreviewProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_Preview;
-      m_Preview = (EditableBoolViewModel) null;
+      EditableBoolViewModel oldValue = m_Preview;
+      m_Preview = null;
       RaisePropertyChanged("Preview");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -309,23 +309,23 @@ namespace DrabeVex.ViewModels
     private void DestroyLevelProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableIntViewModel t = m_Level;
-      m_Level = (EditableIntViewModel) null;
+      EditableIntViewModel oldValue = m_Level;
+      m_Level = null;
       RaisePropertyChanged("Level");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     private void DestroySeparateByLevelProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableBoolViewModel t = m_SeparateByLevel;
-      m_SeparateByLevel = (EditableBoolViewModel) null;
+      EditableBoolViewModel oldValue = m_SeparateByLevel;
+      m_SeparateByLevel = null;
       RaisePropertyChanged("SeparateByLevel");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     /// <summary>
@@ -335,12 +335,12 @@ namespace DrabeVex.ViewModels
     private void DestroyResultColorProperty()
     {
       m_InPropertyDestroyer = true;
-      EditableColorViewModel t = m_ResultColor;
-      m_ResultColor = (EditableColorViewModel) null;
+      EditableColorViewModel oldValue = m_ResultColor;
+      m_ResultColor = null;
       RaisePropertyChanged("ResultColor");
-      if (t != null)
-        ((IDisposable) t).Dispose();
-      GC.KeepAlive((object) this);
+      if (oldValue != null)
+        oldValue.Dispose();
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectColorCommand")]
@@ -359,13 +359,13 @@ namespace DrabeVex.ViewModels
     private void DestroySelectColorCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_SelectColorCommand;
-      m_SelectColorCommand = (ICommand) null;
+      ICommand oldValue = m_SelectColorCommand;
+      m_SelectColorCommand = null;
       RaisePropertyChanged("SelectColorCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectLevelCommand")]
@@ -380,13 +380,13 @@ namespace DrabeVex.ViewModels
     private void DestroySelectLevelCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_SelectLevelCommand;
-      m_SelectLevelCommand = (ICommand) null;
+      ICommand oldValue = m_SelectLevelCommand;
+      m_SelectLevelCommand = null;
       RaisePropertyChanged("SelectLevelCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("SelectMeshCommand")]
@@ -401,13 +401,13 @@ namespace DrabeVex.ViewModels
     private void DestroySelectMeshCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_SelectMeshCommand;
-      m_SelectMeshCommand = (ICommand) null;
+      ICommand oldValue = m_SelectMeshCommand;
+      m_SelectMeshCommand = null;
       RaisePropertyChanged("SelectMeshCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("PreviewCommand")]
@@ -425,13 +425,13 @@ namespace DrabeVex.ViewModels
     private void DestroyPreviewCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_PreviewCommand;
-      m_PreviewCommand = (ICommand) null;
+      ICommand oldValue = m_PreviewCommand;
+      m_PreviewCommand = null;
       RaisePropertyChanged("PreviewCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("FlatnessSliderDragCompletedCommand")]
@@ -450,13 +450,13 @@ namespace DrabeVex.ViewModels
     private void DestroyFlatnessSliderDragCompletedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_FlatnessSliderDragCompletedCommand;
-      m_FlatnessSliderDragCompletedCommand = (ICommand) null;
+      ICommand oldValue = m_FlatnessSliderDragCompletedCommand;
+      m_FlatnessSliderDragCompletedCommand = null;
       RaisePropertyChanged("FlatnessSliderDragCompletedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("FlatnessSliderDragStartedCommand")]
@@ -471,13 +471,13 @@ namespace DrabeVex.ViewModels
     private void DestroyFlatnessSliderDragStartedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_FlatnessSliderDragStartedCommand;
-      m_FlatnessSliderDragStartedCommand = (ICommand) null;
+      ICommand oldValue = m_FlatnessSliderDragStartedCommand;
+      m_FlatnessSliderDragStartedCommand = null;
       RaisePropertyChanged("FlatnessSliderDragStartedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("EdgeAngleToleranceSliderDragCompletedCommand")]
@@ -492,13 +492,13 @@ namespace DrabeVex.ViewModels
     private void DestroyEdgeAngleToleranceSliderDragCompletedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_EdgeAngleToleranceSliderDragCompletedCommand;
-      m_EdgeAngleToleranceSliderDragCompletedCommand = (ICommand) null;
+      ICommand oldValue = m_EdgeAngleToleranceSliderDragCompletedCommand;
+      m_EdgeAngleToleranceSliderDragCompletedCommand = null;
       RaisePropertyChanged("EdgeAngleToleranceSliderDragCompletedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("EdgeAngleToleranceSliderDragStartedCommand")]
@@ -513,13 +513,13 @@ namespace DrabeVex.ViewModels
     private void DestroyEdgeAngleToleranceSliderDragStartedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_EdgeAngleToleranceSliderDragStartedCommand;
-      m_EdgeAngleToleranceSliderDragStartedCommand = (ICommand) null;
+      ICommand oldValue = m_EdgeAngleToleranceSliderDragStartedCommand;
+      m_EdgeAngleToleranceSliderDragStartedCommand = null;
       RaisePropertyChanged("EdgeAngleToleranceSliderDragStartedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("MergePercentageSliderDragCompletedCommand")]
@@ -534,13 +534,13 @@ namespace DrabeVex.ViewModels
     private void DestroyMergePercentageSliderDragCompletedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_MergePercentageSliderDragCompletedCommand;
-      m_MergePercentageSliderDragCompletedCommand = (ICommand) null;
+      ICommand oldValue = m_MergePercentageSliderDragCompletedCommand;
+      m_MergePercentageSliderDragCompletedCommand = null;
       RaisePropertyChanged("MergePercentageSliderDragCompletedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [DisplayName("MergePercentageSliderDragStartedCommand")]
@@ -555,13 +555,13 @@ namespace DrabeVex.ViewModels
     private void DestroyMergePercentageSliderDragStartedCommandProperty()
     {
       m_InPropertyDestroyer = true;
-      ICommand t = m_MergePercentageSliderDragStartedCommand;
-      m_MergePercentageSliderDragStartedCommand = (ICommand) null;
+      ICommand oldValue = m_MergePercentageSliderDragStartedCommand;
+      m_MergePercentageSliderDragStartedCommand = null;
       RaisePropertyChanged("MergePercentageSliderDragStartedCommand");
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     /// <summary>

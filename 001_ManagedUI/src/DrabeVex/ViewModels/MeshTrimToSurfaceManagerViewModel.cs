@@ -31,11 +31,11 @@ namespace DrabeVex.ViewModels
 		private ICommand m_ListGotFocusCommand;
 		private ICommand m_ListLostFocusCommand;
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
 			// A true argument means an explicit Dispose call; false means finalization, where only
 			// the base cleanup runs.
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -79,7 +79,7 @@ namespace DrabeVex.ViewModels
 				// then only raises the event.
 				if (value != null)
 				{
-					((IDisposable)value).Dispose();
+					value.Dispose();
 				}
 			
 			// Keeps this object reachable until the teardown finishes, so the finalizer cannot run
@@ -95,7 +95,7 @@ namespace DrabeVex.ViewModels
 				RaisePropertyChanged("SplitMesh");
 				if (value != null)
 				{
-					((IDisposable)value).Dispose();
+					value.Dispose();
 				}
 			
 			GC.KeepAlive(this);
@@ -109,7 +109,7 @@ namespace DrabeVex.ViewModels
 				RaisePropertyChanged("TrimToolName");
 				if (value != null)
 				{
-					((IDisposable)value).Dispose();
+					value.Dispose();
 				}
 			
 			GC.KeepAlive(this);
@@ -133,7 +133,7 @@ namespace DrabeVex.ViewModels
 				RaisePropertyChanged("MeshEntityReferences");
 				if (value != null)
 				{
-					((IDisposable)value).Dispose();
+					value.Dispose();
 				}
 			
 			GC.KeepAlive(this);
@@ -157,10 +157,10 @@ namespace DrabeVex.ViewModels
 			
 			GC.KeepAlive(this);
 			// Commands need not be disposable; only those that implement IDisposable are disposed.
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ReverseTargetMeshCommand")]
@@ -179,10 +179,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ReverseTargetMeshCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ReverseAllCommand")]
@@ -201,10 +201,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ReverseAllCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("AddSelectionCommand")]
@@ -223,10 +223,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("AddSelectionCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ReselectAllCommand")]
@@ -245,10 +245,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ReselectAllCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("TrimToolCommand")]
@@ -267,10 +267,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("TrimToolCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("TrimToolGotFocusCommand")]
@@ -289,10 +289,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("TrimToolGotFocusCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("TrimToolLostFocusCommand")]
@@ -311,10 +311,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("TrimToolLostFocusCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ListGotFocusCommand")]
@@ -333,10 +333,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ListGotFocusCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 		[DisplayName("ListLostFocusCommand")]
@@ -355,10 +355,10 @@ namespace DrabeVex.ViewModels
 			RaisePropertyChanged("ListLostFocusCommand");
 			
 			GC.KeepAlive(this);
-			Object value2 = value as IDisposable;
-			if (value2 != null)
+			Object disposable = value as IDisposable;
+			if (disposable != null)
 			{
-				((IDisposable)value2).Dispose();
+				((IDisposable)disposable).Dispose();
 			}
 		}
 	}

@@ -261,10 +261,7 @@ namespace ManagedUI.Interop
       {
          get
          {
-            string ret;
-            string post = "}";
-            ret = Value.ToString();
-            var retVal = "{" + ret + post;
+            var retVal = "{" + Value.ToString() + "}";
             GC.KeepAlive(this);
             return retVal;
          }
@@ -278,9 +275,9 @@ namespace ManagedUI.Interop
       /// rest. The finalizer path only forwards to the base.
       /// </summary>
       [HandleProcessCorruptedStateExceptions()]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
-         if(A_0)
+         if(disposing)
          {
             try
             {

@@ -35,18 +35,18 @@ namespace ManagedUI.Interop {
 
       #region Dispose pattern
 
-      /// <param name="A_0"> 
+      /// <param name="disposing"> 
       /// <see langword="true"/> when called from Dispose();
       /// <see langword="false" /> if called from the finalizer.
       /// </param>
       [HandleProcessCorruptedStateExceptions]
       [global::System.Diagnostics.CodeAnalysis.SuppressMessage("Microsoft.Design", "CA1063:ImplementIDisposableCorrectly")]
-      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
          // Explicit disposal first clears the native value sets and resets both observers, then
          // disposes the base, and finally disposes the observer handles; each later step sits in a
          // finally so it still runs if an earlier one throws.
-         if (A_0)
+         if (disposing)
          {
             if (m_IsDisposed)
             {
@@ -62,9 +62,9 @@ namespace ManagedUI.Interop {
                   {
                      // Each value set is passed to native code before its observer is reset,
                      // because the reset would drop the record that op_MemberSelection reads.
-                     global::Module1.vxn(m_spStandardValuesObserver.op_MemberSelection());
+                     global::Module1.UnregisterSelectMethodValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
                      this.m_spStandardValuesObserver.reset();
-                     global::Module1.vxn(m_spRecentValuesObserver.op_MemberSelection());
+                     global::Module1.UnregisterSelectMethodValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
                      this.m_spRecentValuesObserver.reset();
                   }
                   if (!m_IsDisposed)
@@ -86,11 +86,11 @@ namespace ManagedUI.Interop {
                      // order they were reset in.
                      try
                      {
-                        ((global::System.IDisposable)m_spRecentValuesObserver).Dispose();
+                        m_spRecentValuesObserver.Dispose();
                      }
                      finally
                      {
-                        ((global::System.IDisposable)m_spStandardValuesObserver).Dispose();
+                        m_spStandardValuesObserver.Dispose();
                      }
                   }
                }
@@ -280,11 +280,8 @@ namespace ManagedUI.Interop {
 {
   get
   {
-         string valueText;
-         string temp = "}";
          // Uses the Value override when a derived class supplies one.
-         valueText = Value.ToString();
-         string result = "{" + valueText + temp;
+         string result = "{" + Value.ToString() + "}";
          GC.KeepAlive(this);
          return result;
 }

@@ -91,14 +91,14 @@ namespace ManagedUI.Interop
       // Marks that a property is being torn down, so handlers reacting to this change can tell
       // teardown from a normal edit.
       m_InPropertyDestroyer = true;
-      ICommand t = m_EnterKeyCommand;
-      m_EnterKeyCommand = (ICommand) null;
+      ICommand oldValue = m_EnterKeyCommand;
+      m_EnterKeyCommand = null;
       RaisePropertyChanged("EnterKeyCommand");
       // Only commands that implement IDisposable are disposed; any other command is just dropped.
-      IDisposable s = t as IDisposable;
+      IDisposable s = oldValue as IDisposable;
       if (s != null)
         s.Dispose();
-      GC.KeepAlive((object) this);
+      GC.KeepAlive(this);
     }
 
     [Category("EditableValue")]
@@ -230,9 +230,8 @@ namespace ManagedUI.Interop
       get
       {
         // An undefined enum value prints as its number, for example {5}.
-        MeshExplodeMeshManagerViewModel.ResultMethod local = (MeshExplodeMeshManagerViewModel.ResultMethod) Value;
-        string str = "{" + ((Enum) local).ToString() + "}";
-        GC.KeepAlive((object) this);
+        string str = "{" + Value.ToString() + "}";
+        GC.KeepAlive(this);
         return str;
       }
     }
@@ -262,11 +261,11 @@ namespace ManagedUI.Interop
             // they are detached.
             try
             {
-              ((IDisposable) m_spRecentValuesObserver).Dispose();
+              m_spRecentValuesObserver.Dispose();
             }
             finally
             {
-              ((IDisposable) m_spStandardValuesObserver).Dispose();
+              m_spStandardValuesObserver.Dispose();
             }
           }
         }

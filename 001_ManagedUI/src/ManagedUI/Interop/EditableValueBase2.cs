@@ -129,9 +129,9 @@ namespace ManagedUI.Interop
 		/// reach the finally blocks, so the remaining handles are still released.
 		/// </summary>
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-		protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -151,11 +151,11 @@ namespace ManagedUI.Interop
 						// earlier step throws.
 						try
 						{
-							((global::System.IDisposable)m_spRecentValuesObserver).Dispose();
+							m_spRecentValuesObserver.Dispose();
 						}
 						finally
 						{
-							((global::System.IDisposable)m_spStandardValuesObserver).Dispose();
+							m_spStandardValuesObserver.Dispose();
 						}
 					}
 				}

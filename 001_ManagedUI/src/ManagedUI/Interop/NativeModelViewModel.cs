@@ -40,7 +40,7 @@ public partial class NativeModelViewModel : IViewModelBase, IDisposable
 	}
 
 	/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
-	private void adee()
+	private void OnDispose()
 	{
 		Action destroyer = m_PropertyDestroyer;
 		m_PropertyDestroyer = null;
@@ -134,17 +134,17 @@ public partial class NativeModelViewModel : IViewModelBase, IDisposable
 			// released while the model it watches still exists.
 			try
 			{
-				adee();
+				OnDispose();
 			}
 			finally
 			{
 				try
 				{
-					((IDisposable)m_spModelObserver).Dispose();
+					m_spModelObserver.Dispose();
 				}
 				finally
 				{
-					((IDisposable)m_spNativeModel).Dispose();
+					m_spNativeModel.Dispose();
 				}
 			}
 		}

@@ -24,15 +24,15 @@ namespace ManagedUI.Interop
 			// Releases the observer the pointer refers to but keeps the handle; the owning view
 			// model disposes the handle afterwards.
 			global::NativeModule.ResetObserverPointer(pPtr);
-			global::System.GC.KeepAlive((object)this);
+			global::System.GC.KeepAlive(this);
 		}
 
 		[global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions()]
-		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool A_0)
+		protected void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)]bool disposing)
 		{
 			// Same split as NativeModelHandle: an explicit Dispose destroys the native object, and
 			// the finalizer only runs FinalizeNative.
-			if (A_0)
+			if (disposing)
 			{
 				DestroyNative();
 				return;
@@ -43,8 +43,8 @@ namespace ManagedUI.Interop
 		public void Dispose()
 		{
 			Dispose(true);
-			global::System.GC.SuppressFinalize((object)this);
-			global::System.GC.KeepAlive((object)this);
+			global::System.GC.SuppressFinalize(this);
+			global::System.GC.KeepAlive(this);
 		}
 	}
 }

@@ -36,14 +36,14 @@ namespace ManagedUI.Interop
         private void DestroyEnterKeyCommandProperty()
         {
             this.m_InPropertyDestroyer = true;
-            System.Windows.Input.ICommand __valueContainerTmp0 = this.m_EnterKeyCommand;
+            System.Windows.Input.ICommand command = this.m_EnterKeyCommand;
             this.m_EnterKeyCommand = null;
             RaisePropertyChanged("EnterKeyCommand");
             // Commands that are not IDisposable are simply dropped.
-            System.IDisposable __disposeResultTmp0 = __valueContainerTmp0 as System.IDisposable;
-            if (__disposeResultTmp0 != null)
+            System.IDisposable disposable = command as System.IDisposable;
+            if (disposable != null)
             {
-                __disposeResultTmp0.Dispose();
+                disposable.Dispose();
             }
         }
 
@@ -172,13 +172,10 @@ namespace ManagedUI.Interop
         {
             get
             {
-                string __tmp2;
-                string __tmp1 = "}";
                 // The enum name is shown in braces, or its number when the value has no name.
-                __tmp2 = Value.ToString();
-                string __tmp0 = "{" + __tmp2 + __tmp1;
+                string text = "{" + Value.ToString() + "}";
                 GC.KeepAlive(this);
-                return __tmp0;
+                return text;
             }
         }
 

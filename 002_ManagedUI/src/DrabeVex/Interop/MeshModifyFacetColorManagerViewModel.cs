@@ -64,9 +64,9 @@ namespace DrabeVex.Interop
      m_OperationTypeAs = value;
      RaisePropertyChanged("OperationTypeAs");
      if (typeViewModel != null)
-      ((IDisposable) typeViewModel).Dispose();
+      typeViewModel.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -90,9 +90,9 @@ namespace DrabeVex.Interop
      m_SelectionTarget = value;
      RaisePropertyChanged("SelectionTarget");
      if (editableStringViewModel != null)
-      ((IDisposable) editableStringViewModel).Dispose();
+      editableStringViewModel.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -116,9 +116,9 @@ namespace DrabeVex.Interop
      m_ModalContentStack = value;
      RaisePropertyChanged("ModalContentStack");
      if (contentBaseViewModelStack != null)
-      ((IDisposable) contentBaseViewModelStack).Dispose();
+      contentBaseViewModelStack.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -145,7 +145,7 @@ namespace DrabeVex.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 
@@ -172,7 +172,7 @@ namespace DrabeVex.Interop
      if (disposable != null)
       disposable.Dispose();
     }
-    GC.KeepAlive((object) this);
+    GC.KeepAlive(this);
    }
   }
 

@@ -24,12 +24,12 @@ public sealed partial class WireframeDivideModelHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_67>(nativeModel);
     }
 
-    private unsafe void spm()
+    private unsafe void ReleaseModel()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void spl()
+    private unsafe void FinalizeModel()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
@@ -57,7 +57,7 @@ public sealed partial class WireframeDivideModelHandle : IDisposable
     {
         // Releases the held manager through the native helper; the handle stays usable and must
         // still be disposed.
-        Module1.nwk(pPtr);
+        Module1.ResetWireframeDivideManager(pPtr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]
@@ -65,11 +65,11 @@ public sealed partial class WireframeDivideModelHandle : IDisposable
     {
         if (disposing)
         {
-            spm();
+            ReleaseModel();
         }
         else
         {
-            spl();
+            FinalizeModel();
         }
     }
     public void Dispose()
@@ -96,12 +96,12 @@ public sealed partial class WireframeDivideObserverHandle : IDisposable
         this.pPtr = global::NativeBlock.New<global::NativeLayouts.NativeBlock16_135>(null);
     }
 
-    private unsafe void spo()
+    private unsafe void ReleaseObserver()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
 
-    private unsafe void spn()
+    private unsafe void FinalizeObserver()
     {
         global::NativeBlock.Free(ref this.pPtr);
     }
@@ -112,7 +112,7 @@ public sealed partial class WireframeDivideObserverHandle : IDisposable
     /// <param name="ptr">交換後のスマートポインタが管理するインターフェースへのポインタです。</param>
     public unsafe void reset(ManagedUI.Interop.NativeWireframeDivideObserverCallbacks* ptr)
     {
-        Module1.nwy(pPtr, ptr);
+        Module1.ResetWireframeDivideObserver(pPtr, ptr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]
@@ -120,11 +120,11 @@ public sealed partial class WireframeDivideObserverHandle : IDisposable
     {
         if (disposing)
         {
-            spo();
+            ReleaseObserver();
         }
         else
         {
-            spn();
+            FinalizeObserver();
         }
     }
     public void Dispose()

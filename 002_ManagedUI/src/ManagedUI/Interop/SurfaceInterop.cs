@@ -28,14 +28,14 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     /// <summary>
     /// Frees the native block on the explicit dispose path.
     /// </summary>
-    private unsafe void sok()
+    private unsafe void ReleaseModel()
     {
         global::NativeBlock.Free(ref pPtr);
     }
     /// <summary>
     /// Frees the native block on the finalizer path.
     /// </summary>
-    private unsafe void soj()
+    private unsafe void FinalizeModel()
     {
         global::NativeBlock.Free(ref pPtr);
     }
@@ -68,7 +68,7 @@ public sealed partial class PasteModifyModelHandle : IDisposable
     /// </summary>
     public unsafe void reset()
     {
-        Module1.nui(pPtr);
+        Module1.ResetPasteModifyManager(pPtr);
         GC.KeepAlive(this);
     }
     /// <summary>
@@ -82,11 +82,11 @@ public sealed partial class PasteModifyModelHandle : IDisposable
         // flag must reflect who is calling.
         if (disposing)
         {
-            sok();
+            ReleaseModel();
         }
         else
         {
-            soj();
+            FinalizeModel();
         }
     }
     public void Dispose()
@@ -119,14 +119,14 @@ public sealed partial class ModelObserverHandle : IDisposable
     /// <summary>
     /// Frees the native block on the explicit dispose path.
     /// </summary>
-    private unsafe void som()
+    private unsafe void ReleaseObserver()
     {
         global::NativeBlock.Free(ref pPtr);
     }
     /// <summary>
     /// Frees the native block on the finalizer path.
     /// </summary>
-    private unsafe void sol()
+    private unsafe void FinalizeObserver()
     {
         global::NativeBlock.Free(ref pPtr);
     }
@@ -136,7 +136,7 @@ public sealed partial class ModelObserverHandle : IDisposable
     /// <param name="ptr">交換後のスマートポインタが管理するインターフェースへのポインタです。</param>
     public unsafe void reset(ManagedUI.Interop.NativeObserverCallbacks* ptr)
     {
-        Module1.nuw(pPtr, ptr);
+        Module1.ResetPasteModifyObserver(pPtr, ptr);
         GC.KeepAlive(this);
     }
     [HandleProcessCorruptedStateExceptions]
@@ -144,11 +144,11 @@ public sealed partial class ModelObserverHandle : IDisposable
     {
         if (disposing)
         {
-            som();
+            ReleaseObserver();
         }
         else
         {
-            sol();
+            FinalizeObserver();
         }
     }
     public void Dispose()

@@ -120,10 +120,10 @@ public partial class ViewModelBase8 : INotifyPropertyChanged, INotifyDataErrorIn
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected virtual void Dispose(bool A_0)
+    protected virtual void Dispose(bool disposing)
     {
         // Dispose(false) releases nothing at this level.
-        if (A_0)
+        if (disposing)
         {
             // Nested finally blocks release the observer even if ReleaseManaged throws. They also
             // release the native model even if disposing the observer throws.
@@ -135,11 +135,11 @@ public partial class ViewModelBase8 : INotifyPropertyChanged, INotifyDataErrorIn
             {
                 try
                 {
-                    ((IDisposable)this.m_spModelObserverImpl).Dispose();
+                    this.m_spModelObserverImpl.Dispose();
                 }
                 finally
                 {
-                    ((IDisposable)this.m_spNativeModel).Dispose();
+                    this.m_spNativeModel.Dispose();
                 }
             }
         }

@@ -28,12 +28,12 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
             this.pPtr = global::NativeBlock.New<NativeLayouts.NativeBlock16_69>(nativeModel);
       }
 
-      private unsafe void swi()
+      private unsafe void ReleaseModel()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
 
-      private unsafe void swh()
+      private unsafe void FinalizeModel()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
@@ -76,7 +76,7 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
       public unsafe void reset()
       {
             // Releases the model held in the block; the block itself stays owned until Dispose.
-            Module1.ojf(pPtr);
+            Module1.ResetDynamicTrimManager(pPtr);
             GC.KeepAlive(this);
       }
 
@@ -84,20 +84,20 @@ public sealed partial class NativeDynamicTrimModelHandle : IDisposable
       /// <summary>
       /// Cleans up any resources being used.
       /// </summary>
-      /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+      /// <param name="disposing">if set to <c>true</c> [disposing].</param>
       //----------------------------------------------------------
       [HandleProcessCorruptedStateExceptions]
-      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
             // True is the explicit Dispose path; false is the finalizer path with its own native
             // routine.
-            if (A_0)
+            if (disposing)
             {
-                  swi();
+                  ReleaseModel();
             }
             else
             {
-                  swh();
+                  FinalizeModel();
             }
       }
 
@@ -135,12 +135,12 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
             this.pPtr = global::NativeBlock.New<NativeLayouts.OpaqueBlock16B>(null);
       }
 
-      private unsafe void swk()
+      private unsafe void ReleaseObserver()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
 
-      private unsafe void swj()
+      private unsafe void FinalizeObserver()
       {
             global::NativeBlock.Free(ref this.pPtr);
       }
@@ -154,7 +154,7 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
       public unsafe void reset(DynamicTrimObserverTarget* ptr)
       {
             // Replaces the observed target; the observer's hold on the previous target is dropped.
-            Module1.okk(pPtr, ptr);
+            Module1.ResetDynamicTrimObserver(pPtr, ptr);
             GC.KeepAlive(this);
       }
 
@@ -162,19 +162,19 @@ public sealed partial class DynamicModelObserverHandle : IDisposable
       /// <summary>
       /// Cleans up any resources being used.
       /// </summary>
-      /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+      /// <param name="disposing">if set to <c>true</c> [disposing].</param>
       //----------------------------------------------------------
       [HandleProcessCorruptedStateExceptions]
-      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
             // True is the explicit Dispose path; false is the finalizer path.
-            if (A_0)
+            if (disposing)
             {
-                  swk();
+                  ReleaseObserver();
             }
             else
             {
-                  swj();
+                  FinalizeObserver();
             }
       }
 
@@ -474,14 +474,14 @@ namespace ManagedUI.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
                   // The finalizer path does nothing here; the handles finalize their own native
                   // blocks.
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {
@@ -493,11 +493,11 @@ namespace ManagedUI.Interop
                         {
                               try
                               {
-                                    ((IDisposable)m_spModelObserverImpl).Dispose();
+                                    m_spModelObserverImpl.Dispose();
                               }
                               finally
                               {
-                                    ((IDisposable)m_spNativeModel).Dispose();
+                                    m_spNativeModel.Dispose();
                               }
                         }
                   }

@@ -29,12 +29,12 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
             pPtr = NativeBlock.New<NativeLayouts.NativeBlock16_75>(nativeModel);
       }
 
-      private unsafe void svg()
+      private unsafe void ReleaseModel()
       {
             NativeBlock.Free(ref pPtr);
       }
 
-      private unsafe void svf()
+      private unsafe void FinalizeModel()
       {
             NativeBlock.Free(ref pPtr);
       }
@@ -82,7 +82,7 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
       {
             // Hands the native block to the module to release the model it holds; the block itself
             // stays owned by this handle until Dispose.
-            Module1.ogt(pPtr);
+            Module1.ResetTrimManyManager(pPtr);
             GC.KeepAlive(this);
       }
 
@@ -90,20 +90,20 @@ public sealed partial class NativeTrimManyModelHandle : IDisposable
       /// <summary>
       /// Cleans up any resources being used.
       /// </summary>
-      /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+      /// <param name="disposing">if set to <c>true</c> [disposing].</param>
       //----------------------------------------------------------
       [HandleProcessCorruptedStateExceptions]
-      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
             // True means an explicit Dispose call; false is the finalizer path, which takes a
             // separate native routine.
-            if (A_0)
+            if (disposing)
             {
-                  svg();
+                  ReleaseModel();
             }
             else
             {
-                  svf();
+                  FinalizeModel();
             }
       }
 
@@ -144,12 +144,12 @@ public sealed partial class ModelObserverHandle2 : IDisposable
             pPtr = NativeBlock.New<NativeLayouts.OpaqueBlock16H>(null);
       }
 
-      private unsafe void svi()
+      private unsafe void ReleaseObserver()
       {
             NativeBlock.Free(ref pPtr);
       }
 
-      private unsafe void svh()
+      private unsafe void FinalizeObserver()
       {
             NativeBlock.Free(ref pPtr);
       }
@@ -164,7 +164,7 @@ public sealed partial class ModelObserverHandle2 : IDisposable
       {
             // Replaces the observed target in place; passing a new target drops the observer's
             // hold on the previous one.
-            Module1.ohh(pPtr, ptr);
+            Module1.ResetTrimManyObserver(pPtr, ptr);
             GC.KeepAlive(this);
       }
 
@@ -172,20 +172,20 @@ public sealed partial class ModelObserverHandle2 : IDisposable
       /// <summary>
       /// Cleans up any resources being used.
       /// </summary>
-      /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+      /// <param name="disposing">if set to <c>true</c> [disposing].</param>
       //----------------------------------------------------------
       [HandleProcessCorruptedStateExceptions]
-      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+      protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
       {
             // True is the explicit Dispose path; false is the finalizer path with its own native
             // routine.
-            if (A_0)
+            if (disposing)
             {
-                  svi();
+                  ReleaseObserver();
             }
             else
             {
-                  svh();
+                  FinalizeObserver();
             }
       }
 
@@ -473,14 +473,14 @@ namespace ManagedUI.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
                   // The finalizer path does nothing here; native blocks are released only by the
                   // handles' own finalizers.
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {
@@ -493,11 +493,11 @@ namespace ManagedUI.Interop
                         {
                               try
                               {
-                                    ((IDisposable)m_spModelObserverImpl).Dispose();
+                                    m_spModelObserverImpl.Dispose();
                               }
                               finally
                               {
-                                    ((IDisposable)m_spNativeModel).Dispose();
+                                    m_spNativeModel.Dispose();
                               }
                         }
                   }
@@ -530,14 +530,14 @@ namespace DrabeVex.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
                   // The empty try means base.Dispose runs in a finally block for both the explicit
                   // and the finalizer path.
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {
@@ -770,12 +770,12 @@ namespace DrabeVex.Interop
             /// <summary>
             /// Cleans up any resources being used.
             /// </summary>
-            /// <param name="A_0">if set to <c>true</c> [A 0].</param>
+            /// <param name="disposing">if set to <c>true</c> [disposing].</param>
             //----------------------------------------------------------
             [HandleProcessCorruptedStateExceptions]
-            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+            protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
             {
-                  if (A_0)
+                  if (disposing)
                   {
                         try
                         {

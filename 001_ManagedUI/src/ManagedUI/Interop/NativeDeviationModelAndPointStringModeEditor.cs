@@ -27,12 +27,12 @@ public sealed partial class NativeDeviationModel : IDisposable
 		pPtr = NativeBlock.New<NativeRecord97>(deviationModes);
 	}
 
-	private unsafe void aera()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void aeqz()
+	private unsafe void FinalizeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -56,28 +56,28 @@ public sealed partial class NativeDeviationModel : IDisposable
 	}
 
 	/// <summary>
-	/// Releases the held native object through Module1.xvu; the accessors must not be used after
+	/// Releases the held native object through Module1.ResetDeviationModes; the accessors must not be used after
 	/// this.
 	/// </summary>
 	public unsafe void reset()
 	{
-		Module1.xvu(pPtr);
+		Module1.ResetDeviationModes(pPtr);
 		GC.KeepAlive(this);
 	}
 
 	/// <summary>
-	/// Disposing from Dispose() runs aera; the finalizer path runs aeqz instead, with managed
+	/// Disposing from Dispose() runs DisposeNative; the finalizer path runs FinalizeNative instead, with managed
 	/// objects left alone.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			aera();
+			DisposeNative();
 			return;
 		}
-		aeqz();
+		FinalizeNative();
 	}
 
 	/// <summary>
@@ -130,10 +130,7 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string text;
-				string text2 = "}";
-				text = Value.ToString();
-				string result = "{" + text + text2;
+				string result = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -279,8 +276,8 @@ namespace ManagedUI.Interop
 		protected unsafe abstract void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.PointStringMode> collection, NativeRecord90* spValue);
 
 		/// <summary>
-		/// Each observer is passed to Module1.xth before it is reset, so the native handle is still
-		/// valid when xth reads it.
+		/// Each observer is passed to Module1.DetachPointStringValuesObserver before it is reset, so the native handle is still
+		/// valid when DetachPointStringValuesObserver reads it.
 		/// </summary>
 		private unsafe void DisposeManaged()
 		{
@@ -288,9 +285,9 @@ namespace ManagedUI.Interop
 			{
 				return;
 			}
-			Module1.xth(m_spStandardValuesObserver.op_MemberSelection());
+			Module1.DetachPointStringValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
-			Module1.xth(m_spRecentValuesObserver.op_MemberSelection());
+			Module1.DetachPointStringValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
 			// The flag records that teardown happened; the observer calls above run only on the
 			// first disposing call.
@@ -326,9 +323,9 @@ namespace ManagedUI.Interop
 		/// earlier step throws.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -346,11 +343,11 @@ namespace ManagedUI.Interop
 						// the order they are detached in DisposeManaged.
 						try
 						{
-							((IDisposable)m_spRecentValuesObserver).Dispose();
+							m_spRecentValuesObserver.Dispose();
 						}
 						finally
 						{
-							((IDisposable)m_spStandardValuesObserver).Dispose();
+							m_spStandardValuesObserver.Dispose();
 						}
 					}
 				}
@@ -456,9 +453,9 @@ namespace ManagedUI.Interop
 		/// Sets only the local flag, then always hands on to the base teardown.
 		/// </summary>
 		[System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{

@@ -62,11 +62,11 @@ namespace ManagedUI.Interop
             {
 				// The pointer comes from the handle without any new ownership being taken. It must
 				// not be kept past this object's Dispose, which resets the handle.
-				var __ret = m_spNativeModel.GetManager();
+				var result = m_spNativeModel.GetManager();
 				// Without KeepAlive the object could be finalized after the handle is read but
 				// before the pointer is used.
 				GC.KeepAlive(this);
-				return __ret;
+				return result;
             }
         }
         /// <summary>
@@ -129,9 +129,9 @@ namespace ManagedUI.Interop
         /// here, because the native handles are themselves finalizable objects.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -303,9 +303,9 @@ namespace DrabeVex.Interop
         /// The disposing flag is passed through unchanged on both branches.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -327,12 +327,12 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_23* pPtr;
 
-    private void rdw()
+    private void ReleaseModel()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rdv()
+    private void FinalizeModel()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -344,19 +344,19 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     {
 		// Pointer dereference of the first slot of the native block: the caller gets a raw
 		// interface pointer that is valid only while this handle has not been reset or disposed.
-		var __ret = *(global::IMeshDecimationManager.IEditableResultMethod**)pPtr;
+		var result = *(global::IMeshDecimationManager.IEditableResultMethod**)pPtr;
 		// KeepAlive stops the finalizer from releasing pPtr while the dereference is still
 		// running.
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
     }
 
     [SpecialName]
     public global::IMeshDecimationManager.IEditableResultMethod* op_MemberSelection()
     {
-		var __ret = *(global::IMeshDecimationManager.IEditableResultMethod**)pPtr;
+		var result = *(global::IMeshDecimationManager.IEditableResultMethod**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
     }
 
     /// <summary>
@@ -365,7 +365,7 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     /// </summary>
     public void reset()
     {
-        Module1.luz(pPtr);
+        Module1.ResetDecimationResultMethod(pPtr);
 		GC.KeepAlive(this);
     }
 
@@ -374,15 +374,15 @@ public sealed unsafe partial class NativeResultMethodHandle : IDisposable
     /// true and suppresses finalization, so only one of the two runs.
     /// </summary>
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if ((A_0))
+        if ((disposing))
         {
-            rdw();
+            ReleaseModel();
         }
         else
         {
-            rdv();
+            FinalizeModel();
         }
     }
 
@@ -398,12 +398,12 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_100* pPtr;
 
-    private void rdy()
+    private void ReleaseObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rdx()
+    private void FinalizeObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -414,20 +414,20 @@ public sealed unsafe partial class ResultMethodObserverHandle : IDisposable
     /// </summary>
     public void reset(global::ManagedUI.Interop.ResultMethodObserverImpl* ptr)
     {
-        Module1.lxa(pPtr, ptr);
+        Module1.ResetDecimationResultMethodObserver(pPtr, ptr);
 		GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if ((A_0))
+        if ((disposing))
         {
-            rdy();
+            ReleaseObserver();
         }
         else
         {
-            rdx();
+            FinalizeObserver();
         }
     }
 
@@ -494,9 +494,9 @@ namespace ManagedUI.Interop
         {
             get
             {
-				var __ret = m_spNativeModel.GetNativeMethod();
+				var result = m_spNativeModel.GetNativeMethod();
 				GC.KeepAlive(this);
-				return __ret;
+				return result;
             }
         }
 
@@ -513,9 +513,9 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -612,9 +612,9 @@ namespace ManagedUI.Interop
         /// Nothing is added here; the disposing flag goes straight to the base teardown.
         /// </summary>
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            base.Dispose(A_0);
+            base.Dispose(disposing);
         }
     }
 
@@ -658,9 +658,9 @@ namespace ManagedUI.Interop
         }
 
         [HandleProcessCorruptedStateExceptions]
-        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+        protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {
@@ -682,12 +682,12 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
 {
     private NativeLayouts.NativeBlock16_24* pPtr;
 
-    private void rej()
+    private void ReleaseModel()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rei()
+    private void FinalizeModel()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -699,17 +699,17 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
     {
 		// Same single-slot read as for the result method handle. The pointer is not owned by the
 		// caller and becomes invalid on reset.
-		var __ret = *(global::IMeshDecimationManager.IEditableSelectionType**)pPtr;
+		var result = *(global::IMeshDecimationManager.IEditableSelectionType**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
     }
 
     [SpecialName]
     public global::IMeshDecimationManager.IEditableSelectionType* op_MemberSelection()
     {
-		var __ret = *(global::IMeshDecimationManager.IEditableSelectionType**)pPtr;
+		var result = *(global::IMeshDecimationManager.IEditableSelectionType**)pPtr;
 		GC.KeepAlive(this);
-		return __ret;
+		return result;
     }
 
     /// <summary>
@@ -717,20 +717,20 @@ public sealed unsafe partial class NativeSelectionTypeHandle : IDisposable
     /// </summary>
     public void reset()
     {
-        Module1.lux(pPtr);
+        Module1.ResetDecimationSelectionType(pPtr);
 		GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if ((A_0))
+        if ((disposing))
         {
-            rej();
+            ReleaseModel();
         }
         else
         {
-            rei();
+            FinalizeModel();
         }
     }
 
@@ -746,12 +746,12 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
 {
     private NativeLayouts.NativeBlock16_101* pPtr;
 
-    private void rel()
+    private void ReleaseObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
 
-    private void rek()
+    private void FinalizeObserver()
     {
         NativeBlock.Free(ref pPtr);
     }
@@ -761,20 +761,20 @@ public sealed unsafe partial class SelectionTypeObserverHandle3 : IDisposable
     /// </summary>
     public void reset(global::ManagedUI.Interop.SelectionTypeObserverImpl* ptr)
     {
-        Module1.lwz(pPtr, ptr);
+        Module1.ResetDecimationSelectionTypeObserver(pPtr, ptr);
 		GC.KeepAlive(this);
     }
 
     [HandleProcessCorruptedStateExceptions]
-    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+    protected void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
     {
-        if ((A_0))
+        if ((disposing))
         {
-            rel();
+            ReleaseObserver();
         }
         else
         {
-            rek();
+            FinalizeObserver();
         }
     }
 
@@ -840,9 +840,9 @@ namespace ManagedUI.Interop
         {
             get
             {
-				var __ret = m_spNativeModel.GetNativeSelectionType();
+				var result = m_spNativeModel.GetNativeSelectionType();
 				GC.KeepAlive(this);
-				return __ret;
+				return result;
             }
         }
 
@@ -858,9 +858,9 @@ namespace ManagedUI.Interop
         private bool m_IsDisposed;
 
         [global::System.Runtime.ExceptionServices.HandleProcessCorruptedStateExceptions]
-        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool A_0)
+        protected virtual void Dispose([global::System.Runtime.InteropServices.MarshalAs(global::System.Runtime.InteropServices.UnmanagedType.U1)] bool disposing)
         {
-            if ((A_0))
+            if ((disposing))
             {
                 try
                 {

@@ -14,7 +14,7 @@ using DrabeVex.ViewModels;
 public sealed partial class NativeModelObserver2 : IDisposable
 {
 	/// <summary>
-	/// Native observer record released through Module1.xvk on reset.
+	/// Native observer record released through Module1.ResetDeviationModesObserver on reset.
 	/// </summary>
 	private unsafe Blob16N63* pPtr;
 
@@ -24,34 +24,34 @@ public sealed partial class NativeModelObserver2 : IDisposable
 		pPtr = NativeBlock.New<Blob16N63>(null);
 	}
 
-	private unsafe void aerc()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void aerb()
+	private unsafe void FinalizeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
 	public unsafe void reset()
 	{
-		Module1.xvk(pPtr);
+		Module1.ResetDeviationModesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
 	/// <summary>
-	/// aerc runs on explicit disposal and aerb on finalization.
+	/// DisposeNative runs on explicit disposal and FinalizeNative on finalization.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			aerc();
+			DisposeNative();
 			return;
 		}
-		aerb();
+		FinalizeNative();
 	}
 
 	public void Dispose()
@@ -104,7 +104,7 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>Runs every registered property destroyer once: each clears its property and disposes the old value.</summary>
-		private void aerf()
+		private void DisposeManaged()
 		{
 			Action destroyer = m_PropertyDestroyer;
 			m_PropertyDestroyer = null;
@@ -149,13 +149,13 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Combine((Delegate)m_PropertyChanged, value);
+				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Combine(m_PropertyChanged, value);
 				GC.KeepAlive(this);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Remove((Delegate)m_PropertyChanged, value);
+				m_PropertyChanged = (PropertyChangedEventHandler)System.Delegate.Remove(m_PropertyChanged, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -179,13 +179,13 @@ namespace ManagedUI.Interop
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			add
 			{
-				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Combine((Delegate)m_ErrorsChanged, value);
+				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Combine(m_ErrorsChanged, value);
 				GC.KeepAlive(this);
 			}
 			[MethodImpl(MethodImplOptions.Synchronized)]
 			remove
 			{
-				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Remove((Delegate)m_ErrorsChanged, value);
+				m_ErrorsChanged = (EventHandler<DataErrorsChangedEventArgs>)System.Delegate.Remove(m_ErrorsChanged, value);
 				GC.KeepAlive(this);
 			}
 		}
@@ -207,26 +207,26 @@ namespace ManagedUI.Interop
 		}
 
 		/// <summary>
-		/// aerf runs first; the finally chain then disposes the observer before the native model.
+		/// DisposeManaged runs first; the finally chain then disposes the observer before the native model.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected virtual void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
-					aerf();
+					DisposeManaged();
 				}
 				finally
 				{
 					try
 					{
-						((IDisposable)m_spModelObserver).Dispose();
+						m_spModelObserver.Dispose();
 					}
 					finally
 					{
-						((IDisposable)m_spNativeModel).Dispose();
+						m_spNativeModel.Dispose();
 					}
 				}
 			}
@@ -251,7 +251,7 @@ namespace ManagedUI.Interop
 		{
 			if (m_PropertyDestroyer == null || Array.LastIndexOf(m_PropertyDestroyer.GetInvocationList(), destroyer) == -1)
 			{
-				m_PropertyDestroyer = (Action)System.Delegate.Combine((Delegate)m_PropertyDestroyer, destroyer);
+				m_PropertyDestroyer = (Action)System.Delegate.Combine(m_PropertyDestroyer, destroyer);
 			}
 			GC.KeepAlive(this);
 		}

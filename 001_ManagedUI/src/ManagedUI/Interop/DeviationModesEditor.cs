@@ -18,7 +18,7 @@ using ManagedUI.Interop;
 public sealed partial class DeviationModesObserver : IDisposable
 {
 	/// <summary>
-	/// Native observer record; the first slot is read as the handle that Module1.xto works on.
+	/// Native observer record; the first slot is read as the handle that Module1.DetachDeviationModesValuesObserver works on.
 	/// </summary>
 	private unsafe Blob16N16* pPtr;
 
@@ -28,12 +28,12 @@ public sealed partial class DeviationModesObserver : IDisposable
 		pPtr = NativeBlock.New<Blob16N16>(null);
 	}
 
-	private unsafe void aeri()
+	private unsafe void DisposeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
 
-	private unsafe void aerh()
+	private unsafe void FinalizeNative()
 	{
 		NativeBlock.Free(ref pPtr);
 	}
@@ -49,22 +49,22 @@ public sealed partial class DeviationModesObserver : IDisposable
 
 	public unsafe void reset()
 	{
-		Module1.xvp(pPtr);
+		Module1.ResetDeviationModesValuesObserver(pPtr);
 		GC.KeepAlive(this);
 	}
 
 	/// <summary>
-	/// Explicit disposal runs aeri; the finalizer runs aerh.
+	/// Explicit disposal runs DisposeNative; the finalizer runs FinalizeNative.
 	/// </summary>
 	[HandleProcessCorruptedStateExceptions]
-	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+	protected unsafe void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 	{
-		if (A_0)
+		if (disposing)
 		{
-			aeri();
+			DisposeNative();
 			return;
 		}
-		aerh();
+		FinalizeNative();
 	}
 
 	public void Dispose()
@@ -118,10 +118,7 @@ namespace ManagedUI.Interop
 		{
 			get
 			{
-				string text;
-				string text2 = "}";
-				text = Value.ToString();
-				string result = "{" + text + text2;
+				string result = "{" + Value.ToString() + "}";
 				GC.KeepAlive(this);
 				return result;
 			}
@@ -267,7 +264,7 @@ namespace ManagedUI.Interop
 		protected unsafe abstract void RemoveCollectionValue(ObservableCollection<SurfaceToSurfaceDeviationAnalysisManagerViewModel.DeviationModes> collection, NativeRecord88* spValue);
 
 		/// <summary>
-		/// Each observer's handle is passed to Module1.xto before reset, while the handle can still
+		/// Each observer's handle is passed to Module1.DetachDeviationModesValuesObserver before reset, while the handle can still
 		/// be read.
 		/// </summary>
 		private unsafe void DisposeManaged()
@@ -276,9 +273,9 @@ namespace ManagedUI.Interop
 			{
 				return;
 			}
-			Module1.xto(m_spStandardValuesObserver.op_MemberSelection());
+			Module1.DetachDeviationModesValuesObserver(m_spStandardValuesObserver.op_MemberSelection());
 			m_spStandardValuesObserver.reset();
-			Module1.xto(m_spRecentValuesObserver.op_MemberSelection());
+			Module1.DetachDeviationModesValuesObserver(m_spRecentValuesObserver.op_MemberSelection());
 			m_spRecentValuesObserver.reset();
 			if (!m_IsDisposed)
 			{
@@ -312,9 +309,9 @@ namespace ManagedUI.Interop
 		/// step guarded by finally.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool A_0)
+		protected override void Dispose([MarshalAs(UnmanagedType.U1)] bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
@@ -330,11 +327,11 @@ namespace ManagedUI.Interop
 					{
 						try
 						{
-							((IDisposable)m_spRecentValuesObserver).Dispose();
+							m_spRecentValuesObserver.Dispose();
 						}
 						finally
 						{
-							((IDisposable)m_spStandardValuesObserver).Dispose();
+							m_spStandardValuesObserver.Dispose();
 						}
 					}
 				}
@@ -438,9 +435,9 @@ namespace ManagedUI.Interop
 		/// The local flag is set, then the base chain always runs in finally.
 		/// </summary>
 		[HandleProcessCorruptedStateExceptions]
-		protected override void Dispose(bool A_0)
+		protected override void Dispose(bool disposing)
 		{
-			if (A_0)
+			if (disposing)
 			{
 				try
 				{
